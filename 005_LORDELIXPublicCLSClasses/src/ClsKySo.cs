@@ -1,0 +1,270 @@
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using DevExpress.Services.Implementation;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.UI;
+using LORDELIX.ChuKySo;
+using LibraryApp;
+using MessageBoxAdv;
+using System;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace LORDELIX.PublicCLS.Classes
+{
+    public class ClsKySo
+    {
+        private static bool isFileLocked(string filePath)
+        {
+            FileStream stream = null;
+            try
+            {
+                stream = File.Open(filePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+            finally
+            {
+                if (stream != null)
+                    stream.Close();
+            }
+            return false;
+        }
+        public static void ExportToPdf(object report, string manv, string madonthuoc)
+        {
+            LORDELIX.ChuKySo.CallAPI call = new LORDELIX.ChuKySo.CallAPI();
+            string baseUrl = ClsThamSo.GetThamSo("cks.url");
+
+            string strFolder = Application.StartupPath;
+            string strQuestionPath = soFile(strFolder, "unSigned");
+            string strQuestionPathTD = soFile(strFolder, "unSigned");
+            if (report == null)
+                throw new ArgumentNullException(nameof(report));
+
+            string directory = Path.GetDirectoryName(strQuestionPath);
+            if (!Directory.Exists(directory))
+                Directory.CreateDirectory(directory);
+
+            if (report is ReportDocument crystalReport)
+            {
+                exportCrystalReport(crystalReport, strQuestionPath);
+            }
+            else if (report is XtraReport devReport)
+            {
+                exportXtraReport(devReport, strQuestionPath);
+            }
+            else
+            {
+                throw new ArgumentException("Không hỗ trợ.");
+            }
+
+            string base64File = convertPDFToBase64(strQuestionPath);
+            string responseBase64 = call.CTS(manv, madonthuoc, base64File, baseUrl);
+
+            if (!isFileLocked(strQuestionPathTD))
+            {
+                saveBase64ToPDF(responseBase64, strQuestionPathTD);
+                viewPDF(strQuestionPathTD);
+            }
+            else
+            {
+                MsgBoxAdv.Warning("Không thể export. File đang được sử dụng.");
+            }
+        }
+
+        public static void ExportToPdf(object report, string manv, string madonthuoc, Form objReport)
+        {
+            LORDELIX.ChuKySo.CallAPI call = new LORDELIX.ChuKySo.CallAPI();
+            string baseUrl = ClsThamSo.GetThamSo("cks.url");
+
+            bool isExistsToken = call.CTS(manv, baseUrl);
+            if (!isExistsToken)
+            {
+                if (report is ReportDocument crystalReport)
+                {
+                    objReport.ShowDialog();
+                    crystalReport.Close();
+                    crystalReport.Dispose();
+                    GC.Collect();
+                }
+            }
+            else
+            {
+                string strFolder = Application.StartupPath;
+                string strQuestionPath = soFile(strFolder, "unSigned");
+                string strQuestionPathTD = soFile(strFolder, "unSigned");
+                if (report == null)
+                    throw new ArgumentNullException(nameof(report));
+
+                string directory = Path.GetDirectoryName(strQuestionPath);
+                if (!Directory.Exists(directory))
+                    Directory.CreateDirectory(directory);
+
+                if (report is ReportDocument report1)
+                {
+                    exportCrystalReport(report1, strQuestionPath);
+                }
+                else if (report is XtraReport report2)
+                {
+                    exportXtraReport(report2, strQuestionPath);
+                }
+                else
+                {
+                    throw new ArgumentException("Không hỗ trợ.");
+                }
+
+                string base64File = convertPDFToBase64(strQuestionPath);
+                string responseBase64 = call.CTS(manv, madonthuoc, base64File, baseUrl);
+
+                if (!isFileLocked(strQuestionPathTD))
+                {
+                    saveBase64ToPDF(responseBase64, strQuestionPathTD);
+                    viewPDF(strQuestionPathTD);
+                }
+                else
+                {
+                    MsgBoxAdv.Warning("Không thể export. File đang được sử dụng.");
+                }
+            }
+        }
+
+        public static void KysoPDFXtra(string pMaNv, string pMaToaThuoc, int pCopy, string pPrinterName, bool bUpdate)
+        {
+            byte[] bArrayToaThuoc = System.IO.File.ReadAllBytes(System.IO.Directory.GetCurrentDirectory() + "\\" + pMaToaThuoc + ".pdf");
+            string base64PDF = Convert.ToBase64String(bArrayToaThuoc);
+            string Base64PDFSINED = System.IO.Directory.GetCurrentDirectory() + "\\KYSO\\" + pMaToaThuoc + "_Sign.pdf";
+
+            LORDELIX.ChuKySo.CallAPI call = new LORDELIX.ChuKySo.CallAPI();
+            string Respondse = "";
+
+            if (bUpdate)
+            {
+                Respondse = call.CTS(pMaNv, pMaToaThuoc, base64PDF, LibraryApp.ClsThamSo.GetThamSo("cks.url") + "/update");
+
+                if (Respondse.Contains("error"))
+                {
+                    Respondse = call.CTS(pMaNv, pMaToaThuoc, base64PDF, LibraryApp.ClsThamSo.GetThamSo("cks.url"));
+                }
+            }
+            else
+            {
+                Respondse = call.CTS(pMaNv, pMaToaThuoc, base64PDF, LibraryApp.ClsThamSo.GetThamSo("cks.url"));
+            }
+
+            if (Respondse.Contains("error"))
+            {
+                System.Windows.Forms.MessageBox.Show("Nhân viên có tài khoản [" + pMaNv + "] chưa có đăng ký chữ ký số.", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            else
+            {
+                if (!System.IO.File.Exists(Base64PDFSINED))
+                {
+                    byte[] arrByte = Convert.FromBase64String(Respondse);
+                    System.IO.FileStream fs = new System.IO.FileStream(Base64PDFSINED, System.IO.FileMode.Create);
+                    System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs);
+                    bw.Write(arrByte, 0, arrByte.Length);
+                    bw.Close();
+                }
+                viewPDF(Base64PDFSINED);
+            }
+        }
+
+        public static string GetDefaultPrinter()
+        {
+            string strPrinter = "";
+            try
+            {
+                PrinterSettings settings = new PrinterSettings();
+                foreach (string printer in PrinterSettings.InstalledPrinters)
+                {
+                    settings.PrinterName = printer;
+                    if (settings.IsDefaultPrinter)
+                    {
+                        strPrinter = printer;
+                        break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            return strPrinter;
+        }
+
+        private static void viewPDF(string outputPath)
+        {
+            if (File.Exists(outputPath))
+            {
+                Process.Start(new ProcessStartInfo
+                {
+                    FileName = outputPath,
+                    UseShellExecute = true
+                });
+            }
+        }
+        private static void saveBase64ToPDF(string base64String, string outputPath)
+        {
+            byte[] pdfBytes = Convert.FromBase64String(base64String);
+            File.WriteAllBytes(outputPath, pdfBytes);
+        }
+        private static string convertPDFToBase64(string filePath)
+        {
+            byte[] pdfBytes = File.ReadAllBytes(filePath);
+            string base64String = Convert.ToBase64String(pdfBytes);
+            return base64String;
+        }
+        private static void exportCrystalReport(ReportDocument report, string outputPath)
+        {
+            report.ExportToDisk(ExportFormatType.PortableDocFormat, outputPath);
+        }
+        private static void exportXtraReport(XtraReport report, string outputPath)
+        {
+            // Tạo báo cáo trước khi export (rất quan trọng)
+            report.CreateDocument();
+
+            report.ExportToPdf(outputPath);
+        }
+
+        private static string soFile(string strFolder, string strName)
+        {
+            string baseFolder = strFolder + "\\KYSO\\";
+            string baseFileName = strName + "_";
+            string fileExt = ".pdf";
+            string strQuestionPath = "";
+
+            try
+            {
+                if (!Directory.Exists(baseFolder))
+                    Directory.CreateDirectory(baseFolder);
+
+                int maxNumber = 0;
+                string[] existingFiles = Directory.GetFiles(baseFolder, baseFileName + "*" + fileExt);
+
+                foreach (string file in existingFiles)
+                {
+                    string fileNameNoExt = Path.GetFileNameWithoutExtension(file); // ví dụ "unSigned_3"
+                    string numberPart = fileNameNoExt.Replace(baseFileName, ""); // "3"
+
+                    if (int.TryParse(numberPart, out int fileNumber))
+                    {
+                        if (fileNumber > maxNumber)
+                            maxNumber = fileNumber;
+                    }
+                }
+
+                int newSoFile = maxNumber + 1;
+                string fileName = $"{baseFileName}{newSoFile}{fileExt}";
+                strQuestionPath = Path.Combine(baseFolder, fileName);
+            }
+            catch { }
+            return strQuestionPath;
+        }
+
+    }
+}

@@ -1,0 +1,54 @@
+using DevExpress.XtraReports.UI;
+using System.Drawing.Printing;
+
+namespace LORDELIX.BaoCao.xReports
+{
+    public partial class xtraPhieuKBCB01_2The : XtraReport
+    {
+        void ChangeCommaToDot(object sender, PrintEventArgs e)
+        {
+            string textValue="";
+            // The exact runtime type is compared, so a subclass of either control leaves textValue
+            // empty and its text unchanged.
+            if (sender.GetType() == typeof(XRTableCell))
+            {
+                textValue = ((XRTableCell)sender).Text;
+            }
+            else if(sender.GetType() == typeof(XRLabel)) {
+                textValue=string.Format("{0:#.#,00}",((XRLabel)sender).Text);
+            }
+            decimal resultParsed = 0;
+            try {
+                decimal.TryParse(textValue, out resultParsed);
+                // Zero and text that fails to parse both leave resultParsed at 0, so both are
+                // printed blank.
+                if (resultParsed == 0)
+                {
+                    if (sender.GetType() == typeof(XRTableCell))
+                        ((XRTableCell)sender).Text = "";
+                    else if (sender.GetType() == typeof(XRLabel))
+                        ((XRLabel)sender).Text = "";
+                }
+                else {
+                    // The plus sign holds the dots while commas become dots, so the two separators
+                    // swap without mixing, e.g. "1,234.50" becomes "1.234,50".
+                    string str1 = textValue.Replace(".", "+");
+                    string str2 = str1.Replace(",", ".");
+                    string str3 = str2.Replace("+", ",");
+                    string str4 = str3;
+                    ((XRControl)sender).Text = str4;
+                }    
+                
+            } catch { }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
