@@ -32,7 +32,8 @@ namespace StubServices
 
     public static class StubServer
     {
-        public const int DefaultPort = 5099;
+        /// <summary>5099, or LORDELIX_STUB_PORT when several copies run side by side.</summary>
+        public static readonly int DefaultPort = int.TryParse(Environment.GetEnvironmentVariable("LORDELIX_STUB_PORT"), out var p) ? p : 5099;
         static HttpListener listener;
         static readonly List<KeyValuePair<RouteAttribute, MethodInfo>> routes = new List<KeyValuePair<RouteAttribute, MethodInfo>>();
 
@@ -41,8 +42,9 @@ namespace StubServices
 
         public static string BaseUrl { get; private set; }
 
-        public static void Start(int port = DefaultPort)
+        public static void Start(int port = 0)
         {
+            if (port == 0) port = DefaultPort;
             if (listener != null) return;
             Directory.CreateDirectory(DataDir);
             foreach (var m in typeof(StubServer).Assembly.GetTypes().SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.Static)))
@@ -95,7 +97,7 @@ namespace StubServices
 
         static void Main(string[] args)
         {
-            Start(args.Length > 0 ? int.Parse(args[0]) : DefaultPort);
+            Start(args.Length > 0 ? int.Parse(args[0]) : 0);
             Console.WriteLine("stub services on " + BaseUrl + " (data in " + DataDir + "); Enter or Ctrl+C stops");
             if (Console.IsInputRedirected) Thread.Sleep(Timeout.Infinite); else Console.ReadLine();
         }
