@@ -60,7 +60,7 @@ namespace InputUtilities.EMR.Classes
 
                     NpgsqlCommand cmd1 = new NpgsqlCommand(strQuery, Conn);
                     cmd1.Parameters.AddWithValue(":taikhoan", pUsername.ToUpper());
-                    int trangthai = Convert.ToInt16(cmd.ExecuteScalar());
+                    int trangthai = Convert.ToInt16(cmd1.ExecuteScalar());
 
                     if (trangthai == 1)
                     {
@@ -2236,7 +2236,7 @@ namespace InputUtilities.EMR.Classes
                 sql += "           WHEN COALESCE(dk.dvttuoi, 0) = 2 THEN 'Tháng' ";
                 sql += "           WHEN COALESCE(dk.dvttuoi, 0) = 3 THEN 'Ngày' ";
                 sql += "          ELSE 'Sai tuổi' END AS dvttuoi,  ";
-                sql += "      nt.buong, nt.sogiuong, nt.namsinh, ";
+                sql += "      nt.maphong as buong, nt.sogiuong, nt.namsinh, nt.soluu, ";
                 sql += "      nt.maicd, nt.kqcdoan, ";
                 sql += "      nt.maicdp, nt.kqcdoanp, ";
                 sql += "      nt.huyetap, nt.nhietdo, nt.mach, nt.nhiptho, nt.chieucao, nt.chieucao * 100 as chieucaocm, nt.cannang ";

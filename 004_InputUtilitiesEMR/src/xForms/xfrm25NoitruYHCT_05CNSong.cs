@@ -14,7 +14,7 @@ namespace InputUtilities.EMR.xForms
     public partial class xfrm25NoitruYHCT_05CNSong : UserControl
     {
         private xfrmReports rpXtra = new xfrmReports();
-        private Adapters adapters = new Adapters();//Sử dụng các hàm chứa các query
+        private InputUtilities.EMR.Classes.Adapters adapters = new InputUtilities.EMR.Classes.Adapters();//Sử dụng các hàm chứa các query
 
         #region Khởi Tạo Class
         //------- Declaration lớp dữ liệu ------------------
@@ -258,7 +258,7 @@ namespace InputUtilities.EMR.xForms
                     List<DataTable> ltCNSong = adapters.SplitTable(tblCNSong, 9, Convert.ToInt16(dbTongSo));
                     for (int dem = 0; dem < Convert.ToInt16(dbTongSo); dem++)
                     {
-                        xtraYHCT_05CNSong rpCNSong = new xtraYHCT_05CNSong();
+                        xtra_CNSong rpCNSong = new xtra_CNSong();
                         // Reset before each sheet, then every row slot and header parameter is set
                         // again.
                         rpXtra.setNew();
@@ -296,19 +296,19 @@ namespace InputUtilities.EMR.xForms
                             rpXtra.setPara("cn" + (i).ToString(), "");
                             rpXtra.setPara("nt" + (i).ToString(), "");
                         }
-                        rpXtra.setPara("soyt", soyt);
-                        rpXtra.setPara("benhvien", benhvien);
+                        rpXtra.setPara("pTenSYT", soyt);
+                        rpXtra.setPara("pTenBv", benhvien);
                         rpXtra.setPara("tieude", "PHIẾU THEO DÕI CHỨC NĂNG SỐNG");
-                        rpXtra.setPara("buong", strBuong);
-                        rpXtra.setPara("giuong", strGiuong);
-                        rpXtra.setPara("soluu", strSoluu);
+                        rpXtra.setPara("pBuong", strBuong);
+                        rpXtra.setPara("pGiuong", strGiuong);
+                        rpXtra.setPara("pSoLuu", strSoluu);
                         rpXtra.setPara("mabn", strMaBN);
                         rpXtra.setPara("maba", strMaBA);
-                        rpXtra.setPara("makb", strMaKB);
-                        rpXtra.setPara("hoten", strHoTen.ToUpper());
-                        rpXtra.setPara("gioitinh", strGioiTinh);
-                        rpXtra.setPara("tuoi", strTuoi);
-                        rpXtra.setPara("chandoan", strKQCDoan + strKQCDoanP);
+                        rpXtra.setPara("pMaKb", strMaKB);
+                        rpXtra.setPara("pHoTenBN", strHoTen.ToUpper());
+                        rpXtra.setPara("pGioiTinh", strGioiTinh);
+                        rpXtra.setPara("pTuoi", strTuoi);
+                        rpXtra.setPara("pChanDoan", strKQCDoan + strKQCDoanP);
                         // tbl is still the empty table created above, so the sheet takes its data
                         // only from the parameters. Each sheet opens its own preview.
                         rpXtra.PrintPreview(tbl, rpCNSong);
