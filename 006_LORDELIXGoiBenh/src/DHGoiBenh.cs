@@ -88,12 +88,12 @@ namespace LORDELIX.GoiBenh
                 cmd.Parameters.Add(new NpgsqlParameter("loaphat", NpgsqlTypes.NpgsqlDbType.Integer)).Value = pLoaPhat;
                 // The phankhu key is bound to the announcement type value, so the screen updates
                 // match rows whose phankhu equals that number as text.
-                cmd.Parameters.Add(new NpgsqlParameter("phankhu", NpgsqlTypes.NpgsqlDbType.Varchar)).Value = pLoaPhat;
+                cmd.Parameters.Add(new NpgsqlParameter("phankhu", NpgsqlTypes.NpgsqlDbType.Varchar)).Value = pLoaPhat.ToString();
                 cmd.Parameters.Add(new NpgsqlParameter("module", NpgsqlTypes.NpgsqlDbType.Varchar)).Value = pModule;
                 // A zero counter is stored as a null parameter value rather than 0.
                 if (pTuso == 0)
                 {
-                    cmd.Parameters.Add(new NpgsqlParameter("tuso", NpgsqlTypes.NpgsqlDbType.Integer)).Value = null;
+                    cmd.Parameters.Add(new NpgsqlParameter("tuso", NpgsqlTypes.NpgsqlDbType.Integer)).Value = DBNull.Value;
                 }
                 else
                 {

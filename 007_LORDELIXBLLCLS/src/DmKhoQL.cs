@@ -13,7 +13,7 @@ namespace LORDELIX.BLLCLS
     public class DmKhoQL : IController
     {
         DmKhoQLAdapter objDmKhoQLAdapter = new DmKhoQLAdapter();
-        DmKhoQL objDmKhoQL = new DmKhoQL();
+        LORDELIX.DALCLS.Entity.DmKhoQL objDmKhoQL = new LORDELIX.DALCLS.Entity.DmKhoQL();
         #region IController Members
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace LORDELIX.BLLCLS
 
         #endregion
 
-        public DmKhoQL Khoql
+        public LORDELIX.DALCLS.Entity.DmKhoQL Khoql
         {
             set { objDmKhoQL = value; }
             get { return objDmKhoQL; }

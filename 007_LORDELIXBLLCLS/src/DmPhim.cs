@@ -13,7 +13,7 @@ namespace LORDELIX.BLLCLS
         #region Members
 
         protected DmPhimAdapter objDmPhimAdapter = new DmPhimAdapter();
-        protected DmPhim objDmPhim = new DmPhim();
+        protected LORDELIX.DALCLS.Entity.DmPhim objDmPhim = new LORDELIX.DALCLS.Entity.DmPhim();
 
         #endregion
 
@@ -24,7 +24,7 @@ namespace LORDELIX.BLLCLS
             return objDmPhimAdapter.GetData();
         }
 
-        public DmPhim phim
+        public LORDELIX.DALCLS.Entity.DmPhim phim
         {
             get
             {

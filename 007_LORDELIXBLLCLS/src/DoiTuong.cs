@@ -47,22 +47,22 @@ namespace LORDELIX.BLLCLS
       /// </summary>
       public void Add()
       {
-          throw new System.Exception("The method or operation is not implemented.");
+          throw new global::System.Exception("The method or operation is not implemented.");
       }
 
       public void Remove()
       {
-          throw new System.Exception("The method or operation is not implemented.");
+          throw new global::System.Exception("The method or operation is not implemented.");
       }
 
       public void Update()
       {
-          throw new System.Exception("The method or operation is not implemented.");
+          throw new global::System.Exception("The method or operation is not implemented.");
       }
 
       public DataTable GetDataBy(object filter)
       {
-          throw new System.Exception("The method or operation is not implemented.");
+          throw new global::System.Exception("The method or operation is not implemented.");
       }
       /// <summary>
       /// Returns the adapter value for the given madt unchanged.

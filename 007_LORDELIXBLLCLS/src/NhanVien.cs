@@ -184,17 +184,17 @@ namespace LORDELIX.BLLCLS
     			
         public void Add()
         {
-            throw new System.Exception("The method or operation is not implemented.");
+            throw new global::System.Exception("The method or operation is not implemented.");
         }
 
         public void Remove()
         {
-            throw new System.Exception("The method or operation is not implemented.");
+            throw new global::System.Exception("The method or operation is not implemented.");
         }
 
         public void Update()
         {
-            throw new System.Exception("The method or operation is not implemented.");
+            throw new global::System.Exception("The method or operation is not implemented.");
         }
             /// <summary>
             /// Forwards the new password unchanged; this layer applies no rules to it.

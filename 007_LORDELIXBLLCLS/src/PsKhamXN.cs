@@ -92,7 +92,7 @@ namespace LORDELIX.BLLCLS
         {
             return objPsKhamXNAdapter.GetXetNghiem(mabn, makb, ngaykcb, thangkt, namkt, bschidinh);
         }
-        public System.Collections.Hashtable GetThongTinChiDinhKhiMau(string mabn, string makb, string maba, int bant, DateTime ngaykcb)
+        public global::System.Collections.Hashtable GetThongTinChiDinhKhiMau(string mabn, string makb, string maba, int bant, DateTime ngaykcb)
         {
             return objPsKhamXNAdapter.GetThongTinChiDinhKhiMau(mabn, makb, maba, bant, ngaykcb);
         }

@@ -45,7 +45,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                 "    tenbr VARCHAR(255) NOT NULL, " +
                                 "    mota VARCHAR(1000), " +
                                 "    CONSTRAINT birads_pkey PRIMARY KEY(mabr) " +
-                                " ) WITH OIDS ";
+                                " ) ";
                     NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sqlSelect);
                 }
                 trans.Commit();

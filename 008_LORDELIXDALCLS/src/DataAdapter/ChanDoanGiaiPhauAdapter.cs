@@ -93,7 +93,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                               "     tencd VARCHAR(500) NOT NULL," +
                               "     nhanxet VARCHAR(500)," +
                               "     PRIMARY KEY(macd) " +
-                              " ) WITH OIDS ";
+                              " ) ";
 
                     NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry);
                 }

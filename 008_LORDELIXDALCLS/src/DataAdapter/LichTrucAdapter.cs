@@ -62,7 +62,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 // Table and both indexes are created together in one transaction, and only when
                 // the table is missing, so a second call changes nothing.
                 if(count == 0){
-                    sql = " CREATE TABLE current." + tableName + " (         id SERIAL,         madv VARCHAR(20),         maphong VARCHAR(20),         manv VARCHAR(20),         holot VARCHAR(255),         ten VARCHAR(255),         ngaytruc TIMESTAMP,         trangthai NUMERIC(1,0),         tenmay VARCHAR(50),         module VARCHAR(500),         CONSTRAINT " + tableName + "_pkey PRIMARY KEY(id)  ) WITH OIDS ";
+                    sql = " CREATE TABLE current." + tableName + " (         id SERIAL,         madv VARCHAR(20),         maphong VARCHAR(20),         manv VARCHAR(20),         holot VARCHAR(255),         ten VARCHAR(255),         ngaytruc TIMESTAMP,         trangthai NUMERIC(1,0),         tenmay VARCHAR(50),         module VARCHAR(500),         duockham NUMERIC(1,0),         thuchien NUMERIC(1,0),         CONSTRAINT " + tableName + "_pkey PRIMARY KEY(id)  ) ";
                     NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql);
 
                     sql = " CREATE INDEX " + tableName + "_idx ON current." + tableName + " USING btree (id,madv,maphong,manv,ngaytruc,tenmay,module); ";

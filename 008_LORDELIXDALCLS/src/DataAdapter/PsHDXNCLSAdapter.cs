@@ -472,7 +472,7 @@ namespace LORDELIX.DALCLS.DataAdapter
   "      ngayxoa TIMESTAMP, " +
   "      thangkt VARCHAR(2) NOT NULL, " +
   "      namkt VARCHAR(4) NOT NULL " +
-  " ) WITH OIDS ";
+  " ) ";
             try
             {
                 NpgsqlHelper.ExecuteNonQuery(conn, CommandType.Text, sql);

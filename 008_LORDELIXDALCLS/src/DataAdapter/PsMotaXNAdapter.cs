@@ -505,7 +505,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
                 psmotaxn = (PsMotaXN)entity;
 
-                string sSQL = " INSERT " + ClsTableName.PsMoTaXN + " " +
+                string sSQL = " INSERT INTO " + ClsTableName.PsMoTaXN + " " +
                               "  (mabn, makb, maba, macls, ketqua, maloai, manv, ngaykcb, thangkt, namkt, batthuong, lanthu, taikhoan) " +
                               "  VALUES " +
                               "   (:mabn, :makb, :maba, :macls, :ketqua, :maloai, :manv, :ngaykcb, :thangkt, :namkt, :batthuong, :lanthu, :taikhoan) ";

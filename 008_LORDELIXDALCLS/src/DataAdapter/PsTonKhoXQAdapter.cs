@@ -181,7 +181,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                      "       tontt NUMERIC(12,1) DEFAULT 0, " +
                      "       thangkt VARCHAR(2) NOT NULL, " +
                      "       namkt VARCHAR(4) NOT NULL " +
-                     " ) WITH OIDS ";
+                     " , oid BIGSERIAL ) ";
 
             try
             {

@@ -882,7 +882,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 {
                     // The raw bytea value is handed to ClsOtherMethods.ConvertBytea before it is
                     // returned.
-                    result = ClsOtherMethods.ConvertBytea((byte[])logo);
+                    result = Classes.ClsOtherMethods.ConvertBytea((byte[])logo);
                 }
             }
             catch (NpgsqlException ex)

@@ -95,7 +95,7 @@ namespace LORDELIX.ChuKySo.Adapters
         {
             try
             {
-                string cmdString = " UPDATE current.dmcts SET taikhoan = :taikhoan, matkhau = :matkhau, serial = :serial, pin = :pin, ngaybd = :ngaybd, ngaykt = :ngaykt, loai = :loai, xml = :xml " +
+                string cmdString = " UPDATE current.dmcts SET taikhoan = :taikhoan, matkhau = :matkhau, serial = :serial, pin = :pin, ngaybd = TO_DATE(:ngaybd, 'DD/MM/YYYY'), ngaykt = TO_DATE(:ngaykt, 'DD/MM/YYYY'), loai = :loai, xml = :xml " +
                           " WHERE manv = :manv ";
                 object[,] parameters = new object[,]
                 {
