@@ -2514,7 +2514,6 @@ ALTER TABLE current.dmmaytinh ADD CONSTRAINT dmmaytinh_tenmay_key UNIQUE (tenmay
 ALTER TABLE current.cnsong ADD COLUMN IF NOT EXISTS mach numeric, ADD COLUMN IF NOT EXISTS nhietdo numeric,
   ADD COLUMN IF NOT EXISTS huyetap text, ADD COLUMN IF NOT EXISTS cannang numeric, ADD COLUMN IF NOT EXISTS nhiptho numeric;
 -- XML 130 claim tables written by Adapter130.insertBangN: the columns its getBangN queries return, keyed by ma_lk.
-CREATE SCHEMA IF NOT EXISTS xml130;
 CREATE TABLE IF NOT EXISTS xml130.bang1 (
   ma_lk text, ma_bn text, ho_ten text, so_cccd text, ngay_sinh text, gioi_tinh integer, ma_quoctich numeric,
   ma_dantoc numeric, ma_nghe_nghiep numeric, dia_chi text, matinh_cu_tru text, mahuyen_cu_tru text,
