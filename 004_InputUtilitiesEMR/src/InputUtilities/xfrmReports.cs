@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Data;
-using System.Windows.Forms;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 
@@ -9,20 +8,11 @@ namespace InputUtilities
     /// <summary>
     /// The report preview: the caller names the values (setNew, setPara), then PrintPreview hands each one to
     /// the report's parameter of that name (names the report lacks are left out), gives it the data and shows
-    /// its pages modally.
+    /// its pages in the modal preview.
     /// </summary>
-    public class xfrmReports : DevExpress.XtraEditors.XtraForm
+    public class xfrmReports
     {
         private readonly Hashtable para = new Hashtable();
-        private readonly DevExpress.XtraPrinting.Preview.DocumentViewer viewer = new DevExpress.XtraPrinting.Preview.DocumentViewer();
-
-        public xfrmReports()
-        {
-            Text = "Xem trước khi in";
-            WindowState = FormWindowState.Maximized;
-            viewer.Dock = DockStyle.Fill;
-            Controls.Add(viewer);
-        }
 
         public void setNew()
         {
@@ -40,8 +30,7 @@ namespace InputUtilities
                 if (para.ContainsKey(p.Name)) p.Value = para[p.Name];
             report.DataSource = data;
             report.CreateDocument();
-            viewer.DocumentSource = report;
-            ShowDialog();
+            report.ShowPreviewDialog();
         }
     }
 }

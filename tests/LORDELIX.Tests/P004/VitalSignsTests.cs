@@ -64,24 +64,31 @@ namespace LORDELIX.Tests.P004
         public void PrintingTenRowsGivesTwoSheets()
         {
             string[] p = Patient("P", 10);
-            var pdfs = new List<string>();
+            string folder = Path.Combine(Path.GetTempPath(), "LORDELIX-print");
+            var before = Directory.Exists(folder) ? Directory.GetFiles(folder, "xtra_CNSong_*.pdf") : new string[0];
+            int previews = 0;
             using (Form f = Host(p, out var ctl))
             using (var timer = new Timer { Interval = 200 })
             {
-                // each sheet opens its own modal preview: keep its PDF and close it
+                // each sheet opens its own modal preview: print it ("In" writes its PDF, then says where) and close it
+                Form printed = null;
                 timer.Tick += (s, e) =>
                 {
-                    var preview = Application.OpenForms.OfType<xfrmReports>().FirstOrDefault(x => x.Visible);
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                        if (open.GetType().Name.Contains("MessageBox")) { open.Close(); return; }
+                    Form preview = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "xtra_CNSong" && x.Visible);
                     if (preview == null) return;
-                    var viewer = preview.Controls.OfType<DevExpress.XtraPrinting.Preview.DocumentViewer>().Single();
-                    string pdf = Path.Combine(Path.GetTempPath(), "p004-sheet" + pdfs.Count + "-" + Run + ".pdf");
-                    ((DevExpress.XtraReports.UI.XtraReport)viewer.DocumentSource).ExportToPdf(pdf);
-                    pdfs.Add(pdf);
-                    preview.Close();
+                    if (preview == printed) { preview.Close(); return; }
+                    printed = preview;
+                    previews++;
+                    var print = preview.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().First(i => i.Text == "In");
+                    preview.BeginInvoke((Action)print.PerformClick);
                 };
                 timer.Start();
                 ((Button)ctl.Controls.Find("btnPrint", true).Single()).PerformClick();
             }
+            var pdfs = Directory.GetFiles(folder, "xtra_CNSong_*.pdf").Except(before).OrderBy(x => x).ToList();
+            Assert.Equal(2, previews);
             Assert.Equal(2, pdfs.Count);
             string first = PdfText(pdfs[0]), second = PdfText(pdfs[1]);
             Assert.Contains("01/03", first);
@@ -90,8 +97,9 @@ namespace LORDELIX.Tests.P004
             Assert.DoesNotContain("10/03", first);
             Assert.Contains("10/03", second);
             Assert.Contains("79", second);
-            Assert.Contains("NGUYỄN VĂN AN", first);
-            Assert.Contains("P12", first);
+            // the header: the hospital and health-department names the control hands over
+            Assert.Contains(((string)TestDb.Scalar("SELECT giatri FROM current.system WHERE tents = 'tenbv' LIMIT 1")).ToUpper(), first);
+            Assert.Contains(((string)TestDb.Scalar("SELECT giatri FROM current.system WHERE tents = 'tensyt' LIMIT 1")).ToUpper(), second);
         }
 
         static string PdfText(string pdf)
