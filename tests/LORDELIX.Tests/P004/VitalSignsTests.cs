@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using InputUtilities;
+using xfrmReports = InputUtilities.xfrmReports;
 using InputUtilities.EMR.Classes;
 using InputUtilities.EMR.xForms;
 using Npgsql;
@@ -136,6 +136,9 @@ namespace LORDELIX.Tests.P004
         public void Xml130TableIsWrittenAndReplaced()
         {
             string[] p = Patient("X", 0);
+            // a discharged stay under an insured patient category
+            TestDb.Exec("INSERT INTO current.dmdoituong (madt, bhyt) VALUES (:dt, 1)", new NpgsqlParameter("dt", "D" + Run));
+            TestDb.Exec("UPDATE current.bnnoitru SET ravien = 1, madt = :dt WHERE mabn = :bn", new NpgsqlParameter("dt", "D" + Run), new NpgsqlParameter("bn", p[0]));
             TestDb.Exec("INSERT INTO current.qtdieutri (mabn, maba, makb, iddienbien, ngaygio, dienbien) VALUES (:bn, :ba, :kb, 'DB1', '2024-03-02 09:00', 'Sốt cao')",
                 new NpgsqlParameter("bn", p[0]), new NpgsqlParameter("ba", p[1]), new NpgsqlParameter("kb", p[2]));
             var a = new Adapter130();
