@@ -22,7 +22,6 @@ namespace Janus.Windows.Common
     /// <summary>Holds the colour schemes the controls of a form share.</summary>
     public class VisualStyleManager : Component
     {
-        public VisualStyleManager() { }
         public VisualStyleManager(IContainer container) { if (container != null) container.Add(this); }
 
         public JanusColorSchemeCollection ColorSchemes { get; } = new JanusColorSchemeCollection();

@@ -29,7 +29,6 @@ namespace Janus.Windows.UI.Dock
         ToolStrip tabs;
         Form form;
 
-        public UIPanelManager() { }
         public UIPanelManager(IContainer container) { if (container != null) container.Add(this); }
 
         public ContainerControl ContainerControl { get; set; }
