@@ -67,6 +67,7 @@ namespace DevExpress.XtraGrid
             MultiSelect = false;
             BackgroundColor = Color.White;
             RowHeadersWidth = 24;
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
         }
 
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
@@ -217,7 +218,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var column = new DataGridViewTextBoxColumn
                 {
                     Name = string.IsNullOrEmpty(c.Name) ? c.FieldName : c.Name, DataPropertyName = c.FieldName, HeaderText = c.Caption ?? c.FieldName,
-                    Width = c.Width > 0 ? c.Width : 75, ReadOnly = !c.OptionsColumn.AllowEdit, Tag = c
+                    FillWeight = c.Width > 0 ? c.Width : 75, ReadOnly = !c.OptionsColumn.AllowEdit, Tag = c
                 };
                 if (c.DisplayFormat.FormatType != FormatType.None && !string.IsNullOrEmpty(c.DisplayFormat.FormatString)) column.DefaultCellStyle.Format = c.DisplayFormat.FormatString;
                 if (c.AppearanceHeader.Options.UseTextOptions && c.AppearanceHeader.TextOptions.HAlignment == HorzAlignment.Center)
