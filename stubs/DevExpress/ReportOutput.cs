@@ -201,8 +201,9 @@ namespace DevExpress.XtraReports.UI
             public GdiPainter(Graphics g) { this.g = g; }
             private static Font F(Font f)
             {
-                bool serif = f.Name.IndexOf("Times", StringComparison.OrdinalIgnoreCase) >= 0 || f.Name.IndexOf("Serif", StringComparison.OrdinalIgnoreCase) >= 0;
-                return new Font(serif ? "DejaVu Serif Condensed" : "DejaVu Sans Condensed", f.SizeInPoints, f.Style, GraphicsUnit.Pixel);
+                var serif = new FontResolver().ResolveTypeface(f.Name, false, false).FaceName.StartsWith("DejaVuSerif");
+                // the PDF's condensed faces are the regular ones at 90% width: the screen takes the regular ones at 90% size
+                return new Font(serif ? "DejaVu Serif" : "DejaVu Sans", f.SizeInPoints * 0.9F, f.Style, GraphicsUnit.Pixel);
             }
             public void Fill(RectangleF r, Color c) { using (var b = new SolidBrush(c)) g.FillRectangle(b, r); }
             public void Line(float x1, float y1, float x2, float y2, Color c, float width, DashStyle dash)
