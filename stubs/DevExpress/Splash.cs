@@ -123,12 +123,12 @@ namespace DevExpress.XtraRichEdit
         }
     }
 
-    /// <summary>Takes RtfText and gives its plain Text.</summary>
-    public class RichEditControl : Control
+    /// <summary>Takes RtfText and gives its plain Text (a component here: the conversion needs no display).</summary>
+    public class RichEditControl : Component
     {
         private string rtf = "";
         public string RtfText { get { return rtf; } set { rtf = value ?? ""; } }
-        public override string Text { get { return RtfToText(rtf); } set { rtf = value; } }
+        public string Text { get { return RtfToText(rtf); } }
 
         /// <summary>The text of an RTF document: groups of destinations (font table, styles ...) are skipped;
         /// \par, \line, \tab, \uN and \'hh become their characters.</summary>
