@@ -60,6 +60,7 @@ namespace DevExpress.XtraReports.UI
         {
             public object DataSource, Row;
             public int Index, GroupIndex, Count;
+            public bool Detail;
         }
 
         private readonly XtraReport report;
@@ -191,7 +192,8 @@ namespace DevExpress.XtraReports.UI
         {
             var source = rb.DataSource ?? outer?.DataSource;
             var rows = Rows(source, rb.DataMember);
-            Func<int, int, int, Ctx> at = (i, gi, n) => new Ctx { DataSource = source, Row = rows.Count > 0 ? rows[Math.Min(i, rows.Count - 1)] : null, Index = i, GroupIndex = gi, Count = n };
+            int seq = 0;
+            Func<int, int, int, Ctx> at = (i, gi, n) => new Ctx { DataSource = source, Row = rows.Count > 0 ? rows[Math.Min(i, rows.Count - 1)] : null, Index = seq, GroupIndex = gi, Count = n };
             Emit(Find<ReportHeaderBand>(rb), at(0, 0, rows.Count));
             if (headerPending && rb == report) PageHeader(at(0, 0, rows.Count));
             var header = Find<GroupHeaderBand>(rb);
@@ -205,7 +207,7 @@ namespace DevExpress.XtraReports.UI
             foreach (var g in groups)
             {
                 Emit(header, at(g.Count > 0 ? g[0] : 0, 0, g.Count));
-                for (int k = 0; k < g.Count; k++) Emit(detail, last = at(g[k], k, g.Count));
+                for (int k = 0; k < g.Count; k++, seq++) { last = at(g[k], k, g.Count); last.Detail = true; Emit(detail, last); }
                 if (rb.DataSource == null && source == null && g.Count == 0) Emit(detail, last = at(0, 0, 0));
                 Emit(Find<GroupFooterBand>(rb), at(g.Count > 0 ? g[g.Count - 1] : 0, Math.Max(0, g.Count - 1), g.Count));
             }
@@ -389,8 +391,10 @@ namespace DevExpress.XtraReports.UI
             }
             var summary = (c as XRLabel)?.Summary;
             if (summary == null) return;
-            if (summary.Func == SummaryFunc.RecordNumber)
-                c.Text = Format(summary.Running == SummaryRunning.Report ? ctx.Index + 1 : ctx.GroupIndex + 1, summary.FormatString);
+            // In a detail band a running summary shows its value so far (a row number); elsewhere the group's or report's count.
+            int number = summary.Running == SummaryRunning.Group ? ctx.GroupIndex + 1 : ctx.Index + 1;
+            if (summary.Func == SummaryFunc.RecordNumber || (summary.Func == SummaryFunc.Count && ctx.Detail && summary.Running != SummaryRunning.None))
+                c.Text = Format(number, summary.FormatString);
             else if (summary.Func == SummaryFunc.Count)
                 c.Text = Format(ctx.Count, summary.FormatString);
         }
