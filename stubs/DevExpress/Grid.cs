@@ -46,7 +46,6 @@ namespace DevExpress.XtraGrid
     public class GridLevelNode
     {
         public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
         public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
     }
     public class GridLevelNodeCollection : List<GridLevelNode> { }

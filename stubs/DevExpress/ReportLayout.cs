@@ -35,12 +35,10 @@ namespace DevExpress.XtraReports.UI
             public RectangleF Inner;
             public LineDirection Direction;
             public DashStyle LineStyle;
-            public int LineWidth;
             public bool Checked;
             public DevExpress.Utils.HorzAlignment GlyphAlignment;
             public Image Image;
             public PageInfo PageInfo;
-            public string PageFormat;
             public XRControl Source;
         }
 
@@ -51,7 +49,6 @@ namespace DevExpress.XtraReports.UI
             public List<Page> Pages = new List<Page>();
             public float PointsPerUnit, Width, Height;
             public string Watermark;
-            public string Text { get { return string.Join("\n", Pages.SelectMany(p => p.Bricks).SelectMany(b => b.Lines)); } }
         }
 
         private class Block { public List<Brick> Bricks = new List<Brick>(); public float Height; }
@@ -109,7 +106,6 @@ namespace DevExpress.XtraReports.UI
 
         private static string PageText(Brick b, int number, int total)
         {
-            if (!string.IsNullOrEmpty(b.PageFormat)) return string.Format(b.PageFormat, number, total);
             switch (b.PageInfo)
             {
                 case PageInfo.Number: return number.ToString();
@@ -293,7 +289,7 @@ namespace DevExpress.XtraReports.UI
             else if (c is XRLine line)
             {
                 var b = Style(line, r);
-                b.Kind = Kind.Line; b.Direction = line.LineDirection; b.LineStyle = line.LineStyle; b.LineWidth = line.LineWidth;
+                b.Kind = Kind.Line; b.Direction = line.LineDirection; b.LineStyle = line.LineStyle;
                 list.Add(b);
             }
             else if (c is XRPictureBox pic)
@@ -312,7 +308,7 @@ namespace DevExpress.XtraReports.UI
             else
             {
                 var b = TextBrick(c, r, c.Text);
-                if (c is XRPageInfo info) { b.PageInfo = info.PageInfo; b.PageFormat = info.Format; }
+                if (c is XRPageInfo info) b.PageInfo = info.PageInfo;
                 list.Add(b);
                 height = b.R.Height;
             }
@@ -394,9 +390,9 @@ namespace DevExpress.XtraReports.UI
             // In a detail band a running summary shows its value so far (a row number); elsewhere the group's or report's count.
             int number = summary.Running == SummaryRunning.Group ? ctx.GroupIndex + 1 : ctx.Index + 1;
             if (summary.Func == SummaryFunc.RecordNumber || (summary.Func == SummaryFunc.Count && ctx.Detail && summary.Running != SummaryRunning.None))
-                c.Text = Format(number, summary.FormatString);
+                c.Text = number.ToString();
             else if (summary.Func == SummaryFunc.Count)
-                c.Text = Format(ctx.Count, summary.FormatString);
+                c.Text = ctx.Count.ToString();
         }
 
         private static string Format(object value, string format)

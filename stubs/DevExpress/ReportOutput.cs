@@ -88,7 +88,7 @@ namespace DevExpress.XtraReports.UI
                 if (b.Back.A > 0 && b.Kind != ReportLayout.Kind.Line) p.Fill(r, b.Back);
                 if (b.Kind == ReportLayout.Kind.Line)
                 {
-                    float w = Math.Max(0.5F, b.LineWidth * 0.75F);
+                    const float w = 0.75F;
                     switch (b.Direction)
                     {
                         case LineDirection.Vertical: p.Line(r.X + r.Width / 2, r.Top, r.X + r.Width / 2, r.Bottom, b.Fore, w, b.LineStyle); break;
