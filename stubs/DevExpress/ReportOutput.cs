@@ -34,7 +34,15 @@ namespace DevExpress.XtraReports.UI
                     || familyName.IndexOf("Roman", StringComparison.OrdinalIgnoreCase) >= 0;
                 return new FontResolverInfo((serif ? "DejaVuSerifCondensed" : "DejaVuSansCondensed") + (bold && italic ? "-Bold" + (serif ? "Italic" : "Oblique") : bold ? "-Bold" : italic ? (serif ? "-Italic" : "-Oblique") : ""));
             }
-            public byte[] GetFont(string faceName) { return File.ReadAllBytes(Path.Combine(FontFolder, faceName + ".ttf")); }
+            /// <summary>The face's file; where it is missing (fonts-dejavu-core has no condensed or slanted faces),
+            /// the regular-width face, then the upright one.</summary>
+            public byte[] GetFont(string faceName)
+            {
+                var wide = faceName.Replace("Condensed", "");
+                foreach (var face in new[] { faceName, wide, wide.Replace("Oblique", "").Replace("Italic", "").TrimEnd('-'), wide.Split('-')[0] })
+                    if (File.Exists(Path.Combine(FontFolder, face + ".ttf"))) return File.ReadAllBytes(Path.Combine(FontFolder, face + ".ttf"));
+                throw new FileNotFoundException("No font file for " + faceName + " in " + FontFolder);
+            }
         }
 
         private static XFont XFontOf(Font f)
