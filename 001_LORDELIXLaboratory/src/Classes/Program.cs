@@ -114,8 +114,8 @@ namespace LORDELIX.Laboratory.Classes
                 && (args == null || args.Length == 0))
             {
 
-                DH_ModuleClient_Exe.Check_CapNhat(args, Resources.DH_ModuleClient, DH_ModuleClient_Exe.HopitalModule.Laboratory, "DHG.Hospital Laboratory"
-                    , Resources.app);
+                DH_ModuleClient_Exe.Check_CapNhat(args, Properties.Resources.DH_ModuleClient, DH_ModuleClient_Exe.HopitalModule.Laboratory, "DHG.Hospital Laboratory"
+                    , Properties.Resources.app);
                 // Only the update launcher carries on after this point. This process ends without
                 // running a message loop.
                 Application.Exit();
@@ -123,7 +123,7 @@ namespace LORDELIX.Laboratory.Classes
             }
             else
             {
-                Application.Run(new Statistics.Forms.Main.FrmLaboratory());
+                Application.Run(new Forms.FrmMain2());
             }
         }
 

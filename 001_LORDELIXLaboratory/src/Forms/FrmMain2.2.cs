@@ -963,7 +963,7 @@ namespace LORDELIX.Laboratory.Forms
                     bcGioiThieu.Enabled = true;
                     bcRemote.Enabled = true;
                 }
-                var objMay = new CauHinhMay();
+                var objMay = new LORDELIX.BLLCLS.CauHinhMay();
                 // A biopsy workstation gets its own ribbon layout: most routine lab groups and
                 // commands are hidden and the biopsy book is shown. Every other workstation gets
                 // the reverse.
@@ -1115,14 +1115,14 @@ namespace LORDELIX.Laboratory.Forms
             else
             {
                 // On failed sign-in the home child form is closed first; only the first form named
-                // FrmHome is handled, then the loop stops.
+                // FrmHome2 is handled, then the loop stops.
                 foreach (Form frmChild in this.MdiChildren)
                 {
                     // The IsDisposed check runs before the null check, so a null entry would throw
                     // before reaching it.
                     if (!frmChild.IsDisposed && frmChild != null)
                     {
-                        if (frmChild.Name.Equals("FrmHome"))
+                        if (frmChild.Name.Equals("FrmHome2"))
                         {
                             frmChild.BackgroundImage = null;
                             frmChild.Dispose();

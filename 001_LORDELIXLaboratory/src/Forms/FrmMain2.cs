@@ -158,7 +158,7 @@ namespace LORDELIX.Laboratory.Forms {
         private Janus.Windows.Ribbon.StatusBarPanel sbpThangLV;
         private Janus.Windows.Ribbon.StatusBarPanel sbpThongTin;
         private Janus.Windows.Ribbon.StatusBarPanel sbpUsername;
-        private PictureBox pbDHGPHARMA;
+        private PictureBox pbCYVOVO;
         private ClsCommon objClsCommon = new ClsCommon();
         private LORDELIX.BLLCLS.NhanVien objNhanVien = new LORDELIX.BLLCLS.NhanVien();
         private LORDELIX.BLLCLS.LichTruc objLichTruc = new LORDELIX.BLLCLS.LichTruc(1, LibraryApp.ClsConnection.conn);
@@ -217,12 +217,12 @@ namespace LORDELIX.Laboratory.Forms {
         }
 
         /// <summary>
-        /// Copies this workstation's configuration for the subclinical module into the static
+        /// Copies this workstation's configuration for the laboratory module into the static
         /// ClsCauHinhMay fields, which other code reads afterwards. Must run before anything uses
         /// Madv, Maphong or Tenmay.
         /// </summary>
         private void loadCauHinhMay() {
-            LibraryApp.CauHinhMay objCauHinhMay = new LibraryApp.CauHinhMay(FrmCauHinhMay.HopitalModule.Subclinical);
+            LibraryApp.CauHinhMay objCauHinhMay = new LibraryApp.CauHinhMay(FrmCauHinhMay.HopitalModule.Laboratory);
             Utilities.Classes.ClsCauHinhMay.Module = objCauHinhMay.Module;
             Utilities.Classes.ClsCauHinhMay.Madv = objCauHinhMay.Madv;
             Utilities.Classes.ClsCauHinhMay.Maphong = objCauHinhMay.Maphong;

@@ -52,7 +52,7 @@ namespace LORDELIX.Laboratory.Forms
             this.Activate();
 
             //Thay đổi RibbonTab theo cấu hình máy và tham số
-            CauHinhMay clsCauHinhMay = new CauHinhMay();
+            LORDELIX.BLLCLS.CauHinhMay clsCauHinhMay = new LORDELIX.BLLCLS.CauHinhMay();
             // The biopsy flag is read again from the database for the unit, room and machine
             // rather than cached, so it reflects what the dialog just saved.
             bool objCheckSinhThiet = clsCauHinhMay.GetSinhThiet(ClsCauHinhMay.Madv, ClsCauHinhMay.Maphong, ClsCauHinhMay.Tenmay);

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Utilities.Configuration.Forms
+{
+    /// <summary>"Cấu hình phiếu hóa sinh máu". Not done yet (issue 8): only the constructor FrmMain2 uses.</summary>
+    public class FrmCauHinhPhieuHoaSinhMau7 : Form
+    {
+        public FrmCauHinhPhieuHoaSinhMau7(Dictionary<string, int> ribbonMain, int nSH, int nHH, int nNT, int nCM, int nVS, int nND, string maBVBH)
+        {
+            Name = "FrmCauHinhPhieuHoaSinhMau7";
+            Text = "Cấu hình phiếu hóa sinh máu";
+        }
+    }
+}
