@@ -4,6 +4,8 @@ using System.Windows.Forms;
 namespace MessageBoxAdv
 {
     // The parts import this namespace; the class itself is used without it (global MsgBoxAdv below).
+    // A namespace with no type is not seen from another assembly, hence this one.
+    internal static class NamespaceDoc { }
 }
 
 /// <summary>The program's message boxes: information, warning, error (with the exception's detail) and yes/no.</summary>

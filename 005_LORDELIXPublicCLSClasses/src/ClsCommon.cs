@@ -28,6 +28,7 @@ using System.Net;
 using ExtendedRichTextBox;
 using Janus.Windows.CalendarCombo;
 using LibraryApp;
+using ClsConnection = LibraryApp.ClsConnection;
 using System.Xml;
 using Newtonsoft.Json;
 using Microsoft.VisualBasic.CompilerServices;
@@ -671,7 +672,7 @@ namespace LORDELIX.PublicCLS.Classes
 		public void ErrorInsert(string name, Exception ex)
 		{
 			string message = ex.Message;
-			if (message.StartsWith("ERROR: 23505: duplicate key value"))
+			if (message.Contains("23505: duplicate key value"))
 			{
 				MsgBoxAdv.Warning(name + " này đã tồn tại.\nVui lòng kiểm tra lại.");
 			}
@@ -689,7 +690,7 @@ namespace LORDELIX.PublicCLS.Classes
 		public void ErrorDelete(string name, string add, Exception ex)
 		{
 			string message = ex.Message;
-			if (message.StartsWith("ERROR: 23503: update or delete on table"))
+			if (message.Contains("23503: update or delete on table"))
 			{
 				if (add.Equals(""))
 				{
@@ -2725,7 +2726,7 @@ namespace LORDELIX.PublicCLS.Classes
 			NpgsqlConnection result = new NpgsqlConnection();
 			try
 			{
-				string connectionString = "Server=" + ClsConnection.Server + ";Port=" + ClsConnection.Port + "; User Id=" + ClsConnection.UserName + ";Password=" + ClsConnection.Password + ";encoding=unicode;  Preload Reader = true ; SSL=true; CommandTimeout=0;";
+				string connectionString = "Server=" + ClsConnection.Server + ";Port=" + ClsConnection.Port + "; User Id=" + ClsConnection.UserName + ";Password=" + ClsConnection.Password + ";Database=postgres;CommandTimeout=0;";
 				result.ConnectionString = connectionString;
 				result.Open();
 				return result;
@@ -2743,7 +2744,7 @@ namespace LORDELIX.PublicCLS.Classes
 			text = text.ToLower();
 			try
 			{
-				string connectionString = "Server=" + ClsConnection.Server + ";Port=" + ClsConnection.Port + "; User Id=" + ClsConnection.UserName + ";Password=" + ClsConnection.Password + ";Database=" + text + ";encoding=unicode;  Preload Reader = true ; SSL=true; CommandTimeout=0;";
+				string connectionString = "Server=" + ClsConnection.Server + ";Port=" + ClsConnection.Port + "; User Id=" + ClsConnection.UserName + ";Password=" + ClsConnection.Password + ";Database=" + text + ";CommandTimeout=0;";
 				result.ConnectionString = connectionString;
 				result.Open();
 				return result;
@@ -2768,7 +2769,7 @@ namespace LORDELIX.PublicCLS.Classes
 				{
 					string commandText2 = " CREATE DATABASE \"" + text.Replace("\"", "\"\"") + "\"; ";
 					int num = LibraryApp.NpgsqlHelper.ExecuteNonQuery(noneDatabase, CommandType.Text, commandText2);
-					if (num > 0)
+					if (num == -1)
 					{
 						result = true;
 					}
@@ -2788,7 +2789,7 @@ namespace LORDELIX.PublicCLS.Classes
 			{
 				noneDatabase.Dispose();
 				noneDatabase.Close();
-				noneDatabase.ClearPool();
+				NpgsqlConnection.ClearPool(noneDatabase);
 			}
 		}
 
@@ -2806,9 +2807,9 @@ namespace LORDELIX.PublicCLS.Classes
 				bool flag = bool.Parse((LibraryApp.NpgsqlHelper.ExecuteScalar(npgsqlTransaction, CommandType.Text, commandText, new NpgsqlParameter("table_name", text2))?.ToString() ?? ""));
 				if (!flag)
 				{
-					string commandText2 = " CREATE TABLE public.psphieu01  (       mabn VARCHAR(20) NOT NULL,       makb VARCHAR(20) NOT NULL,       maba VARCHAR(20),       loai NUMERIC(1, 0) DEFAULT 0,       phieu01 BYTEA,       CONSTRAINT psphieu01_pkey PRIMARY KEY(mabn, makb)  ) WITH(oids = true);  COMMENT ON COLUMN public.psphieu01.loai  IS '0: Ngoại trú (khám ngoại trú và toa ra viện); 1: Nội trú; 2: BA ngoại trú'; ";
+					string commandText2 = " CREATE TABLE public.psphieu01  (       mabn VARCHAR(20) NOT NULL,       makb VARCHAR(20) NOT NULL,       maba VARCHAR(20),       loai NUMERIC(1, 0) DEFAULT 0,       phieu01 BYTEA,       CONSTRAINT psphieu01_pkey PRIMARY KEY(mabn, makb)  );  COMMENT ON COLUMN public.psphieu01.loai  IS '0: Ngoại trú (khám ngoại trú và toa ra viện); 1: Nội trú; 2: BA ngoại trú'; ";
 					int num = LibraryApp.NpgsqlHelper.ExecuteNonQuery(npgsqlTransaction, CommandType.Text, commandText2);
-					if (num > 0)
+					if (num == -1)
 					{
 						result = true;
 					}
@@ -2831,7 +2832,7 @@ namespace LORDELIX.PublicCLS.Classes
 				npgsqlTransaction.Dispose();
 				dinhKem.Dispose();
 				dinhKem.Close();
-				dinhKem.ClearPool();
+				NpgsqlConnection.ClearPool(dinhKem);
 			}
 		}
 

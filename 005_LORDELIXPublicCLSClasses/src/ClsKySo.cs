@@ -42,7 +42,7 @@ namespace LORDELIX.PublicCLS.Classes
 
             string strFolder = Application.StartupPath;
             string strQuestionPath = soFile(strFolder, "unSigned");
-            string strQuestionPathTD = soFile(strFolder, "unSigned");
+            string strQuestionPathTD = soFile(strFolder, "Signed");
             if (report == null)
                 throw new ArgumentNullException(nameof(report));
 
@@ -97,7 +97,7 @@ namespace LORDELIX.PublicCLS.Classes
             {
                 string strFolder = Application.StartupPath;
                 string strQuestionPath = soFile(strFolder, "unSigned");
-                string strQuestionPathTD = soFile(strFolder, "unSigned");
+                string strQuestionPathTD = soFile(strFolder, "Signed");
                 if (report == null)
                     throw new ArgumentNullException(nameof(report));
 
@@ -135,9 +135,9 @@ namespace LORDELIX.PublicCLS.Classes
 
         public static void KysoPDFXtra(string pMaNv, string pMaToaThuoc, int pCopy, string pPrinterName, bool bUpdate)
         {
-            byte[] bArrayToaThuoc = System.IO.File.ReadAllBytes(System.IO.Directory.GetCurrentDirectory() + "\\" + pMaToaThuoc + ".pdf");
+            byte[] bArrayToaThuoc = System.IO.File.ReadAllBytes(Path.Combine(System.IO.Directory.GetCurrentDirectory(), pMaToaThuoc + ".pdf"));
             string base64PDF = Convert.ToBase64String(bArrayToaThuoc);
-            string Base64PDFSINED = System.IO.Directory.GetCurrentDirectory() + "\\KYSO\\" + pMaToaThuoc + "_Sign.pdf";
+            string Base64PDFSINED = Path.Combine(System.IO.Directory.GetCurrentDirectory(), "KYSO", pMaToaThuoc + "_Sign.pdf");
 
             LORDELIX.ChuKySo.CallAPI call = new LORDELIX.ChuKySo.CallAPI();
             string Respondse = "";
@@ -164,6 +164,7 @@ namespace LORDELIX.PublicCLS.Classes
             {
                 if (!System.IO.File.Exists(Base64PDFSINED))
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(Base64PDFSINED));
                     byte[] arrByte = Convert.FromBase64String(Respondse);
                     System.IO.FileStream fs = new System.IO.FileStream(Base64PDFSINED, System.IO.FileMode.Create);
                     System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs);
@@ -233,7 +234,7 @@ namespace LORDELIX.PublicCLS.Classes
 
         private static string soFile(string strFolder, string strName)
         {
-            string baseFolder = strFolder + "\\KYSO\\";
+            string baseFolder = Path.Combine(strFolder, "KYSO");
             string baseFileName = strName + "_";
             string fileExt = ".pdf";
             string strQuestionPath = "";

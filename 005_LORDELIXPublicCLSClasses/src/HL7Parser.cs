@@ -43,7 +43,7 @@ namespace LORDELIX.PublicCLS.Classes
             return result;
         }
         /// <summary>
-        /// Field 25 (index 24, since index 0 is the segment name) of the first OBR that has it is
+        /// OBR-25 (Result Status; index 25, since index 0 is the segment name) of the first OBR that has it is
         /// returned; an empty string means no such OBR was found.
         /// </summary>
         public static string ParseOBRStatus(string hl7Message)
@@ -55,8 +55,8 @@ namespace LORDELIX.PublicCLS.Classes
                 {
                     var parts = line.Split('|');
 
-                    if (parts.Length >= 25)
-                        return parts[24];
+                    if (parts.Length > 25)
+                        return parts[25];
                 }
             }
             return ""; // Không tìm thấy hoặc lỗi

@@ -20,7 +20,7 @@ namespace LORDELIX.PublicCLS.Classes
             if (string.IsNullOrEmpty(orderNumber) || string.IsNullOrEmpty(serviceId))
                 return string.Empty;
             else
-                return $"http://192.168.2.185/viewImgsH?ris_exam_id={orderNumber}&service_id={serviceId}";
+                return $"http://{System.Configuration.ConfigurationManager.AppSettings["PacsViewImgsServer"] ?? "192.168.2.185"}/viewImgsH?ris_exam_id={orderNumber}&service_id={serviceId}";
         }
     }
     

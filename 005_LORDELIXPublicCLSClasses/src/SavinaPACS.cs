@@ -152,7 +152,7 @@ namespace LORDELIX.PublicCLS.Classes
             var hl7 = GetResultFromPACS(mabn, makb, hoten, orderNumber, ref resultText, ref conclusion, ref proposal, ref url, macls, tencls);
             if (hl7 == null)
                 return false;
-            var parsed = HL7Parser.ParseOBXSegments(hl7);
+            var parsed = HL7Parser.ParseOBXSegments(JObject.Parse(hl7)["data"]?.ToString() ?? "");
             return parsed != null && parsed.Count > 0;
         }
 

@@ -31,7 +31,7 @@ namespace LORDELIX.PublicCLS.Classes
 
         /// <summary>
         /// SoSoLe sets how many decimal digits are spelled as a second unit. The public entry point
-        /// passes 0, so fractions are rounded away. The word "chẵn" is removed only when there is a
+        /// passes 0, so the amount is rounded to whole units (half up). The word "chẵn" is removed only when there is a
         /// remaining fractional part.
         /// </summary>
         private static string Convert(double so, string dvt, string sole, int SoSoLe)
@@ -39,10 +39,16 @@ namespace LORDELIX.PublicCLS.Classes
             string chuoi = "";
             string phanle = "";
             double a = Microsoft.VisualBasic.Conversion.Int(so);
-            double b = Math.Round((so - Microsoft.VisualBasic.Conversion.Int(so)), SoSoLe);
+            double b = Math.Round((so - Microsoft.VisualBasic.Conversion.Int(so)), SoSoLe, MidpointRounding.AwayFromZero);
             for (int i = 1; i <= SoSoLe; i++)
             {
                 b *= 10;
+            }
+            // A fraction that rounds up to a whole unit carries into the amount.
+            if (b >= Math.Pow(10, SoSoLe))
+            {
+                a += 1;
+                b = 0;
             }
             chuoi = Convert(a, dvt, sole);
             if (b > 0)
@@ -92,7 +98,7 @@ namespace LORDELIX.PublicCLS.Classes
             chuoi1 = VB.Strings.Right(VB.Strings.Space(15) + chuoi1, 15);
             i = 0;
             // Zero is spelled "không" plus the unit. The loop is skipped when the amount is 0.
-            string chuoi0 = so == 0 ? khong + " " + dvt + ".!" : "";
+            string chuoi0 = so == 0 ? khong + " " + dvt : "";
             while (i < 5 & so != 0)
             {
                 if (VB.Strings.Mid(chuoi1, (i * 3) + 1, 3) != "   " & VB.Strings.Mid(chuoi1, (i * 3) + 1, 3) != "000")
