@@ -2598,3 +2598,14 @@ CREATE TABLE IF NOT EXISTS xml130.bang12 (
   tyle_ttct_moi text, tong_tyle_ttct text, dang_khuyettat text, muc_do_khuyettat text, de_nghi text,
   duoc_xacdinh text, du_phong text, ma_lk text, mabn text, makb text
 );
+-- ==== Reagent store (Statistics.Forms.Laboratory.Warehouse) ====
+-- the trigger 008 PsTonKhoXNAdapter.CreateTriger makes: toncuoi = tondau + nhap - xuat on every write
+CREATE TRIGGER pstonkhoxn_tr BEFORE INSERT OR UPDATE ON current.pstonkhoxn FOR EACH ROW EXECUTE PROCEDURE current.f_toncuoi_xn();
+-- the store adds to the stock (nhap = nhap + ..., xuat = xuat + ...) and reads slips, lines and requests by
+-- xoa = 0, nhanct = 0 and duyet (DuTruAdapter.GetDaIn parses it), none of which its inserts set
+ALTER TABLE current.pstonkhoxn ALTER COLUMN tondau SET DEFAULT 0, ALTER COLUMN nhap SET DEFAULT 0, ALTER COLUMN xuat SET DEFAULT 0,
+  ALTER COLUMN toncuoi SET DEFAULT 0, ALTER COLUMN tontt SET DEFAULT 0;
+ALTER TABLE current.chungtu ALTER COLUMN xoa SET DEFAULT 0, ALTER COLUMN nhanct SET DEFAULT 0;
+ALTER TABLE current.pshdxn ALTER COLUMN xoa SET DEFAULT 0, ALTER COLUMN nhanct SET DEFAULT 0;
+ALTER TABLE current.dutru ALTER COLUMN xoa SET DEFAULT 0, ALTER COLUMN duyet SET DEFAULT 0, ALTER COLUMN trangthai SET DEFAULT 0;
+ALTER TABLE current.dutruct ALTER COLUMN xoa SET DEFAULT 0;
