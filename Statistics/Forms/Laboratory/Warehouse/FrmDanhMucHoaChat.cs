@@ -69,8 +69,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
         /// <summary>Writes the conversions changed: a row with a capacity is saved, one without is removed.</summary>
         private void btnLuu_Click(object sender, EventArgs e)
         {
-            grdHoaChat.EndEdit();
-            var dt = grdHoaChat.DataSource as DataTable;
+            DataTable dt = KhoUI.Commit(grdHoaChat);
             if (dt == null || dt.GetChanges() == null) return;
             NpgsqlTransaction trans = LibraryApp.ClsConnection.conn.BeginTransaction(IsolationLevel.Serializable);
             try

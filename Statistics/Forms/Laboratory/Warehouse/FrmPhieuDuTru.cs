@@ -114,8 +114,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
 
         private void btnLuu_Click(object sender, EventArgs e)
         {
-            grdHangHoa.EndEdit();
-            var dt = grdHangHoa.DataSource as DataTable;
+            DataTable dt = KhoUI.Commit(grdHangHoa);
             if (dt == null) return;
             DataTable dtCT = dt.Clone();
             foreach (DataRow dr in dt.Select("soluong > 0")) dtCT.ImportRow(dr);

@@ -71,8 +71,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
 
         private void btnLuu_Click(object sender, EventArgs e)
         {
-            grdTonKho.EndEdit();
-            var dt = grdTonKho.DataSource as DataTable;
+            DataTable dt = KhoUI.Commit(grdTonKho);
             if (dt == null) return;
             try
             {

@@ -87,8 +87,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
 
         private void btnLuu_Click(object sender, EventArgs e)
         {
-            grdTonKho.EndEdit();
-            DataTable dtTon = (DataTable)grdTonKho.DataSource;
+            DataTable dtTon = KhoUI.Commit(grdTonKho);
             DataRow[] chon = dtTon.Select("xuat > 0");
             if (chon.Length == 0)
             {

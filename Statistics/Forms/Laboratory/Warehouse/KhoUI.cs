@@ -95,6 +95,14 @@ namespace Statistics.Forms.Laboratory.Warehouse
             return g.CurrentRow == null ? null : (g.CurrentRow.DataBoundItem as DataRowView)?.Row;
         }
 
+        /// <summary>Ends the grid's edit, so the table holds what was typed (also in the row still being edited).</summary>
+        public static DataTable Commit(DataGridView g)
+        {
+            g.EndEdit();
+            if (g.DataSource != null) g.BindingContext[g.DataSource].EndCurrentEdit();
+            return g.DataSource as DataTable;
+        }
+
         /// <summary>A decimal cell: "" and DBNull are 0.</summary>
         public static decimal Dec(object v)
         {
