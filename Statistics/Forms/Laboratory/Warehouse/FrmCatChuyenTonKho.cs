@@ -26,7 +26,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(380, 140);
+            ClientSize = new Size(380, 105);
 
             FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
             KhoUI.Label(bar, "Chuyển tồn cuối tháng");

@@ -24,10 +24,10 @@ namespace Statistics.Forms.Laboratory.Warehouse
             float total = cols.Sum(c => c.Width);
 
             var header = new ReportHeaderBand { HeightF = 115 };
-            header.Controls.Add(Lbl(tenSYT.ToUpper(), 0, 0, w / 2, 18, false, 9, TextAlignment.MiddleCenter));
-            header.Controls.Add(Lbl(tenBV.ToUpper(), 0, 18, w / 2, 18, true, 9, TextAlignment.MiddleCenter));
+            header.Controls.Add(Lbl((tenSYT ?? "").ToUpper(), 0, 0, w / 2, 18, false, 9, TextAlignment.MiddleCenter));
+            header.Controls.Add(Lbl((tenBV ?? "").ToUpper(), 0, 18, w / 2, 18, true, 9, TextAlignment.MiddleCenter));
             header.Controls.Add(Lbl(tendv, 0, 36, w / 2, 18, false, 9, TextAlignment.MiddleCenter));
-            header.Controls.Add(Lbl(title.ToUpper(), 0, 62, w, 25, true, 14, TextAlignment.MiddleCenter));
+            header.Controls.Add(Lbl((title ?? "").ToUpper(), 0, 62, w, 25, true, 14, TextAlignment.MiddleCenter));
             header.Controls.Add(Lbl(subtitle, 0, 88, w, 20, false, 10, TextAlignment.MiddleCenter));
 
             var pageHeader = new PageHeaderBand { HeightF = 30 };
