@@ -14,7 +14,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
     /// The print of a store form: the health department, hospital and department names, the title and period, then
     /// one table row per data row with the form's grid columns, and the name of the one who made it.
     /// </summary>
-    public class RptKho : XtraReport
+    internal class RptKho : XtraReport
     {
         public RptKho(string tenSYT, string tenBV, string tendv, string title, string subtitle, DataTable dt, IList<DataGridViewColumn> cols, string nguoiLap)
         {
