@@ -2507,3 +2507,7 @@ BEGIN NEW.toncuoi := COALESCE(NEW.tondau,0) + COALESCE(NEW.nhap,0) - COALESCE(NE
 ALTER TABLE current.dmthuoc ADD CONSTRAINT dmthuoc_mahh_key UNIQUE (mahh);
 ALTER TABLE current.dmnhanvien ADD CONSTRAINT dmnhanvien_taikhoan_key UNIQUE (taikhoan);
 ALTER TABLE current.dmmaytinh ADD CONSTRAINT dmmaytinh_tenmay_key UNIQUE (tenmay);
+
+-- ==== 005 PublicCLS ====
+-- the report logo is the bytea of the system row 'logo' (008 SystemAdapter.GetLogoToByte casts it to byte[])
+ALTER TABLE current.system ALTER COLUMN anh TYPE bytea USING anh::bytea;

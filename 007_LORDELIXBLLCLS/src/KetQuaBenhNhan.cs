@@ -30,6 +30,9 @@ namespace LORDELIX.BLLCLS
         {
             return objKetQuaBenhNhanAdapter.GetKetQuaXetNghiemLaoPhoiDongThap(mabn, makb, ngaykcb, loai);
         }
+        public string GetHoTen(string mabn, int loai) { return objKetQuaBenhNhanAdapter.GetHoTen(mabn, loai); }
+        public DateTime GetNgaySinh(string mabn) { return objKetQuaBenhNhanAdapter.GetNgaySinh(mabn); }
+        public int GetGioiTinh(string mabn) { return objKetQuaBenhNhanAdapter.GetGioiTinh(mabn); }
 
         public void Add() { throw new NotImplementedException(); }
         public void Remove() { throw new NotImplementedException(); }

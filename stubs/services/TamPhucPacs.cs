@@ -46,7 +46,7 @@ namespace StubServices
                 foreach (var obx in Hl7.Segments(hl7).Where(s => s.StartsWith("OBX|")).Select(s => s.Split('|')).Where(p => p.Length > 5))
                 {
                     string type = obx[3].Contains("^") ? obx[3].Split('^')[1] : obx[3];
-                    string html = string.Join("", obx[5].Replace("\\X0D\\\\X0A\\", "\n").Split('\n').Select(l => "<p>" + WebUtility.HtmlEncode(l) + "</p>"));
+                    string html = string.Join("", obx[5].Replace("\\X0D\\\\X0A\\", "\n").Split('\n').Select(l => "<p>" + l.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;") + "</p>"));
                     if (type == "Conclusion") conclusion += html; else if (type == "ResultText" || type == "Description") text += html;
                 }
                 string reader = Hl7.Field(hl7, "OBR", 32);

@@ -47,3 +47,8 @@ namespace LORDELIX.PublicCLS.CoSoDuLieu.ho_he_thong
     /// <summary>Database objects of the system.</summary>
     internal static class NamespaceDoc { }
 }
+
+// The maker's text-box library, which VND.cs and VinhPhatPACS.cs import and use nothing from.
+namespace OTHTextBox
+{
+}
