@@ -20,6 +20,8 @@ namespace LORDELIX.PublicCLS.Classes
         private static bool isFileLocked(string filePath)
         {
             FileStream stream = null;
+            if (!File.Exists(filePath))
+                return false;
             try
             {
                 stream = File.Open(filePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None);

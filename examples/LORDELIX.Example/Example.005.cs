@@ -49,7 +49,7 @@ namespace LORDELIX.Example
             Stubs();
             var report = new XtraReport();
             var detail = new DetailBand();
-            detail.Controls.Add(new XRLabel { Text = Arg(a, 2, "Phiếu kết quả") });
+            detail.Controls.Add(new XRLabel { Text = Arg(a, 2, "Phiếu kết quả"), WidthF = 500, HeightF = 30 });
             report.Bands.Add(detail);
             try { ClsKySo.ExportToPdf(report, a[0], a[1]); }
             catch (System.ComponentModel.Win32Exception ex) { Console.WriteLine("viewer: " + ex.Message); }
