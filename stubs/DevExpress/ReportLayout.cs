@@ -35,12 +35,10 @@ namespace DevExpress.XtraReports.UI
             public RectangleF Inner;
             public LineDirection Direction;
             public DashStyle LineStyle;
-            public int LineWidth;
             public bool Checked;
             public DevExpress.Utils.HorzAlignment GlyphAlignment;
             public Image Image;
             public PageInfo PageInfo;
-            public string PageFormat;
             public XRControl Source;
         }
 
@@ -51,7 +49,6 @@ namespace DevExpress.XtraReports.UI
             public List<Page> Pages = new List<Page>();
             public float PointsPerUnit, Width, Height;
             public string Watermark;
-            public string Text { get { return string.Join("\n", Pages.SelectMany(p => p.Bricks).SelectMany(b => b.Lines)); } }
         }
 
         private class Block { public List<Brick> Bricks = new List<Brick>(); public float Height; }
@@ -60,6 +57,7 @@ namespace DevExpress.XtraReports.UI
         {
             public object DataSource, Row;
             public int Index, GroupIndex, Count;
+            public bool Detail;
         }
 
         private readonly XtraReport report;
@@ -108,7 +106,6 @@ namespace DevExpress.XtraReports.UI
 
         private static string PageText(Brick b, int number, int total)
         {
-            if (!string.IsNullOrEmpty(b.PageFormat)) return string.Format(b.PageFormat, number, total);
             switch (b.PageInfo)
             {
                 case PageInfo.Number: return number.ToString();
@@ -191,7 +188,8 @@ namespace DevExpress.XtraReports.UI
         {
             var source = rb.DataSource ?? outer?.DataSource;
             var rows = Rows(source, rb.DataMember);
-            Func<int, int, int, Ctx> at = (i, gi, n) => new Ctx { DataSource = source, Row = rows.Count > 0 ? rows[Math.Min(i, rows.Count - 1)] : null, Index = i, GroupIndex = gi, Count = n };
+            int seq = 0;
+            Func<int, int, int, Ctx> at = (i, gi, n) => new Ctx { DataSource = source, Row = rows.Count > 0 ? rows[Math.Min(i, rows.Count - 1)] : null, Index = seq, GroupIndex = gi, Count = n };
             Emit(Find<ReportHeaderBand>(rb), at(0, 0, rows.Count));
             if (headerPending && rb == report) PageHeader(at(0, 0, rows.Count));
             var header = Find<GroupHeaderBand>(rb);
@@ -205,7 +203,7 @@ namespace DevExpress.XtraReports.UI
             foreach (var g in groups)
             {
                 Emit(header, at(g.Count > 0 ? g[0] : 0, 0, g.Count));
-                for (int k = 0; k < g.Count; k++) Emit(detail, last = at(g[k], k, g.Count));
+                for (int k = 0; k < g.Count; k++, seq++) { last = at(g[k], k, g.Count); last.Detail = true; Emit(detail, last); }
                 if (rb.DataSource == null && source == null && g.Count == 0) Emit(detail, last = at(0, 0, 0));
                 Emit(Find<GroupFooterBand>(rb), at(g.Count > 0 ? g[g.Count - 1] : 0, Math.Max(0, g.Count - 1), g.Count));
             }
@@ -291,7 +289,7 @@ namespace DevExpress.XtraReports.UI
             else if (c is XRLine line)
             {
                 var b = Style(line, r);
-                b.Kind = Kind.Line; b.Direction = line.LineDirection; b.LineStyle = line.LineStyle; b.LineWidth = line.LineWidth;
+                b.Kind = Kind.Line; b.Direction = line.LineDirection; b.LineStyle = line.LineStyle;
                 list.Add(b);
             }
             else if (c is XRPictureBox pic)
@@ -310,7 +308,7 @@ namespace DevExpress.XtraReports.UI
             else
             {
                 var b = TextBrick(c, r, c.Text);
-                if (c is XRPageInfo info) { b.PageInfo = info.PageInfo; b.PageFormat = info.Format; }
+                if (c is XRPageInfo info) b.PageInfo = info.PageInfo;
                 list.Add(b);
                 height = b.R.Height;
             }
@@ -389,10 +387,12 @@ namespace DevExpress.XtraReports.UI
             }
             var summary = (c as XRLabel)?.Summary;
             if (summary == null) return;
-            if (summary.Func == SummaryFunc.RecordNumber)
-                c.Text = Format(summary.Running == SummaryRunning.Report ? ctx.Index + 1 : ctx.GroupIndex + 1, summary.FormatString);
+            // In a detail band a running summary shows its value so far (a row number); elsewhere the group's or report's count.
+            int number = summary.Running == SummaryRunning.Group ? ctx.GroupIndex + 1 : ctx.Index + 1;
+            if (summary.Func == SummaryFunc.RecordNumber || (summary.Func == SummaryFunc.Count && ctx.Detail && summary.Running != SummaryRunning.None))
+                c.Text = number.ToString();
             else if (summary.Func == SummaryFunc.Count)
-                c.Text = Format(ctx.Count, summary.FormatString);
+                c.Text = ctx.Count.ToString();
         }
 
         private static string Format(object value, string format)
