@@ -10,7 +10,7 @@ CREATE SCHEMA IF NOT EXISTS xml130;
 
 -- ==== System parameters, workstations, accounting periods, audit log, duty rosters, patient calling ====
 CREATE TABLE IF NOT EXISTS current.system (
-  anh text,
+  anh bytea,
   diengiai text,
   giatri text,
   id numeric,
@@ -1251,7 +1251,13 @@ CREATE TABLE IF NOT EXISTS current.cnsong (
   makb text,
   manv text,
   ngay timestamp,
-  xoa numeric
+  xoa numeric,
+  -- the vital-signs sheet (004) reads a row of 'cn.*' by position: 6 mach, 7 nhietdo, 8 huyetap, 9 cannang, 10 nhiptho
+  mach numeric,
+  nhietdo numeric,
+  huyetap text,
+  cannang numeric,
+  nhiptho numeric
 );
 CREATE TABLE IF NOT EXISTS current.ttcon (
   cannang numeric,
@@ -2508,15 +2514,8 @@ ALTER TABLE current.dmthuoc ADD CONSTRAINT dmthuoc_mahh_key UNIQUE (mahh);
 ALTER TABLE current.dmnhanvien ADD CONSTRAINT dmnhanvien_taikhoan_key UNIQUE (taikhoan);
 ALTER TABLE current.dmmaytinh ADD CONSTRAINT dmmaytinh_tenmay_key UNIQUE (tenmay);
 
--- ==== 005 PublicCLS ====
--- the report logo is the bytea of the system row 'logo' (008 SystemAdapter.GetLogoToByte casts it to byte[])
-ALTER TABLE current.system ALTER COLUMN anh TYPE bytea USING anh::bytea;
 
 -- 004 InputUtilities ------------------------------------------------------------------------------------
--- Vital signs of current.cnsong: the sheet reads a row of 'cn.*' by position (4 ngay, 6 mach, 7 nhietdo, 8 huyetap,
--- 9 cannang, 10 nhiptho), so these follow the base columns maba, mabn, makb, manv, ngay, xoa.
-ALTER TABLE current.cnsong ADD COLUMN IF NOT EXISTS mach numeric, ADD COLUMN IF NOT EXISTS nhietdo numeric,
-  ADD COLUMN IF NOT EXISTS huyetap text, ADD COLUMN IF NOT EXISTS cannang numeric, ADD COLUMN IF NOT EXISTS nhiptho numeric;
 -- XML 130 claim tables written by Adapter130.insertBangN: the columns its getBangN queries return, keyed by ma_lk.
 CREATE TABLE IF NOT EXISTS xml130.bang1 (
   ma_lk text, ma_bn text, ho_ten text, so_cccd text, ngay_sinh text, gioi_tinh integer, ma_quoctich numeric,
