@@ -28,7 +28,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(380, 105);
 
-            FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
+            FlowLayoutPanel bar = KhoUI.Bar(this, 3);
             KhoUI.Label(bar, "Chuyển tồn cuối tháng");
             cboThang = new ComboBox { Name = "cboThang", DropDownStyle = ComboBoxStyle.DropDownList, Width = 50 };
             for (int i = 1; i <= 12; i++) cboThang.Items.Add(i.ToString("00"));

@@ -34,7 +34,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
             grdHoaChat = KhoUI.Grid(this, "grdHoaChat", "mahh|Mã|80", "tenhh|Tên hóa chất|250", "dvt|ĐVT|60", "dvtxn|ĐVT xét nghiệm|100|*",
                 "dungluong|Dung lượng / ĐVT|110|#,##0.####|*", "mausd|Sử dụng / mẫu|100|#,##0.####|*");
 
-            FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
+            FlowLayoutPanel bar = KhoUI.Bar(this, 1);
             KhoUI.Button(bar, "btnLuu", "Lưu", btnLuu_Click);
             KhoUI.Button(bar, "btnLamMoi", "Làm mới", delegate { LoadData(); });
             KhoUI.Button(bar, "btnIn", "In", delegate { KhoUI.Print(tenSYT, tenBV, tendv, "Danh mục hóa chất", "", grdHoaChat, ""); });

@@ -33,7 +33,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
             grdDinhMuc.Columns["tenmay"].Visible = bMaMay;
             grdDinhMuc.SelectionChanged += delegate { ShowDong(); };
 
-            FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
+            FlowLayoutPanel bar = KhoUI.Bar(this, 2);
             KhoUI.Label(bar, "Xét nghiệm");
             cboXetNghiem = Combo(bar, "cboXetNghiem", 220, "tencls", "macls");
             KhoUI.Label(bar, "Hóa chất");

@@ -36,7 +36,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
                 "dvtxn|ĐVT XN|60", "tongdungluong|SL quy đổi|80|#,##0.##");
             grdChungTu.SelectionChanged += delegate { ShowHoaChat(); };
 
-            FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
+            FlowLayoutPanel bar = KhoUI.Bar(this, 1);
             KhoUI.Label(bar, "Chứng từ xuất cho khoa tháng " + thangKT + "/" + namKT);
             KhoUI.Button(bar, "btnLamMoi", "Làm mới", delegate { LoadData(); });
             KhoUI.Button(bar, "btnNhan", "Nhận chứng từ", btnNhan_Click);

@@ -30,7 +30,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
                 "tondau|Tồn đầu|60|#,##0.##", "tt_tondau|Tiền tồn đầu|80|#,##0", "nhap|Nhập|60|#,##0.##", "tt_nhap|Tiền nhập|80|#,##0",
                 "xuat|Xuất|60|#,##0.##", "tt_xuat|Tiền xuất|80|#,##0", "toncuoi|Tồn cuối|60|#,##0.##", "tt_toncuoi|Tiền tồn cuối|80|#,##0");
 
-            FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
+            FlowLayoutPanel bar = KhoUI.Bar(this, 1);
             KhoUI.Ky(bar, thangKT, namKT, out cboThang, out numNam);
             KhoUI.Button(bar, "btnXem", "Xem", delegate { LoadData(); });
             KhoUI.Button(bar, "btnIn", "In", delegate

@@ -46,7 +46,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
                 if (dr != null) ShowPhieu(dr["sohd"].ToString(), dr["ghichu"].ToString());
             };
 
-            FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
+            FlowLayoutPanel bar = KhoUI.Bar(this, 1);
             KhoUI.Label(bar, "Tháng " + thangKT + "/" + namKT + "   Ghi chú");
             txtGhiChu = new TextBox { Name = "txtGhiChu", Width = 220 };
             bar.Controls.Add(txtGhiChu);

@@ -32,7 +32,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
             grdTheKho = KhoUI.Grid(this, "grdTheKho", "ngayth|Ngày|90|dd/MM/yyyy", "sohd|Số chứng từ|120", "makh|Mã|90", "tenkh|Diễn giải|250",
                 "nhap|Nhập|70|#,##0.##", "xuat|Xuất|70|#,##0.##", "ton|Tồn|70|#,##0.##");
 
-            FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
+            FlowLayoutPanel bar = KhoUI.Bar(this, 1);
             KhoUI.Ky(bar, thangKT, namKT, out cboThang, out numNam);
             KhoUI.Label(bar, "Hóa chất");
             cboHoaChat = new ComboBox { Name = "cboHoaChat", DropDownStyle = ComboBoxStyle.DropDownList, Width = 280, DisplayMember = "tenhh", ValueMember = "mahh" };

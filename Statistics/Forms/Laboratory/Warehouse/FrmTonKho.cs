@@ -35,7 +35,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
                 "toncuoi|Tồn cuối|70|#,##0.##", "thanhtienss|Thành tiền|90|#,##0", "tontt|Tồn thực tế|80|#,##0.##" + (quyenUserInAdminGroup ? "|*" : ""),
                 "thua|Thừa|60|#,##0.##", "thieu|Thiếu|60|#,##0.##");
 
-            FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
+            FlowLayoutPanel bar = KhoUI.Bar(this, 1);
             KhoUI.Ky(bar, thangKT, namKT, out cboThang, out numNam);
             KhoUI.Button(bar, "btnXem", "Xem", delegate { LoadData(); });
             KhoUI.Button(bar, "btnLuu", "Lưu tồn thực tế", btnLuu_Click).Enabled = quyenUserInAdminGroup;

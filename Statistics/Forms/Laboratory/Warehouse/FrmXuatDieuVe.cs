@@ -44,7 +44,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
                 "soluong|Số lượng|70|#,##0.##", "dongia|Đơn giá|80|#,##0.##", "thanhtien|Thành tiền|90|#,##0");
             grdChungTu.SelectionChanged += delegate { ShowChiTiet(); };
 
-            FlowLayoutPanel bar = KhoUI.Bar(this, DockStyle.Top);
+            FlowLayoutPanel bar = KhoUI.Bar(this, 1);
             KhoUI.Label(bar, "Tháng " + thangKT + "/" + namKT + "   Ghi chú");
             txtGhiChu = new TextBox { Name = "txtGhiChu", Width = 250 };
             bar.Controls.Add(txtGhiChu);

@@ -12,10 +12,11 @@ namespace Statistics.Forms.Laboratory.Warehouse
     /// </summary>
     internal static class KhoUI
     {
-        /// <summary>A bar across the top of parent (or its bottom).</summary>
-        public static FlowLayoutPanel Bar(Control parent, DockStyle dock)
+        /// <summary>A bar of the given number of rows across the top of parent (its height fixed: a bar sizing itself
+        /// to its wrapped contents keeps an MDI child laying itself out under Mono).</summary>
+        public static FlowLayoutPanel Bar(Control parent, int rows)
         {
-            var p = new FlowLayoutPanel { Dock = dock, AutoSize = true, Padding = new Padding(3), WrapContents = true };
+            var p = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 * rows, Padding = new Padding(3), WrapContents = rows > 1 };
             parent.Controls.Add(p);
             return p;
         }
