@@ -1,16 +1,13 @@
-using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 namespace Utilities.Configuration.Forms
 {
-    /// <summary>"Cấu hình phiếu hóa sinh nước tiểu". Not done yet (issue 8): only the constructor FrmMain2 uses.</summary>
-    public class FrmCauHinhPhieuHoaSinhNuocTieuBT : Form
+    /// <summary>"Cấu hình phiếu hóa sinh nước tiểu": The sheet of section NT FrmMain2 opens with xn.sudungmauchuan = 4.</summary>
+    public class FrmCauHinhPhieuHoaSinhNuocTieuBT : FrmCauHinhPhieu
     {
         public FrmCauHinhPhieuHoaSinhNuocTieuBT(Dictionary<string, int> ribbonMain, int nSH, int nHH, int nNT, int nCM, int nVS, int nND, string maBVBH)
+            : base("Cấu hình phiếu hóa sinh nước tiểu", "NT", false, ribbonMain, nSH, nHH, nNT, nCM, nVS, nND, maBVBH)
         {
-            Name = "FrmCauHinhPhieuHoaSinhNuocTieuBT";
-            Text = "Cấu hình phiếu hóa sinh nước tiểu";
         }
     }
 }

@@ -1,16 +1,13 @@
-using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 namespace Utilities.Configuration.Forms
 {
-    /// <summary>"Cấu hình phiếu huyết học". Not done yet (issue 8): only the constructor FrmMain2 uses.</summary>
-    public class FrmCauHinhPhieuHuyetHoc : Form
+    /// <summary>"Cấu hình phiếu huyết học": The sheet of section HH FrmMain2 opens with xn.sudungmauchuan = 1.</summary>
+    public class FrmCauHinhPhieuHuyetHoc : FrmCauHinhPhieu
     {
         public FrmCauHinhPhieuHuyetHoc(Dictionary<string, int> ribbonMain, int nSH, int nHH, int nNT, int nCM, int nVS, int nND, string maBVBH)
+            : base("Cấu hình phiếu huyết học", "HH", false, ribbonMain, nSH, nHH, nNT, nCM, nVS, nND, maBVBH)
         {
-            Name = "FrmCauHinhPhieuHuyetHoc";
-            Text = "Cấu hình phiếu huyết học";
         }
     }
 }

@@ -1,16 +1,13 @@
-using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 namespace Utilities.Configuration.Forms
 {
-    /// <summary>"Cấu hình phiếu huyết học". Not done yet (issue 8): only the constructor FrmMain2 uses.</summary>
-    public class FrmCauHinhPhieuHuyetHoc7 : Form
+    /// <summary>"Cấu hình phiếu huyết học": The sheet of section HH FrmMain2 opens with xn.sudungmauchuan other than 1 and 4.</summary>
+    public class FrmCauHinhPhieuHuyetHoc7 : FrmCauHinhPhieu
     {
         public FrmCauHinhPhieuHuyetHoc7(Dictionary<string, int> ribbonMain, int nSH, int nHH, int nNT, int nCM, int nVS, int nND, string maBVBH)
+            : base("Cấu hình phiếu huyết học", "HH", false, ribbonMain, nSH, nHH, nNT, nCM, nVS, nND, maBVBH)
         {
-            Name = "FrmCauHinhPhieuHuyetHoc7";
-            Text = "Cấu hình phiếu huyết học";
         }
     }
 }

@@ -1,16 +1,13 @@
-using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 namespace Utilities.Configuration.Forms
 {
-    /// <summary>"Cấu hình phiếu nước dịch". Not done yet (issue 8): only the constructor FrmMain2 uses.</summary>
-    public class FrmCauHinhPhieuNuocDich : Form
+    /// <summary>"Cấu hình phiếu nước dịch": The sheet of section ND.</summary>
+    public class FrmCauHinhPhieuNuocDich : FrmCauHinhPhieu
     {
         public FrmCauHinhPhieuNuocDich(Dictionary<string, int> ribbonMain, int nSH, int nHH, int nNT, int nCM, int nVS, int nND, string maBVBH)
+            : base("Cấu hình phiếu nước dịch", "ND", false, ribbonMain, nSH, nHH, nNT, nCM, nVS, nND, maBVBH)
         {
-            Name = "FrmCauHinhPhieuNuocDich";
-            Text = "Cấu hình phiếu nước dịch";
         }
     }
 }

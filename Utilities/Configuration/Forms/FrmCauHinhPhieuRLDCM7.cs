@@ -1,16 +1,13 @@
-using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 namespace Utilities.Configuration.Forms
 {
-    /// <summary>"Cấu hình phiếu rối loạn đông cầm máu". Not done yet (issue 8): only the constructor FrmMain2 uses.</summary>
-    public class FrmCauHinhPhieuRLDCM7 : Form
+    /// <summary>"Cấu hình phiếu rối loạn đông cầm máu": The sheet of section CM FrmMain2 opens with xn.sudungmauchuan other than 1 and 4.</summary>
+    public class FrmCauHinhPhieuRLDCM7 : FrmCauHinhPhieu
     {
         public FrmCauHinhPhieuRLDCM7(Dictionary<string, int> ribbonMain, int nSH, int nHH, int nNT, int nCM, int nVS, int nND, string maBVBH)
+            : base("Cấu hình phiếu rối loạn đông cầm máu", "CM", false, ribbonMain, nSH, nHH, nNT, nCM, nVS, nND, maBVBH)
         {
-            Name = "FrmCauHinhPhieuRLDCM7";
-            Text = "Cấu hình phiếu rối loạn đông cầm máu";
         }
     }
 }
