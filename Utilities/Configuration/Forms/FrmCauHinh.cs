@@ -61,14 +61,13 @@ namespace Utilities.Configuration.Forms
             BindingContext[dgvThamSo.DataSource].EndCurrentEdit();
             var dt = (DataTable)dgvThamSo.DataSource;
             DataTable dtSua = dt.GetChanges(DataRowState.Modified);
-            if (dtSua == null) return;
             try
             {
                 var objSystem = new SystemAdapter();
-                foreach (DataRow dr in dtSua.Rows)
-                    objSystem.UpdateGiaTri(dr["tents"].ToString(), dr["giatri"] + "");
-                dt.AcceptChanges();
-                MsgBoxAdv.Information("Đã lưu " + dtSua.Rows.Count + " tham số.");
+                if (dtSua != null)
+                    foreach (DataRow dr in dtSua.Rows)
+                        objSystem.UpdateGiaTri(dr["tents"].ToString(), dr["giatri"] + "");
+                DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
