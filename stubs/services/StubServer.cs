@@ -24,6 +24,8 @@ namespace StubServices
     {
         public HttpListenerRequest Raw;
         public string Path, Body;
+        /// <summary>The body as sent (files in a multipart form).</summary>
+        public byte[] BodyBytes;
         public int Status = 200;
         public string ContentType = "application/json; charset=utf-8";
         public string Header(string name) { return Raw.Headers[name]; }
@@ -76,7 +78,8 @@ namespace StubServices
         static void Handle(HttpListenerContext ctx)
         {
             var req = new StubRequest { Raw = ctx.Request, Path = ctx.Request.Url.AbsolutePath };
-            using (var sr = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) req.Body = sr.ReadToEnd();
+            using (var ms = new MemoryStream()) { ctx.Request.InputStream.CopyTo(ms); req.BodyBytes = ms.ToArray(); }
+            req.Body = Encoding.UTF8.GetString(req.BodyBytes);
             string answer;
             var route = routes.FirstOrDefault(r => string.Equals(r.Key.Method, ctx.Request.HttpMethod, StringComparison.OrdinalIgnoreCase)
                 && (r.Key.Path.EndsWith("*") ? req.Path.StartsWith(r.Key.Path.TrimEnd('*'), StringComparison.OrdinalIgnoreCase)

@@ -1,0 +1,4 @@
+// Namespaces HOSODataAccess imports that hold nothing it uses.
+namespace LORDELIX.DALCLS.image
+{
+}
