@@ -1,4 +1,0 @@
-// Namespaces HOSODataAccess imports that hold nothing it uses.
-namespace LORDELIX.DALCLS.image
-{
-}
