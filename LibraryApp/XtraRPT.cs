@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 
@@ -80,38 +79,26 @@ namespace LibraryApp
             return rpt;
         }
 
-        static byte[] Pdf(XtraReport rpt)
-        {
-            using (var ms = new MemoryStream())
-            {
-                rpt.ExportToPdf(ms);
-                return ms.ToArray();
-            }
-        }
-
         /// <summary>Fills the report and shows it in a modal preview.</summary>
         public void PrintPreviewDialogWithDefault(string layoutId, string title, object module, string user, Form parent, XtraReport rpt)
         {
             Fill(rpt);
-            using (var viewer = new FrmPdfViewer(Pdf(rpt), title))
-            {
-                if (parent != null && !parent.IsDisposed && parent.Visible) viewer.ShowDialog(parent);
-                else viewer.ShowDialog();
-            }
+            rpt.Name = title;
+            rpt.ShowPreviewDialog();
         }
 
         /// <summary>
-        /// Fills the report and prints it on the given (or default) printer without a preview; with a record
+        /// Fills the report and prints it without a preview (returns what the printer made of it); with a record
         /// (HOSO), the printed form is then signed on the EMR server through record.KySoEMR(report, module, user).
         /// </summary>
         public string PrintWithDefault(string layoutId, string title, string user, object module, XtraReport rpt, int copies, string printer, Form parent = null, object hoso = null)
         {
             Fill(rpt);
-            byte[] pdf = Pdf(rpt);
-            string file = null;
-            for (int i = 0; i < Math.Max(1, copies); i++) file = FrmPdfViewer.Print(pdf, layoutId);
+            rpt.Name = layoutId;
+            string printed = null;
+            for (int i = 0; i < Math.Max(1, copies); i++) printed = rpt.Print();
             if (hoso != null) ((dynamic)hoso).KySoEMR(rpt, module?.ToString(), user);
-            return file;
+            return printed;
         }
 
         public string PrintWithDefault(string layoutId, string title, string user, object module, XtraReport rpt, Form parent, object hoso = null)

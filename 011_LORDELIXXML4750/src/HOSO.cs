@@ -23,6 +23,7 @@ using System.Drawing;
 using System.IO;
 using OTH.Entity.BADT;
 using OTH.Common;
+using NpgsqlHelper = LibraryApp.NpgsqlHelper;
 
 namespace LORDELIX.XML4750
 {
@@ -951,7 +952,7 @@ namespace LORDELIX.XML4750
                 DataRow[] drchon = dtImg.Select("chon=1");
                 // The trailing separator makes folderHinh + file name a valid path. GetFullPath
                 // also normalises a relative setting against the current directory.
-                string folderHinh = System.IO.Path.GetFullPath(ClsThamSo.GetThamSo("xn.folderimage") + "\\");
+                string folderHinh = System.IO.Path.GetFullPath(ClsThamSo.GetThamSo("xn.folderimage") + System.IO.Path.DirectorySeparatorChar);
                 if (drchon.Length > 0 && Directory.Exists(folderHinh))
                 {
                     int i = 0;
@@ -1179,7 +1180,7 @@ namespace LORDELIX.XML4750
         private static void InphieuKetQuaNongDoCon()
         {
             DataTable dtKetQua = objKQBN.GetKetQua(S_HoSoInfo.mabn, S_HoSoInfo.makb, S_Ngaychidinh, "CON", "", "");
-            DataRow drow = objPsKhamXN.GetXetNghiem(S_HoSoInfo.mabn, S_HoSoInfo.makb, S_Ngaychidinh, "macls");
+            DataRow drow = objPsKhamXN.GetXetNghiem(S_HoSoInfo.mabn, S_HoSoInfo.makb, S_Ngaychidinh, dtKetQua.Rows[0]["macls"]?.ToString() ?? "");
 
             XtraRPT.Xtra.SetNew();
             XtraRPT.Xtra.SetPara("_01_soyte", LibraryApp.ClsThamSo.GetThamSo("tensyt"));
@@ -1731,8 +1732,7 @@ namespace LORDELIX.XML4750
         }
 
         /// <summary>
-        /// Returns the first grouped idcobas for the visit and date. When the query matches no row,
-        /// Read returns false and GetString throws.
+        /// Returns the first grouped idcobas for the visit and date, or "" when the query matches no row.
         /// </summary>
         private static string GetIDCobas(string mabn, string makb, DateTime ngaykcb)
         {
@@ -1749,10 +1749,9 @@ namespace LORDELIX.XML4750
                     {"ngaykcb", ngaykcb},
                 };
 
-            Npgsql.NpgsqlDataReader reader = LibraryApp.NpgsqlHelper.ExecuteReader(conn, CommandType.Text, strSql, LibraryApp.CreateParameters.ParamArray(param));
-            if (reader != null)
+            using (Npgsql.NpgsqlDataReader reader = LibraryApp.NpgsqlHelper.ExecuteReader(conn, CommandType.Text, strSql, LibraryApp.CreateParameters.ParamArray(param)))
             {
-                reader.Read();
+                if (reader.Read())
                 idcobas = reader.GetString(0);
             }
             return idcobas;
@@ -1838,10 +1837,10 @@ namespace LORDELIX.XML4750
  		                            tc.ngaygoi AS ngayguichatthu, tc.ngaynhan AS ngaynhanchatthu,
                                     
                                     CASE WHEN COALESCE(tc.maicd_tc,'') != '' THEN '['||tc.maicd_tc||'] '||icdtc.tenviet ELSE '' END AS chandoanlamsang,
-                                    CASE WHEN COALESCE(tc.maicd_gp,'') != '' THEN '['||tc.maicd_tc||'] '||icdtc.tenviet ELSE '' END AS chandoangiaiphau,
-                                    CASE WHEN COALESCE(tc.maicd1,'') != '' THEN '['||tc.maicd_tc||'] '||icdtc.tenviet ELSE '' END AS chandoantebao_lan1,
-                                    CASE WHEN COALESCE(tc.maicd2,'') != '' THEN '['||tc.maicd_tc||'] '||icdtc.tenviet ELSE '' END AS chandoantebao_lan2,
-                                    CASE WHEN COALESCE(tc.maicd3,'') != '' THEN '['||tc.maicd_tc||'] '||icdtc.tenviet ELSE '' END AS chandoantebao_lan3,
+                                    CASE WHEN COALESCE(tc.maicd_gp,'') != '' THEN '['||tc.maicd_gp||'] '||icdgp.tenviet ELSE '' END AS chandoangiaiphau,
+                                    CASE WHEN COALESCE(tc.maicd1,'') != '' THEN '['||tc.maicd1||'] '||icd1.tenviet ELSE '' END AS chandoantebao_lan1,
+                                    CASE WHEN COALESCE(tc.maicd2,'') != '' THEN '['||tc.maicd2||'] '||icd2.tenviet ELSE '' END AS chandoantebao_lan2,
+                                    CASE WHEN COALESCE(tc.maicd3,'') != '' THEN '['||tc.maicd3||'] '||icd3.tenviet ELSE '' END AS chandoantebao_lan3,
  		                            CASE WHEN COALESCE(tc.vitri,0) IN (1,4,5,7) THEN TRUE ELSE FALSE END AS vitribenhpham_amdao,
                                     CASE WHEN COALESCE(tc.vitri,0) IN (2,4,6,7) THEN TRUE ELSE FALSE END AS vitribenhpham_congoai,
                                     CASE WHEN COALESCE(tc.vitri,0) IN (3,5,6,7) THEN TRUE ELSE FALSE END AS vitribenhpham_cotrong,
@@ -1866,7 +1865,7 @@ namespace LORDELIX.XML4750
                                     CASE WHEN COALESCE(tc.biendoitebao_phanungtudo2,0) = 1 THEN TRUE ELSE FALSE END AS biendoitebao_phanungtudo2,
                                     CASE WHEN COALESCE(tc.biendoitebao_phanungtudo3,0) = 1 THEN TRUE ELSE FALSE END AS biendoitebao_phanungtudo3,
                                     CASE WHEN COALESCE(tc.biendoitebao_phanungtudo4,0) = 1 THEN TRUE ELSE FALSE END AS biendoitebao_phanungtudo4,
-                                    CASE WHEN COALESCE(tc.biendoitebao_phanungtudo5,0) = 1 THEN TRUE ELSE FALSE END AS biendoitebao_phanungtudo4,
+                                    CASE WHEN COALESCE(tc.biendoitebao_phanungtudo5,0) = 1 THEN TRUE ELSE FALSE END AS biendoitebao_phanungtudo5,
                                     CASE WHEN COALESCE(tc.batthuong0,0) = 1 THEN TRUE ELSE FALSE END AS batthuong0,
                                     CASE WHEN COALESCE(tc.batthuong1,0) = 1 THEN TRUE ELSE FALSE END AS batthuong1,
                                     CASE WHEN COALESCE(tc.batthuong2,0) = 1 THEN TRUE ELSE FALSE END AS batthuong2,

@@ -59,7 +59,7 @@ namespace LORDELIX.XML4750
                     // of ngaylamviec is compared, so two calls on the same day share one counter.
                     string strStt = " SELECT COALESCE(max(stt),0) as stt FROM current.psphanluong WHERE maphong = :maphong AND ngaylamviec::date = :ngaylamviec::date ";
 
-                    NpgsqlCommand dbCommandStt = new NpgsqlCommand(strStt, ClsPostgres.CmdPgSQL.conn);
+                    NpgsqlCommand dbCommandStt = new NpgsqlCommand(strStt, OTH.ClsPostgres.CmdPgSQL.conn);
                     dbCommandStt.Parameters.AddWithValue(":maphong", pl.maphong);
                     dbCommandStt.Parameters.AddWithValue(":ngaylamviec", pl.ngaylamviec);
                     // COALESCE makes the scalar 0 when the room has no row for that day yet, so
@@ -76,7 +76,7 @@ namespace LORDELIX.XML4750
                     strsql += " VALUES (:mabn,:makb,:makv,:maphong,";
                     strsql += "   :ngaylamviec,:thoigianbatdau,:thoigianketthuc,:trangthai,:stt) ";
 
-                    NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, ClsPostgres.CmdPgSQL.conn);
+                    NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
                     dbCommand.Parameters.AddWithValue(":mabn", pl.mabn);
                     dbCommand.Parameters.AddWithValue(":makb", pl.makb);
                     dbCommand.Parameters.AddWithValue(":makv", pl.makv);
@@ -708,7 +708,7 @@ namespace LORDELIX.XML4750
                                 " ) ";
 
 
-                NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, ClsPostgres.CmdPgSQL.conn);
+                NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
                 dbCommand.Parameters.AddWithValue(":mabn", mabn);
                 dbCommand.Parameters.AddWithValue(":makb", makb);
                 dbCommand.Parameters.AddWithValue(":maphong", maphong);
@@ -738,7 +738,7 @@ namespace LORDELIX.XML4750
                                 "   mabn = :mabn AND  makb = :makb AND macls = :macls AND ngaykcb = :ngaykcb " +
                                 " ) ";
 
-                NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, ClsPostgres.CmdPgSQL.conn);
+                NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
                 dbCommand.Parameters.AddWithValue(":mabn", mabn);
                 dbCommand.Parameters.AddWithValue(":makb", makb);
                 dbCommand.Parameters.AddWithValue(":macls", macls);
@@ -1160,7 +1160,7 @@ namespace LORDELIX.XML4750
                 XtraRPT.Xtra.SetPara("thebhyt", tt.thebhyt);
                 XtraRPT.Xtra.SetPara("diachi", tt.diachi);
 
-                XtraRPT.Xtra.SetPara("ngaygiovv", tt.ngaygiorv);
+                XtraRPT.Xtra.SetPara("ngaygiovv", tt.ngaygiovv);
                 XtraRPT.Xtra.SetPara("ngaygiorv", tt.ngaygiorv);
                 XtraRPT.Xtra.SetPara("khoa", tt.khoa);
                 XtraRPT.Xtra.SetPara("tinhtrang", tt.tinhtrang);

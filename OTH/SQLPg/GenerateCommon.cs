@@ -14,10 +14,13 @@ namespace OTH.SQLPg
     }
 }
 
+// Namespaces the parts import and use nothing from; a namespace reaches another assembly only through a type.
 namespace OTH.SQL
 {
+    internal static class NamespaceMarker { }
 }
 
 namespace OTH.XtraForms.LicenseManager
 {
+    internal static class NamespaceMarker { }
 }

@@ -393,7 +393,7 @@ namespace LORDELIX.XML4750.FORMS
 
         private void cbButton_ButtonEvtLuu_click(object sender, EventArgs e)
         {
-            DmDiaPhuong4750Adapter.UpdateVietTat(this.txtVietTat.Text, txtMaTinh.Text + this.txtMaHuyen.Text + this.txtMaXa.Text);
+            DmDiaPhuong4750Adapter.UpdateVietTat(this.txtVietTat.Text, loai == dmxa4750_loai.Theo2Cap ? txtMaXa.Text + "-" + ComputeCodeHash(txtTenTinh.Text.Replace("'", "''")) : txtMaTinh.Text + this.txtMaHuyen.Text + this.txtMaXa.Text);
             DmDiaPhuong4750Adapter.getDmxa4750(0);
             this.cbButton.ButtonState = ControlButton.CtrlBtnStateEnum.CoDuLieu;
             SetReadOnlyEditBox(new EditBox[] { txtVietTat }, false);

@@ -31,4 +31,5 @@ namespace OTH.Entity.HosBHXH.EBKChiPhiKCB
 
 namespace OTH.Entity.HosBHXH.GDHS
 {
+    internal static class NamespaceMarker { }
 }

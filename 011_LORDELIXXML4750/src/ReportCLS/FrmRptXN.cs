@@ -1,0 +1,200 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using LORDELIX.XML4750.xtraReports.XetNghiem;
+
+namespace LORDELIX.ReportCLS.KetQua.XN
+{
+    /// <summary>
+    /// A lab result sheet window: when it opens it reads the visit's results (the ones the sheet prints), lays them
+    /// out on the general result sheet with the patient's heading, and shows it; "In" prints it unless CamIn.
+    /// The variants differ in which results they print.
+    /// </summary>
+    public class FrmRptXN : OTH.XForms.Common.XFrmPdfViewer
+    {
+        protected readonly string tensyt, tenbv, dienthoai, mabv;
+        protected static readonly string[] LoaiPhieuChuan = { "SH", "SH2", "HH", "NT", "CM", "VS1", "ND", "CON" };
+
+        public string Mabn { get; set; }
+        public string Makb { get; set; }
+        public string Maba { get; set; }
+        public bool CamIn { get; set; }
+        public DateTime Ngaychidinh { get; set; }
+        public string Maloai { get; set; } = "";
+        public string NVThucHien { get; set; } = "";
+        public string IDCobas { get; set; } = "";
+        public string BsChiDinh { get; set; } = "";
+        public string Thangkt { get; set; } = "";
+        public string Namkt { get; set; } = "";
+        public decimal STT { get; set; }
+        public DataTable dtCauHinhXN { get; set; }
+        public DataTable dtDichVu { get; set; }
+
+        protected FrmRptXN(string tensyt, string tenbv, string dienthoai, string mabv) : base("PHIẾU KẾT QUẢ XÉT NGHIỆM")
+        {
+            this.tensyt = tensyt;
+            this.tenbv = tenbv;
+            this.dienthoai = dienthoai;
+            this.mabv = mabv;
+        }
+
+        protected LORDELIX.BLLCLS.KetQuaBenhNhan KetQuaBN
+        {
+            get { return new LORDELIX.BLLCLS.KetQuaBenhNhan(mabv); }
+        }
+
+        /// <summary>The results this sheet prints (columns tencls, ketqua, trisobt, dvt, tenloai).</summary>
+        protected virtual DataTable KetQua()
+        {
+            if (Maloai != "") return KetQuaBN.GetKetQua(Mabn, Makb, Ngaychidinh, Maloai, Thangkt, Namkt);
+            // No type: what is left outside the types that have their own sheets.
+            DataTable dt = KetQuaBN.GetKetQuaPhieuChuan(Mabn, Makb, "", Ngaychidinh, "", "", "");
+            dt.DefaultView.RowFilter = "maloai NOT IN ('" + string.Join("','", LoaiPhieuChuan) + "')";
+            return dt.DefaultView.ToTable();
+        }
+
+        protected virtual string TenPhieu(DataTable ketqua)
+        {
+            return ketqua.Rows.Count > 0 && ketqua.Columns.Contains("tenloai") ? ketqua.Rows[0]["tenloai"].ToString().ToUpper() : "";
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            btnIn.Visible = !CamIn;
+            DataTable ketqua = KetQua().Copy();
+            ketqua.TableName = "kqxetnghiem";
+            var rpt = new XRptPhieuXNChung_TT32_Design();
+            DataRow bn = new LORDELIX.BLLCLS.PsKhamXN(mabv).GetXetNghiem(Mabn, Makb, Ngaychidinh, Thangkt, Namkt, BsChiDinh ?? "");
+            Func<string, string> col = c => bn != null && bn.Table.Columns.Contains(c) ? bn[c]?.ToString() ?? "" : "";
+            Set(rpt, "tensyt", tensyt);
+            Set(rpt, "tenbv", tenbv);
+            Set(rpt, "title", "PHIẾU KẾT QUẢ XÉT NGHIỆM");
+            Set(rpt, "tenphieu", TenPhieu(ketqua));
+            Set(rpt, "soid", IDCobas != "" ? IDCobas : (string.IsNullOrEmpty(Maba) ? Makb : Maba));
+            Set(rpt, "hotenbn", License.LicSupport.bNOTCHECK_LICENSED ? "**PHIÊN BẢN KHÔNG HỖ TRỢ**" : col("hoten"));
+            Set(rpt, "tuoi", col("tuoi"));
+            Set(rpt, "dvtuoi", col("dvtuoi"));
+            Set(rpt, "gioitinh", col("gioitinh"));
+            Set(rpt, "ngaysinh", col("sngaysinh"));
+            Set(rpt, "mathe", col("sobhyt"));
+            Set(rpt, "diachi", col("diachi"));
+            Set(rpt, "tenkhoa", col("noigui"));
+            Set(rpt, "buong", col("buong"));
+            Set(rpt, "giuong", col("giuong"));
+            Set(rpt, "chandoan", col("kqcdoan"));
+            Set(rpt, "ngaythangcd", Ngaychidinh.ToString("HH 'giờ' mm 'phút, ngày' dd 'tháng' MM 'năm' yyyy"));
+            Set(rpt, "tenbschidinh", col("tenbschidinh"));
+            Set(rpt, "tenbsxn", NVThucHien != "" ? NVThucHien : col("tenbsxn"));
+            Set(rpt, "tieudexn", "NGƯỜI THỰC HIỆN");
+            Set(rpt, "ngayin", LibraryApp.ClsOtherMethods.GetDateTimeSystem().ToString("dd/MM/yyyy HH:mm"));
+            var data = new DataSet();
+            data.Tables.Add(ketqua);
+            rpt.DataSource = data;
+            using (var ms = new MemoryStream())
+            {
+                rpt.ExportToPdf(ms);
+                SetPdf(ms.ToArray());
+            }
+            Text = "PHIẾU KẾT QUẢ XÉT NGHIỆM " + TenPhieu(ketqua);
+            base.OnLoad(e);
+        }
+
+        static void Set(DevExpress.XtraReports.UI.XtraReport rpt, string name, object value)
+        {
+            var p = rpt.Parameters[name];
+            if (p != null) p.Value = value;
+        }
+    }
+
+    /// <summary>The general sheet of one type; PhieuChuan 1 prints the type's standard-form tests on it.</summary>
+    public class FrmRptPhieuXN : FrmRptXN
+    {
+        public decimal PhieuChuan { get; set; }
+
+        public FrmRptPhieuXN(string tensyt, string tenbv, string dienthoai, string mabv) : base(tensyt, tenbv, dienthoai, mabv) { }
+
+        protected override DataTable KetQua()
+        {
+            if (PhieuChuan == 1)
+                return KetQuaBN.GetKetQuaPhieuChuan(Mabn, Makb, NVThucHien, Ngaychidinh, "maloai = '" + Maloai.Replace("'", "''") + "'", Thangkt, Namkt);
+            return base.KetQua();
+        }
+    }
+
+    /// <summary>The standard-form sheet of one type: the results the caller read (dtDichVu).</summary>
+    public class FrmRptPhieuXNChuan : FrmRptXN
+    {
+        protected readonly DateTime ngaythuchien;
+
+        public FrmRptPhieuXNChuan(string tensyt, string tenbv, string dienthoai, string mabv, DateTime ngaythuchien) : base(tensyt, tenbv, dienthoai, mabv)
+        {
+            this.ngaythuchien = ngaythuchien;
+        }
+
+        protected override DataTable KetQua()
+        {
+            return dtDichVu ?? base.KetQua();
+        }
+    }
+
+    /// <summary>The standard-form sheet, second layout.</summary>
+    public class FrmRptPhieuXNChuanBT : FrmRptPhieuXNChuan
+    {
+        public FrmRptPhieuXNChuanBT(string tensyt, string tenbv, string dienthoai, string mabv, DateTime ngaythuchien) : base(tensyt, tenbv, dienthoai, mabv, ngaythuchien) { }
+    }
+
+    /// <summary>All the visit's results of the day on one sheet.</summary>
+    public class FrmRptPhieuXNNgang : FrmRptXN
+    {
+        public FrmRptPhieuXNNgang(string tensyt, string tenbv, string mabv) : base(tensyt, tenbv, "", mabv) { }
+
+        protected override DataTable KetQua()
+        {
+            return KetQuaBN.GetKetQuaPhieuChuan(Mabn, Makb, "", Ngaychidinh, "", "", "");
+        }
+    }
+
+    /// <summary>Blood gas (loai 1) or coagulation (loai 2) results: the rows the caller read (DtKhiMau).</summary>
+    public class FrmRptXetNghiemKhiMau : FrmRptXN
+    {
+        readonly int loai;
+
+        public DataTable DtKhiMau { get; set; }
+
+        public FrmRptXetNghiemKhiMau(string tensyt, string tenbv, string dienthoai, int loai, string mabv) : base(tensyt, tenbv, dienthoai, mabv)
+        {
+            this.loai = loai;
+        }
+
+        protected override DataTable KetQua()
+        {
+            return DtKhiMau ?? new DataTable();
+        }
+
+        protected override string TenPhieu(DataTable ketqua)
+        {
+            return loai == 1 ? "KHÍ MÁU" : "ĐÔNG MÁU";
+        }
+    }
+
+    /// <summary>The sheet of hospital 92118 (one type per sheet).</summary>
+    public class FrmRptKetXetNghiem_BM01_PhuSanPritaTro : FrmRptXN
+    {
+        public DateTime Ngayxn { get; set; }
+
+        public FrmRptKetXetNghiem_BM01_PhuSanPritaTro(string tensyt, string tenbv, string dienthoai, string mabv) : base(tensyt, tenbv, dienthoai, mabv) { }
+    }
+
+    /// <summary>The sheet of hospital 94058 (one type per sheet).</summary>
+    public class FrmRptKetXetNghiem_94058_30_04_LanriZo : FrmRptXN
+    {
+        public FrmRptKetXetNghiem_94058_30_04_LanriZo(string tensyt, string tenbv, string dienthoai, string mabv) : base(tensyt, tenbv, dienthoai, mabv) { }
+    }
+
+    /// <summary>The sheet of hospital 92004 (one type per sheet).</summary>
+    public class FrmRptKetXetNghiem_92004_DKTP_PritaTro : FrmRptXN
+    {
+        public FrmRptKetXetNghiem_92004_DKTP_PritaTro(string tensyt, string tenbv, string dienthoai, string mabv) : base(tensyt, tenbv, dienthoai, mabv) { }
+    }
+}
