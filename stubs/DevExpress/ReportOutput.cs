@@ -34,7 +34,15 @@ namespace DevExpress.XtraReports.UI
                     || familyName.IndexOf("Roman", StringComparison.OrdinalIgnoreCase) >= 0;
                 return new FontResolverInfo((serif ? "DejaVuSerifCondensed" : "DejaVuSansCondensed") + (bold && italic ? "-Bold" + (serif ? "Italic" : "Oblique") : bold ? "-Bold" : italic ? (serif ? "-Italic" : "-Oblique") : ""));
             }
-            public byte[] GetFont(string faceName) { return File.ReadAllBytes(Path.Combine(FontFolder, faceName + ".ttf")); }
+            /// <summary>The face's file; where it is missing (fonts-dejavu-core has no condensed or slanted faces),
+            /// the regular-width face, then the upright one.</summary>
+            public byte[] GetFont(string faceName)
+            {
+                var wide = faceName.Replace("Condensed", "");
+                foreach (var face in new[] { faceName, wide, wide.Replace("Oblique", "").Replace("Italic", "").TrimEnd('-'), wide.Split('-')[0] })
+                    if (File.Exists(Path.Combine(FontFolder, face + ".ttf"))) return File.ReadAllBytes(Path.Combine(FontFolder, face + ".ttf"));
+                throw new FileNotFoundException("No font file for " + faceName + " in " + FontFolder);
+            }
         }
 
         private static XFont XFontOf(Font f)
@@ -88,7 +96,7 @@ namespace DevExpress.XtraReports.UI
                 if (b.Back.A > 0 && b.Kind != ReportLayout.Kind.Line) p.Fill(r, b.Back);
                 if (b.Kind == ReportLayout.Kind.Line)
                 {
-                    float w = Math.Max(0.5F, b.LineWidth * 0.75F);
+                    const float w = 0.75F;
                     switch (b.Direction)
                     {
                         case LineDirection.Vertical: p.Line(r.X + r.Width / 2, r.Top, r.X + r.Width / 2, r.Bottom, b.Fore, w, b.LineStyle); break;
@@ -201,8 +209,9 @@ namespace DevExpress.XtraReports.UI
             public GdiPainter(Graphics g) { this.g = g; }
             private static Font F(Font f)
             {
-                bool serif = f.Name.IndexOf("Times", StringComparison.OrdinalIgnoreCase) >= 0 || f.Name.IndexOf("Serif", StringComparison.OrdinalIgnoreCase) >= 0;
-                return new Font(serif ? "DejaVu Serif Condensed" : "DejaVu Sans Condensed", f.SizeInPoints, f.Style, GraphicsUnit.Pixel);
+                var serif = new FontResolver().ResolveTypeface(f.Name, false, false).FaceName.StartsWith("DejaVuSerif");
+                // the PDF's condensed faces are the regular ones at 90% width: the screen takes the regular ones at 90% size
+                return new Font(serif ? "DejaVu Serif" : "DejaVu Sans", f.SizeInPoints * 0.9F, f.Style, GraphicsUnit.Pixel);
             }
             public void Fill(RectangleF r, Color c) { using (var b = new SolidBrush(c)) g.FillRectangle(b, r); }
             public void Line(float x1, float y1, float x2, float y2, Color c, float width, DashStyle dash)
