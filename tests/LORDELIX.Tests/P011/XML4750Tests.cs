@@ -1,0 +1,184 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LORDELIX.XML4750;
+using LORDELIX.XML4750.FORMS;
+using Npgsql;
+using OTH.Entity.BADT;
+using OTH.Entity.Enum.BHXH;
+using Xunit;
+
+namespace LORDELIX.Tests.P011
+{
+    public class XML4750Tests
+    {
+        static readonly DateTime D = new DateTime(2024, 6, 3, 9, 15, 0);
+
+        static void Setting(string tents, string giatri)
+        {
+            TestDb.Exec("DELETE FROM current.system WHERE tents = @t; INSERT INTO current.system (tents, giatri) VALUES (@t, @g)",
+                new NpgsqlParameter("t", tents), new NpgsqlParameter("g", giatri));
+        }
+
+        /// <summary>HOSO reads its print settings once, when first used: lab results print on the designed sheets (8).</summary>
+        static XML4750Tests()
+        {
+            Setting("xn.sudungmauchuan", "8");
+            Setting("tensyt", "SỞ Y TẾ THỬ");
+            Setting("tenbv", "BỆNH VIỆN THỬ");
+        }
+
+        [Fact]
+        public void CheckInMarkIsQueuedWithItsNotifyAndRemoved()
+        {
+            TestDb.Exec("DELETE FROM xml130.psxml WHERE mabn = 'T011'; DELETE FROM current.dmcls WHERE macls IN ('T11X', 'T11Y');" +
+                " INSERT INTO current.dmcls (macls, tencls, bhyt) VALUES ('T11X', 'Glucose', 1), ('T11Y', 'Dịch vụ', 0)");
+            using (var listen = TestDb.Open())
+            {
+                string payload = null;
+                listen.Notification += (s, e) => payload = e.Payload;
+                new NpgsqlCommand("LISTEN xml4750", listen).ExecuteNonQuery();
+                var hoso = new HOSO("T011", "KB11", "", "", v_LoaiHoSoKCB.KHAM);
+                Assert.True(hoso.MarkCheckInCanlamsang("T11Y"));
+                Assert.True(listen.Wait(5000));
+                Assert.Contains("\"MarkCheckInCanlamsang\"", payload);
+                Assert.Contains("T011", payload);
+                // a code not covered by insurance is not kept; a covered one fills the empty column later
+                Assert.Equal("", TestDb.Scalar("SELECT macls FROM xml130.psxml WHERE mabn = 'T011' AND makb = 'KB11'"));
+                hoso.MarkCheckInCanlamsang("T11X");
+                Assert.Equal("T11X", TestDb.Scalar("SELECT macls FROM xml130.psxml WHERE mabn = 'T011' AND makb = 'KB11'"));
+                Assert.Equal(1L, TestDb.Scalar("SELECT count(*) FROM xml130.psxml WHERE mabn = 'T011'"));
+
+                Assert.True(hoso.RemoveXML130());
+                Assert.Equal(0L, TestDb.Scalar("SELECT count(*) FROM xml130.psxml WHERE mabn = 'T011'"));
+            }
+        }
+
+        [Fact]
+        public void TransferLetterIsSignedOnTheEmrServerAndLogged()
+        {
+            StubServices.StubServer.DataDir = Path.Combine(Path.GetTempPath(), "lordelix-p011-emr");
+            StubServices.StubServer.Start();
+            Setting("option.badt", "{\"DHS\":{\"pg_express\":{\"EMR_URL\":\"" + StubServices.StubServer.BaseUrl + "emr\",\"EMR_USERNAME\":\"emr\",\"EMR_PASSWORD\":\"emr-pw\",\"GiayChuyenTuyen\":\"GCT\"}}}");
+            TestDb.Exec("DELETE FROM current.dmnhanvien WHERE manv = 'NV11'; INSERT INTO current.dmnhanvien (manv, holot, ten, taikhoan) VALUES ('NV11', 'Trần', 'An', 'bs11');" +
+                " DELETE FROM badt_dhs.signs WHERE mabn = 'T011'");
+            OTH.Adapter.CommonHis.LoginHis = new OTH.Entity.ELoginHis { taikhoanlv = "bs11" };
+            string fileName = "GCT-T011-KB11-BA11-" + Guid.NewGuid().ToString("N") + ".pdf";
+            var hoso = new HOSO("T011", "KB11", "BA11", "", v_LoaiHoSoKCB.Y_lenh, LoaiPhieuKySoEnum.GiayChuyenTuyen, fileName.Substring(19, 32));
+            var cv = new HOSO.GiayChuyenVien { soyt = "SỞ Y TẾ THỬ", tenbv = "BỆNH VIỆN THỬ", hoten = "Nguyễn Văn Bình", gioitinh = "Nam", ngaysinh = new DateTime(1980, 3, 5),
+                chandoan = "Viêm phổi", ngayvv = D, ngayrv = D.AddDays(3), ngaycv = D.AddDays(3), module = "TEST", username = "bs11" };
+            string shown = null;
+            Ui.Run(() => new HOSOPL().InGiayCV_TT01(cv, true, hoso, true), f =>
+            {
+                if (f is OTH.XForms.Common.XFrmPdfViewer v) shown = v.FilePath;
+                return true;
+            });
+
+            Assert.NotNull(shown);
+            Assert.Contains("Nguyễn Văn Bình", Ui.PdfText(shown));
+            var log = new DataTable();
+            using (var c = TestDb.Open())
+                new NpgsqlDataAdapter("SELECT * FROM badt_dhs.signs WHERE mabn = 'T011'", c).Fill(log);
+            Assert.Equal(1, log.Rows.Count);
+            Assert.Equal("KY", log.Rows[0]["trangthai"]);
+            Assert.Equal("GiayChuyenTuyen", log.Rows[0]["loaikyso"]);
+            Assert.Equal("NV11", log.Rows[0]["manv"]);
+            Assert.Equal("files/GCT/" + fileName, log.Rows[0]["filepath"]);
+            Assert.True(File.Exists(Path.Combine(StubServices.StubServer.DataDir, "emr", "files", "GCT", fileName)));
+        }
+
+        [Fact]
+        public void LabResultsPrintWithTheEnteredResults()
+        {
+            TestDb.Exec("DELETE FROM current.psmotaxn WHERE mabn = 'T011'; DELETE FROM current.pskhamxn WHERE mabn = 'T011'; DELETE FROM current.chidinhcls WHERE mabn = 'T011';" +
+                " DELETE FROM current.dmbenhnhan WHERE mabn = 'T011'; DELETE FROM current.dmcls WHERE macls IN ('T11A', 'T11B'); DELETE FROM current.dmloaicls WHERE maloai = 'T11';" +
+                " INSERT INTO current.dmloaicls (maloai, tenloai, stt, kho) VALUES ('T11', 'Miễn dịch', 1, 'XN');" +
+                " INSERT INTO current.dmcls (macls, tencls, maloai, kho, dvt, trisobt, stt) VALUES ('T11A', 'Ferritin', 'T11', 'XN', 'ng/ml', '30 - 400', 1), ('T11B', 'Procalcitonin', 'T11', 'XN', 'ng/ml', '< 0.5', 2);" +
+                " INSERT INTO current.dmbenhnhan (mabn, holot, ten, gioitinh, diachi) VALUES ('T011', 'Phạm', 'Thu', 0, 'Cần Thơ');" +
+                " INSERT INTO current.pskhamxn (mabn, makb, ngaykcb, ngayxn, manv, thangkt, namkt) VALUES ('T011', 'KB11', @d, @x, 'NV11', '06', '2024');" +
+                " INSERT INTO current.chidinhcls (mabn, makb, macls, ngaykcb, xoa, dath, noitru, idcobas) VALUES ('T011', 'KB11', 'T11A', @d, 0, 1, 0, ''), ('T011', 'KB11', 'T11B', @d, 0, 1, 0, '');" +
+                " INSERT INTO current.psmotaxn (mabn, makb, macls, ngaykcb, ngayxn, ketqua, nvthuchien) VALUES ('T011', 'KB11', 'T11A', @d, @x, '812.4', 'NV11'), ('T011', 'KB11', 'T11B', @d, @x, '0.07', 'NV11')",
+                new NpgsqlParameter("d", D), new NpgsqlParameter("x", D.AddHours(2)));
+            var before = DateTime.Now.AddSeconds(-1);
+            string viewed = null;
+            Ui.Run(() => HOSO.ShowKqXetNghiem(new OTH.Entity.HosBHXH.EGiamDinh.HoSoInfo { mabn = "T011", makb = "KB11", maba = "" }, D, "06", "2024", null, "bs11"), f =>
+            {
+                if (f is OTH.XForms.Common.XFrmPdfViewer v) viewed = v.FilePath;
+                return true;
+            });
+
+            // sheets printed straight away (setting 8) go to the print folder; others are shown
+            string folder = System.Configuration.ConfigurationManager.AppSettings["PrintFolder"];
+            if (string.IsNullOrEmpty(folder)) folder = Path.Combine(Path.GetTempPath(), "LORDELIX-print");
+            var printed = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= before).Select(f => f.FullName) : Enumerable.Empty<string>();
+            string text = string.Join("\n", printed.Concat(new[] { viewed }).Where(p => p != null).Select(Ui.PdfText));
+            Assert.Contains("Ferritin", text);
+            Assert.Contains("812.4", text);
+            Assert.Contains("0.07", text);
+            Assert.Contains("**PHIÊN BẢN KHÔNG HỖ TRỢ**", text);
+        }
+
+        [Fact]
+        public void PatientFlowRowIsNumberedPerRoomAndUpdated()
+        {
+            TestDb.Exec("DELETE FROM current.psphanluong WHERE maphong = 'P11'");
+            var pl = new HOSOPL();
+            var first = new HOSO.PhanLuongInfo { mabn = "T011", makb = "KB11", makv = "KV1", maphong = "P11", ngaylamviec = D, thoigianbatdau = D, trangthai = trangThai.Chua_phuc_vu };
+            var second = new HOSO.PhanLuongInfo { mabn = "T012", makb = "KB12", makv = "KV1", maphong = "P11", ngaylamviec = D.AddMinutes(5), thoigianbatdau = D.AddMinutes(5), trangthai = trangThai.Chua_phuc_vu };
+            Assert.True(pl.themPhanLuong(first));
+            Assert.False(pl.themPhanLuong(first));
+            Assert.True(pl.themPhanLuong(second));
+            Assert.Equal(2m, TestDb.Scalar("SELECT stt FROM current.psphanluong WHERE mabn = 'T012' AND maphong = 'P11'"));
+
+            first.trangthai = trangThai.Da_phuc_vu;
+            first.thoigianketthuc = D.AddMinutes(20);
+            Assert.True(pl.capnhatPhanLuong(first));
+            Assert.Equal(1m, TestDb.Scalar("SELECT trangthai FROM current.psphanluong WHERE mabn = 'T011' AND maphong = 'P11'"));
+            Assert.NotNull(TestDb.Scalar("SELECT thoigianketthuc FROM current.psphanluong WHERE mabn = 'T011' AND maphong = 'P11'"));
+            Assert.Null(TestDb.Scalar("SELECT thoigianketthuc FROM current.psphanluong WHERE mabn = 'T012' AND maphong = 'P11'"));
+        }
+
+        [Fact]
+        public void AddressRowIsImportedFromExcel()
+        {
+            TestDb.Exec("DELETE FROM current.dmxa4750 WHERE matinh = '97'");
+            string xlsx = Path.Combine(Path.GetTempPath(), "lordelix-p011-dmdiaphuong4750.xlsx");
+            Ui.Xlsx(xlsx, "dmdiaphuong4750",
+                new[] { "Mã PX", "Phường Xã", "Tên Tiếng Anh", "Cấp", "Mã QH", "Quận Huyện", "Mã TP", "Tỉnh Thành Phố" },
+                new[] { "31001", "Phường Tân An", "Tan An Ward", "Phường", "916", "Quận Ninh Kiều", "97", "Thành phố Thử" });
+            using (var form = new FrmDmDiaPhuong4750(dmxa4750_loai.Theo4750))
+            {
+                form.Show();
+                Ui.Run(() => form.cbButton.btnExcel.PerformClick(), f => Ui.OpenFile(f, xlsx));
+                Assert.Equal("Phường Tân An", TestDb.Scalar("SELECT tenxa FROM current.dmxa4750 WHERE id = '9791631001' AND loai = 0"));
+                Assert.Equal("TNKTA", TestDb.Scalar("SELECT viettat FROM current.dmxa4750 WHERE id = '9791631001'"));
+                Assert.Contains(Ui.All(form).OfType<Janus.Windows.GridEX.GridEX>().Single().GetDataRows(), r => (string)r.Cells["maxa"].Value == "31001");
+            }
+        }
+
+        /// <summary>A 2-level row keeps the key the import gave it (commune code and a hash of the province), so its abbreviation can be changed.</summary>
+        [Fact]
+        public void TwoLevelRowAbbreviationIsSavedUnderItsKey()
+        {
+            TestDb.Exec("DELETE FROM current.dmxa4750 WHERE maxa = '31002' AND loai = 1");
+            string xlsx = Path.Combine(Path.GetTempPath(), "lordelix-p011-dmdiaphuong2cap.xlsx");
+            Ui.Xlsx(xlsx, "Sheet1", new[] { "DANH MỤC ĐƠN VỊ HÀNH CHÍNH 2 CẤP" }, new[] { "Mã số", "Tên đơn vị hành chính", "Tỉnh", "Mã tỉnh" },
+                new[] { "31002", "Phường Tân An", "Thành phố Thử", "97" });
+            using (var form = new FrmDmDiaPhuong4750(dmxa4750_loai.Theo2Cap))
+            {
+                form.Show();
+                Ui.Run(() => form.cbButton.btnExcel.PerformClick(), f => Ui.OpenFile(f, xlsx));
+                Assert.Equal("TTA", TestDb.Scalar("SELECT viettat FROM current.dmxa4750 WHERE maxa = '31002' AND loai = 1"));
+
+                var table = (DataTable)Ui.All(form).OfType<Janus.Windows.GridEX.GridEX>().Single().DataSource;
+                form.BindingContext[table].Position = table.Rows.IndexOf(table.Select("maxa = '31002'")[0]);
+                form.cbButton.btnSua.PerformClick();
+                Ui.All(form).Single(c => c.Name == "txtVietTat").Text = "CTTA";
+                form.cbButton.btnLuu.PerformClick();
+                Assert.Equal("CTTA", TestDb.Scalar("SELECT viettat FROM current.dmxa4750 WHERE maxa = '31002' AND loai = 1"));
+            }
+        }
+    }
+}
