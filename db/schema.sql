@@ -2598,3 +2598,6 @@ CREATE TABLE IF NOT EXISTS xml130.bang12 (
   tyle_ttct_moi text, tong_tyle_ttct text, dang_khuyettat text, muc_do_khuyettat text, de_nghi text,
   duoc_xacdinh text, du_phong text, ma_lk text, mabn text, makb text
 );
+-- ==== 005 PublicCLS ====
+-- the report logo is the bytea of the system row 'logo' (008 SystemAdapter.GetLogoToByte casts it to byte[])
+ALTER TABLE current.system ALTER COLUMN anh TYPE bytea USING anh::bytea;
