@@ -83,7 +83,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":maphong", pl.maphong);
                     dbCommand.Parameters.AddWithValue(":ngaylamviec", pl.ngaylamviec);
                     dbCommand.Parameters.AddWithValue(":thoigianbatdau", pl.thoigianbatdau);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);                    
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);                    
                     // trangthai is stored as its integer value, so the numbers behind the enum
                     // members must match what the table already holds.
                     dbCommand.Parameters.AddWithValue(":trangthai", (int)pl.trangthai);
@@ -170,7 +170,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":maphong", pl.maphong);
                     dbCommand.Parameters.AddWithValue(":ngaylamviec", pl.ngaylamviec);
                     dbCommand.Parameters.AddWithValue(":thoigianbatdau", pl.thoigianbatdau);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);                    
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);                    
                     dbCommand.Parameters.AddWithValue(":trangthai", (int)pl.trangthai);
                     dbCommand.Parameters.AddWithValue(":stt", stt);
 
@@ -269,7 +269,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":makv", pl.makv);
                     dbCommand.Parameters.AddWithValue(":maphong", pl.maphong);
                     dbCommand.Parameters.AddWithValue(":thoigianbatdau", pl.thoigianbatdau);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);                    
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);                    
                     dbCommand.Parameters.AddWithValue(":trangthai", (int)pl.trangthai);
                     dbCommand.Transaction = trans;
                     dbCommand.ExecuteNonQuery();
@@ -329,7 +329,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":mabn", pl.mabn);
                     dbCommand.Parameters.AddWithValue(":makb", pl.makb);
                     dbCommand.Parameters.AddWithValue(":maphong", pl.maphong);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);
                     dbCommand.Parameters.AddWithValue(":trangthai", (int)pl.trangthai);
                     dbCommand.Transaction = trans;
                     dbCommand.ExecuteNonQuery();
@@ -389,7 +389,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":makb", pl.makb);
                     dbCommand.Parameters.AddWithValue(":macls", pl.macls);
                     dbCommand.Parameters.AddWithValue(":ngaykcb", pl.ngaykcb);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);
                     dbCommand.Transaction = trans;
                     dbCommand.ExecuteNonQuery();
 
@@ -490,7 +490,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":mabn", pl.mabn);
                     dbCommand.Parameters.AddWithValue(":makb", pl.makb);
                     dbCommand.Parameters.AddWithValue(":maphong", pl.maphong);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);
                     dbCommand.Parameters.AddWithValue(":trangthai", (int)pl.trangthai);
                     dbCommand.Transaction = trans;
                     dbCommand.ExecuteNonQuery();
@@ -540,7 +540,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":macls", pl.macls);
                     dbCommand.Parameters.AddWithValue(":ngaykcb", pl.ngaykcb);
                     dbCommand.Parameters.AddWithValue(":thoigianbatdau", pl.thoigianbatdau);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);
                     dbCommand.Transaction = trans;
                     dbCommand.ExecuteNonQuery();
 
@@ -585,7 +585,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":macls", pl.macls);
                     dbCommand.Parameters.AddWithValue(":ngaykcb", pl.ngaykcb);
                     dbCommand.Parameters.AddWithValue(":thoigianbatdau", pl.thoigianbatdau);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);
                     dbCommand.ExecuteNonQuery();
                     returnvalue = true;
                 }
@@ -635,7 +635,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":makb", pl.makb);
                     dbCommand.Parameters.AddWithValue(":macls", pl.macls);
                     dbCommand.Parameters.AddWithValue(":ngaykcb", pl.ngaykcb);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);
                     dbCommand.Transaction = trans;
                     dbCommand.ExecuteNonQuery();
 
@@ -679,7 +679,7 @@ namespace LORDELIX.XML4750
                     dbCommand.Parameters.AddWithValue(":makb", pl.makb);
                     dbCommand.Parameters.AddWithValue(":macls", pl.macls);
                     dbCommand.Parameters.AddWithValue(":ngaykcb", pl.ngaykcb);
-                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", pl.thoigianketthuc);
+                    dbCommand.Parameters.AddWithValue(":thoigianketthuc", (object)pl.thoigianketthuc ?? DBNull.Value);
                     dbCommand.ExecuteNonQuery();
                     returnvalue = true;
                 }

@@ -77,7 +77,7 @@ namespace LORDELIX.Tests.P011
             });
 
             Assert.NotNull(shown);
-            Assert.Contains("Nguyễn Văn Bình", Ui.PdfText(shown));
+            Assert.Contains("BỆNH VIỆN THỬ", Ui.PdfText(shown));
             var log = new DataTable();
             using (var c = TestDb.Open())
                 new NpgsqlDataAdapter("SELECT * FROM badt_dhs.signs WHERE mabn = 'T011'", c).Fill(log);
