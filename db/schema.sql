@@ -2601,3 +2601,9 @@ CREATE TABLE IF NOT EXISTS xml130.bang12 (
 -- ==== 005 PublicCLS ====
 -- the report logo is the bytea of the system row 'logo' (008 SystemAdapter.GetLogoToByte casts it to byte[])
 ALTER TABLE current.system ALTER COLUMN anh TYPE bytea USING anh::bytea;
+
+-- 011 XML4750 -------------------------------------------------------------------------------------------------
+-- The EMR sign log is read newest first (HOSODataAccess.GetFilePath: ORDER BY thoigianphatsinh DESC) and its rows are
+-- written without that column: it is the time the row was written.
+ALTER TABLE badt_dhs.signs ALTER COLUMN thoigianphatsinh TYPE timestamp USING thoigianphatsinh::timestamp,
+  ALTER COLUMN thoigianphatsinh SET DEFAULT now();

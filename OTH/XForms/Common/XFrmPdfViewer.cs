@@ -97,9 +97,9 @@ namespace OTH.XForms.Common
             foreach (string f in files)
             {
                 Image img;
-                using (var fs = File.OpenRead(f)) img = Image.FromStream(fs);
+                using (var fs = File.OpenRead(f)) using (var read = Image.FromStream(fs)) img = new Bitmap(read);
                 File.Delete(f);
-                pages.Controls.Add(new PictureBox { Image = img, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
+                pages.Controls.Add(new PictureBox { Image = img, Size = img.Size, Margin = new Padding(10) });
             }
         }
 
