@@ -21,7 +21,8 @@ namespace LORDELIX.Example
         static DataRow BenhNhan(string mabn)
         {
             DataTable dt = LibraryApp.NpgsqlHelper.ExecuteDataTable(LibraryApp.ClsConnection.conn, CommandType.Text,
-                "SELECT holot || ' ' || ten AS hoten, CASE WHEN gioitinh = 1 THEN 'Nam' ELSE 'Nữ' END AS gioitinh, ngaysinh, diachi FROM current.dmbenhnhan WHERE mabn = @mabn",
+                "SELECT holot || ' ' || ten AS hoten, CASE WHEN gioitinh = 1 THEN 'Nam' ELSE 'Nữ' END AS gioitinh, ngaysinh, diachi,"
+                + " COALESCE(date_part('year', age(ngaysinh)), 0)::int AS tuoi FROM current.dmbenhnhan WHERE mabn = @mabn",
                 new Npgsql.NpgsqlParameter("mabn", mabn));
             if (dt.Rows.Count == 0) throw new ArgumentException("no patient " + mabn);
             return dt.Rows[0];
@@ -91,7 +92,7 @@ namespace LORDELIX.Example
             return new EXetnghiem
             {
                 mabn = a[0], makb = a[1], macls = a[2], ngaykcb = When(a[3]), ngaycodinh = When(a[3]),
-                Benhnhan = new EBenhnhan { hotenbn = bn["hoten"].ToString(), gioitinh = bn["gioitinh"].ToString(), diachi = bn["diachi"].ToString() }
+                Benhnhan = new EBenhnhan { hotenbn = bn["hoten"].ToString(), gioitinh = bn["gioitinh"].ToString(), diachi = bn["diachi"].ToString(), tuoi = (int)bn["tuoi"], dvtuoi = "tuổi" }
             };
         }
 

@@ -9,7 +9,7 @@ namespace OTH.Entity.HosLabor
         public string hotenbn { get; set; }
         public string gioitinh { get; set; }
         public string diachi { get; set; }
-        public string tuoi { get; set; }
+        public int tuoi { get; set; }
         public string dvtuoi { get; set; }
         public string str_tuoi { get; set; }
         public string tenkhoadieutri { get; set; }
@@ -68,7 +68,7 @@ namespace OTH.Entity.HosLabor
         public string id { get; set; }
         public string hotenbn { get; set; }
         public string diachi { get; set; }
-        public string tuoi { get; set; }
+        public int tuoi { get; set; }
         public string dvtuoi { get; set; }
         public string str_tuoi { get; set; }
         public string mathe { get; set; }

@@ -28,7 +28,7 @@ namespace OTH.Entity.HosLabor
         public string hotenbn { get; set; }
         public string gioitinh { get; set; }
         public string diachi { get; set; }
-        public string tuoi { get; set; }
+        public int tuoi { get; set; }
         public string dvtuoi { get; set; }
         public string tendv { get; set; }
         public string buong { get; set; }
