@@ -87,7 +87,10 @@ namespace LORDELIX.Laboratory.Classes
             {
                 // Matching is by process name only, so any executable with the same file name
                 // counts as a running copy, whatever folder it was started from.
-                if (proc.ProcessName.Equals(current.ProcessName))
+                // A process that ended after the listing has no name to read (Mono reads it then).
+                string name;
+                try { name = proc.ProcessName; } catch (InvalidOperationException) { continue; }
+                if (name.Equals(current.ProcessName))
                 {
                     // The process list includes this process, so the Id check stops it from
                     // matching itself. The first other process whose name matches wins, and this

@@ -88,8 +88,7 @@ namespace LORDELIX.Tests.P001
                     Lab.Find<ComboBox>(f, "cboKhoa").SelectedValue = "XN";
                     Lab.Find<ComboBox>(f, "cboPhong").SelectedValue = "XN02";
                     Lab.Find<TextBox>(f, "txtTenMay").Text = "MAYVS";
-                    Lab.Find<Button>(f, "btnLuu").PerformClick();
-                    return true;
+                    return Lab.Press(f, "btnLuu");
                 });
                 lab.Click("dcCauHinhMay_Click");
                 Assert.Equal(1, Count("SELECT count(*) FROM current.cauhinhmay WHERE tenmayw = @may AND module = 'Laboratory' AND maphong = 'XN02' AND tenmay = 'MAYVS'"));
@@ -284,8 +283,7 @@ namespace LORDELIX.Tests.P001
                     var grid = Lab.Find<DataGridView>(f, "dgvNhanVien");
                     grid.ClearSelection();
                     grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["manv"].Value.Equals("NV002")).Selected = true;
-                    Lab.Find<Button>(f, "btnChon").PerformClick();
-                    return true;
+                    return Lab.Press(f, "btnChon");
                 });
                 lab.Click("bcChonNhanVien_Click");
                 Assert.Equal("NV002", ClsBacSiTruc.Manv);

@@ -21,7 +21,9 @@ namespace LORDELIX.Tests.P001
         /// <summary>The answers: each returns true when it took the dialog.</summary>
         public readonly List<Func<Form, bool>> Answers = new List<Func<Form, bool>>();
         readonly Timer timer = new Timer { Interval = 50 };
-        readonly HashSet<Form> taken = new HashSet<Form>();
+        static readonly HashSet<Form> taken = new HashSet<Form>();
+        static Lab current;
+        readonly Dictionary<Form, DateTime> waiting = new Dictionary<Form, DateTime>();
 
         /// <summary>The base rows (db/seed.sql's) and a second account 'xn' in group XN that holds the given rights.</summary>
         public static void Reset(params string[] quyenXN)
@@ -44,6 +46,11 @@ namespace LORDELIX.Tests.P001
 
         public Lab()
         {
+            // the culture Main sets (dates dd/MM/yyyy)
+            typeof(FrmMain2).Assembly.GetType("LORDELIX.Laboratory.Classes.ClsMain").GetMethod("setSystem", Any).Invoke(null, null);
+            if (current != null) current.Dispose();
+            current = this;
+            taken.Clear();
             Main = new FrmMain2();
             timer.Tick += Tick;
             timer.Start();
@@ -55,11 +62,10 @@ namespace LORDELIX.Tests.P001
             Answers.Add(f =>
             {
                 if (f.Name != "FrmDangNhap") return false;
-                if (taikhoan == null) { Find<Button>(f, "btnThoat").PerformClick(); return true; }
+                if (taikhoan == null) return Press(f, "btnThoat");
                 Find<TextBox>(f, "txtTaiKhoan").Text = taikhoan;
                 Find<TextBox>(f, "txtMatKhau").Text = matkhau;
-                Find<Button>(f, "btnDangNhap").PerformClick();
-                return true;
+                return Press(f, "btnDangNhap");
             });
             return this;
         }
@@ -67,7 +73,8 @@ namespace LORDELIX.Tests.P001
         /// <summary>Shows the main window: it loads, and signs in through the answers given.</summary>
         public Lab Show()
         {
-            Main.Show();
+            try { Main.Show(); }
+            catch (ObjectDisposedException) when (Main.IsDisposed) { } // it closed itself while loading
             return this;
         }
 
@@ -76,17 +83,23 @@ namespace LORDELIX.Tests.P001
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Visible || !f.Modal || taken.Contains(f)) continue;
-                if (f.GetType().Name.Contains("MessageBox"))
+                var text = f.GetType().GetField("msgbox_text", Any);
+                if (text != null)
                 {
+                    // a message box (Mono's): answered Yes, or OK
                     taken.Add(f);
-                    Boxes.Add(string.Join(" ", f.GetType().GetFields(Any).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f) as string)));
-                    Button b = Controls(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == DialogResult.Yes)
-                        ?? Controls(f).OfType<Button>().First(x => x.DialogResult == DialogResult.OK || x.DialogResult == DialogResult.Cancel);
-                    b.PerformClick();
+                    Boxes.Add((string)text.GetValue(f));
+                    f.DialogResult = Controls(f).Any(c => c.Text.Replace("&", "") == "Yes") ? DialogResult.Yes : DialogResult.OK;
                     continue;
                 }
                 for (int i = 0; i < Answers.Count; i++)
                     if (Answers[i](f)) { taken.Add(f); Answers.RemoveAt(i); break; }
+                if (!taken.Contains(f))
+                {
+                    // nothing takes it: closed after a while, so that the test fails instead of waiting for ever
+                    if (!waiting.ContainsKey(f)) waiting[f] = DateTime.Now;
+                    else if (DateTime.Now - waiting[f] > TimeSpan.FromSeconds(10)) { taken.Add(f); Boxes.Add("unanswered " + f.Name); f.Close(); }
+                }
             }
         }
 
@@ -97,6 +110,17 @@ namespace LORDELIX.Tests.P001
                 yield return x;
                 foreach (Control y in Controls(x)) yield return y;
             }
+        }
+
+        /// <summary>
+        /// Clicks a button of a dialog once the timer's turn is over (a message box it opens needs the
+        /// timer); a dialog still open after the click may be answered again.
+        /// </summary>
+        public static bool Press(Form f, string button)
+        {
+            Button b = Find<Button>(f, button);
+            f.BeginInvoke(new Action(() => { b.PerformClick(); taken.Remove(f); }));
+            return true;
         }
 
         public static T Find<T>(Control c, string name) where T : Control
