@@ -4,7 +4,7 @@ using LibraryApp;
 
 namespace Utilities.Forms
 {
-    /// <summary>The main window's home page: a borderless, maximized MDI child behind the other screens, with the hospital's name.</summary>
+    /// <summary>The main window's home page: a borderless MDI child behind the other screens, with the hospital's name.</summary>
     public class FrmHome2 : Form
     {
         public FrmHome2()
@@ -21,7 +21,6 @@ namespace Utilities.Forms
             FormBorderStyle = FormBorderStyle.None;
             ControlBox = false;
             ShowInTaskbar = false;
-            WindowState = FormWindowState.Maximized;
             Name = "FrmHome2";
             Text = "Trang chủ";
         }

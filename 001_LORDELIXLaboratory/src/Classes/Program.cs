@@ -126,7 +126,9 @@ namespace LORDELIX.Laboratory.Classes
             }
             else
             {
-                Application.Run(new Forms.FrmMain2());
+                Forms.FrmMain2 frmMain = new Forms.FrmMain2();
+                // A sign-in given up disposes the window while it loads; Mono then throws on showing it.
+                try { Application.Run(frmMain); } catch (ObjectDisposedException) when (frmMain.IsDisposed) { }
             }
         }
 
