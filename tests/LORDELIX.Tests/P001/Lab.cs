@@ -23,6 +23,8 @@ namespace LORDELIX.Tests.P001
         readonly Timer timer = new Timer { Interval = 50 };
         static readonly HashSet<Form> taken = new HashSet<Form>();
         static Lab current;
+        /// <summary>Every window seen, disposed with the lab (a dialog nobody disposes would be finalized off its thread).</summary>
+        readonly HashSet<Form> seen = new HashSet<Form>();
         readonly Dictionary<Form, DateTime> waiting = new Dictionary<Form, DateTime>();
 
         /// <summary>The base rows (db/seed.sql's) and a second account 'xn' in group XN that holds the given rights.</summary>
@@ -82,6 +84,7 @@ namespace LORDELIX.Tests.P001
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
+                seen.Add(f);
                 if (!f.Visible || !f.Modal || taken.Contains(f)) continue;
                 var text = f.GetType().GetField("msgbox_text", Any);
                 if (text != null)
@@ -169,6 +172,7 @@ namespace LORDELIX.Tests.P001
             timer.Stop();
             timer.Dispose();
             if (!Main.IsDisposed) Main.Dispose();
+            foreach (Form f in seen) if (!f.IsDisposed) f.Dispose();
         }
     }
 }
