@@ -139,6 +139,21 @@ namespace LORDELIX.Tests.P001
             }
         }
 
+        /// <summary>Closing the window asks with the program's own message and cleans up the same way.</summary>
+        [Fact]
+        public void ClosingTheWindowAsksAndCleansUp()
+        {
+            Lab.Reset();
+            using (var lab = new Lab().SignIn("admin", "admin").Show())
+            {
+                TestDb.Exec("UPDATE current.cauhinhmay SET com = '1'");
+                lab.Main.Close();
+                Assert.Equal("Bạn có muốn kết thúc chương trình không?", lab.Boxes.Last());
+                Assert.True(lab.Main.IsDisposed);
+                Assert.Equal(1, Count("SELECT count(*) FROM current.cauhinhmay WHERE com = '0'"));
+            }
+        }
+
         /// <summary>"Cập nhật cấu trúc" makes the pathology catalogue, the views and functions without an error.</summary>
         [Fact]
         public void SchemaUpdateMakesTheStructures()
