@@ -159,7 +159,7 @@ namespace LORDELIX.Laboratory.Forms {
         private Janus.Windows.Ribbon.StatusBarPanel sbpThongTin;
         private Janus.Windows.Ribbon.StatusBarPanel sbpUsername;
         private PictureBox pbCYVOVO;
-        private ClsCommon objClsCommon = new ClsCommon();
+        private LORDELIX.PublicCLS.Classes.ClsCommon objClsCommon = new LORDELIX.PublicCLS.Classes.ClsCommon();
         private LORDELIX.BLLCLS.NhanVien objNhanVien = new LORDELIX.BLLCLS.NhanVien();
         private LORDELIX.BLLCLS.LichTruc objLichTruc = new LORDELIX.BLLCLS.LichTruc(1, LibraryApp.ClsConnection.conn);
         private LORDELIX.BLLCLS.CauHinhMay objCauHinhMay2 = new LORDELIX.BLLCLS.CauHinhMay();
