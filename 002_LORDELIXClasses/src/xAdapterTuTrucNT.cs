@@ -78,7 +78,7 @@ namespace LORDELIX.Classes
         public bool checkNhapTuTruc(string psohd, string pthangkt, string pnamkt)
         {
             string sql = "";
-            sql = " select nhanct from " + xTables.chungtu + " where sohd = :sohd and loaixn = 'xtt' AND thangkt =:thangkt AND namkt =:namkt AND coalesce(xoa) = 0";
+            sql = " select nhanct from " + xTables.chungtu + " where sohd = :sohd and loaixn = 'xtt' AND thangkt =:thangkt AND namkt =:namkt AND coalesce(xoa,0) = 0";
 
             NpgsqlCommand cmd = new NpgsqlCommand(sql, this.Conn);
             cmd.Parameters.Add("sohd", NpgsqlTypes.NpgsqlDbType.Varchar).Value = psohd;
@@ -93,7 +93,7 @@ namespace LORDELIX.Classes
         public bool checkDaIn(string psohd, string pthangkt, string pnamkt)
         {
             string sql = "";
-            sql = " select dain from " + xTables.chungtu + " where sohd = :sohd and loaixn = 'xtt' AND thangkt =:thangkt AND namkt =:namkt AND coalesce(xoa) = 0";
+            sql = " select dain from " + xTables.chungtu + " where sohd = :sohd and loaixn = 'xtt' AND thangkt =:thangkt AND namkt =:namkt AND coalesce(xoa,0) = 0";
 
             NpgsqlCommand cmd = new NpgsqlCommand(sql, this.Conn);
             cmd.Parameters.Add("sohd", NpgsqlTypes.NpgsqlDbType.Varchar).Value = psohd;
@@ -110,7 +110,7 @@ namespace LORDELIX.Classes
         public bool checkDangChinh(string pSoHD, string pThangKT, string pNamKT)
         {
             string sql = "";
-            sql = " select ttchinhtoa from " + xTables.chungtu + " where sohd = :sohd and loaixn = 'xtt' AND thangkt =:thangkt AND namkt =:namkt AND coalesce(xoa) = 0";
+            sql = " select ttchinhtoa from " + xTables.chungtu + " where sohd = :sohd and loaixn = 'xtt' AND thangkt =:thangkt AND namkt =:namkt AND coalesce(xoa,0) = 0";
 
             NpgsqlCommand cmd = new NpgsqlCommand(sql, this.Conn);
             cmd.Parameters.Add("sohd", NpgsqlTypes.NpgsqlDbType.Varchar).Value = pSoHD;
@@ -250,7 +250,7 @@ namespace LORDELIX.Classes
 
                 // The document status and the log entry are written in the same transaction, after
                 // all the lines. A failure at any step therefore undoes the stock changes as well.
-                this.CNNhanChungTu("xtt", psohd, 1, 1, pmatutruc, pusername, "", pthangkt, pnamkt, trans);
+                this.CNNhanChungTu("xtt", psohd, 1, 0, pmatutruc, pusername, "", pthangkt, pnamkt, trans);
                 this.xAdaptersBC.GhiNhatKy(pusername, System.DateTime.Now, ptenmay, "Nhận bù tủ trực nhà thuốc", "Nhận bù tủ trực nhà thuốc: " + psohd, pmodule, trans);
 
                 // Nothing is visible to other connections until this commit. ret becomes true only
@@ -553,7 +553,13 @@ namespace LORDELIX.Classes
             DataTable dt = new DataTable();
             try
             {
+                // Closing stock of each lot of the cabinet in the month: opening + received - issued.
+                sql = " update current.pstonkho set toncuoi = coalesce(tondau,0) + coalesce(nhap,0) - coalesce(xuat,0) "
+                    + " where madv = :madv and thangkt = :thangkt and namkt = :namkt and coalesce(xoa,0) = 0 ";
                 NpgsqlCommand cmd = new NpgsqlCommand(sql, this.Conn);
+                cmd.Parameters.AddWithValue("madv", pmatutruc ?? "");
+                cmd.Parameters.AddWithValue("thangkt", pthangkt ?? "");
+                cmd.Parameters.AddWithValue("namkt", pnamkt ?? "");
                 cmd.ExecuteNonQuery();
             }
             catch (Exception ex)

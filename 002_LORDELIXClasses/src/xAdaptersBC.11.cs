@@ -22,11 +22,11 @@ namespace LORDELIX.Classes
                 // between insert and update is made before any write starts.
                 if (checkBNTV(mabn, maba, makb))
                 {
-                    updateTuVong(mabn, maba, makb, loai, loaivv, songayvm, songayicu, cannang, tvtai, cophauthuat, ngayphauthuat, cogiamdinhpy, nntv, hinhthuctv, noitv, noitv_khac, dathai, sinhnon, sogiosong, tuoithai, cannang_sosinh, tuoime, tvkhimangthai, co_tvkhimangthai, mangthai_gaytv, lydopt, tvsosinh, ngaytv, quyen, so, nguyennhantv, tt24, maicdtv, data);
+                    pbRet = updateTuVong(mabn, maba, makb, loai, loaivv, songayvm, songayicu, cannang, tvtai, cophauthuat, ngayphauthuat, cogiamdinhpy, nntv, hinhthuctv, noitv, noitv_khac, dathai, sinhnon, sogiosong, tuoithai, cannang_sosinh, tuoime, tvkhimangthai, co_tvkhimangthai, mangthai_gaytv, lydopt, tvsosinh, ngaytv, quyen, so, nguyennhantv, tt24, maicdtv, data);
                 }
                 else
                 {
-                    insertTuVong(mabn, maba, makb, loai, loaivv, songayvm, songayicu, cannang, tvtai, cophauthuat, ngayphauthuat, cogiamdinhpy, nntv, hinhthuctv, noitv, noitv_khac, dathai, sinhnon, sogiosong, tuoithai, cannang_sosinh, tuoime, tvkhimangthai, co_tvkhimangthai, mangthai_gaytv, lydopt, tvsosinh, ngaytv, quyen, so, nguyennhantv, tt24, maicdtv, data);
+                    pbRet = insertTuVong(mabn, maba, makb, loai, loaivv, songayvm, songayicu, cannang, tvtai, cophauthuat, ngayphauthuat, cogiamdinhpy, nntv, hinhthuctv, noitv, noitv_khac, dathai, sinhnon, sogiosong, tuoithai, cannang_sosinh, tuoime, tvkhimangthai, co_tvkhimangthai, mangthai_gaytv, lydopt, tvsosinh, ngaytv, quyen, so, nguyennhantv, tt24, maicdtv, data);
                 }
             }
             catch (Exception ex)
@@ -60,7 +60,7 @@ namespace LORDELIX.Classes
                 pTrans.Commit();
                 pbRet = true;
             }
-            catch (Exception ex) { throw ex; }
+            catch (Exception ex) { if (pTrans != null) pTrans.Rollback(); throw ex; }
             return pbRet;
         }
 
@@ -86,7 +86,7 @@ namespace LORDELIX.Classes
                 pTrans.Commit();
                 pbRet = true;
             }
-            catch (Exception ex) { throw ex; }
+            catch (Exception ex) { if (pTrans != null) pTrans.Rollback(); throw ex; }
             return pbRet;
         }
 
@@ -176,7 +176,7 @@ namespace LORDELIX.Classes
                 pTrans.Commit();
                 pbRet = true;
             }
-            catch (Exception ex) { throw ex; }
+            catch (Exception ex) { if (pTrans != null) pTrans.Rollback(); throw ex; }
             return pbRet;
         }
 

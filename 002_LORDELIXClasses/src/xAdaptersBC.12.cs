@@ -79,12 +79,12 @@ namespace LORDELIX.Classes
         /// Flags records as provisionally printed in all three tables in one transaction. If any
         /// update fails, all of them roll back and the exception is rethrown.
         /// </summary>
-        public void UpdateTamIn(int pTuNgay, int pDenNgay, string pThang, string pNam)
+        public void UpdateTamIn(int pTuNgay, int pDenNgay, string pThang, string pNam, string pMaBN, string pMaBA)
         {
             NpgsqlTransaction tran = this.Conn.BeginTransaction();
             try
             {
-                this.UpdateTamIn(pTuNgay, pDenNgay, pThang, pNam, tran);
+                this.UpdateTamIn(pTuNgay, pDenNgay, pThang, pNam, pMaBN, pMaBA, tran);
                 tran.Commit();
             }
             catch (Exception ex)
@@ -97,7 +97,7 @@ namespace LORDELIX.Classes
         /// Runs on the caller's transaction and commits nothing. pTuNgay and pDenNgay are yyyyMMdd
         /// integers, and both ends are inclusive.
         /// </summary>
-        private void UpdateTamIn(int pTuNgay, int pDenNgay, string pThang, string pNam,
+        private void UpdateTamIn(int pTuNgay, int pDenNgay, string pThang, string pNam, string pMaBN, string pMaBA,
             NpgsqlTransaction pTrans)
         {
             string strupdate = "";
@@ -108,6 +108,7 @@ namespace LORDELIX.Classes
                      + "    and   thangkt = @thang"
                      + "    and   namkt   = @nam"
                      + "    and   loaixn = 'xbb'"
+                     + "    and   mabn = @mabn and makh = @maba"
                      + "    and   noitru = 1 "
                      + "    and   xoa = 0 ";
 
@@ -117,6 +118,8 @@ namespace LORDELIX.Classes
             // is an empty string, never rows where it is null.
             myCommand.Parameters.AddWithValue("@thang", pThang ?? "");
             myCommand.Parameters.AddWithValue("@nam", pNam ?? "");
+            myCommand.Parameters.AddWithValue("@mabn", pMaBN ?? "");
+            myCommand.Parameters.AddWithValue("@maba", pMaBA ?? "");
             myCommand.ExecuteNonQuery();
             //
             strupdate = "update current.pshdxn"
@@ -126,6 +129,7 @@ namespace LORDELIX.Classes
                     + "    and   thangkt = @thang"
                     + "    and   namkt   = @nam"
                     + "    and   loaixn = 'xbb'"
+                    + "    and   mabn = @mabn and makh = @maba"
                     + "    and   noitru = 1 "
                     + "    and   xoa = 0 ";
 
@@ -135,6 +139,8 @@ namespace LORDELIX.Classes
             myCommand.Transaction = pTrans;
             myCommand.Parameters.AddWithValue("@thang", pThang ?? "");
             myCommand.Parameters.AddWithValue("@nam", pNam ?? "");
+            myCommand.Parameters.AddWithValue("@mabn", pMaBN ?? "");
+            myCommand.Parameters.AddWithValue("@maba", pMaBA ?? "");
             myCommand.ExecuteNonQuery();
 
             //
@@ -144,6 +150,7 @@ namespace LORDELIX.Classes
                         + "        and   cast(to_char(ngaykcb, 'yyyyMMdd') as numeric) <= " + pDenNgay.ToString()
                         + "        and   thangkt = @thang"
                         + "        and   namkt   = @nam"
+                        + "        and   mabn = @mabn and maba = @maba"
                         + "        and   noitru = 1 "
                         + "        and   xoa = 0 ";
 
@@ -151,6 +158,8 @@ namespace LORDELIX.Classes
             myCommand.Transaction = pTrans;
             myCommand.Parameters.AddWithValue("@thang", pThang ?? "");
             myCommand.Parameters.AddWithValue("@nam", pNam ?? "");
+            myCommand.Parameters.AddWithValue("@mabn", pMaBN ?? "");
+            myCommand.Parameters.AddWithValue("@maba", pMaBA ?? "");
             myCommand.ExecuteNonQuery();
 
 
@@ -285,7 +294,7 @@ namespace LORDELIX.Classes
                 strsql = strsql + "       COALESCE(dk.giayxacnhancutru,0) giayxacnhancutru, COALESCE(dk.trangthaichuyentuyen, 0) as trangthaichuyentuyen, ";
                 strsql = strsql + "       nt.mabvdk, nt.mabvkb, COALESCE(ch.cunghuyen, 0) as cunghuyen ";
                 strsql = strsql + " FROM current.bnnoitru nt ";
-                strsql = strsql + "    LEFT JOIN current.psdangky dk ON nt.mabn = dk.mabn AND nt.maba = nt.maba AND nt.makb = dk.makb ";
+                strsql = strsql + "    LEFT JOIN current.psdangky dk ON nt.mabn = dk.mabn AND nt.maba = dk.maba AND nt.makb = dk.makb ";
                 strsql = strsql + "    LEFT JOIN current.dmbvcunghuyen ch ON nt.mabvdk = ch.mabv ";
                 strsql = strsql + " WHERE COALESCE(nt.xoa,0) = 0 ";
                 // Only non-deleted admissions with namvien = 1 are read. Rows with no registration
@@ -550,14 +559,6 @@ namespace LORDELIX.Classes
         }
 
         #endregion
-
-        /// <summary>
-        /// Doubles single quotes for use inside a quoted SQL literal. Null becomes "".
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
 
         /// <summary>
         /// Takes "(a,b)" or "a,b", with or without single quotes around items, and returns "(a,b)"

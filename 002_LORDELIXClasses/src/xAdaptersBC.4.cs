@@ -268,13 +268,6 @@ namespace LORDELIX.Classes
             return result;
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubling each single quote keeps the value inside its quoted SQL literal. A null
-            // value becomes an empty string.
-            return (value ?? "").Replace("'", "''");
-        }
-
         /// <summary>
         /// Turns a comma-separated string into a normalised list of integers. Blank entries are
         /// skipped, so " 1, 2,,3" becomes "1,2,3" and a null or empty input becomes "". An entry

@@ -288,30 +288,6 @@ namespace LORDELIX.Classes
         }
 
         /// <summary>
-        /// Doubles each single quote so the value stays inside its SQL string literal, e.g. O'Hara
-        /// becomes O''Hara. A null input gives null back.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value?.Replace("'", "''");
-        }
-
-        private static string ToIntegerList(string value)
-        {
-            // Empty or whitespace input is returned unchanged.
-            if (string.IsNullOrWhiteSpace(value)) return value;
-            string[] parts = value.Split(',');
-            for (int i = 0; i < parts.Length; i++)
-            {
-                // Parsing and re-printing with the invariant culture lets only plain integers into
-                // the IN list.
-                parts[i] = long.Parse(parts[i].Trim(), System.Globalization.NumberStyles.Integer,
-                    System.Globalization.CultureInfo.InvariantCulture).ToString(System.Globalization.CultureInfo.InvariantCulture);
-            }
-            return string.Join(",", parts);
-        }
-
-        /// <summary>
         /// Assigns each row its section from the warehouse code kho. pLoaiThuocK is not read here.
         /// </summary>
         private void PhanMuc(DataTable table, int pLoaiThuocK)

@@ -13,15 +13,6 @@ namespace LORDELIX.Classes
     public partial class xAdaptersBC : Functions
     {
 
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a '...' SQL literal; null becomes an
-        /// empty literal.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return (value ?? "").Replace("'", "''");
-        }
-
         public DataTable GetDSChuyenKhoa(string pmabn, string pmaba, string pmakb)
         {
             string sql = "";

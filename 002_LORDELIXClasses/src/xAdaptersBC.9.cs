@@ -8,15 +8,6 @@ namespace LORDELIX.Classes
     public partial class xAdaptersBC : Functions
     {
         /// <summary>
-        /// Doubles each single quote so the value can sit inside a quoted SQL literal. For example,
-        /// O'Neil becomes O''Neil. A null value becomes an empty literal.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return (value ?? "").Replace("'", "''");
-        }
-
-        /// <summary>
         /// Deletes a whole voucher and gives the stock back to the ward cabinet, all in one
         /// transaction. The header, the detail rows, every stock change and the log entry are
         /// committed together or rolled back together. pData must hold the voucher's detail rows

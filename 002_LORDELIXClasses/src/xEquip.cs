@@ -6,7 +6,7 @@ using Npgsql;
 
 namespace LORDELIX.Classes
 {
-    public class xEquip : Functions
+    public partial class xEquip : Functions
     {
         Npgsql.NpgsqlTransaction trans;
         #region Singleton
