@@ -154,6 +154,7 @@ namespace LORDELIX.CLS
             {
                 datNgayNV.EditValue = Convert.ToDateTime(hashThongTin["ngayvv"]);
                 // A trailing space is appended, so these fields never end up as an empty string.
+                strMaKB = hashThongTin["makb"]?.ToString();
                 txtMaBA.Text = hashThongTin["maba"]?.ToString() + " ";
                 txtHoLot.Text = hashThongTin["holot"]?.ToString() + " ";
                 txtTen.Text = hashThongTin["ten"]?.ToString() + " ";
@@ -327,13 +328,13 @@ namespace LORDELIX.CLS
                 if (vPerCentBH < 0 || vPerCentBH > 100)
                 {
                     Msg.Warn("Tỉ lệ miễn giảm không hợp lệ.");
-                    gvChiDinhCLS.SetRowCellValue(gvChiTiet.FocusedRowHandle, "ptmiengiam", 0);
+                    gvChiDinhCLS.SetRowCellValue(gvChiDinhCLS.FocusedRowHandle, "ptmiengiam", 0);
                     return;
                 }
                 if ((dTienMG < 0) || (dTienMG > dblPriceHitech))
                 {
                 Msg.Warn("Tỉ lệ miễn giảm không hợp lệ.");
-                    gvChiDinhCLS.SetRowCellValue(gvChiTiet.FocusedRowHandle, "thanhtienmg", 0);
+                    gvChiDinhCLS.SetRowCellValue(gvChiDinhCLS.FocusedRowHandle, "thanhtienmg", 0);
                     return;
                 }
 
@@ -362,12 +363,12 @@ namespace LORDELIX.CLS
                 }
 
 
-            gvChiDinhCLS.SetRowCellValue(gvChiTiet.FocusedRowHandle, "soluong", dQuantity);
-            gvChiDinhCLS.SetRowCellValue(gvChiTiet.FocusedRowHandle, "thanhtien", dblPriceHitech);
-            gvChiDinhCLS.SetRowCellValue(gvChiTiet.FocusedRowHandle, "thanhtienusd", dPriceUSD);
-            gvChiDinhCLS.SetRowCellValue(gvChiTiet.FocusedRowHandle, "ptmiengiam", vPerCentBH);
-            gvChiDinhCLS.SetRowCellValue(gvChiTiet.FocusedRowHandle, "thanhtienmg", dDisCount);
-            gvChiDinhCLS.SetRowCellValue(gvChiTiet.FocusedRowHandle, "chenhlech", 0);
+            gvChiDinhCLS.SetRowCellValue(gvChiDinhCLS.FocusedRowHandle, "soluong", dQuantity);
+            gvChiDinhCLS.SetRowCellValue(gvChiDinhCLS.FocusedRowHandle, "thanhtien", dblPriceHitech);
+            gvChiDinhCLS.SetRowCellValue(gvChiDinhCLS.FocusedRowHandle, "thanhtienusd", dPriceUSD);
+            gvChiDinhCLS.SetRowCellValue(gvChiDinhCLS.FocusedRowHandle, "ptmiengiam", vPerCentBH);
+            gvChiDinhCLS.SetRowCellValue(gvChiDinhCLS.FocusedRowHandle, "thanhtienmg", dDisCount);
+            gvChiDinhCLS.SetRowCellValue(gvChiDinhCLS.FocusedRowHandle, "chenhlech", 0);
 
             dgChiDinhCLS.Update();
 

@@ -415,11 +415,11 @@ namespace LORDELIX.BaoCao.xForms
                 rpXtra.setPara("footer", DateTime.UtcNow);
 
                 rpXtra.PrintDefault(dtIn, xtraTH);
-                // The batch for this period is marked as printed only after PrintDefault returns
-                // and dtIn has rows.
+                // This patient's rows of the period are marked as printed only after PrintDefault
+                // returns and dtIn has rows.
                 if (dtIn.Rows.Count > 0)
                 {
-                    xadaptersbc.UpdateTamIn(ntungay, ndenngay, thangkt, namkt);
+                    xadaptersbc.UpdateTamIn(ntungay, ndenngay, thangkt, namkt, mabn, maba);
                 }
             }
         }

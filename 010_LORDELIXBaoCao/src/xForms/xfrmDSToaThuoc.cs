@@ -161,9 +161,10 @@ namespace LORDELIX.BaoCao.xForms
         }
         private async System.Threading.Tasks.Task logIn()
         {
-            string username = "<username>";
-            string password = "<password>";
-            string url = "https://dev.donthuocdientu.vn/api/auth/login"; 
+            string username = LibraryApp.ClsThamSo.GetThamSo("donthuoc.taikhoan");
+            string password = LibraryApp.ClsThamSo.GetThamSo("donthuoc.matkhau");
+            server = LibraryApp.ClsThamSo.GetThamSo("donthuoc.url") == "" ? server : LibraryApp.ClsThamSo.GetThamSo("donthuoc.url");
+            string url = server.TrimEnd('/') + "/api/auth/login"; 
            
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
             httpWebRequest.ContentType = "application/json";
@@ -266,16 +267,16 @@ namespace LORDELIX.BaoCao.xForms
                         }
                     }
 
-                    if (response.StatusCode.Equals("440"))
+                    if ((int)response.StatusCode == 440)
                     {
                         Msg.Info(token);
                         Close();
                     }
-                    else if (response.StatusCode.Equals("200"))
+                    else if ((int)response.StatusCode == 200)
                     {
                         Msg.Info("200");
                     }
-                    else if (response.StatusCode.Equals("201"))
+                    else if ((int)response.StatusCode == 201)
                     {
                         Msg.Info("201");
                     }

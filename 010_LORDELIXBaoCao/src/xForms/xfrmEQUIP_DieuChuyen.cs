@@ -260,8 +260,8 @@ namespace LORDELIX.BaoCao.xForms
         }
         private void DisplayPhongBan()
         {
-            Hashtable hs = xEquip.getKhoa(this._makhoa);
-            if (hs == null || (hs["mats"]?.ToString() ?? "") == "")
+            Hashtable hs = xEquip.getKhoa(this.txtMaDVCD.Text);
+            if (hs == null || (hs["madv"]?.ToString() ?? "") == "")
             {
                 // The current using department is excluded, so an asset cannot be sent to the
                 // department it is already in.
@@ -283,8 +283,8 @@ namespace LORDELIX.BaoCao.xForms
             }
             else
             {
-                this.txtMaDVSD.Text = hs["madv"]?.ToString() ?? "";
-                this.txtTenDVSD.Text = hs["madv"]?.ToString() ?? "";
+                this.txtMaDVCD.Text = hs["madv"]?.ToString() ?? "";
+                this.txtTenDVCD.Text = hs["tendv"]?.ToString() ?? "";
             }
 
         }

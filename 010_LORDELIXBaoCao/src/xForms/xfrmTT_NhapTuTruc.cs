@@ -146,9 +146,6 @@ namespace LORDELIX.BaoCao.xForms
                                 // other columns keep the values read at load until Update is
                                 // pressed.
                                 gvDanhSach.SetRowCellValue(gvDanhSach.FocusedRowHandle, "nhanct", 1);
-                                // Accepting also sets the printed flag, which the return path
-                                // checks through checkDaIn.
-                                gvDanhSach.SetRowCellValue(gvDanhSach.FocusedRowHandle, "dain", 1);
                                 gvDanhSach.SetRowCellValue(gvDanhSach.FocusedRowHandle, "nguoinhan", user);
                                 btnReceive.Enabled = false;
                                 btnReturns.Enabled = true;

@@ -21,7 +21,7 @@ namespace LORDELIX.CLS.Classes
     /// Data access for the paraclinical ordering screens. Each method builds a PostgreSQL statement
     /// as text and runs it through the getTable or getOneRow helpers inherited from Functions.
     /// </summary>
-    public class Adapters : Functions
+    public partial class Adapters : Functions
     {
         #region Khai bao
 
@@ -164,7 +164,8 @@ namespace LORDELIX.CLS.Classes
                 sql += " WHERE  COALESCE(nt.namvien,0) = 1 ";
                 sql += "   AND nt.mabn = '" + sqlValue(pmabn) + "' ";
                 sql += "   AND nt.maba = '" + sqlValue(pmaba) + "' ";
-                sql += "   AND nt.makb = '" + sqlValue(pmakb) + "' ";
+                if (!string.IsNullOrEmpty(pmakb))
+                    sql += "   AND nt.makb = '" + sqlValue(pmakb) + "' ";
                 sql = sql ?? "";
 
                 hsttXacNhan = this.getOneRow(sql);
@@ -442,10 +443,8 @@ namespace LORDELIX.CLS.Classes
                 strSQL += "                                                     LEFT JOIN current.dmthuoc th ON hd.mahh = th.mahh ";
                 strSQL += "                                                 WHERE ct.mabn = '" + sqlValue(patientNo) + "' AND ct.makh = '" + sqlValue(emrNo) + "' ";
                 strSQL += "                                                   AND ct.sohd = hd.sohd ";
-                // COALESCE with a single argument returns xoa unchanged. A NULL xoa therefore
-                // fails = 0, and the row is left out.
-                strSQL += "                                                   AND COALESCE(ct.xoa) = 0 ";
-                strSQL += "                                                   AND COALESCE(hd.xoa) = 0 ";
+                strSQL += "                                                   AND COALESCE(ct.xoa,0) = 0 ";
+                strSQL += "                                                   AND COALESCE(hd.xoa,0) = 0 ";
                 // UNION ALL matches columns by position and takes names from the first SELECT. The
                 // alias phieuchidinhbacsi below therefore still fills phieuchidinhbacsy.
                 strSQL += "                                                 UNION ALL ";
@@ -468,7 +467,7 @@ namespace LORDELIX.CLS.Classes
                 strSQL += "                                                     LEFT JOIN current.dmnhanvien nv ON ls.manv = nv.manv ";
                 strSQL += "                                                     LEFT JOIN current.dmdonvi dv ON ls.madv = dv.madv ";
                 strSQL += "                                                 WHERE ls.mabn = '" + sqlValue(patientNo) + "' AND ls.maba = '" + sqlValue(emrNo) + "' ";
-                strSQL += "                                                   AND COALESCE(ls.xoa) = 0 ";
+                strSQL += "                                                   AND COALESCE(ls.xoa,0) = 0 ";
                 // This test on cls drops orders with no catalogue row or with a null macha, even
                 // though the join is a LEFT join.
                 strSQL += "                                                   AND cls.macha ='' ";
@@ -532,12 +531,11 @@ namespace LORDELIX.CLS.Classes
                 strSQL += "                                       LEFT JOIN current.qtdieutri dt ON ct.mabn = dt.mabn AND ct.makh = dt.maba AND ct.iddienbien = dt.iddienbien ";
                 strSQL += "                                       LEFT JOIN current.dmnhanvien nv ON ct.manv = nv.manv ";
                 strSQL += "                                       LEFT JOIN current.dmthuoc th ON hd.mahh = th.mahh ";
-                // As in toDieuTri, the sohd match keeps only vouchers that have lines, and a NULL
-                // xoa excludes the row.
+                // As in toDieuTri, the sohd match keeps only vouchers that have lines.
                 strSQL += "                                   WHERE ct.mabn = '" + sqlValue(patientNo) + "' AND ct.makh = '" + sqlValue(emrNo) + "' ";
                 strSQL += "                                     AND ct.sohd = hd.sohd ";
-                strSQL += "                                     AND COALESCE(ct.xoa) = 0 ";
-                strSQL += "                                     AND COALESCE(hd.xoa) = 0 ";
+                strSQL += "                                     AND COALESCE(ct.xoa,0) = 0 ";
+                strSQL += "                                     AND COALESCE(hd.xoa,0) = 0 ";
                 strSQL += "                                ) as l ";
                 // Prescriptions by the same doctor on the same day merge into one donthuoc entry,
                 // whatever the voucher number.
@@ -593,10 +591,10 @@ namespace LORDELIX.CLS.Classes
                 strSQL += "                                       LEFT JOIN current.qtdieutri dt ON ls.mabn = dt.mabn AND ls.maba = dt.maba AND ls.iddienbien = dt.iddienbien ";
                 strSQL += "                                       LEFT JOIN current.dmnhanvien nv ON ls.manv = nv.manv ";
                 strSQL += "                                       LEFT JOIN current.dmdonvi dv ON ls.madv = dv.madv ";
-                // Rows with a NULL xoa, or with a test that is missing from the catalogue or has a
-                // null macha, are excluded.
+                // Rows with a test that is missing from the catalogue or has a null macha are
+                // excluded.
                 strSQL += "                                   WHERE ls.mabn = '" + sqlValue(patientNo) + "' AND ls.maba = '" + sqlValue(emrNo) + "' ";
-                strSQL += "                                     AND COALESCE(ls.xoa) = 0 ";
+                strSQL += "                                     AND COALESCE(ls.xoa,0) = 0 ";
                 strSQL += "                                     AND cls.macha ='' ";
                 strSQL += "                                 ) as l ";
                 // Orders on the same day by the same doctor for the same test type share one form.
@@ -654,7 +652,7 @@ namespace LORDELIX.CLS.Classes
                 strSQL += "                                       LEFT JOIN current.dmnhanvien nv ON ls.manv = nv.manv ";
                 strSQL += "                                       LEFT JOIN current.dmdonvi dv ON ls.madv = dv.madv ";
                 strSQL += "                                   WHERE ls.mabn = '" + sqlValue(patientNo) + "' AND ls.maba = '" + sqlValue(emrNo) + "' ";
-                strSQL += "                                     AND COALESCE(ls.xoa) = 0 ";
+                strSQL += "                                     AND COALESCE(ls.xoa,0) = 0 ";
                 strSQL += "                                     AND cls.macha ='' ";
                 // Each list passes through sqlList, so "A1,B2" becomes IN ('A1','B2').
                 strSQL += "                                     AND ls.macls in ("+sqlList(macls)+")";
