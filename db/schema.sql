@@ -2507,3 +2507,22 @@ BEGIN NEW.toncuoi := COALESCE(NEW.tondau,0) + COALESCE(NEW.nhap,0) - COALESCE(NE
 ALTER TABLE current.dmthuoc ADD CONSTRAINT dmthuoc_mahh_key UNIQUE (mahh);
 ALTER TABLE current.dmnhanvien ADD CONSTRAINT dmnhanvien_taikhoan_key UNIQUE (taikhoan);
 ALTER TABLE current.dmmaytinh ADD CONSTRAINT dmmaytinh_tenmay_key UNIQUE (tenmay);
+
+-- ==== 002/010/012: the columns the ward-cabinet, equipment-transfer and death-report saves write ====
+ALTER TABLE equip.hdxnct ADD COLUMN IF NOT EXISTS thangkt text, ADD COLUMN IF NOT EXISTS namkt text,
+  ADD COLUMN IF NOT EXISTS tenmay text, ADD COLUMN IF NOT EXISTS taikhoan text;
+ALTER TABLE current.pstuvong ADD COLUMN IF NOT EXISTS loai text, ADD COLUMN IF NOT EXISTS loaivv text,
+  ADD COLUMN IF NOT EXISTS songayvm numeric, ADD COLUMN IF NOT EXISTS songayicu numeric, ADD COLUMN IF NOT EXISTS cannang numeric,
+  ADD COLUMN IF NOT EXISTS tvtai numeric, ADD COLUMN IF NOT EXISTS cophauthuat numeric, ADD COLUMN IF NOT EXISTS ngayphauthuat timestamp,
+  ADD COLUMN IF NOT EXISTS cogiamdinhpy numeric, ADD COLUMN IF NOT EXISTS nntv numeric, ADD COLUMN IF NOT EXISTS hinhthuctv numeric,
+  ADD COLUMN IF NOT EXISTS noitv numeric, ADD COLUMN IF NOT EXISTS noitv_khac text, ADD COLUMN IF NOT EXISTS dathai numeric,
+  ADD COLUMN IF NOT EXISTS sinhnon numeric, ADD COLUMN IF NOT EXISTS sogiosong numeric, ADD COLUMN IF NOT EXISTS tuoithai numeric,
+  ADD COLUMN IF NOT EXISTS cannang_sosinh numeric, ADD COLUMN IF NOT EXISTS tuoime numeric, ADD COLUMN IF NOT EXISTS tvkhimangthai numeric,
+  ADD COLUMN IF NOT EXISTS co_tvkhimangthai numeric, ADD COLUMN IF NOT EXISTS mangthai_gaytv numeric, ADD COLUMN IF NOT EXISTS lydopt text,
+  ADD COLUMN IF NOT EXISTS tvsosinh numeric;
+ALTER TABLE current.psnguyennhantv ADD COLUMN IF NOT EXISTS noidung text, ADD COLUMN IF NOT EXISTS maicd text,
+  ADD COLUMN IF NOT EXISTS tenicd text, ADD COLUMN IF NOT EXISTS thoigian text, ADD COLUMN IF NOT EXISTS dvt text,
+  ADD COLUMN IF NOT EXISTS tendvt text, ADD COLUMN IF NOT EXISTS mota text, ADD COLUMN IF NOT EXISTS ngayxr text;
+-- the progress note's room, bed and period that 012 xfrmCLS copies into its orders (getHashIDDienBien reads qt.*)
+ALTER TABLE current.qtdieutri ADD COLUMN IF NOT EXISTS maphong text, ADD COLUMN IF NOT EXISTS buong text,
+  ADD COLUMN IF NOT EXISTS sogiuong text, ADD COLUMN IF NOT EXISTS thangkt text, ADD COLUMN IF NOT EXISTS namkt text;

@@ -292,9 +292,8 @@ namespace LORDELIX.Classes
                     decimal giavat = Math.Round(Convert.ToDecimal(r["giavat"] == DBNull.Value ? 0 : r["giavat"]), sole, MidpointRounding.AwayFromZero);
                     decimal giaban = Math.Round(Convert.ToDecimal(r["giaban"] == DBNull.Value ? 0 : r["giaban"]), sole, MidpointRounding.AwayFromZero);
                     decimal giabhyt = Math.Round(Convert.ToDecimal(r["giabhyt"] == DBNull.Value ? 0 : r["giabhyt"]), sole, MidpointRounding.AwayFromZero);
-                    // The quantity is negated before it is passed on, so the sign that
-                    // CNTonKhoTraCT receives is the opposite of the line's soluong.
-                    decimal soluong = -Convert.ToDecimal(r["soluong"] == DBNull.Value ? 0 : r["soluong"]);
+                    // CNTonKhoTraCT takes the line's quantity off the cabinet's receipts and stock.
+                    decimal soluong = Convert.ToDecimal(r["soluong"] == DBNull.Value ? 0 : r["soluong"]);
                     string handung = r["handung"]?.ToString() ?? "";
                     string solo = r["khole"]?.ToString() ?? "";
 
