@@ -2523,6 +2523,8 @@ ALTER TABLE current.pstuvong ADD COLUMN IF NOT EXISTS loai text, ADD COLUMN IF N
 ALTER TABLE current.psnguyennhantv ADD COLUMN IF NOT EXISTS noidung text, ADD COLUMN IF NOT EXISTS maicd text,
   ADD COLUMN IF NOT EXISTS tenicd text, ADD COLUMN IF NOT EXISTS thoigian text, ADD COLUMN IF NOT EXISTS dvt text,
   ADD COLUMN IF NOT EXISTS tendvt text, ADD COLUMN IF NOT EXISTS mota text, ADD COLUMN IF NOT EXISTS ngayxr text;
+-- whether a card's category pays the transport (010 xWait.getVanChuyen)
+ALTER TABLE current.dmchucai ADD COLUMN IF NOT EXISTS vanchuyen numeric;
 -- the progress note's room, bed and period that 012 xfrmCLS copies into its orders (getHashIDDienBien reads qt.*)
 ALTER TABLE current.qtdieutri ADD COLUMN IF NOT EXISTS maphong text, ADD COLUMN IF NOT EXISTS buong text,
   ADD COLUMN IF NOT EXISTS sogiuong text, ADD COLUMN IF NOT EXISTS thangkt text, ADD COLUMN IF NOT EXISTS namkt text;

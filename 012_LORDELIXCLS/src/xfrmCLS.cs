@@ -302,8 +302,10 @@ namespace LORDELIX.CLS
             // The key is dropped again after the lookup, so it only lives for this one check.
             dtChiDinhCLS.PrimaryKey = null;
             
-            tinhTien();
             dgChiDinhCLS.DataSource = dtChiDinhCLS;
+            // tinhTien prices the focused pending row: the one of the test just chosen.
+            gvChiDinhCLS.FocusedRowHandle = dtChiDinhCLS.DefaultView.Find(gvDMCLS.GetRowCellValue(gvDMCLS.FocusedRowHandle, "macls"));
+            tinhTien();
             dgChiDinhCLS.Refresh();
         }
         private void tinhTien()

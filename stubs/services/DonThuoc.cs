@@ -30,7 +30,7 @@ namespace StubServices
             if (string.IsNullOrEmpty(id) || string.IsNullOrEmpty(pw)) { r.Status = 401; return "{\"message\":\"ma_dinh_danh and password required\"}"; }
             string token = Guid.NewGuid().ToString("N");
             tokens[token] = id;
-            return new JObject { ["token"] = token, ["ma_dinh_danh"] = id }.ToString();
+            return new JObject { ["token"] = token, ["ma_dinh_danh"] = id }.ToString(Newtonsoft.Json.Formatting.None);
         }
 
         /// <summary>A prescription (Authorization: Bearer token) is checked and kept; the answer echoes its code and line count.</summary>
@@ -47,7 +47,7 @@ namespace StubServices
             Directory.CreateDirectory(Dir);
             File.WriteAllText(Path.Combine(Dir, ma + ".json"), toa.ToString());
             r.Status = 201;
-            return new JObject { ["ma_don_thuoc"] = ma, ["so_thuoc"] = thuoc.Count }.ToString();
+            return new JObject { ["ma_don_thuoc"] = ma, ["so_thuoc"] = thuoc.Count }.ToString(Newtonsoft.Json.Formatting.None);
         }
     }
 }
