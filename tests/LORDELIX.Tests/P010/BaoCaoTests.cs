@@ -99,7 +99,7 @@ namespace LORDELIX.Tests.P010
         {
             StubServer.DataDir = Path.Combine(Path.GetTempPath(), "lordelix-stubs-" + Run);
             StubServer.Start();
-            string so = "TOA" + Run, bn = "BN" + Run;
+            string so = "TOA" + Run, bn = "BT" + Run;
             TestDb.Exec("DELETE FROM current.system WHERE tents LIKE 'donthuoc.%';" +
                 " INSERT INTO current.system (tents, giatri) VALUES ('donthuoc.url', :url), ('donthuoc.taikhoan', 'CS79001'), ('donthuoc.matkhau', 'mk');" +
                 " INSERT INTO current.dmbenhnhan (mabn, holot, ten, gioitinh) VALUES (:bn, 'Nguyễn Văn', 'An', 1);" +
