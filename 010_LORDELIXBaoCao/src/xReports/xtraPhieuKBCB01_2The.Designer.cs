@@ -618,6 +618,7 @@ namespace LORDELIX.BaoCao.xReports
             this.xrTableRow1.Name = "xrTableRow1";
             this.xrTableCell18.Name = "xrTableCell18";
             this.xrTableCell18.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] { new DevExpress.XtraReports.UI.XRBinding("Text", null, "tenhh", "") });
+            this.xrTableCell18.Weight = 4D;
             this.xrTableCell17.Name = "xrTableCell17";
             this.xrTableCell17.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] { new DevExpress.XtraReports.UI.XRBinding("Text", null, "dvt", "") });
             this.xrTableCell16.Name = "xrTableCell16";
@@ -804,6 +805,7 @@ namespace LORDELIX.BaoCao.xReports
             this.xrTableRow2.Name = "xrTableRow2";
             this.xrTableCell5.Name = "xrTableCell5";
             this.xrTableCell5.Text = "Cộng";
+            this.xrTableCell5.Weight = 4D;
             this.xrTableCell20.Name = "xrTableCell20";
             this.xrTableCell20.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] { new DevExpress.XtraReports.UI.XRBinding(this.tongchiphi, "Text", "") });
             this.xrTableCell20.BeforePrint += new System.Drawing.Printing.PrintEventHandler(this.NotPrintValue_0_BeforePrint);
