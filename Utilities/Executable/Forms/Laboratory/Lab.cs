@@ -1,0 +1,115 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Npgsql;
+
+namespace Utilities.Executable.Forms.Laboratory
+{
+    /// <summary>What the laboratory worklists share: their controls and the queries none of the data layer's members serves.</summary>
+    internal static class Lab
+    {
+        /// <summary>A read-only grid of whole rows, filling its place.</summary>
+        public static DataGridView Grid(string name)
+        {
+            return new DataGridView
+            {
+                Name = name, Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
+                RowHeadersVisible = false, MultiSelect = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells
+            };
+        }
+
+        /// <summary>The top strip of a worklist: its filter and commands, left to right.</summary>
+        public static FlowLayoutPanel Strip(params Control[] controls)
+        {
+            var p = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34, Padding = new Padding(4), WrapContents = false };
+            foreach (Control c in controls)
+            {
+                if (c is Label) { c.AutoSize = true; c.Margin = new Padding(3, 7, 3, 0); }
+                p.Controls.Add(c);
+            }
+            return p;
+        }
+
+        public static Button Button(string name, string text)
+        {
+            return new Button { Name = name, Text = text, AutoSize = true };
+        }
+
+        public static DateTimePicker Date(string name, DateTime value)
+        {
+            return new DateTimePicker { Name = name, Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy", Width = 100, Value = value.Date };
+        }
+
+        public static Label Label(string text)
+        {
+            return new Label { Text = text };
+        }
+
+        /// <summary>Two parts, the first above the second.</summary>
+        public static SplitContainer Split(Control first, Control second, int firstHeight)
+        {
+            var s = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = firstHeight };
+            s.Panel1.Controls.Add(first);
+            s.Panel2.Controls.Add(second);
+            return s;
+        }
+
+        /// <summary>The selected row's data, or null.</summary>
+        public static DataRow Current(DataGridView grid)
+        {
+            var v = grid.CurrentRow?.DataBoundItem as DataRowView;
+            return v?.Row;
+        }
+
+        public static DataTable Query(string sql, params NpgsqlParameter[] ps)
+        {
+            return LibraryApp.NpgsqlHelper.ExecuteDataTable(LibraryApp.ClsConnection.conn, CommandType.Text, sql, ps);
+        }
+
+        /// <summary>The orders of one kind of test (dmcls.maloai, "" for the general tests) made in the period, one row a test.</summary>
+        public static DataTable ChiDinh(string maloai, DateTime tuNgay, DateTime denNgay)
+        {
+            string loai = maloai == "" ? " cls.kho = 'XN' AND cls.maloai NOT IN ('ST','TC','DOM','CV19') " : " cls.maloai = @maloai ";
+            return Query(" SELECT ls.mabn, ls.makb, COALESCE(ls.maba,'') AS maba, COALESCE(ls.noitru,0) AS noitru, (bn.holot || ' ' || bn.ten) AS hoten," +
+                "        CASE WHEN bn.gioitinh = 1 THEN 'Nam' ELSE 'Nữ' END AS gioitinh, ls.macls, cls.tencls, ls.ngaykcb, COALESCE(ls.manv,'') AS manv," +
+                "        COALESCE(ls.dath,0) AS dath, ls.thangkt, ls.namkt" +
+                " FROM current.chidinhcls ls" +
+                "      JOIN current.dmcls cls ON ls.macls = cls.macls" +
+                "      LEFT JOIN current.dmbenhnhan bn ON ls.mabn = bn.mabn" +
+                " WHERE ls.xoa = 0 AND " + loai + " AND ls.ngaykcb::date BETWEEN @tungay::date AND @denngay::date" +
+                " ORDER BY ls.ngaykcb, bn.ten",
+                new NpgsqlParameter("maloai", maloai), new NpgsqlParameter("tungay", tuNgay), new NpgsqlParameter("denngay", denNgay));
+        }
+
+        /// <summary>The state of an order as chidinhcls.dath holds it.</summary>
+        public static string TrangThai(object dath)
+        {
+            switch (Convert.ToInt32(dath))
+            {
+                case 1: return "Đã có kết quả";
+                case 2: return "Đã lấy mẫu";
+                case 3: return "Đang thực hiện";
+                case 4: return "Đã nhận bệnh phẩm";
+                default: return "Chưa thực hiện";
+            }
+        }
+
+        /// <summary>Adds the state's text beside dath.</summary>
+        public static DataTable WithTrangThai(DataTable dt)
+        {
+            dt.Columns.Add("trangthai", typeof(string));
+            foreach (DataRow r in dt.Rows) r["trangthai"] = TrangThai(r["dath"]);
+            return dt;
+        }
+
+        /// <summary>A table of these rows alone (same columns).</summary>
+        public static DataTable Table(DataRow[] rows, DataTable of)
+        {
+            DataTable dt = of.Clone();
+            foreach (DataRow r in rows) dt.ImportRow(r);
+            return dt;
+        }
+    }
+}
