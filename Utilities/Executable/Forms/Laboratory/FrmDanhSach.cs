@@ -209,6 +209,7 @@ namespace Utilities.Executable.Forms.Laboratory
             DataRow dr = Lab.Current(dgvDanhSach);
             if (dr == null || ChiTiet == null) return;
             dgvChiTiet.EndEdit();
+            BindingContext[ChiTiet].EndCurrentEdit();
             DataRow[] moi = ChiTiet.Select("dath = 2 AND ketqua <> ''");
             DataRow[] sua = ChiTiet.Select("dath = 1").Where(r => r.RowState == DataRowState.Modified).ToArray();
             if (moi.Length == 0 && sua.Length == 0)
