@@ -64,8 +64,9 @@ namespace LORDELIX.Tests.P007W
                 if (!f.Visible || !f.Modal) continue;
                 var field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Boxes.Add(field != null ? (string)field.GetValue(f) : f.Text);
-                Button b = All(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == DialogResult.Yes)
-                    ?? All(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == DialogResult.OK);
+                // Mono's message box leaves DialogResult unset on its Yes button
+                Button b = All(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == DialogResult.Yes || x.DialogResult == DialogResult.OK
+                    || x.Text == "Yes" || x.Text == "OK");
                 if (b != null) b.PerformClick(); else f.Close();
             }
         }
