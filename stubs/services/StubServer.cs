@@ -101,6 +101,7 @@ namespace StubServices
         static void Main(string[] args)
         {
             Start(args.Length > 0 ? int.Parse(args[0]) : 0);
+            CobasLink.Start();
             Console.WriteLine("stub services on " + BaseUrl + " (data in " + DataDir + "); Enter or Ctrl+C stops");
             if (Console.IsInputRedirected) Thread.Sleep(Timeout.Infinite); else Console.ReadLine();
         }
