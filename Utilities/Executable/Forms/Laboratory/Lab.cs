@@ -104,6 +104,31 @@ namespace Utilities.Executable.Forms.Laboratory
             return dt;
         }
 
+        /// <summary>Labelled text boxes (named "txt" + key) in rows of two, for the pairs key, label; the boxes by key.</summary>
+        public static TableLayoutPanel Fields(System.Collections.Generic.Dictionary<string, TextBox> boxes, params string[] pairs)
+        {
+            var t = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 4, AutoScroll = true };
+            t.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150));
+            t.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
+            t.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150));
+            t.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
+            for (int i = 0; i + 1 < pairs.Length; i += 2)
+            {
+                var box = new TextBox { Name = "txt" + pairs[i], Dock = DockStyle.Fill };
+                boxes[pairs[i]] = box;
+                t.Controls.Add(new Label { Text = pairs[i + 1], AutoSize = true, Margin = new Padding(3, 6, 3, 0) });
+                t.Controls.Add(box);
+            }
+            return t;
+        }
+
+        /// <summary>Fills the boxes from the row's columns of the same keys (empty without a row).</summary>
+        public static void Fill(System.Collections.Generic.Dictionary<string, TextBox> boxes, DataRow dr)
+        {
+            foreach (var b in boxes)
+                b.Value.Text = dr != null && dr.Table.Columns.Contains(b.Key) ? dr[b.Key] + "" : "";
+        }
+
         /// <summary>A table of these rows alone (same columns).</summary>
         public static DataTable Table(DataRow[] rows, DataTable of)
         {
