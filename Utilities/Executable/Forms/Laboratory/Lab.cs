@@ -12,13 +12,37 @@ namespace Utilities.Executable.Forms.Laboratory
         /// <summary>A read-only grid of whole rows, filling its place.</summary>
         public static DataGridView Grid(string name)
         {
-            return new DataGridView
+            var g = new DataGridView
             {
                 Name = name, Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
                 RowHeadersVisible = false, MultiSelect = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
             };
+            g.DataBindingComplete += (s, e) =>
+            {
+                foreach (DataGridViewColumn c in g.Columns)
+                {
+                    string text;
+                    if (Headers.TryGetValue(c.Name, out text)) c.HeaderText = text;
+                }
+            };
+            return g;
         }
+
+        /// <summary>The columns' headings, by the name the queries give them.</summary>
+        static readonly System.Collections.Generic.Dictionary<string, string> Headers = new System.Collections.Generic.Dictionary<string, string>
+        {
+            { "mabn", "Mã BN" }, { "makb", "Mã KB" }, { "maba", "Mã BA" }, { "hoten", "Họ tên" }, { "gioitinh", "Giới tính" }, { "gioitinhc", "Giới tính" },
+            { "ngaykcb", "Ngày chỉ định" }, { "manv", "Mã BS" }, { "bschidinh", "BS chỉ định" }, { "madt", "Đối tượng" }, { "soxn", "Số XN" },
+            { "dalaymau", "Đã lấy mẫu" }, { "daketqua", "Đã có KQ" }, { "macls", "Mã XN" }, { "tencls", "Tên xét nghiệm" }, { "ketqua", "Kết quả" },
+            { "batthuong", "Bất thường" }, { "dvt", "Đơn vị" }, { "min", "Min" }, { "max", "Max" }, { "trisobt", "Trị số BT" }, { "dath", "TT" },
+            { "trangthai", "Trạng thái" }, { "maloai", "Loại" }, { "giolaymau", "Giờ lấy mẫu" }, { "lanthu", "Lần thử" }, { "mamay", "Máy XN" },
+            { "soid", "SID" }, { "sttngay", "STT" }, { "ngayth", "Ngày lấy mẫu" }, { "dagui", "Gửi" }, { "ngayxn", "Ngày KQ" }, { "ngaykq", "Ngày KQ" },
+            { "bsxetnghiem", "Người thực hiện" }, { "taikhoan", "Tài khoản" }, { "chon", "Chọn" }, { "holot", "Họ lót" }, { "ten", "Tên" },
+            { "stuoi", "Tuổi" }, { "noitru", "Nội trú" }, { "tendv", "Khoa chỉ định" }, { "soluong", "Số lượng" }, { "chandoan", "Chẩn đoán" },
+            { "macd", "Mã" }, { "tencd", "Chẩn đoán" }, { "nhanxet", "Nhận xét" }, { "tenloai", "Loại XN" }, { "tamngung", "Tạm ngưng" },
+            { "mau", "Mẫu" }, { "ngaynhan", "Ngày nhận" }, { "am", "Âm tính" }, { "afb", "AFB" }, { "mot_cong", "1+" }, { "hai_cong", "2+" }, { "ba_cong", "3+" }
+        };
 
         /// <summary>The top strip of a worklist: its filter and commands, left to right.</summary>
         public static FlowLayoutPanel Strip(params Control[] controls)
@@ -47,13 +71,18 @@ namespace Utilities.Executable.Forms.Laboratory
             return new Label { Text = text };
         }
 
-        /// <summary>Two parts, the first above the second.</summary>
-        public static SplitContainer Split(Control first, Control second, int firstHeight)
+        /// <summary>Two parts, the first above the second, a splitter between.</summary>
+        public static Panel Split(Control first, Control second, int firstHeight)
         {
-            var s = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = firstHeight };
-            s.Panel1.Controls.Add(first);
-            s.Panel2.Controls.Add(second);
-            return s;
+            var p = new Panel { Dock = DockStyle.Fill };
+            var top = new Panel { Dock = DockStyle.Top, Height = firstHeight };
+            first.Dock = DockStyle.Fill;
+            top.Controls.Add(first);
+            second.Dock = DockStyle.Fill;
+            p.Controls.Add(second);
+            p.Controls.Add(new Splitter { Dock = DockStyle.Top });
+            p.Controls.Add(top);
+            return p;
         }
 
         /// <summary>The selected row's data, or null.</summary>
