@@ -63,7 +63,7 @@ namespace Utilities.Executable.Forms.Laboratory
             dgvDanhSach = Lab.Grid("dgvDanhSach");
             dgvChiTiet = Lab.Grid("dgvChiTiet");
             dgvChiTiet.ReadOnly = false;
-            Controls.Add(Lab.Split(dgvDanhSach, dgvChiTiet, 260));
+            Controls.Add(Lab.Split(dgvDanhSach, dgvChiTiet, 200));
             Controls.Add(Lab.Strip(Lab.Label("Từ ngày"), dtpTuNgay, Lab.Label("Đến ngày"), dtpDenNgay, btnTai, btnLayMau, btnLuu, btnKhoa, btnMoKhoa, btnIn, lblKhoa));
             btnTai.Click += (s, e) => LoadDanhSach();
             btnLayMau.Click += btnLayMau_Click;
@@ -87,7 +87,7 @@ namespace Utilities.Executable.Forms.Laboratory
         {
             try
             {
-                dgvDanhSach.DataSource = Lab.Query(
+                Lab.Bind(dgvDanhSach, Lab.Query(
                     " SELECT ls.mabn, ls.makb, COALESCE(ls.maba,'') AS maba, (bn.holot || ' ' || bn.ten) AS hoten," +
                     "        CASE WHEN bn.gioitinh = 1 THEN 'Nam' ELSE 'Nữ' END AS gioitinh, ls.ngaykcb, COALESCE(ls.manv,'') AS manv," +
                     "        COALESCE(nv.holot || ' ' || nv.ten, '') AS bschidinh, COALESCE(ls.madt,'') AS madt, COUNT(*) AS soxn," +
@@ -100,7 +100,7 @@ namespace Utilities.Executable.Forms.Laboratory
                     " GROUP BY ls.mabn, ls.makb, ls.maba, bn.holot, bn.ten, bn.gioitinh, ls.ngaykcb, ls.manv, nv.holot, nv.ten, ls.madt" +
                     " ORDER BY ls.ngaykcb, bn.ten",
                     new NpgsqlParameter("tungay", dtpTuNgay.Value.Date), new NpgsqlParameter("denngay", dtpDenNgay.Value.Date),
-                    new NpgsqlParameter("tenmay", tenmay));
+                    new NpgsqlParameter("tenmay", tenmay)), "mabn", "makb", "ngaykcb", "manv");
             }
             catch (Exception ex)
             {

@@ -57,7 +57,7 @@ namespace Utilities.Executable.Forms.Laboratory
             btnLuu = Lab.Button("btnLuu", "Lưu kết quả");
             dgvMau = Lab.Grid("dgvMau");
             dgvKetQua = Lab.Grid("dgvKetQua");
-            Controls.Add(Lab.Split(dgvMau, dgvKetQua, 300));
+            Controls.Add(Lab.Split(dgvMau, dgvKetQua, 220));
             Controls.Add(Lab.Strip(Lab.Label("Ngày"), dtpNgay, btnTai, btnGui, btnNhan, btnLuu));
             btnTai.Click += (s, e) => LoadDanhSach();
             btnGui.Click += btnGui_Click;
@@ -108,7 +108,7 @@ namespace Utilities.Executable.Forms.Laboratory
                 dt.Columns.Add("trangthai", typeof(string));
                 foreach (DataRow r in dt.Rows)
                     r["trangthai"] = r["dagui"] + "" == "2" ? "Đã có kết quả" : r["dagui"] + "" == "1" ? "Đã gửi" : "Chưa gửi";
-                dgvMau.DataSource = dt;
+                Lab.Bind(dgvMau, dt, "mabn", "soid");
             }
             catch (Exception ex)
             {

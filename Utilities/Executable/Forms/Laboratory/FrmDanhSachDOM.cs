@@ -36,7 +36,7 @@ namespace Utilities.Executable.Forms.Laboratory
             var pMau = new Panel { Dock = DockStyle.Fill };
             pMau.Controls.Add(dgvMau);
             pMau.Controls.Add(Lab.Strip(Lab.Label("Số xét nghiệm"), txtSoXetNghiem));
-            Controls.Add(Lab.Split(dgvDanhSach, pMau, 300));
+            Controls.Add(Lab.Split(dgvDanhSach, pMau, 180));
             Controls.Add(Lab.Strip(Lab.Label("Từ ngày"), dtpTuNgay, Lab.Label("Đến ngày"), dtpDenNgay, btnTai, btnLuu));
             btnTai.Click += (s, e) => LoadDanhSach();
             btnLuu.Click += btnLuu_Click;
@@ -51,7 +51,7 @@ namespace Utilities.Executable.Forms.Laboratory
         {
             try
             {
-                dgvDanhSach.DataSource = Lab.WithTrangThai(Lab.ChiDinh("DOM", dtpTuNgay.Value, dtpDenNgay.Value));
+                Lab.Bind(dgvDanhSach, Lab.WithTrangThai(Lab.ChiDinh("DOM", dtpTuNgay.Value, dtpDenNgay.Value)), "mabn", "makb", "macls", "ngaykcb");
             }
             catch (Exception ex)
             {

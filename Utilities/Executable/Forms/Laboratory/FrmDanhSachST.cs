@@ -48,14 +48,14 @@ namespace Utilities.Executable.Forms.Laboratory
             var pKetQua = Lab.Fields(ketQua, "nhanxetdaithe", "Nhận xét đại thể", "nhanxetvithe", "Nhận xét vi thể", "chandoangiaiphaubenh", "Chẩn đoán giải phẫu bệnh",
                 "ketqua", "Kết quả", "somanh", "Số mảnh", "phuongphapnhuom", "Phương pháp nhuộm", "soluutru", "Số lưu trữ", "yeucau", "Đề nghị");
             cboChanDoan = new ComboBox { Name = "cboChanDoan", DropDownStyle = ComboBoxStyle.DropDownList, Width = 300 };
-            cboChanDoan.SelectionChangeCommitted += (s, e) => { if (cboChanDoan.SelectedValue != null) ketQua["chandoangiaiphaubenh"].Text = cboChanDoan.Text; };
+            cboChanDoan.SelectedIndexChanged += (s, e) => { if (cboChanDoan.Focused && cboChanDoan.SelectedIndex >= 0) ketQua["chandoangiaiphaubenh"].Text = cboChanDoan.Text; };
             var tabs = new TabControl { Dock = DockStyle.Fill };
             tabs.TabPages.Add(new TabPage("Phiếu yêu cầu") { Name = "tpYeuCau" });
             tabs.TabPages.Add(new TabPage("Kết quả") { Name = "tpKetQua" });
             tabs.TabPages[0].Controls.Add(pYeuCau);
             tabs.TabPages[1].Controls.Add(pKetQua);
             tabs.TabPages[1].Controls.Add(Lab.Strip(Lab.Label("Chẩn đoán theo danh mục"), cboChanDoan));
-            Controls.Add(Lab.Split(dgvDanhSach, tabs, 250));
+            Controls.Add(Lab.Split(dgvDanhSach, tabs, 160));
             Controls.Add(Lab.Strip(Lab.Label("Từ ngày"), dtpTuNgay, Lab.Label("Đến ngày"), dtpDenNgay, btnTai, btnLuuYeuCau, btnLuuKetQua, btnHuy, btnInPhieu, btnInKetQua));
             btnTai.Click += (s, e) => LoadDanhSach();
             btnLuuYeuCau.Click += btnLuuYeuCau_Click;
@@ -87,7 +87,7 @@ namespace Utilities.Executable.Forms.Laboratory
         {
             try
             {
-                dgvDanhSach.DataSource = Lab.WithTrangThai(Lab.ChiDinh("ST", dtpTuNgay.Value, dtpDenNgay.Value));
+                Lab.Bind(dgvDanhSach, Lab.WithTrangThai(Lab.ChiDinh("ST", dtpTuNgay.Value, dtpDenNgay.Value)), "mabn", "makb", "macls", "ngaykcb");
             }
             catch (Exception ex)
             {

@@ -59,7 +59,7 @@ namespace Utilities.Executable.Forms.Laboratory
             cboDanhGia = Combo("cboDanhGia", "", "Đạt yêu cầu", "Đạt nhưng hạn chế", "Không đạt yêu cầu");
             txtDanhGiaDo = new TextBox { Name = "txtDanhGiaDo", Width = 300 };
             clbKetQua = new CheckedListBox { Name = "clbKetQua", Dock = DockStyle.Fill, MultiColumn = true, ColumnWidth = 250, CheckOnClick = true };
-            clbKetQua.Items.AddRange(ketQuaCot);
+            clbKetQua.Items.AddRange(ketQuaCot.Select(Ten).ToArray());
             var tabs = new TabControl { Dock = DockStyle.Fill };
             tabs.TabPages.Add(new TabPage("Phiếu yêu cầu") { Name = "tpYeuCau" });
             tabs.TabPages.Add(new TabPage("Kết quả") { Name = "tpKetQua" });
@@ -67,7 +67,7 @@ namespace Utilities.Executable.Forms.Laboratory
             tabs.TabPages[0].Controls.Add(Lab.Strip(Lab.Label("Vị trí"), chkAmDao, chkCoNgoai, chkCoTrong, Lab.Label("Có thai"), cboThai, Lab.Label("Điều trị nội tiết tố"), cboNoiTiet));
             tabs.TabPages[1].Controls.Add(clbKetQua);
             tabs.TabPages[1].Controls.Add(Lab.Strip(Lab.Label("Đánh giá phết"), cboDanhGia, Lab.Label("Lý do"), txtDanhGiaDo));
-            Controls.Add(Lab.Split(dgvDanhSach, tabs, 250));
+            Controls.Add(Lab.Split(dgvDanhSach, tabs, 160));
             Controls.Add(Lab.Strip(lblBenhNhan));
             Controls.Add(Lab.Strip(Lab.Label("Từ ngày"), dtpTuNgay, Lab.Label("Đến ngày"), dtpDenNgay, btnTai, btnLuuYeuCau, btnLuuKetQua, btnHuy, btnInPhieu, btnInKetQua));
             btnTai.Click += (s, e) => LoadDanhSach();
@@ -83,6 +83,14 @@ namespace Utilities.Executable.Forms.Laboratory
             Load += (s, e) => LoadDanhSach();
         }
 
+        /// <summary>A finding's caption from its column: motachandoan2 "Mô tả chẩn đoán 2", batthuong7 "Bất thường 7" ...</summary>
+        private static object Ten(string cot)
+        {
+            string so = new string(cot.Where(char.IsDigit).ToArray());
+            return (cot.StartsWith("motachandoan") ? "Mô tả chẩn đoán " : cot.Contains("nhiemtrung") ? "Biến đổi TB - nhiễm trùng "
+                : cot.Contains("phanungtudo") ? "Biến đổi TB - phản ứng " : "Bất thường ") + so;
+        }
+
         private static ComboBox Combo(string name, params string[] items)
         {
             var c = new ComboBox { Name = name, DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
@@ -95,7 +103,7 @@ namespace Utilities.Executable.Forms.Laboratory
         {
             try
             {
-                dgvDanhSach.DataSource = Lab.WithTrangThai(Lab.ChiDinh("TC", dtpTuNgay.Value, dtpDenNgay.Value));
+                Lab.Bind(dgvDanhSach, Lab.WithTrangThai(Lab.ChiDinh("TC", dtpTuNgay.Value, dtpDenNgay.Value)), "mabn", "makb", "macls", "ngaykcb");
             }
             catch (Exception ex)
             {

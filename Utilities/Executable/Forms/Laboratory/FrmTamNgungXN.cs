@@ -30,7 +30,7 @@ namespace Utilities.Executable.Forms.Laboratory
                 foreach (DataGridViewColumn c in dgvXetNghiem.Columns) c.ReadOnly = c.Name != "tamngung";
             };
             Controls.Add(dgvXetNghiem);
-            Controls.Add(Lab.Strip(btnLuu, Lab.Label("Đánh dấu [tamngung] các xét nghiệm tạm ngưng thực hiện")));
+            Controls.Add(Lab.Strip(btnLuu, Lab.Label("Đánh dấu [Tạm ngưng] các xét nghiệm tạm ngưng thực hiện")));
             btnLuu.Click += btnLuu_Click;
             ClientSize = new System.Drawing.Size(800, 600);
             Name = "FrmTamNgungXN";

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Npgsql;
 
@@ -25,6 +26,7 @@ namespace Utilities.Executable.Forms.Laboratory
                     string text;
                     if (Headers.TryGetValue(c.Name, out text)) c.HeaderText = text;
                 }
+                g.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
             };
             return g;
         }
@@ -85,6 +87,24 @@ namespace Utilities.Executable.Forms.Laboratory
             return p;
         }
 
+        /// <summary>Binds the table and selects again the row whose key columns hold the values the selected one held.</summary>
+        public static void Bind(DataGridView grid, DataTable dt, params string[] keys)
+        {
+            DataRow cu = Current(grid);
+            object[] key = cu == null ? null : keys.Select(k => cu[k]).ToArray();
+            grid.DataSource = dt;
+            if (key == null) return;
+            foreach (DataGridViewRow r in grid.Rows)
+            {
+                var row = ((DataRowView)r.DataBoundItem).Row;
+                if (keys.Select(k => row[k]).SequenceEqual(key))
+                {
+                    grid.CurrentCell = r.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    return;
+                }
+            }
+        }
+
         /// <summary>The selected row's data, or null.</summary>
         public static DataRow Current(DataGridView grid)
         {
@@ -103,7 +123,7 @@ namespace Utilities.Executable.Forms.Laboratory
             string loai = maloai == "" ? " cls.kho = 'XN' AND cls.maloai NOT IN ('ST','TC','DOM','CV19') " : " cls.maloai = @maloai ";
             return Query(" SELECT ls.mabn, ls.makb, COALESCE(ls.maba,'') AS maba, COALESCE(ls.noitru,0) AS noitru, (bn.holot || ' ' || bn.ten) AS hoten," +
                 "        CASE WHEN bn.gioitinh = 1 THEN 'Nam' ELSE 'Nữ' END AS gioitinh, ls.macls, cls.tencls, ls.ngaykcb, COALESCE(ls.manv,'') AS manv," +
-                "        COALESCE(ls.dath,0) AS dath, ls.thangkt, ls.namkt" +
+                "        COALESCE(ls.dath,0) AS dath" +
                 " FROM current.chidinhcls ls" +
                 "      JOIN current.dmcls cls ON ls.macls = cls.macls" +
                 "      LEFT JOIN current.dmbenhnhan bn ON ls.mabn = bn.mabn" +
