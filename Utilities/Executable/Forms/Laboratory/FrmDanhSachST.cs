@@ -48,7 +48,7 @@ namespace Utilities.Executable.Forms.Laboratory
             var pKetQua = Lab.Fields(ketQua, "nhanxetdaithe", "Nhận xét đại thể", "nhanxetvithe", "Nhận xét vi thể", "chandoangiaiphaubenh", "Chẩn đoán giải phẫu bệnh",
                 "ketqua", "Kết quả", "somanh", "Số mảnh", "phuongphapnhuom", "Phương pháp nhuộm", "soluutru", "Số lưu trữ", "yeucau", "Đề nghị");
             cboChanDoan = new ComboBox { Name = "cboChanDoan", DropDownStyle = ComboBoxStyle.DropDownList, Width = 300 };
-            cboChanDoan.SelectedIndexChanged += (s, e) => { if (cboChanDoan.Focused && cboChanDoan.SelectedIndex >= 0) ketQua["chandoangiaiphaubenh"].Text = cboChanDoan.Text; };
+            cboChanDoan.SelectedIndexChanged += (s, e) => { if (cboChanDoan.Focused && cboChanDoan.SelectedIndex >= 0) ketQua["chandoangiaiphaubenh"].Text = ((DataRowView)cboChanDoan.SelectedItem)["tencd"] + ""; };
             var tabs = new TabControl { Dock = DockStyle.Fill };
             tabs.TabPages.Add(new TabPage("Phiếu yêu cầu") { Name = "tpYeuCau" });
             tabs.TabPages.Add(new TabPage("Kết quả") { Name = "tpKetQua" });
