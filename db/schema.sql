@@ -2601,3 +2601,9 @@ CREATE TABLE IF NOT EXISTS xml130.bang12 (
   tyle_ttct_moi text, tong_tyle_ttct text, dang_khuyettat text, muc_do_khuyettat text, de_nghi text,
   duoc_xacdinh text, du_phong text, ma_lk text, mabn text, makb text
 );
+
+-- 011 XML4750 -------------------------------------------------------------------------------------------------
+-- The EMR sign log is read newest first (HOSODataAccess.GetFilePath: ORDER BY thoigianphatsinh DESC) and its rows are
+-- written without that column: it is the time the row was written.
+ALTER TABLE badt_dhs.signs ALTER COLUMN thoigianphatsinh TYPE timestamp USING thoigianphatsinh::timestamp,
+  ALTER COLUMN thoigianphatsinh SET DEFAULT now();
