@@ -234,7 +234,7 @@ namespace Utilities.Executable.Forms.Laboratory
             x.Benhnhan.hotenbn = tt["holot"] + " " + tt["ten"];
             x.Benhnhan.gioitinh = tt["gioitinh"] + "";
             x.Benhnhan.diachi = tt["diachi"] + "";
-            x.Benhnhan.tuoi = tt["tuoi"] + "";
+            x.Benhnhan.tuoi = tt["tuoi"] == DBNull.Value ? 0 : Convert.ToInt32(tt["tuoi"]);
             x.Benhnhan.dvtuoi = tt["dvtuoi"] + "";
             x.Benhnhan.tendv = tt["khoa"] + "";
             x.Benhnhan.buong = tt["buong"] + "";
