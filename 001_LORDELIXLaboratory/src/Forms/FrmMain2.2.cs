@@ -821,8 +821,9 @@ namespace LORDELIX.Laboratory.Forms
                     ClsDangNhap.Manv = drNhanVien["manv"]?.ToString() ?? "";
                     var cchn = drNhanVien["macc_hanhnghe_cv2348"]?.ToString() ?? "";
                     ClsDangNhap.CCHN = cchn;
-                    // DuocKham and ThucHien are only ever set to true here, never reset. Without a
-                    // practising-certificate code both keep whatever value they had before.
+                    // DuocKham and ThucHien are set only for staff with a practising-certificate code;
+                    // they are cleared first, so that an earlier user's rights do not carry over.
+                    ClsDangNhap.DuocKham = ClsDangNhap.ThucHien = false;
                     if (!cchn.Trim().Equals(""))
                     {
                         var duocKham = drNhanVien["duockham"]?.ToString() ?? "";

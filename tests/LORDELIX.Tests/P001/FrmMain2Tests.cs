@@ -118,6 +118,8 @@ namespace LORDELIX.Tests.P001
                 Assert.False(((Form)lab["objFrmHome2"]).IsDisposed);
                 Assert.Equal(0, Count("SELECT count(*) FROM current.lichtruc_laboratory WHERE manv = 'NV001'"));
                 Assert.Equal("xn", ClsDangNhap.Taikhoan);
+                Assert.False(ClsDangNhap.DuocKham);
+                Assert.Equal(0, Count("SELECT count(*) FROM current.lichtruc_laboratory"));
                 Assert.False(lab.Enabled("dcCauHinhMay"));
             }
         }

@@ -51,9 +51,10 @@ namespace LORDELIX.Tests.P001
             // the culture Main sets (dates dd/MM/yyyy)
             typeof(FrmMain2).Assembly.GetType("LORDELIX.Laboratory.Classes.ClsMain").GetMethod("setSystem", Any).Invoke(null, null);
             if (current != null) current.Dispose();
-            current = this;
+            current = null;
             taken.Clear();
             Main = new FrmMain2();
+            current = this;
             timer.Tick += Tick;
             timer.Start();
         }
