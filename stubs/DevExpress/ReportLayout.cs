@@ -97,6 +97,7 @@ namespace DevExpress.XtraReports.UI
         /// <summary>The bands of a subreport stacked into one block (no page breaks inside).</summary>
         private Block RunFlow(object outerSource)
         {
+            doc = new Document { PointsPerUnit = 72F / unitsPerInch };
             flow = new Block();
             EmitReport(report, new Ctx { DataSource = outerSource });
             return flow;
