@@ -1,15 +1,32 @@
 using System;
-using System.Windows.Forms;
+using System.Data;
+using LORDELIX.DALCLS.DataAdapter;
+using Statistics.Forms.Laboratory;
 
 namespace Statistics.Books.Forms
 {
-    /// <summary>"Thẻ xét nghiệm". Not done yet (issue 10): only the constructor FrmMain2 uses.</summary>
-    public class FrmTheXetNghiem : Form
+    /// <summary>
+    /// "Thẻ xét nghiệm": the laboratory's tests by type, each marked when it was done in the period
+    /// (DmCLSAdapter.GetTheXetNghiem).
+    /// </summary>
+    public class FrmTheXetNghiem : FrmBaoCaoXN
     {
+        private readonly DmCLSAdapter objDmCLSAdapter;
+
         public FrmTheXetNghiem(DateTime ngayLV, string thangKT, string namKT, string tenSYT, string tenBV, string tendv, string maBVBH, bool bLicense)
+            : base("FrmTheXetNghiem", "Thẻ xét nghiệm", thangKT, namKT, ngayLV, tenSYT, tenBV, tendv, maBVBH, bLicense)
         {
-            Name = "FrmTheXetNghiem";
-            Text = "Thẻ xét nghiệm";
+            objDmCLSAdapter = new DmCLSAdapter(maBVBH);
+        }
+
+        protected override DataTable LayDuLieu()
+        {
+            return objDmCLSAdapter.GetTheXetNghiem(TuNgay, DenNgay, ThangKT, NamKT);
+        }
+
+        protected override string[] Cot()
+        {
+            return new[] { "tenloai|Loại xét nghiệm|150", "macls|Mã|70", "tencls|Xét nghiệm|250", "daco|Có thực hiện|80|0|+" };
         }
     }
 }
