@@ -39,7 +39,7 @@ namespace Statistics.Forms.Laboratory
 
             grdBaoCao = Grid("grdBaoCao");
             Controls.Add(grdBaoCao);
-            pnlLoc = new FlowLayoutPanel { Name = "pnlLoc", Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(3) };
+            pnlLoc = new FlowLayoutPanel { Name = "pnlLoc", Dock = DockStyle.Top, Height = 34, WrapContents = false, Padding = new Padding(3) };
             Controls.Add(pnlLoc);
 
             // The working month (thangKT/namKT) from its first day to the working date, or to its last day when the
@@ -150,7 +150,9 @@ namespace Statistics.Forms.Laboratory
             string[] cols = Cot();
             rowTong = null;
             string[] tong = cols.Select(c => c.Split('|')).Where(p => p.Length > 4 && p[4] == "+" && dt.Columns.Contains(p[0])).Select(p => p[0]).ToArray();
-            string nhan = cols.Select(c => c.Split('|')[0]).FirstOrDefault(c => dt.Columns.Contains(c) && dt.Columns[c].DataType == typeof(string));
+            // "Tổng cộng" goes in the first text column wide enough for it, else the first text column.
+            var chu = cols.Select(c => c.Split('|')).Where(p => dt.Columns.Contains(p[0]) && dt.Columns[p[0]].DataType == typeof(string)).ToList();
+            string nhan = (chu.FirstOrDefault(p => int.Parse(p[2]) >= 100) ?? chu.FirstOrDefault())?[0];
             if (tong.Length > 0 && dt.Rows.Count > 0 && nhan != null)
             {
                 rowTong = dt.NewRow();
@@ -171,7 +173,7 @@ namespace Statistics.Forms.Laboratory
             string thoiGian = "Từ ngày " + TuNgay.ToString("dd/MM/yyyy") + " đến ngày " + DenNgay.ToString("dd/MM/yyyy")
                 + string.Concat(luaChon.Select(c => " - " + c.Text));
             return new RptBaoCaoXN(tenSYT, tenBV, tendv, ThongTin(), Text, thoiGian, ngayLV, grdBaoCao.DataSource as DataTable,
-                grdBaoCao.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList());
+                grdBaoCao.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList()) { Name = "Rpt" + Name.Substring(3) };
         }
 
         private void In()

@@ -134,8 +134,8 @@ namespace LORDELIX.Tests.P010R
             using (var f = new FrmChuaThuVP("03", "2031", NgayLV, "Sở Y tế R", "Bệnh viện R", "Khoa Xét nghiệm", "79001", false))
             {
                 DataTable dt = Xem(f);
-                Assert.Equal(new[] { "KB1", "KB1", "Tổng cộng" }, dt.Rows.Cast<DataRow>().Select(r => r["mabn"].ToString()));
-                Assert.Equal(70000, N(dt.Rows[2], "thanhtien"));
+                Assert.Equal(new[] { "KB1", "KB1", "" }, dt.Rows.Cast<DataRow>().Select(r => r["mabn"].ToString()));
+                Assert.Equal(70000, N(Row(dt, "hoten", "Tổng cộng"), "thanhtien"));
                 // orders of another period are not listed
                 ((DateTimePicker)f.Controls.Find("dtpTuNgay", true).Single()).Value = new DateTime(2031, 3, 6);
                 Assert.Equal(0, Xem(f).Rows.Count);
