@@ -13,6 +13,7 @@ using System.Linq;
 using Janus.Windows.GridEX;
 using System.Reflection;
 using System.IO;
+using MessageBoxAdv;
 
 namespace LORDELIX.ThongTinKSK.CLASSES
 {
@@ -301,7 +302,7 @@ namespace LORDELIX.ThongTinKSK.CLASSES
         /// <summary>
         /// Enables the controls only while the grid has at least one row.
         /// </summary>
-        public void SetEnableControl(GridEX grid, Control[] ctrl)
+        public void SetEnableControl(GridEX grid, params Control[] ctrl)
         {
             if (grid.RowCount == 0)
             {
@@ -451,7 +452,7 @@ namespace LORDELIX.ThongTinKSK.CLASSES
         /// Bindings are cleared before the text, so the blank does not get written back to a bound
         /// data source.
         /// </summary>
-        public void SetNullTextField(Control[] ctrl)
+        public void SetNullTextField(params Control[] ctrl)
         {
             foreach (Control c in ctrl)
             {

@@ -655,7 +655,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
         /// Evaluated on every access, so a change to the shared locality setting takes effect at
         /// the next picker call without reopening the form.
         /// </summary>
-        private bool IsUseDmDiaphuong4750_2Cap { get { return LORDELIX.XML4750.Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == LORDELIX.XML4750.FORMS.dmxa4750_loai.Dmdiaphuong4750_2cap; } }
+        private bool IsUseDmDiaphuong4750_2Cap { get { return LORDELIX.XML4750.Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == LORDELIX.XML4750.FORMS.dmxa4750_loai.Theo2Cap; } }
         #endregion "Love"
     }
 }

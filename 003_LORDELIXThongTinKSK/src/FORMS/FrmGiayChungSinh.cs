@@ -164,7 +164,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
         private Janus.Windows.GridEX.EditControls.EditBox txtMaba;
         private Janus.Windows.GridEX.EditControls.EditBox txtMatinh_ht;
         private Janus.Windows.GridEX.EditControls.EditBox txtMahuyen_ht;
-        private bool IsUseDmDiaphuong4750_2Cap => XML4750.Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == dmxa4750_loai.TAIHIENTAI;
+        private bool IsUseDmDiaphuong4750_2Cap => XML4750.Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == dmxa4750_loai.Theo2Cap;
         /// <summary>
         /// Month view: the grid is filled in the Load handler, so nothing is queried here apart
         /// from settings.

@@ -110,7 +110,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
         }
         private bool IsUseDmDiaphuong4750_2Cap
         {
-            get { return Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == dmxa4750_loai._2_cap_huyen_xa; }
+            get { return XML4750.Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == dmxa4750_loai.Theo2Cap; }
         }
 
         private void FrmThongTinKhamSucKhoe_Load(object sender, EventArgs e)
@@ -319,7 +319,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
         {
             if (IsUseDmDiaphuong4750_2Cap == true)
             {
-                var fFind = Adapters.DmDiaphuong4750_2Cap.showFrmDmDiaphuong2Cap(false, txtMaTinh.Text);
+                var fFind = XML4750.Adapters.DmDiaphuong4750_2Cap.showFrmDmDiaphuong2Cap(false, txtMaTinh.Text);
                 if (fFind.resultRow != null)
                 {
                     txtMaXa.Text = fFind.resultRow.Cells["maxa"].Value.toVString();
