@@ -2601,3 +2601,11 @@ CREATE TABLE IF NOT EXISTS xml130.bang12 (
 -- ==== 005 PublicCLS ====
 -- the report logo is the bytea of the system row 'logo' (008 SystemAdapter.GetLogoToByte casts it to byte[])
 ALTER TABLE current.system ALTER COLUMN anh TYPE bytea USING anh::bytea;
+-- ==== 003 ThongTinKSK ====
+-- a certificate row made by the month's Insert is unsent (the lists take trangthai = 0); the codes of document type,
+-- death status and the two birth flags are saved from text parameters
+ALTER TABLE current.dmthongtingbt ALTER COLUMN trangthai SET DEFAULT 0;
+ALTER TABLE current.dmthongtingcs ALTER COLUMN trangthai SET DEFAULT 0;
+ALTER TABLE current.dmthongtingbt ALTER COLUMN loaigiayto TYPE text, ALTER COLUMN tinhtrangtv TYPE text;
+ALTER TABLE current.dmthongtingcs ALTER COLUMN loaigiayto TYPE text, ALTER COLUMN sinhconphauthuat TYPE text,
+  ALTER COLUMN sinhconduoi32tuan TYPE text;

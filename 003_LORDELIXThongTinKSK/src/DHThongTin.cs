@@ -17,6 +17,18 @@ namespace LORDELIX.ThongTinKSK
     /// </summary>
     class DHThongTin
     {
+        private string egw = "https://egw.baohiemxahoi.gov.vn";
+
+        /// <summary>
+        /// The portal's address is setting url_api_ksk (current.system) when it is set, the portal's own otherwise.
+        /// </summary>
+        public DHThongTin(GetThamSo ts)
+        {
+            if (ts.ThamSo("url_api_ksk") != "") egw = ts.ThamSo("url_api_ksk").TrimEnd('/');
+        }
+
+        public string Url(string path) { return egw + path; }
+
         private string URL_XML_FILE_GCS = "../../../LORDELIX.ThongTinKSK/XML/XmlGiayChungSinh.xml";
         private string URL_XML_FILE_GBT = "../../../LORDELIX.ThongTinKSK/XML/XmlGiayChungTu.xml";
 
@@ -200,7 +212,7 @@ namespace LORDELIX.ThongTinKSK
         }
         public string PostGCS(string mabv, string token, string idtoken, string taikhoan, string matkhau, string xmlbase64)
         {
-            var client = new RestClient("https://egw.baohiemxahoi.gov.vn/api/hososuckhoe/guigiaytodientu");
+            var client = new RestClient(Url("/api/hososuckhoe/guigiaytodientu"));
 
             client.Timeout = -1;
 
@@ -223,7 +235,7 @@ namespace LORDELIX.ThongTinKSK
         }
         public string PostGBT(string mabv, string token, string idtoken, string taikhoan, string matkhau, string xmlbase64)
         {
-            var client = new RestClient("https://egw.baohiemxahoi.gov.vn/api/hososuckhoe/guigiaytodientu");
+            var client = new RestClient(Url("/api/hososuckhoe/guigiaytodientu"));
 
             client.Timeout = -1;
 

@@ -335,14 +335,14 @@ namespace LORDELIX.ThongTinKSK.DAL
 			}
 		}
 		/// <summary>
-		/// The row is chosen by makb only. ngaykham must parse under the current culture, otherwise
-		/// DateTime.Parse throws before any transaction starts.
+		/// The row is chosen by makb only. ngaykham must be dd/MM/yyyy, otherwise the parse throws
+		/// before any transaction starts.
 		/// </summary>
 		public bool UpdateSignData(string makb, string ngaykham, string base64)
 		{
 			try
 			{
-				var dt = DateTime.Parse(ngaykham);
+				var dt = DateTime.ParseExact(ngaykham, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
 				string dtstring = dt.ToString("dd/MM/yyyy");
 				trans = conn.BeginTransaction(IsolationLevel.Serializable);

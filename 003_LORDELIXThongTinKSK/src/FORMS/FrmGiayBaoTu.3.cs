@@ -381,14 +381,14 @@ namespace LORDELIX.ThongTinKSK.FORMS
                         string ksk = objGetTS.ThamSo("cks.donvi_api_ksk");
 
                         // The setting picks the signing route per checked row. A missing setting
-                        // (null) behaves like "0", and any other value skips the row with no
+                        // ("") behaves like "0", and any other value skips the row with no
                         // message while check is still set.
                         switch (ksk)
                         {
                             case "0":
                                 this.Base64Xml(i);
                                 break;
-                            case null:
+                            case "":
                                 this.Base64Xml(i);
                                 break;
                             case "1":
@@ -424,7 +424,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 }
                 // The grid is reloaded after every run so signed data and changed rows show even
                 // when some rows failed.
-                this.loadThongTinGBT();
+                if (!motbenhnhan) this.loadThongTinGBT(); else this.loadThongTinGBTMotBenhNhan();
                 this.dataBingding();
             }
             else

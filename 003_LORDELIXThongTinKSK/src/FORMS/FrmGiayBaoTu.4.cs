@@ -188,8 +188,8 @@ namespace LORDELIX.ThongTinKSK.FORMS
             bool check = KiemTraCTS();
             if (check)
             {
-                DHThongTin objDHThongTin = new DHThongTin();
-                string tokenresponse = objDHThongTin.GetToken(taikhoan_bv, matkhau_bv, "https://egw.baohiemxahoi.gov.vn/api/token/take");
+                DHThongTin objDHThongTin = new DHThongTin(objGetTS);
+                string tokenresponse = objDHThongTin.GetToken(taikhoan_bv, matkhau_bv, objDHThongTin.Url("/api/token/take"));
 
                 // The token reply must have the form token/token_id. For example, "abc/123" gives
                 // token "abc" and token_id "123". A '/' inside either part shifts the pieces, and
@@ -291,25 +291,24 @@ namespace LORDELIX.ThongTinKSK.FORMS
             String ngaygiovv = "";
             String ngaytv = "";
             String ngaygcapgiaybt = "";
-            // A missing date only warns. The field is then sent as an empty string. A non-empty
-            // value that DateTime.Parse cannot read under the current culture throws.
+            // A missing date only warns. The field is then sent as an empty string.
             if (dtThongTinGBT.Rows[i]["ngay_sinh"].ToString().Equals(""))
             {
                 MessageBox.Show("Chưa nhập ngày sinh");
             }
             else
             {
-                // Dates become 8 digits in year-month-day order. Admission and death times add
-                // hour and minute, giving 12 digits.
-                ngaysinh = DateTime.Parse(dtThongTinGBT.Rows[i]["ngay_sinh"]?.ToString() ?? "").ToString("yyyyMMdd");
+                // The query gives the dates as 8 digits in year-month-day order; admission and
+                // death times add hour and minute, giving 12 digits.
+                ngaysinh = dtThongTinGBT.Rows[i]["ngay_sinh"].ToString();
             }
-            if (dtThongTinGBT.Rows[i]["ngay_cap"].ToString().Equals(""))
+            if (dtThongTinGBT.Rows[i]["ngaycap"].ToString().Equals(""))
             {
                 MessageBox.Show("Chưa nhập ngày cấp");
             }
             else
             {
-                ngaycap = DateTime.Parse(dtThongTinGBT.Rows[i]["ngay_cap"]?.ToString() ?? "").ToString("yyyyMMdd");
+                ngaycap = dtThongTinGBT.Rows[i]["ngaycap"].ToString();
             }
             if (dtThongTinGBT.Rows[i]["ngaygiovv"].ToString().Equals(""))
             {
@@ -317,15 +316,15 @@ namespace LORDELIX.ThongTinKSK.FORMS
             }
             else
             {
-                ngaygiovv = DateTime.Parse(dtThongTinGBT.Rows[i]["ngaygiovv"]?.ToString() ?? "").ToString("yyyyMMddHHmm");
+                ngaygiovv = dtThongTinGBT.Rows[i]["ngaygiovv"].ToString();
             }
-            if (dtThongTinGBT.Rows[i]["ngay_tv"].ToString().Equals(""))
+            if (dtThongTinGBT.Rows[i]["ngaytv"].ToString().Equals(""))
             {
                 MessageBox.Show("Chưa nhập ngày tử vong");
             }
             else
             {
-                ngaytv = DateTime.Parse(dtThongTinGBT.Rows[i]["ngay_tv"]?.ToString() ?? "").ToString("yyyyMMddHHmm");
+                ngaytv = dtThongTinGBT.Rows[i]["ngaytv"].ToString();
             }
             if (dtThongTinGBT.Rows[i]["ngay_capgiaybt"].ToString().Equals(""))
             {
@@ -333,7 +332,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
             }
             else
             {
-                ngaygcapgiaybt = DateTime.Parse(dtThongTinGBT.Rows[i]["ngay_capgiaybt"]?.ToString() ?? "").ToString("yyyyMMdd");
+                ngaygcapgiaybt = dtThongTinGBT.Rows[i]["ngay_capgiaybt"].ToString();
             }
 
             string MA_GBT = dtThongTinGBT.Rows[i]["magbt"]?.ToString() ?? "";

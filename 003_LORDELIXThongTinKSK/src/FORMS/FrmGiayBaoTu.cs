@@ -172,6 +172,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
             taikhoan = manv;
             taikhoan_bv = tk_api;
             tk = taikhoan;
+            ngaylv = DateTime.Today;
            
             objThongTinKSKAdapter = new ThongTinKSKAdapter(conn);
             objGiayBaoTu = new GiayBaoTuAdapter(conn);
@@ -268,6 +269,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
             tk = taikhoan;
             
             this.kyso = kyso;
+            this.ngaylv = ngaylv;
             ma_ba = maba;
             ma_bn = mabn;
             taikhoan_nv = taikhoannv;
@@ -284,6 +286,8 @@ namespace LORDELIX.ThongTinKSK.FORMS
             objMaQuocGia = new MaQuocGiaAdapter(conn);
             objMaDanToc = new MaDanTocAdapter(conn);
             matkhau_bv = objGiayBaoTu.GetMD5(mk_api);
+            Directory.CreateDirectory("CKSFOLDER");
+            CreateGBTXML();
             // InsertMotBenhNhan runs before the record is loaded, so the load below reads data
             // after that call has completed.
             decimal pki =objGiayBaoTu.InsertMotBenhNhan(ma_ba);

@@ -340,7 +340,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                             case "0":
                                 Base64Xml(i);
                                 break;
-                            case null:
+                            case "":
                                 Base64Xml(i);
                                 break;
                             case "1":
@@ -372,7 +372,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                         check = false;
                     }
                 }
-                loadThongTinGCS();
+                if (!motbenhnhan) loadThongTinGCS(); else loadThongTinGCSMotBenhNhan();
                 dataBingding();
 
             }
@@ -492,7 +492,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                     }
                     else if (dtThongTinGCS.Rows[i]["mattdv"].Equals("") == true)
                     {
-                        kt = "mattdv/" + dtThongTinGCS.Rows[i]["mabn"].ToString();
+                        kt = "mattdv/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
                     else if (dtThongTinGCS.Rows[i]["thutruongdonvi"].Equals("") == true)

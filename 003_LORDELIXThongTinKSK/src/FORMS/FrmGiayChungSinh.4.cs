@@ -242,7 +242,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
                 if (signdata.Equals("") || signdata.Equals(null))
                 {
-                    MessageBox.Show("Ký không thành công: Lỗi tại bệnh nhân có mã = " + dtThongTinGCS.Rows[i]["mabn"]?.ToString());
+                    MessageBox.Show("Ký không thành công: Lỗi tại bệnh nhân có mã = " + dtThongTinGCS.Rows[i]["ma_bn"]?.ToString());
                     check = false;
                     kiemtra = true;
                 }
@@ -253,7 +253,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                     //Kiểm tra việc cập nhật xml file
                     if (blUpdateSigndata == false)
                     {
-                        MessageBox.Show("Ký không thành công: Lỗi tại bệnh nhân có mã = " + dtThongTinGCS.Rows[i]["mabn"]?.ToString());
+                        MessageBox.Show("Ký không thành công: Lỗi tại bệnh nhân có mã = " + dtThongTinGCS.Rows[i]["ma_bn"]?.ToString());
                         check = false;
                         kiemtra = true;
                     }
@@ -289,8 +289,8 @@ namespace LORDELIX.ThongTinKSK.FORMS
             {
 
                 //Update
-                DHThongTin objDHThongTin = new DHThongTin();
-                string token_string = objDHThongTin.GetToken(taikhoan_bv, matkhau_bv, "https://egw.baohiemxahoi.gov.vn/api/token/take");
+                DHThongTin objDHThongTin = new DHThongTin(objGetTS);
+                string token_string = objDHThongTin.GetToken(taikhoan_bv, matkhau_bv, objDHThongTin.Url("/api/token/take"));
                 string[] words_token = token_string.Split('/');
                 string access_token = words_token[0];
                 string auth_code = words_token[1];

@@ -54,7 +54,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
         string taikhoan_bv = "";
         string matkhau_bv = "";
         string tk = "";
-        string URL_XML_FILE_GCS = @"CKSFOLDER\XmlGiayChungSinh.xml";
+        string URL_XML_FILE_GCS = "CKSFOLDER/XmlGiayChungSinh.xml";
         bool check = false;
         bool kiemtra = false;
         bool chukyso = true;
@@ -308,6 +308,9 @@ namespace LORDELIX.ThongTinKSK.FORMS
             objMaQuocGia = new MaQuocGiaAdapter(conn);
             objMaDanToc = new MaDanTocAdapter(conn);
             matkhau_bv = objGiayChungSinh.GetMD5(matkhau_api);
+            Directory.CreateDirectory("CKSFOLDER");
+            CreateUserXML();
+            CreateGCSXML();
             // The month picker and grid panels are removed so panel4 with the detail fields fills
             // the form; later code still reads dgSo and cbThangKT, so they must stay as fields.
             this.panel1.Dispose();
@@ -553,14 +556,13 @@ namespace LORDELIX.ThongTinKSK.FORMS
             else
             {
                 DateTime tk;
-                // Parsing depends on the current culture; "03/2024" becomes the first day of that
-                // month. Rewriting it as MM/dd/yyyy and parsing again gives the same date only
-                // under a month-first culture.
+                // "03/2024" becomes the first day of that month; it is rewritten as MM/dd/yyyy
+                // and parsed again, both in the invariant (month-first) form.
                 tk = DateTime.Parse(cbThangKT.Text);
                 tk = DateTime.Parse(cbThangKT.Text);
                 string strtk;
-                strtk = tk.ToString("MM/dd/yyyy");
-                tk = DateTime.Parse(strtk);
+                strtk = tk.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                tk = DateTime.Parse(strtk, System.Globalization.CultureInfo.InvariantCulture);
                 // Generates the month's working rows before the reload, so the grid shows newly
                 // created records. The returned count is not used.
                 decimal insert = objGiayChungSinh.Insert(tk, taikhoan_nv);

@@ -37,7 +37,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
         NpgsqlConnection conn;
         private XDocument xmldoc;
         private XDocument xmluser;
-        private String URL_XML_FILE = "CKSFOLDER\\XmlFileKySo.xml";
+        private String URL_XML_FILE = "CKSFOLDER/XmlFileKySo.xml";
         private Boolean chukyso = true;
         private int kyso = 0;
 
@@ -790,7 +790,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                         case "0":
                             Base64Xml(i);
                             break;
-                        case null:
+                        case "":
                             Base64Xml(i);
                             break;
                         case "1":
@@ -841,7 +841,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
                         if (column[0].Equals("Tiếp"))
                         {
-                            objThongTinKSKAdapter.UpdateTrangThai(dtThongTinKSK.Rows[i]["makb"] == null ? "" : dtThongTinKSK.Rows[i]["makb"].ToString(), cboNgayKham.Value.ToString("dd/MM/yyyy"));
+                            objThongTinKSKAdapter.UpdateTrangThai(dtThongTinKSK.Rows[i]["makb"] == null ? "" : dtThongTinKSK.Rows[i]["makb"].ToString(), dtThongTinKSK.Rows[i]["ngaykham"].ToString());
                         }
                         else
                         {
@@ -954,7 +954,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 String jsonData = xmldata;
                 String dataOut = Convert.ToBase64String(Encoding.UTF8.GetBytes(jsonData));
 
-                String signData = objThongTinKSKAdapter.CTS(taikhoan, dataOut, url);
+                String signData = objThongTinKSKAdapter.CTS(taikhoan, dataOut, url) ?? "";
                 if (signData.Equals("") || signData.Equals(null))
                 {
                     MessageBox.Show("Ký không thành công: Lỗi tại bệnh nhân = " + (dtThongTinKSK.Rows[i]["hoten"] == null ? "" : dtThongTinKSK.Rows[i]["hoten"].ToString()));
@@ -1160,19 +1160,12 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
         public String GuiGiayKhamSucKhoe(int i)
         {
-            String urlgksk = "https://egw.baohiemxahoi.gov.vn/api/hssk/gksk";
-            if (dtThongTinKSK.Rows[i]["gioitinh"].ToString().Equals("0"))
-            {
-                dtThongTinKSK.Rows[i]["gioitinh"] = "1";
-            }
-            else
-            {
-                dtThongTinKSK.Rows[i]["gioitinh"] = "0";
-            }
+            String urlgksk = new DHThongTin(objGetTS).Url("/api/hssk/gksk");
+            String gioitinh = dtThongTinKSK.Rows[i]["gioitinh"].ToString().Equals("0") ? "1" : "0";
             var result = objThongTinKSKAdapter.SendData(taikhoan_bv, matkhau_bv, urlgksk,
                 dtThongTinKSK.Rows[i]["so"] == null ? "" : dtThongTinKSK.Rows[i]["so"].ToString(),
                 dtThongTinKSK.Rows[i]["hoten"] == null ? "" : dtThongTinKSK.Rows[i]["hoten"].ToString(),
-                dtThongTinKSK.Rows[i]["gioitinh"] == null ? "" : dtThongTinKSK.Rows[i]["gioitinh"].ToString(),
+                gioitinh,
                 dtThongTinKSK.Rows[i]["ns"] == null ? "" : dtThongTinKSK.Rows[i]["ns"].ToString(),
                 dtThongTinKSK.Rows[i]["diachithuongtru"] == null ? "" : dtThongTinKSK.Rows[i]["diachithuongtru"].ToString(),
                 dtThongTinKSK.Rows[i]["matinh_thuongtru"] == null ? "" : dtThongTinKSK.Rows[i]["matinh_thuongtru"].ToString(),

@@ -563,13 +563,12 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 }
                 else
                 {
-                    // The month text is parsed, written out as MM/dd/yyyy and parsed again. Every
-                    // parse uses the current culture, so the month text must be in a form that
-                    // culture accepts.
+                    // The month text is parsed, written out as MM/dd/yyyy and parsed again, both
+                    // in the invariant (month-first) form.
                     DateTime dtngay = DateTime.Parse(this.cbThangKT.Text);
                     dtngay = DateTime.Parse(this.cbThangKT.Text);
-                    var pdate = dtngay.ToString("MM/dd/yyyy");
-                    dtngay = DateTime.Parse(pdate);
+                    var pdate = dtngay.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                    dtngay = DateTime.Parse(pdate, System.Globalization.CultureInfo.InvariantCulture);
                     // UpdateGBT runs before Insert for the same date. Both run before the list is
                     // reloaded, so the list reflects their changes.
                     objGiayBaoTu.UpdateGBT(dtngay);
