@@ -39,7 +39,7 @@ namespace StubServices
         public static string SignXml(string xml, string service, string signer, string nodePath)
         {
             var doc = new XmlDocument { PreserveWhitespace = true };
-            doc.LoadXml(xml);
+            doc.LoadXml(xml.TrimStart('\uFEFF'));
             RSA key = Key(service, signer);
             var signed = new SignedXml(doc) { SigningKey = key };
             signed.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA256Url;

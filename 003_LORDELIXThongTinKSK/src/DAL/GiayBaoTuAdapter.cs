@@ -29,7 +29,7 @@ namespace LORDELIX.ThongTinKSK.DAL
                 // UpdateDaGui and UpdateTrangThai find rows by comparing against it.
                 string sql = @" SELECT RIGHT('00000' || nt.so,5) || '.GBT.' || (SELECT giatri FROM current.system WHERE tents = 'mabvbh') || '.' || RIGHT(nt.namrv,2) "
                 + @" magbt, "
-                + @"    nt.mabn, nt.maba as mahsba, bn.holot || ' ' || bn.ten as hoten, true as checkbox, bt.signdata, "
+                + @"    nt.mabn, nt.maba as mahsba, bn.holot || ' ' || bn.ten as hoten, false as checkbox, bt.signdata, "
                 + @" (SELECT (holot || ' ' || ten) as tennv FROM current.dmnhanvien WHERE taikhoan = :taikhoan) as nguoighigiay, "
                 + @"    CAST(to_char(bn.ngaysinh, 'yyyyMMdd') as varchar) as ngay_sinh, bn.ngaysinh as cbngaysinh, nt.ngayvv as cbngayvv , nt.ngaytv as cbngaytv, "
                 + @" CAST(to_char(bt.ngaycapgiaybt, 'yyyyMMdd') as varchar) as ngay_capgiaybt, CAST(to_char(bn.ngaycap, 'yyyyMMdd') as varchar) as " + "\r\n"

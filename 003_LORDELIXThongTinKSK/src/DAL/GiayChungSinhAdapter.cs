@@ -97,7 +97,7 @@ namespace LORDELIX.ThongTinKSK.DAL
                 {
                     strSQL = strSQL + "   DISTINCT RIGHT('00000' || tt.so,5) || '.GCS.' || (SELECT giatri FROM current.system WHERE tents = 'mabvbh') || '.' || RIGHT('00000' || tt.namkt,2)  ma_gcs";
                 }
-                strSQL = strSQL + "      , true as checkbox, tt.suckhoe as tinhtrangcon, cs.thutruongdonvi, cs.trangthai, ";
+                strSQL = strSQL + "      , false as checkbox, tt.suckhoe as tinhtrangcon, cs.thutruongdonvi, cs.trangthai, ";
                 strSQL = strSQL + "       tt.mabnme as ma_bn, cs.mact as ma_ct, cs.seri as so_seri, (SELECT giatri FROM current.system WHERE tents = 'mabvbh') as mabv, ";
                 strSQL = strSQL + "(SELECT (holot || ' ' || ten) as tennv FROM current.dmnhanvien WHERE taikhoan = tt.taikhoan) as nguoighiphieu, ";
                 // ma_bhxh takes eleven characters starting at position 6 of the card number, and

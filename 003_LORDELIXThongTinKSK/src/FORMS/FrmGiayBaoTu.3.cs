@@ -424,7 +424,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 }
                 // The grid is reloaded after every run so signed data and changed rows show even
                 // when some rows failed.
-                if (!motbenhnhan) this.loadThongTinGBT(); else this.loadThongTinGBTMotBenhNhan();
+                this.loadThongTinGBT();
                 this.dataBingding();
             }
             else

@@ -286,8 +286,6 @@ namespace LORDELIX.ThongTinKSK.FORMS
             objMaQuocGia = new MaQuocGiaAdapter(conn);
             objMaDanToc = new MaDanTocAdapter(conn);
             matkhau_bv = objGiayBaoTu.GetMD5(mk_api);
-            Directory.CreateDirectory("CKSFOLDER");
-            CreateGBTXML();
             // InsertMotBenhNhan runs before the record is loaded, so the load below reads data
             // after that call has completed.
             decimal pki =objGiayBaoTu.InsertMotBenhNhan(ma_ba);

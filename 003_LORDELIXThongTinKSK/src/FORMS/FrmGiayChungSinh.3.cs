@@ -372,7 +372,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                         check = false;
                     }
                 }
-                if (!motbenhnhan) loadThongTinGCS(); else loadThongTinGCSMotBenhNhan();
+                loadThongTinGCS();
                 dataBingding();
 
             }

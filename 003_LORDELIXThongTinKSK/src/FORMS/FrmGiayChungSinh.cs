@@ -308,9 +308,6 @@ namespace LORDELIX.ThongTinKSK.FORMS
             objMaQuocGia = new MaQuocGiaAdapter(conn);
             objMaDanToc = new MaDanTocAdapter(conn);
             matkhau_bv = objGiayChungSinh.GetMD5(matkhau_api);
-            Directory.CreateDirectory("CKSFOLDER");
-            CreateUserXML();
-            CreateGCSXML();
             // The month picker and grid panels are removed so panel4 with the detail fields fills
             // the form; later code still reads dgSo and cbThangKT, so they must stay as fields.
             this.panel1.Dispose();
