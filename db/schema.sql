@@ -2609,3 +2609,9 @@ ALTER TABLE current.dmthongtingcs ALTER COLUMN trangthai SET DEFAULT 0;
 ALTER TABLE current.dmthongtingbt ALTER COLUMN loaigiayto TYPE text, ALTER COLUMN tinhtrangtv TYPE text;
 ALTER TABLE current.dmthongtingcs ALTER COLUMN loaigiayto TYPE text, ALTER COLUMN sinhconphauthuat TYPE text,
   ALTER COLUMN sinhconduoi32tuan TYPE text;
+
+-- 011 XML4750 -------------------------------------------------------------------------------------------------
+-- The EMR sign log is read newest first (HOSODataAccess.GetFilePath: ORDER BY thoigianphatsinh DESC) and its rows are
+-- written without that column: it is the time the row was written.
+ALTER TABLE badt_dhs.signs ALTER COLUMN thoigianphatsinh TYPE timestamp USING thoigianphatsinh::timestamp,
+  ALTER COLUMN thoigianphatsinh SET DEFAULT now();
