@@ -2602,13 +2602,12 @@ CREATE TABLE IF NOT EXISTS xml130.bang12 (
   duoc_xacdinh text, du_phong text, ma_lk text, mabn text, makb text
 );
 -- ==== 003 ThongTinKSK ====
--- a certificate row made by the month's Insert is unsent (the lists take trangthai = 0); the codes of document type,
--- death status and the two birth flags are saved from text parameters
+-- a certificate row made by the month's Insert is unsent (the lists take trangthai = 0); the codes of document type
+-- and death status are saved from text parameters (the two birth flags stay numbers: 004's XML 130 reads them so)
 ALTER TABLE current.dmthongtingbt ALTER COLUMN trangthai SET DEFAULT 0;
 ALTER TABLE current.dmthongtingcs ALTER COLUMN trangthai SET DEFAULT 0;
 ALTER TABLE current.dmthongtingbt ALTER COLUMN loaigiayto TYPE text, ALTER COLUMN tinhtrangtv TYPE text;
-ALTER TABLE current.dmthongtingcs ALTER COLUMN loaigiayto TYPE text, ALTER COLUMN sinhconphauthuat TYPE text,
-  ALTER COLUMN sinhconduoi32tuan TYPE text;
+ALTER TABLE current.dmthongtingcs ALTER COLUMN loaigiayto TYPE text;
 
 -- 011 XML4750 -------------------------------------------------------------------------------------------------
 -- The EMR sign log is read newest first (HOSODataAccess.GetFilePath: ORDER BY thoigianphatsinh DESC) and its rows are
