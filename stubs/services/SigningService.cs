@@ -21,7 +21,8 @@ namespace StubServices
     {
         static readonly object gate = new object();
 
-        [Route("POST", "/cks/*")]
+        [Route("POST", "/cks")]
+        [Route("POST", "/cks/update")]
         public static string Sign(StubRequest r)
         {
             r.ContentType = "text/plain; charset=utf-8";

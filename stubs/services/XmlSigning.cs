@@ -3,7 +3,7 @@
 // the key's public half in KeyInfo) with the staff member's key, made on this machine at first use, puts the signature in
 // the document's CHUKYDONVI element (the root when there is none), keeps the signed document and answers
 // {"database64": base64 signed XML}. A request without staff code or XML is answered 400 without database64.
-// Path prefix /cksxml, so cks.url = http://127.0.0.1:<port>/cksxml (the PDF signing service has /cks).
+// Beside the PDF routes of SigningService: cks.url = http://127.0.0.1:<port>/cks serves both.
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -18,7 +18,7 @@ namespace StubServices
     {
         static readonly object gate = new object();
 
-        [Route("POST", "/cksxml/xml")]
+        [Route("POST", "/cks/xml")]
         public static string Sign(StubRequest r)
         {
             JObject req;

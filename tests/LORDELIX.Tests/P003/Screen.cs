@@ -30,7 +30,7 @@ namespace LORDELIX.Tests.P003
             TestDb.Exec(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "p003.sql")));
             Setting("matkhau_api_ksk", password);
             Setting("url_api_ksk", StubServer.BaseUrl + "bhxh");
-            Setting("cks.url", StubServer.BaseUrl + "cksxml");
+            Setting("cks.url", StubServer.BaseUrl + "cks");
             Setting("vnpt.url", StubServer.BaseUrl + "vnpt");
             Setting("cks.donvi_api_ksk", route);
             if (Directory.Exists(Path.Combine(Data, "bhxh"))) Directory.Delete(Path.Combine(Data, "bhxh"), true);

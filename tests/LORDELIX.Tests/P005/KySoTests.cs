@@ -14,7 +14,7 @@ namespace LORDELIX.Tests.P005
         public void PrescriptionPdfIsSignedIntoKysoForAStaffMemberWithAToken()
         {
             StubServer.Start();
-            Rows.System("cks.url", StubServer.BaseUrl + "cks/sign");
+            Rows.System("cks.url", StubServer.BaseUrl + "cks");
             Rows.Signer("T005K", "T005-SERIAL");
             string dir = Path.Combine(Path.GetTempPath(), "p005-kyso-" + Guid.NewGuid().ToString("N")), cwd = Directory.GetCurrentDirectory();
             Directory.CreateDirectory(dir);

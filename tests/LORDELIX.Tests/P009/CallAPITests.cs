@@ -14,7 +14,7 @@ namespace LORDELIX.Tests.P009
         public void TokenHoldersGetAValidlySignedPdfOthersAnError()
         {
             StubServer.Start();
-            string url = StubServer.BaseUrl + "cks/sign", pdf = Convert.ToBase64String(TestPdf.Bytes);
+            string url = StubServer.BaseUrl + "cks", pdf = Convert.ToBase64String(TestPdf.Bytes);
             Rows.Signer("T009A", "T009-SERIAL");
             Rows.Signer("T009B", "");
             var api = new CallAPI();
