@@ -6,8 +6,8 @@ using Npgsql;
 namespace LORDELIX
 {
     /// <summary>
-    /// Base of the data classes (LORDELIX.Classes, LORDELIX.CLS.Classes): runs SQL text on Conn, which the
-    /// derived class sets from LORDELIX.Adapters.
+    /// Base of the data classes (LORDELIX.Classes, LORDELIX.CLS.Classes; 004's InputUtilities.Functions): runs SQL text
+    /// on Conn, which the derived class sets from its Adapters. Empty SQL gives an empty table.
     /// </summary>
     public class Functions
     {
@@ -17,6 +17,7 @@ namespace LORDELIX
         public DataTable getTable(string sql)
         {
             DataTable dt = new DataTable();
+            if (string.IsNullOrWhiteSpace(sql)) return dt;
             using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(sql, Conn))
                 da.Fill(dt);
             return dt;
