@@ -258,55 +258,12 @@ namespace StubServices
 
         static byte[] Sign(byte[] pdf, X509Certificate2 cert, string signatory)
         {
-            PdfDocument document;
-            using (var input = new MemoryStream(pdf)) document = PdfReader.Open(input, PdfDocumentOpenMode.Modify);
-            var options = new DigitalSignatureOptions
-            {
-                ContactInfo = signatory, Location = "EMR", Reason = "Ký số hồ sơ bệnh án", AppName = "LORDELIX stub EMR server",
-                PageIndex = document.PageCount - 1, AppearanceHandler = new Stamp(), Rectangle = new XRect(400, 36, 150, 44)
-            };
-            DigitalSignatureHandler.ForDocument(document, new PdfSharpDefaultSigner(cert, PdfMessageDigestType.SHA256, null), options);
-            using (var output = new MemoryStream())
-            {
-                document.Save(output, false);
-                return output.ToArray();
-            }
+            return SigningService.SignPdf(pdf, cert, signatory, "EMR", "Ký số hồ sơ bệnh án", "LORDELIX stub EMR server", int.MaxValue, new XRect(400, 36, 150, 44));
         }
 
-        /// <summary>The visible mark of the server's signature: a framed box with a tick.</summary>
-        class Stamp : PdfSharp.Pdf.Annotations.IAnnotationAppearanceHandler
-        {
-            public void DrawAppearance(XGraphics gfx, XRect rect)
-            {
-                var pen = new XPen(XColors.DarkBlue, 1.5);
-                gfx.DrawRectangle(pen, 0.75, 0.75, rect.Width - 1.5, rect.Height - 1.5);
-                gfx.DrawLines(pen, new[] { new XPoint(rect.Width * 0.35, rect.Height * 0.5), new XPoint(rect.Width * 0.45, rect.Height * 0.75), new XPoint(rect.Width * 0.65, rect.Height * 0.25) });
-            }
-        }
-
-        /// <summary>The server's signing key and certificate, made with openssl the first time it signs.</summary>
         static X509Certificate2 Certificate()
         {
-            Directory.CreateDirectory(Root);
-            string pfx = Path.Combine(Root, "server.pfx");
-            if (!File.Exists(pfx))
-            {
-                string key = Path.Combine(Root, "key.pem"), crt = Path.Combine(Root, "cert.pem");
-                OpenSsl("req -x509 -newkey rsa:2048 -nodes -days 3650 -keyout \"" + key + "\" -out \"" + crt + "\" -subj \"/CN=LORDELIX stub EMR server/O=LORDELIX\"");
-                OpenSsl("pkcs12 -export -inkey \"" + key + "\" -in \"" + crt + "\" -out \"" + pfx + "\" -passout pass:stub -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
-            }
-            return new X509Certificate2(pfx, "stub", X509KeyStorageFlags.Exportable);
-        }
-
-        static void OpenSsl(string args)
-        {
-            var psi = new ProcessStartInfo("openssl", args) { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
-            using (var proc = Process.Start(psi))
-            {
-                string err = proc.StandardError.ReadToEnd();
-                proc.WaitForExit();
-                if (proc.ExitCode != 0) throw new InvalidOperationException("openssl " + args.Split(' ')[0] + ": " + err);
-            }
+            return SigningService.Certificate(Root, "LORDELIX stub EMR server");
         }
     }
 }

@@ -57,13 +57,19 @@ namespace StubServices
 
         static byte[] SignPdf(byte[] pdf, X509Certificate2 cert, string user, int page, JToken location)
         {
+            return SignPdf(pdf, cert, user, "LORDELIX", "Ký số", "LORDELIX stub signing service", page - 1,
+                new XRect(Val(location, "visibleX", 36), Val(location, "visibleY", 36), Val(location, "visibleWidth", 180), Val(location, "visibleHeight", 50)));
+        }
+
+        /// <summary>Signs the PDF for real (PKCS#7 detached, SHA-256) with a visible mark on the page (the last when out of range).</summary>
+        internal static byte[] SignPdf(byte[] pdf, X509Certificate2 cert, string signatory, string location, string reason, string app, int pageIndex, XRect rect)
+        {
             PdfDocument document;
             using (var input = new MemoryStream(pdf)) document = PdfReader.Open(input, PdfDocumentOpenMode.Modify);
             var options = new DigitalSignatureOptions
             {
-                ContactInfo = user, Location = "LORDELIX", Reason = "Ký số", AppName = "LORDELIX stub signing service",
-                PageIndex = Math.Min(page, document.PageCount) - 1, AppearanceHandler = new Stamp(),
-                Rectangle = new XRect(Val(location, "visibleX", 36), Val(location, "visibleY", 36), Val(location, "visibleWidth", 180), Val(location, "visibleHeight", 50))
+                ContactInfo = signatory, Location = location, Reason = reason, AppName = app,
+                PageIndex = pageIndex < 0 || pageIndex >= document.PageCount ? document.PageCount - 1 : pageIndex, AppearanceHandler = new Stamp(), Rectangle = rect
             };
             DigitalSignatureHandler.ForDocument(document, new PdfSharpDefaultSigner(cert, PdfMessageDigestType.SHA256, null), options);
             using (var output = new MemoryStream())
@@ -90,8 +96,8 @@ namespace StubServices
             return v > 0 ? v : byDefault;
         }
 
-        /// <summary>The token's key and certificate, made with openssl the first time the token signs.</summary>
-        static X509Certificate2 Certificate(string folder, string user)
+        /// <summary>The key and certificate kept in the folder, made with openssl the first time it signs.</summary>
+        internal static X509Certificate2 Certificate(string folder, string user)
         {
             Directory.CreateDirectory(folder);
             string pfx = Path.Combine(folder, "token.pfx");
