@@ -294,9 +294,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
         {
             var item = GetRow(rowHandle);
+            if (item == null) return;
             if (item is DataRowView view) view.Row[fieldName] = value ?? DBNull.Value;
-            else if (item != null) TypeDescriptor.GetProperties(item)[fieldName]?.SetValue(item, value);
-            GridControl?.InvalidateRow(rowHandle);
+            else TypeDescriptor.GetProperties(item)[fieldName]?.SetValue(item, value);
+            GridControl.InvalidateRow(rowHandle);
         }
 
         /// <summary>The ticked rows (check-box selection), else the selected rows, else the focused row.</summary>

@@ -1,7 +1,9 @@
 // Stand-in for the document builder of DevExpress XtraReports 17.1 (no registry serves it; the real renderer is not
 // rebuilt). It lays a report's own controls out in band order: report header, group header, the detail band once per
-// row of DataSource[DataMember], group footer, detail report bands, report footer; page header and footer on every
-// page. Texts come from the controls, their bindings (data fields, parameters, calculated fields) and summaries.
+// row of DataSource[DataMember] (once when a report has no data source or an empty one, as DetailCountOnEmptyDataSource
+// = 1 does), group footer, detail report bands, report footer; page header and footer on every page. Texts come from
+// the controls, their embedded fields ([Parameters.name], [field]), bindings (data fields, parameters, calculated
+// fields) and summaries.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -195,7 +197,7 @@ namespace DevExpress.XtraReports.UI
             if (headerPending && rb == report) PageHeader(at(0, 0, rows.Count));
             var header = Find<GroupHeaderBand>(rb);
             var fields = header?.GroupFields.Select(f => f.FieldName).ToList() ?? new List<string>();
-            var groups = fields.Count == 0 ? new List<List<int>> { Enumerable.Range(0, rows.Count).ToList() }
+            var groups = fields.Count == 0 || rows.Count == 0 ? new List<List<int>> { Enumerable.Range(0, rows.Count).ToList() }
                 : Enumerable.Range(0, rows.Count).GroupBy(i => string.Join("\u0001", fields.Select(f => Convert.ToString(Field(f, at(i, 0, 0))))))
                     .OrderBy(g => header.GroupFields[0].SortOrder == XRColumnSortOrder.None ? "" : g.Key, StringComparer.CurrentCulture)
                     .Select(g => g.ToList()).ToList();
@@ -205,7 +207,7 @@ namespace DevExpress.XtraReports.UI
             {
                 Emit(header, at(g.Count > 0 ? g[0] : 0, 0, g.Count));
                 for (int k = 0; k < g.Count; k++, seq++) { last = at(g[k], k, g.Count); last.Detail = true; Emit(detail, last); }
-                if (rb.DataSource == null && source == null && g.Count == 0) Emit(detail, last = at(0, 0, 0));
+                if (rb is XtraReport && g.Count == 0) Emit(detail, last = at(0, 0, 0));
                 Emit(Find<GroupFooterBand>(rb), at(g.Count > 0 ? g[g.Count - 1] : 0, Math.Max(0, g.Count - 1), g.Count));
             }
             foreach (var sub in rb.Bands.OfType<DetailReportBand>().OrderBy(d => d.Level)) EmitReport(sub, at(0, 0, rows.Count));
@@ -262,7 +264,7 @@ namespace DevExpress.XtraReports.UI
                         float cw = sum > 0 ? r.Width * (float)cell.Weight / sum : 0;
                         Bind(cell, ctx);
                         cell.OnBeforePrint();
-                        if (cell.Visible) { var b = TextBrick(cell, new RectangleF(x, top, cw, rh), cell.Text); cells.Add(b); need = Math.Max(need, b.R.Height); }
+                        if (cell.Visible) { var b = TextBrick(cell, new RectangleF(x, top, cw, rh), Merge(cell, ctx)); cells.Add(b); need = Math.Max(need, b.R.Height); }
                         x += cw;
                     }
                     foreach (var b in cells) b.R.Height = need;
@@ -308,7 +310,7 @@ namespace DevExpress.XtraReports.UI
             }
             else
             {
-                var b = TextBrick(c, r, c.Text);
+                var b = TextBrick(c, r, Merge(c, ctx));
                 if (c is XRPageInfo info) b.PageInfo = info.PageInfo;
                 list.Add(b);
                 height = b.R.Height;
@@ -394,6 +396,15 @@ namespace DevExpress.XtraReports.UI
                 c.Text = number.ToString();
             else if (summary.Func == SummaryFunc.Count)
                 c.Text = ctx.Count.ToString();
+        }
+
+        /// <summary>A label's or cell's text with its embedded fields ([Parameters.name], [field]) filled in from the
+        /// parameters and the current row, as mail merge does; a text bound to data shows the bound value as it is.</summary>
+        private string Merge(XRControl c, Ctx ctx)
+        {
+            var text = c.Text ?? "";
+            if (!(c is XRLabel) || text.IndexOf('[') < 0 || c.DataBindings.Any(b => b.PropertyName == "Text")) return text;
+            return System.Text.RegularExpressions.Regex.Replace(text, @"\[[^\[\]]+\]", m => Format(Eval(m.Value, ctx), ""));
         }
 
         private static string Format(object value, string format)

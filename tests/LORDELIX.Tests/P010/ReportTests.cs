@@ -46,7 +46,7 @@ namespace LORDELIX.Tests.P010
                 { With(new xtraToaDY(), toa, "hotenbn", "Nguyễn Văn An", "chandoan", "Viêm họng cấp"), new[] { "Nguyễn Văn An", "Viêm họng cấp", "Amoxicillin 500mg", "Uống 2 lần/ngày" } },
                 { With(new xtraTinhHinhThietBi(), new xEquip().getThietBi("R" + run), "TenBV", "Bệnh viện Thử"), new[] { "Bệnh viện Thử", "TS" + run, "Monitor theo dõi", "2020" } },
                 { With(new xtraGiayChuyenVien_tam(), null, "pTenBv", "Bệnh viện Thử", "pBacSi", "Trần Thị Bình"), new[] { "Bệnh viện Thử", "Trần Thị Bình" } },
-                { With(new xtraPhieuKBCB01_2The(), phieu, "hoten", "Lê Thị Cúc", "tongchiphi", "3150", "chuaxuatvien", ""), new[] { "Lê Thị Cúc", "1. Thuốc", "Paracetamol 500mg", "Cộng" } },
+                { With(new xtraPhieuKBCB01_2The(), phieu, "hoten", "Lê Thị Cúc", "tongchiphi", "3150"), new[] { "Lê Thị Cúc", "1. Thuốc", "Paracetamol 500mg", "Cộng" } },
                 { With(new xtraBangkeNhap(), Table("ct", "mahh,tenhh,dvt,solo,handung,soluong,giaban,thanhtien", new object[] { "T1", "Paracetamol 500mg", "Viên", "L01", "2027-12", "20", "525", "10500" }),
                     "tieude", "PHIẾU NHẬP KHO", "sotien_chu", "Mười nghìn năm trăm đồng"), new[] { "PHIẾU NHẬP KHO", "Paracetamol 500mg", "L01", "Mười nghìn năm trăm đồng" } },
                 { With(new xtraCDTuVong(tuvong), null, "hoten", "Phạm Văn Dũng", "chandoan", "Viêm phổi nặng"), new[] { "Phạm Văn Dũng", "Viêm phổi nặng", "Suy hô hấp cấp", "J96" } },

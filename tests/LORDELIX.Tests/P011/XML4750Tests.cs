@@ -77,7 +77,10 @@ namespace LORDELIX.Tests.P011
             });
 
             Assert.NotNull(shown);
-            Assert.Contains("BỆNH VIỆN THỬ", Ui.PdfText(shown));
+            string text = Ui.PdfText(shown);
+            Assert.Contains("BỆNH VIỆN THỬ", text);
+            Assert.Contains("Nguyễn Văn Bình", text);
+            Assert.Contains("Chẩn đoán (bệnh chính): Viêm phổi", text);
             var log = new DataTable();
             using (var c = TestDb.Open())
                 new NpgsqlDataAdapter("SELECT * FROM badt_dhs.signs WHERE mabn = 'T011'", c).Fill(log);
