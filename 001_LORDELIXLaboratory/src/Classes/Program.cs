@@ -87,7 +87,10 @@ namespace LORDELIX.Laboratory.Classes
             {
                 // Matching is by process name only, so any executable with the same file name
                 // counts as a running copy, whatever folder it was started from.
-                if (proc.ProcessName.Equals(current.ProcessName))
+                // A process that ended after the listing has no name to read (Mono reads it then).
+                string name;
+                try { name = proc.ProcessName; } catch (InvalidOperationException) { continue; }
+                if (name.Equals(current.ProcessName))
                 {
                     // The process list includes this process, so the Id check stops it from
                     // matching itself. The first other process whose name matches wins, and this
@@ -123,7 +126,9 @@ namespace LORDELIX.Laboratory.Classes
             }
             else
             {
-                Application.Run(new Forms.FrmMain2());
+                Forms.FrmMain2 frmMain = new Forms.FrmMain2();
+                // A sign-in given up disposes the window while it loads; Mono then throws on showing it.
+                try { Application.Run(frmMain); } catch (ObjectDisposedException) when (frmMain.IsDisposed) { }
             }
         }
 

@@ -172,6 +172,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
             taikhoan = manv;
             taikhoan_bv = tk_api;
             tk = taikhoan;
+            ngaylv = DateTime.Today;
            
             objThongTinKSKAdapter = new ThongTinKSKAdapter(conn);
             objGiayBaoTu = new GiayBaoTuAdapter(conn);
@@ -268,6 +269,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
             tk = taikhoan;
             
             this.kyso = kyso;
+            this.ngaylv = ngaylv;
             ma_ba = maba;
             ma_bn = mabn;
             taikhoan_nv = taikhoannv;
@@ -655,7 +657,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
         /// Evaluated on every access, so a change to the shared locality setting takes effect at
         /// the next picker call without reopening the form.
         /// </summary>
-        private bool IsUseDmDiaphuong4750_2Cap { get { return LORDELIX.XML4750.Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == LORDELIX.XML4750.FORMS.dmxa4750_loai.Dmdiaphuong4750_2cap; } }
+        private bool IsUseDmDiaphuong4750_2Cap { get { return LORDELIX.XML4750.Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == LORDELIX.XML4750.FORMS.dmxa4750_loai.Theo2Cap; } }
         #endregion "Love"
     }
 }
