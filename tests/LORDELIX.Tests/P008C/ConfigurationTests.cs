@@ -15,9 +15,13 @@ namespace LORDELIX.Tests.P008C
     {
         static readonly DateTime D = new DateTime(2024, 6, 1, 8, 30, 0);
 
-        /// <summary>Two haematology tests with results, one ordered without its own sample type; no sheet layout.</summary>
+        /// <summary>
+        /// Two haematology tests with results, one ordered without its own sample type; no sheet layout. The
+        /// culture is the program's (ClsMain.setSystem: dates dd/MM/yyyy), as Main sets it before the main window.
+        /// </summary>
         static void Rows()
         {
+            typeof(LORDELIX.Laboratory.Forms.FrmMain2).Assembly.GetType("LORDELIX.Laboratory.Classes.ClsMain").GetMethod("setSystem", Lab.Any).Invoke(null, null);
             TestDb.Exec("DELETE FROM current.dmloaicls WHERE maloai IN ('HH', 'ST'); DELETE FROM current.dmcls WHERE macls IN ('T8A', 'T8B');" +
                 " DELETE FROM current.cauhinhxn WHERE maloai = 'HH'; DELETE FROM current.cauhinhloaixn;" +
                 " DELETE FROM current.psmotaxn WHERE mabn = 'T008'; DELETE FROM current.chidinhcls WHERE mabn = 'T008';" +
