@@ -15,13 +15,9 @@ namespace LORDELIX.Tests.P008C
     {
         static readonly DateTime D = new DateTime(2024, 6, 1, 8, 30, 0);
 
-        /// <summary>
-        /// Two haematology tests with results, one ordered without its own sample type; no sheet layout. The
-        /// culture is the program's (ClsMain.setSystem: dates dd/MM/yyyy), as Main sets it before the main window.
-        /// </summary>
+        /// <summary>Two haematology tests with results, one ordered without its own sample type; no sheet layout.</summary>
         static void Rows()
         {
-            typeof(LORDELIX.Laboratory.Forms.FrmMain2).Assembly.GetType("LORDELIX.Laboratory.Classes.ClsMain").GetMethod("setSystem", Lab.Any).Invoke(null, null);
             TestDb.Exec("DELETE FROM current.dmloaicls WHERE maloai IN ('HH', 'ST'); DELETE FROM current.dmcls WHERE macls IN ('T8A', 'T8B');" +
                 " DELETE FROM current.cauhinhxn WHERE maloai = 'HH'; DELETE FROM current.cauhinhloaixn;" +
                 " DELETE FROM current.psmotaxn WHERE mabn = 'T008'; DELETE FROM current.chidinhcls WHERE mabn = 'T008';" +
@@ -68,8 +64,7 @@ namespace LORDELIX.Tests.P008C
                     grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["tents"].Value.Equals("xn.sudungmauchuan")).Cells["giatri"];
                     grid.BeginEdit(true);
                     grid.EditingControl.Text = "4";
-                    Lab.Find<Button>(f, "btnLuu").PerformClick();
-                    return true;
+                    return Lab.Press(f, "btnLuu");
                 });
                 lab.Click("dcCauHinhDuLieu_Click");
                 Assert.Equal("4", new LORDELIX.BLLCLS.System().GetSystem("xn.sudungmauchuan", LibraryApp.ClsConnection.conn));
@@ -98,8 +93,7 @@ namespace LORDELIX.Tests.P008C
                     var grid = Lab.Find<DataGridView>(f, "dgvLoaiXN");
                     ((DataTable)grid.DataSource).Rows.Cast<DataRow>().First(r => r["maloai"].Equals("HH"))["chon"] = true;
                     Lab.Find<CheckBox>(f, "chkSinhThiet").Checked = true;
-                    Lab.Find<Button>(f, "btnLuu").PerformClick();
-                    return true;
+                    return Lab.Press(f, "btnLuu");
                 });
                 lab.Click("dcCauHinhThucHien_Click");
                 Assert.Equal("'HH'", new KetQuaBenhNhanAdapter("").GetCauHinhLoaiXN("MAYXN01"));
