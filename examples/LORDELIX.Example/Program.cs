@@ -27,7 +27,6 @@ namespace LORDELIX.Example
                 foreach (var x in jobs.OrderBy(x => x.j.Name)) Console.WriteLine("  " + x.j.Name.PadRight(28) + x.j.Help);
                 return 2;
             }
-            System.Windows.Forms.Application.EnableVisualStyles();
             job.m.Invoke(null, new object[] { args.Skip(1).ToArray() });
             return 0;
         }
