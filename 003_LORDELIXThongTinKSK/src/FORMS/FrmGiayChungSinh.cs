@@ -54,7 +54,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
         string taikhoan_bv = "";
         string matkhau_bv = "";
         string tk = "";
-        string URL_XML_FILE_GCS = @"CKSFOLDER\XmlGiayChungSinh.xml";
+        string URL_XML_FILE_GCS = "CKSFOLDER/XmlGiayChungSinh.xml";
         bool check = false;
         bool kiemtra = false;
         bool chukyso = true;
@@ -164,7 +164,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
         private Janus.Windows.GridEX.EditControls.EditBox txtMaba;
         private Janus.Windows.GridEX.EditControls.EditBox txtMatinh_ht;
         private Janus.Windows.GridEX.EditControls.EditBox txtMahuyen_ht;
-        private bool IsUseDmDiaphuong4750_2Cap => XML4750.Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == dmxa4750_loai.TAIHIENTAI;
+        private bool IsUseDmDiaphuong4750_2Cap => XML4750.Adapters.DmDiaphuong4750_2Cap.Ts_dmdiaphuong_loai == dmxa4750_loai.Theo2Cap;
         /// <summary>
         /// Month view: the grid is filled in the Load handler, so nothing is queried here apart
         /// from settings.
@@ -553,14 +553,13 @@ namespace LORDELIX.ThongTinKSK.FORMS
             else
             {
                 DateTime tk;
-                // Parsing depends on the current culture; "03/2024" becomes the first day of that
-                // month. Rewriting it as MM/dd/yyyy and parsing again gives the same date only
-                // under a month-first culture.
+                // "03/2024" becomes the first day of that month; it is rewritten as MM/dd/yyyy
+                // and parsed again, both in the invariant (month-first) form.
                 tk = DateTime.Parse(cbThangKT.Text);
                 tk = DateTime.Parse(cbThangKT.Text);
                 string strtk;
-                strtk = tk.ToString("MM/dd/yyyy");
-                tk = DateTime.Parse(strtk);
+                strtk = tk.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                tk = DateTime.Parse(strtk, System.Globalization.CultureInfo.InvariantCulture);
                 // Generates the month's working rows before the reload, so the grid shows newly
                 // created records. The returned count is not used.
                 decimal insert = objGiayChungSinh.Insert(tk, taikhoan_nv);

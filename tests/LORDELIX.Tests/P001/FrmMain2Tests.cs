@@ -88,8 +88,7 @@ namespace LORDELIX.Tests.P001
                     Lab.Find<ComboBox>(f, "cboKhoa").SelectedValue = "XN";
                     Lab.Find<ComboBox>(f, "cboPhong").SelectedValue = "XN02";
                     Lab.Find<TextBox>(f, "txtTenMay").Text = "MAYVS";
-                    Lab.Find<Button>(f, "btnLuu").PerformClick();
-                    return true;
+                    return Lab.Press(f, "btnLuu");
                 });
                 lab.Click("dcCauHinhMay_Click");
                 Assert.Equal(1, Count("SELECT count(*) FROM current.cauhinhmay WHERE tenmayw = @may AND module = 'Laboratory' AND maphong = 'XN02' AND tenmay = 'MAYVS'"));
@@ -119,6 +118,8 @@ namespace LORDELIX.Tests.P001
                 Assert.False(((Form)lab["objFrmHome2"]).IsDisposed);
                 Assert.Equal(0, Count("SELECT count(*) FROM current.lichtruc_laboratory WHERE manv = 'NV001'"));
                 Assert.Equal("xn", ClsDangNhap.Taikhoan);
+                Assert.False(ClsDangNhap.DuocKham);
+                Assert.Equal(0, Count("SELECT count(*) FROM current.lichtruc_laboratory"));
                 Assert.False(lab.Enabled("dcCauHinhMay"));
             }
         }
@@ -136,6 +137,21 @@ namespace LORDELIX.Tests.P001
                 Assert.Contains(lab.Boxes, b => b.Contains("Kết thúc chương trình?"));
                 Assert.True(lab.Main.IsDisposed);
                 Assert.Equal(0, Count("SELECT count(*) FROM current.lichtruc_laboratory WHERE tenmay = 'MAYXN01'"));
+                Assert.Equal(1, Count("SELECT count(*) FROM current.cauhinhmay WHERE com = '0'"));
+            }
+        }
+
+        /// <summary>Closing the window asks with the program's own message and cleans up the same way.</summary>
+        [Fact]
+        public void ClosingTheWindowAsksAndCleansUp()
+        {
+            Lab.Reset();
+            using (var lab = new Lab().SignIn("admin", "admin").Show())
+            {
+                TestDb.Exec("UPDATE current.cauhinhmay SET com = '1'");
+                lab.Main.Close();
+                Assert.Equal("Bạn có muốn kết thúc chương trình không?", lab.Boxes.Last());
+                Assert.True(lab.Main.IsDisposed);
                 Assert.Equal(1, Count("SELECT count(*) FROM current.cauhinhmay WHERE com = '0'"));
             }
         }
@@ -284,8 +300,7 @@ namespace LORDELIX.Tests.P001
                     var grid = Lab.Find<DataGridView>(f, "dgvNhanVien");
                     grid.ClearSelection();
                     grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["manv"].Value.Equals("NV002")).Selected = true;
-                    Lab.Find<Button>(f, "btnChon").PerformClick();
-                    return true;
+                    return Lab.Press(f, "btnChon");
                 });
                 lab.Click("bcChonNhanVien_Click");
                 Assert.Equal("NV002", ClsBacSiTruc.Manv);
