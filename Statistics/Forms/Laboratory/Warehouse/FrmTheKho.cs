@@ -80,7 +80,9 @@ namespace Statistics.Forms.Laboratory.Warehouse
                     bool nhap = dr["loaixn"].ToString() == "N";
                     decimal sl = KhoUI.Dec(dr["soluong"]);
                     ton += nhap ? sl : -sl;
-                    dt.Rows.Add(dr["ngayth"], dr["sohd"], dr["makh"], dr["tenkh"], nhap ? (object)sl : DBNull.Value, nhap ? DBNull.Value : (object)sl, ton);
+                    // An issue's name is the patient's the reagent was used for: unlicensed, not shown (as in the registers).
+                    object tenkh = !nhap && !bLicense && dr["tenkh"].ToString() != "" ? "***PHIÊN BẢN KHÔNG HỖ TRỢ***" : dr["tenkh"];
+                    dt.Rows.Add(dr["ngayth"], dr["sohd"], dr["makh"], tenkh, nhap ? (object)sl : DBNull.Value, nhap ? DBNull.Value : (object)sl, ton);
                 }
                 grdTheKho.DataSource = dt;
             }
