@@ -2634,3 +2634,17 @@ ALTER TABLE current.dmthongtingcs ALTER COLUMN loaigiayto TYPE text;
 -- written without that column: it is the time the row was written.
 ALTER TABLE badt_dhs.signs ALTER COLUMN thoigianphatsinh TYPE timestamp USING thoigianphatsinh::timestamp,
   ALTER COLUMN thoigianphatsinh SET DEFAULT now();
+
+-- ==== 007/008 KhamSucKhoeHD: contract health checks (KhamSucKhoeHDAdapter) ====
+-- the visits of a contracting unit are psdangky rows with its madvhd; a visit's conclusion, its classification, the
+-- concluding doctor and who is concluding it now (dangketluan = 1); each room's queue number and the day it counts;
+-- the dermatology detail rows, kept for the day only
+CREATE TABLE IF NOT EXISTS current.khamsuckhoehd (
+  mabn text, makb text, manv text, ketluan text, phanloai_ksk text, manv_dangketluan text, dangketluan numeric
+);
+CREATE TABLE IF NOT EXISTS current.khamsuckhoehd_stt (
+  maphong text, stt numeric, ngaystt timestamp
+);
+CREATE TABLE IF NOT EXISTS current.khamsuckhoehd_dalieuct (
+  mabn text, makb text, ngaykcb timestamp
+);
