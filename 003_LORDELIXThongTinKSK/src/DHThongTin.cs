@@ -115,7 +115,7 @@ namespace LORDELIX.ThongTinKSK
         /// </summary>
         public string GiayChungTu(DataTable dt,string manv, string taikhoan, string matkhau)
         {
-            string URL = "https://egw.baohiemxahoi.gov.vn/api/token/take";
+            string URL = Url("/api/token/take");
 
             var ketquatoken = GetToken(taikhoan, matkhau, URL);
 
