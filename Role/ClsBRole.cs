@@ -14,12 +14,22 @@ namespace Role
     /// </summary>
     public class ClsBRole
     {
-        /// <summary>Enables (true) or disables (false) every tab of the ribbon and every command on them.</summary>
+        /// <summary>
+        /// The Keys of the tabs the rights screen leaves out (each followed by ';'), as the main form
+        /// passes them to FrmPhanQuyenND: no right can be given on their commands.
+        /// </summary>
+        public const string ExcludedTabs = "rtTroGiup;";
+
+        /// <summary>
+        /// Enables (true) or disables (false) every tab of the ribbon and every command on them; the tabs
+        /// the rights screen leaves out stay enabled, so the commands the caller enables again on them
+        /// can be reached.
+        /// </summary>
         public void Lock2Ribbon(Ribbon ribbon, bool flag)
         {
             foreach (RibbonTab tab in ribbon.Tabs)
             {
-                tab.Enabled = flag;
+                tab.Enabled = flag || ExcludedTabs.Contains(tab.Key + ";");
                 foreach (RibbonGroup group in tab.Groups)
                     foreach (CommandBase command in group.Commands)
                         command.Enabled = flag;
@@ -28,7 +38,8 @@ namespace Role
 
         /// <summary>
         /// Enables the tabs, and each command on them that the employee's groups hold a right on (any
-        /// of xem ... fullcontrol), or every command when they hold fullcontrol on the module.
+        /// of xem ... fullcontrol), or every command when they hold fullcontrol on the module; the
+        /// commands of the tabs the rights screen leaves out are enabled for every account.
         /// </summary>
         public void Quyen2Ribbon(Ribbon ribbon, string manv, string module)
         {
@@ -37,9 +48,10 @@ namespace Role
             foreach (RibbonTab tab in ribbon.Tabs)
             {
                 tab.Enabled = true;
+                bool excluded = ExcludedTabs.Contains(tab.Key + ";");
                 foreach (RibbonGroup group in tab.Groups)
                     foreach (CommandBase command in group.Commands)
-                        command.Enabled = fullControl || quyen.ContainsKey((command.Key ?? "").ToUpper());
+                        command.Enabled = excluded || fullControl || quyen.ContainsKey((command.Key ?? "").ToUpper());
             }
         }
 

@@ -39,6 +39,8 @@ namespace Role
 
         private void InitializeComponent()
         {
+            // the size first: the anchored controls keep their distances to the edges of the form they are added to
+            ClientSize = new Size(900, 490);
             cboNhom = new ComboBox { Name = "cboNhom", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(90, 10), Width = 200 };
             btnLuu = new Button { Name = "btnLuu", Text = "Lưu", Location = new Point(300, 9), Width = 80 };
             dgvQuyen = new DataGridView
@@ -57,7 +59,6 @@ namespace Role
             Controls.AddRange(new Control[] { cboNhom, btnLuu, dgvQuyen, clbTaiKhoan });
             cboNhom.SelectedIndexChanged += (s, e) => LoadNhom();
             btnLuu.Click += btnLuu_Click;
-            ClientSize = new Size(900, 490);
             Name = "FrmPhanQuyenND";
             Text = "Phân quyền [" + module + "]";
             Load += FrmPhanQuyenND_Load;

@@ -173,7 +173,10 @@ namespace LORDELIX.Tests.P001
             }
         }
 
-        /// <summary>Rights set in "Phân quyền" are what the next sign-in of the group's account gets.</summary>
+        /// <summary>
+        /// Rights set in "Phân quyền", whose controls all lie on the screen, and an account put in the group
+        /// there are what the next sign-in of that account gets.
+        /// </summary>
         [Fact]
         public void PermissionsEditedAreAppliedAtSignIn()
         {
@@ -183,6 +186,7 @@ namespace LORDELIX.Tests.P001
             {
                 lab.Click("dcPhanQuyen_Click");
                 var frm = (Form)lab["frmPhanQuyenND"];
+                Assert.All(frm.Controls.Cast<Control>(), c => Assert.True(frm.ClientRectangle.Contains(c.Bounds), c.Name + " " + c.Bounds));
                 Lab.Find<ComboBox>(frm, "cboNhom").SelectedValue = "XN";
                 var grid = Lab.Find<DataGridView>(frm, "dgvQuyen");
                 var tb = (DataTable)grid.DataSource;
@@ -197,6 +201,30 @@ namespace LORDELIX.Tests.P001
                 lab.Click("dcDangXuat_Click");
                 Assert.True(lab.Enabled("bcTonKho"));
                 Assert.False(lab.Enabled("bcXetNghiem"));
+            }
+        }
+
+        /// <summary>A sign-in date after the system's working date locks the ribbon but help: its tab opens, about and remote support work.</summary>
+        [Fact]
+        public void HelpStaysUsableAfterTheDateLock()
+        {
+            Lab.Reset();
+            TestDb.Exec("UPDATE current.system SET giatri = to_char(CURRENT_DATE - 1, 'DD/MM/YYYY') WHERE tents = 'ngaylv'");
+            using (var lab = new Lab().SignIn("admin", "admin").Show())
+            {
+                Assert.Contains(lab.Boxes, b => b.Contains("lớn hơn ngày làm việc"));
+                Assert.False(lab.Enabled("rtXetNghiem") || lab.Enabled("bcXetNghiem"));
+                Assert.True(lab.Enabled("rtTroGiup") && lab.Enabled("bcRemote"));
+                string text = null;
+                lab.Answers.Add(f =>
+                {
+                    if (f.Name != "FrmBanQuyen4") return false;
+                    text = Lab.Find<Label>(f, "lblThongTin").Text;
+                    f.Close();
+                    return true;
+                });
+                ((Janus.Windows.Ribbon.CommandBase)lab["bcGioiThieu"]).PerformClick();
+                Assert.Contains("Bệnh viện Thử", text);
             }
         }
 
