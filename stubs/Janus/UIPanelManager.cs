@@ -59,7 +59,9 @@ namespace Janus.Windows.UI.Dock
                 ToolStripButton tab = new ToolStripButton(f.Text) { Tag = f };
                 tab.Click += (s, e) => f.Activate();
                 f.TextChanged += (s, e) => tab.Text = f.Text;
-                f.FormClosed += (s, e) => { tabs.Items.Remove(tab); tab.Dispose(); tabs.Visible = tabs.Items.Count > 0; };
+                EventHandler remove = (s, e) => { tabs.Items.Remove(tab); tab.Dispose(); tabs.Visible = tabs.Items.Count > 0; };
+                f.FormClosed += (s, e) => remove(s, e);
+                f.Disposed += remove;   // a child disposed without closing goes too
                 tabs.Items.Add(tab);
                 f.FormBorderStyle = FormBorderStyle.None;
                 f.Dock = DockStyle.Fill;
