@@ -437,7 +437,7 @@ namespace InputUtilities.EMR.Reports
             this.Text24.Name = "Text24";
             this.Text24.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text24.SizeF = new System.Drawing.SizeF(155.5555F, 19.79166F);
-            this.Text24.Text = "Số vào viện: {?maba}";
+            this.Text24.Text = "Số vào viện: [Parameters.maba]";
             this.Text24.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text26
@@ -483,7 +483,7 @@ namespace InputUtilities.EMR.Reports
             this.Text5.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text5.SizeF = new System.Drawing.SizeF(403.125F, 20.83333F);
             this.Text5.StylePriority.UseFont = false;
-            this.Text5.Text = "- Họ tên người bệnh: {?pHoTenBN}";
+            this.Text5.Text = "- Họ tên người bệnh: [Parameters.pHoTenBN]";
             this.Text5.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text6
@@ -499,7 +499,7 @@ namespace InputUtilities.EMR.Reports
             this.Text6.Name = "Text6";
             this.Text6.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text6.SizeF = new System.Drawing.SizeF(305.2778F, 21.875F);
-            this.Text6.Text = "{?pTuoi}   Nam/nữ : {?pGioiTinh}";
+            this.Text6.Text = "[Parameters.pTuoi]   Nam/nữ : [Parameters.pGioiTinh]";
             this.Text6.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text3
@@ -515,7 +515,7 @@ namespace InputUtilities.EMR.Reports
             this.Text3.Name = "Text3";
             this.Text3.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text3.SizeF = new System.Drawing.SizeF(210.9722F, 19.44444F);
-            this.Text3.Text = "- Tại số giường:    {?pGiuong}";
+            this.Text3.Text = "- Tại số giường:    [Parameters.pGiuong]";
             this.Text3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text4
@@ -531,7 +531,7 @@ namespace InputUtilities.EMR.Reports
             this.Text4.Name = "Text4";
             this.Text4.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text4.SizeF = new System.Drawing.SizeF(179.8611F, 19.44444F);
-            this.Text4.Text = "Buồng:     {?pBuong}";
+            this.Text4.Text = "Buồng:     [Parameters.pBuong]";
             this.Text4.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // ReportHeaderSection3
@@ -556,7 +556,7 @@ namespace InputUtilities.EMR.Reports
             this.Text9.Name = "Text9";
             this.Text9.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text9.SizeF = new System.Drawing.SizeF(713.8889F, 19.44444F);
-            this.Text9.Text = "- Chẩn đoán: {?pChanDoan}";
+            this.Text9.Text = "- Chẩn đoán: [Parameters.pChanDoan]";
             this.Text9.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Section1

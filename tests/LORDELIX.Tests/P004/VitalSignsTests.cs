@@ -17,13 +17,15 @@ namespace LORDELIX.Tests.P004
     {
         static readonly string Run = DateTime.Now.Ticks.ToString().Substring(8);
 
-        /// <summary>An inpatient stay (room P12, bed 7, file number LT-9) with n vital-sign rows on consecutive days from 1 March.</summary>
+        /// <summary>An inpatient stay (room P12, bed 7, file number LT-9, age 44 registered) with n vital-sign rows on consecutive days from 1 March.</summary>
         static string[] Patient(string tag, int n)
         {
             string mabn = "BN" + tag + Run, maba = "BA" + tag, makb = "KB" + tag;
             TestDb.Exec("INSERT INTO current.dmbenhnhan (mabn, holot, ten, gioitinh) VALUES (:bn, 'Nguyễn Văn', 'An', 1)", new NpgsqlParameter("bn", mabn));
             TestDb.Exec("INSERT INTO current.bnnoitru (mabn, maba, makb, maphong, buong, sogiuong, soluu, namsinh, maicd, kqcdoan, namvien, mabvkb, thangkt, namkt) "
                 + "VALUES (:bn, :ba, :kb, 'P12', 'x', '7', 'LT-9', 1980, 'J18', 'Viêm phổi', 1, '79001', '03', '2024')",
+                new NpgsqlParameter("bn", mabn), new NpgsqlParameter("ba", maba), new NpgsqlParameter("kb", makb));
+            TestDb.Exec("INSERT INTO current.psdangky (mabn, maba, makb, tuoi, dvttuoi) VALUES (:bn, :ba, :kb, 44, 1)",
                 new NpgsqlParameter("bn", mabn), new NpgsqlParameter("ba", maba), new NpgsqlParameter("kb", makb));
             TestDb.Exec("INSERT INTO current.dmnhanvien (manv, holot, ten, taikhoan, trangthai, duockham) VALUES (:nv, 'Trần Thị', 'Bình', :nv, '1', '1')", new NpgsqlParameter("nv", "NV" + tag + Run));
             for (int i = 0; i < n; i++)
@@ -100,6 +102,10 @@ namespace LORDELIX.Tests.P004
             // the header: the hospital and health-department names the control hands over
             Assert.Contains(((string)TestDb.Scalar("SELECT giatri FROM current.system WHERE tents = 'tenbv' LIMIT 1")).ToUpper(), first);
             Assert.Contains(((string)TestDb.Scalar("SELECT giatri FROM current.system WHERE tents = 'tensyt' LIMIT 1")).ToUpper(), second);
+            // and the patient's, on every sheet: name, age and sex, bed and room, diagnosis, file number
+            foreach (string sheet in new[] { first, second })
+                foreach (string said in new[] { "NGUYỄN VĂN AN", "44 Nam/nữ : Nam", "giường: 7", "Buồng: P12", "[J18] Viêm phổi", "Số vào viện: BAP" })
+                    Assert.Contains(said, System.Text.RegularExpressions.Regex.Replace(sheet, " +", " "));
         }
 
         static string PdfText(string pdf)
