@@ -474,6 +474,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
             {
                 case "1": cbTinhTrang.SelectedIndex = 0; break;
                 case "2": cbTinhTrang.SelectedIndex = 1; break;
+                case "": cbTinhTrang.SelectedIndex = -1; break;
             }
         }
 

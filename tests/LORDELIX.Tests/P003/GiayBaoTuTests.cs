@@ -45,6 +45,26 @@ namespace LORDELIX.Tests.P003
         }
 
         [Fact]
+        public void MovingToANoticeWithoutDeathStateClearsTheChoice()
+        {
+            using (var s = Open("0"))
+            {
+                // a second death of the month, whose state nobody has chosen yet
+                TestDb.Exec("INSERT INTO current.dmbenhnhan (mabn, holot, ten, gioitinh) VALUES ('P3BN5', 'Đỗ Văn', 'Hải', 1)");
+                TestDb.Exec("INSERT INTO current.bnnoitru (mabn, maba, so, namvien, ravien, xoa, thangrv, namrv, thangkt, namkt, ngaytv, mabvkb) "
+                    + "VALUES ('P3BN5', 'P3BA5', '13', 1, 3, 0, '03', '2024', '03', '2024', '2024-03-22 10:00', '79001')");
+                TestDb.Exec("UPDATE current.dmthongtingbt SET tinhtrangtv = '1' WHERE mabn = 'P3BN3'");
+                s.Click(b => b.btnXem);
+                var table = (System.Data.DataTable)s.Get<Janus.Windows.GridEX.GridEX>("dgSo").DataSource;
+                var tinhTrang = s.Get<UIComboBox>("cbTinhTrang");
+                s.Form.BindingContext[table].Position = table.Rows.IndexOf(table.Select("mabn = 'P3BN3'")[0]);
+                Assert.Equal("Tại CSKCB", tinhTrang.Text);
+                s.Form.BindingContext[table].Position = table.Rows.IndexOf(table.Select("mabn = 'P3BN5'")[0]);
+                Assert.Equal("", tinhTrang.Text);
+            }
+        }
+
+        [Fact]
         public void SignWithoutSigningServiceStoresTheNoticeAsBase64()
         {
             using (var s = Open("0"))
