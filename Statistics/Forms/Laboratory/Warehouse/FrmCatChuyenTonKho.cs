@@ -76,7 +76,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
                     objPsTonKhoXNAdapter.ChuyenThangSoSach(thanght, namht, thangkc, namkc, taikhoan, tenmay, tacvu, noidung, batDau);
                 else
                     objPsTonKhoXNAdapter.ChuyenThangThucTe(thanght, namht, thangkc, namkc, taikhoan, tenmay, tacvu, noidung, batDau);
-                MsgBoxAdv.Information("Đã chuyển tồn kho tháng " + noidung + ".");
+                MsgBoxAdv.Information("Đã chuyển tồn kho: " + noidung + ".");
             }
             catch (Exception ex)
             {
