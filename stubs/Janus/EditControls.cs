@@ -91,5 +91,10 @@ namespace Janus.Windows.EditControls
         public VisualStyleManager VisualStyleManager { get; set; }
         bool readOnly;
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; Enabled = !value; } }
+
+        // Mono raises no TextChanged when an item is chosen again after SelectedIndex -1 emptied the text
+        string raised = "";
+        protected override void OnTextChanged(EventArgs e) { raised = Text; base.OnTextChanged(e); }
+        protected override void OnSelectedIndexChanged(EventArgs e) { if (Text != raised) OnTextChanged(e); base.OnSelectedIndexChanged(e); }
     }
 }

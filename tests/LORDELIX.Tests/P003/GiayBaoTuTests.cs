@@ -61,6 +61,8 @@ namespace LORDELIX.Tests.P003
                 Assert.Equal("Tại CSKCB", tinhTrang.Text);
                 s.Form.BindingContext[table].Position = table.Rows.IndexOf(table.Select("mabn = 'P3BN5'")[0]);
                 Assert.Equal("", tinhTrang.Text);
+                tinhTrang.SelectedIndex = 0;   // chosen again, it is what Lưu saves
+                Assert.Equal("1", s.Get<EditBox>("txtTinhTrang").Text);
             }
         }
 
