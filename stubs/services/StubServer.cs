@@ -100,8 +100,9 @@ namespace StubServices
 
         static void Main(string[] args)
         {
-            Start(args.Length > 0 ? int.Parse(args[0]) : 0);
-            CobasLink.Start();
+            int port = args.Length > 0 ? int.Parse(args[0]) : DefaultPort;
+            Start(port);
+            CobasLink.Start(port + 1);
             Console.WriteLine("stub services on " + BaseUrl + " (data in " + DataDir + "); Enter or Ctrl+C stops");
             if (Console.IsInputRedirected) Thread.Sleep(Timeout.Infinite); else Console.ReadLine();
         }
