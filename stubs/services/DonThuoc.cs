@@ -1,9 +1,11 @@
 // Stand-in for the national e-prescription portal (setting donthuoc.url in current.system; the code's
 // default is its dev instance): sign-in with the facility's identifier and password, then the
 // prescriptions sent with the token it handed out, kept under DataDir/donthuoc/<ma_don_thuoc>.json.
+// The accounts it knows are DataDir/donthuoc/accounts.json: {"<ma_dinh_danh>": "<password>"}.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 
 namespace StubServices
@@ -18,16 +20,16 @@ namespace StubServices
         [Route("GET", "/donthuoc")]
         public static string Home(StubRequest r)
         {
-            return "{\"service\":\"donthuoc\",\"received\":" + (Directory.Exists(Dir) ? Directory.GetFiles(Dir).Length : 0) + "}";
+            return "{\"service\":\"donthuoc\",\"received\":" + (Directory.Exists(Dir) ? Directory.GetFiles(Dir).Count(f => Path.GetFileName(f) != "accounts.json") : 0) + "}";
         }
 
-        /// <summary>{ma_dinh_danh, password} gives a token for that identifier.</summary>
+        /// <summary>{ma_dinh_danh, password} of a known account gives a token for that identifier.</summary>
         [Route("POST", "/donthuoc/api/auth/login")]
         public static string Login(StubRequest r)
         {
             var body = JObject.Parse(r.Body);
             string id = (string)body["ma_dinh_danh"], pw = (string)body["password"];
-            if (string.IsNullOrEmpty(id) || string.IsNullOrEmpty(pw)) { r.Status = 401; return "{\"message\":\"ma_dinh_danh and password required\"}"; }
+            if (!Account(id, pw)) { r.Status = 401; return "{\"message\":\"ma_dinh_danh or password wrong\"}"; }
             string token = Guid.NewGuid().ToString("N");
             tokens[token] = id;
             return new JObject { ["token"] = token, ["ma_dinh_danh"] = id }.ToString(Newtonsoft.Json.Formatting.None);
@@ -48,6 +50,13 @@ namespace StubServices
             File.WriteAllText(Path.Combine(Dir, ma + ".json"), toa.ToString());
             r.Status = 201;
             return new JObject { ["ma_don_thuoc"] = ma, ["so_thuoc"] = thuoc.Count }.ToString(Newtonsoft.Json.Formatting.None);
+        }
+
+        static bool Account(string id, string password)
+        {
+            string file = Path.Combine(Dir, "accounts.json");
+            if (string.IsNullOrEmpty(id) || password == null || !File.Exists(file)) return false;
+            return (string)JObject.Parse(File.ReadAllText(file))[id] == password;
         }
     }
 }

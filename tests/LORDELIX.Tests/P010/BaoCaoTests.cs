@@ -99,9 +99,11 @@ namespace LORDELIX.Tests.P010
         {
             StubServer.DataDir = Path.Combine(Path.GetTempPath(), "lordelix-stubs-" + Run);
             StubServer.Start();
+            Directory.CreateDirectory(DonThuoc.Dir);
+            File.WriteAllText(Path.Combine(DonThuoc.Dir, "accounts.json"), "{\"CS79001\": \"mk\"}");
             string so = "TOA" + Run, bn = "BT" + Run;
             TestDb.Exec("DELETE FROM current.system WHERE tents LIKE 'donthuoc.%';" +
-                " INSERT INTO current.system (tents, giatri) VALUES ('donthuoc.url', :url), ('donthuoc.taikhoan', 'CS79001'), ('donthuoc.matkhau', 'mk');" +
+                " INSERT INTO current.system (tents, giatri) VALUES ('donthuoc.url', :url), ('donthuoc.taikhoan', 'CS79001'), ('donthuoc.matkhau', 'sai');" +
                 " INSERT INTO current.dmbenhnhan (mabn, holot, ten, gioitinh) VALUES (:bn, 'Nguyễn Văn', 'An', 1);" +
                 " INSERT INTO current.dmthuoc (mahh, tenhh, tenhc, dvt) VALUES (:so, 'Amoxicillin 500mg', 'Amoxicillin', 'Viên');" +
                 " INSERT INTO current.chungtu (sohd, loaixn, noitru, mabn, makh, manv, ngayhd, kqcdoan, kqcdoanp, xoa) VALUES (:so, 'xbb', 0, :bn, 'KB' || :so, 'NV1', CURRENT_DATE, 'Viêm họng', '', 0);" +
@@ -114,8 +116,12 @@ namespace LORDELIX.Tests.P010
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (r.DataBoundItem as DataRowView)?["sohd"].ToString() == so);
                 row.Cells["\u0001select"].Value = true;
                 s.Click("btnGui");
+                // the portal refuses the wrong password: nothing is asked or sent
+                Assert.Empty(s.Boxes);
+                TestDb.Exec("UPDATE current.system SET giatri = 'mk' WHERE tents = 'donthuoc.matkhau'");
+                s.Click("btnGui");
                 Assert.True(Screen.Wait(() => s.Boxes.Contains("200")));
-                JObject toa = JObject.Parse(File.ReadAllText(Directory.GetFiles(Path.Combine(StubServer.DataDir, "donthuoc")).Single()));
+                JObject toa = JObject.Parse(File.ReadAllText(Directory.GetFiles(DonThuoc.Dir).Single(f => Path.GetFileName(f) != "accounts.json")));
                 Assert.Equal("CS79001", (string)toa["ma_dinh_danh_co_so_kham_chua_benh"]);
                 Assert.Equal("Amoxicillin", (string)toa["thong_tin_don_thuoc"][0]["ten_thuoc"]);
                 Assert.Equal("Uống 2 lần/ngày", (string)toa["thong_tin_don_thuoc"][0]["cach_dung"]);
