@@ -58,6 +58,21 @@ namespace LORDELIX.Tests.P001
             }
         }
 
+        /// <summary>The account db/seed.sql gives is in an admin group: "Tồn kho" lets it save the counted stock.</summary>
+        [Fact]
+        public void TheSeedsAdminMaySaveTheCountedStock()
+        {
+            string seed = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "db", "seed.sql"));
+            TestDb.Exec("DELETE FROM current.system; DELETE FROM current.dmnhanvien; DELETE FROM current.dmdonvi; DELETE FROM current.dmphong;" +
+                " DELETE FROM current.cauhinhmay; DELETE FROM current.psndnhom; DELETE FROM current.psquyennhom; DELETE FROM current.dmnhomnd;" +
+                seed.Replace(":'tenmayw'", "@may"), new NpgsqlParameter("may", Environment.MachineName));
+            using (var lab = new Lab().SignIn("admin", "admin").Show())
+            {
+                lab.Click("bcTonKho_Click");
+                Assert.True(Lab.Find<Button>((Form)lab["objFrmTonKho"], "btnLuu").Enabled);
+            }
+        }
+
         /// <summary>Giving up at sign-in closes the program, home page included.</summary>
         [Fact]
         public void GivingUpTheSignInClosesTheProgram()
