@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -122,7 +123,11 @@ namespace LORDELIX.ReportCLS.KetQua.XN
         }
     }
 
-    /// <summary>The standard-form sheet of one type: the results the caller read (dtDichVu).</summary>
+    /// <summary>
+    /// The standard-form sheet of one type: its places (dtCauHinhXN) in the order of thutu, each with the result of the
+    /// test placed there (macls, or macls37 of circular 37), empty when that test has none; then the results the caller
+    /// read (dtDichVu) whose test has no place.
+    /// </summary>
     public class FrmRptPhieuXNChuan : FrmRptXN
     {
         protected readonly DateTime ngaythuchien;
@@ -134,7 +139,40 @@ namespace LORDELIX.ReportCLS.KetQua.XN
 
         protected override DataTable KetQua()
         {
-            return dtDichVu ?? base.KetQua();
+            if (dtCauHinhXN == null) return dtDichVu ?? base.KetQua();
+            // The visit's results of the tests placed on this type's sheet.
+            DataTable ketqua = KetQuaBN.GetKetQuaPhieuChuan(Mabn, Makb, NVThucHien, Ngaychidinh, "maloai = '" + Maloai.Replace("'", "''") + "'", Thangkt, Namkt);
+            DataTable phieu = ketqua.Clone();
+            var daXep = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (DataRow vitri in dtCauHinhXN.Select("", "thutu"))
+            {
+                string macls = vitri["macls"].ToString(), macls37 = vitri["macls37"].ToString();
+                if (macls == "" && macls37 == "") continue;
+                daXep.Add(macls);
+                daXep.Add(macls37);
+                DataRow kq = ketqua.AsEnumerable().FirstOrDefault(r => macls != "" && string.Equals(r["macls"].ToString(), macls, StringComparison.OrdinalIgnoreCase))
+                    ?? ketqua.AsEnumerable().FirstOrDefault(r => macls37 != "" && string.Equals(r["macls"].ToString(), macls37, StringComparison.OrdinalIgnoreCase));
+                DataRow dong = phieu.NewRow();
+                if (kq != null)
+                    dong.ItemArray = kq.ItemArray;
+                else
+                {
+                    dong["macls"] = macls != "" ? macls : macls37;
+                    dong["tencls"] = macls != "" ? vitri["tencls"] : vitri["tencls37"];
+                    dong["tenloai"] = ketqua.Rows.Count > 0 ? ketqua.Rows[0]["tenloai"] : "";
+                }
+                phieu.Rows.Add(dong);
+            }
+            if (dtDichVu != null && dtDichVu.Columns.Contains("macls"))
+                foreach (DataRow r in dtDichVu.Rows)
+                {
+                    if (daXep.Contains(r["macls"].ToString())) continue;
+                    DataRow dong = phieu.NewRow();
+                    foreach (DataColumn c in phieu.Columns)
+                        if (dtDichVu.Columns.Contains(c.ColumnName)) dong[c.ColumnName] = r[c.ColumnName];
+                    phieu.Rows.Add(dong);
+                }
+            return phieu;
         }
     }
 

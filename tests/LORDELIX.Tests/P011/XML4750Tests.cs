@@ -123,6 +123,34 @@ namespace LORDELIX.Tests.P011
             Assert.Contains("**PHIÊN BẢN KHÔNG HỖ TRỢ**", text);
         }
 
+        /// <summary>The standard sheet of a type, opened as HOSO opens it, prints the type's places in their order, each with its test's result.</summary>
+        [Fact]
+        public void StandardSheetPrintsEachPlaceWithItsResultInPlaceOrder()
+        {
+            TestDb.Exec("DELETE FROM current.psmotaxn WHERE mabn = 'T011'; DELETE FROM current.dmcls WHERE macls IN ('T11C', 'T11D'); DELETE FROM current.cauhinhxn WHERE maloai = 'T11H';" +
+                " INSERT INTO current.dmcls (macls, tencls, maloai, kho, dvt, trisobt, stt) VALUES ('T11C', 'Hồng cầu', 'T11H', 'XN', 'T/l', '3.8 - 5.5', 1), ('T11D', 'Bạch cầu', 'T11H', 'XN', 'G/l', '4 - 10', 2);" +
+                " INSERT INTO current.cauhinhxn (maloai, thutu, macls, macls37) VALUES ('T11H', 1, 'T11D', ''), ('T11H', 2, 'T11C', '');" +
+                " INSERT INTO current.psmotaxn (mabn, makb, macls, ngaykcb, ngayxn, ketqua, nvthuchien) VALUES ('T011', 'KB12', 'T11C', @d, @d, '4.61', 'NV11'), ('T011', 'KB12', 'T11D', @d, @d, '7.25', 'NV11')",
+                new NpgsqlParameter("d", D));
+            string mabv = LibraryApp.ClsThamSo.MaBVBH, viewed = null;
+            var form = new LORDELIX.ReportCLS.KetQua.XN.FrmRptPhieuXNChuan("SỞ Y TẾ THỬ", "BỆNH VIỆN THỬ", "", mabv, D)
+            {
+                Maloai = "T11H", Mabn = "T011", Makb = "KB12", Maba = "", Ngaychidinh = D, CamIn = true,
+                dtCauHinhXN = new LORDELIX.BLLCLS.CauHinhXN(mabv).GetDataBy("T11H"), dtDichVu = new DataTable()
+            };
+            Ui.Run(() => form.ShowDialog(), f =>
+            {
+                if (f is OTH.XForms.Common.XFrmPdfViewer v) viewed = v.FilePath;
+                return true;
+            });
+
+            string[] lines = Ui.PdfText(viewed).Split('\n');
+            int bachCau = Array.FindIndex(lines, l => l.Contains("Bạch cầu")), hongCau = Array.FindIndex(lines, l => l.Contains("Hồng cầu"));
+            Assert.True(bachCau >= 0 && bachCau < hongCau, "Bạch cầu (place 1) before Hồng cầu (place 2)");
+            Assert.Contains("7.25", lines[bachCau]);
+            Assert.Contains("4.61", lines[hongCau]);
+        }
+
         [Fact]
         public void PatientFlowRowIsNumberedPerRoomAndUpdated()
         {
