@@ -123,14 +123,14 @@ namespace LORDELIX.Tests.P011
             Assert.Contains("**PHIÊN BẢN KHÔNG HỖ TRỢ**", text);
         }
 
-        /// <summary>The standard sheet of a type, opened as HOSO opens it, prints the type's places in their order, each with its test's result.</summary>
+        /// <summary>The standard sheet of a type, opened as HOSO opens it, prints the type's places in their order, each with its test's result and abnormal mark.</summary>
         [Fact]
         public void StandardSheetPrintsEachPlaceWithItsResultInPlaceOrder()
         {
             TestDb.Exec("DELETE FROM current.psmotaxn WHERE mabn = 'T011'; DELETE FROM current.dmcls WHERE macls IN ('T11C', 'T11D'); DELETE FROM current.cauhinhxn WHERE maloai = 'T11H';" +
                 " INSERT INTO current.dmcls (macls, tencls, maloai, kho, dvt, trisobt, stt) VALUES ('T11C', 'Hồng cầu', 'T11H', 'XN', 'T/l', '3.8 - 5.5', 1), ('T11D', 'Bạch cầu', 'T11H', 'XN', 'G/l', '4 - 10', 2);" +
                 " INSERT INTO current.cauhinhxn (maloai, thutu, macls, macls37) VALUES ('T11H', 1, 'T11D', ''), ('T11H', 2, 'T11C', '');" +
-                " INSERT INTO current.psmotaxn (mabn, makb, macls, ngaykcb, ngayxn, ketqua, nvthuchien) VALUES ('T011', 'KB12', 'T11C', @d, @d, '4.61', 'NV11'), ('T011', 'KB12', 'T11D', @d, @d, '7.25', 'NV11')",
+                " INSERT INTO current.psmotaxn (mabn, makb, macls, ngaykcb, ngayxn, ketqua, batthuong, nvthuchien) VALUES ('T011', 'KB12', 'T11C', @d, @d, '4.61', 0, 'NV11'), ('T011', 'KB12', 'T11D', @d, @d, '12.5', 1, 'NV11')",
                 new NpgsqlParameter("d", D));
             string mabv = LibraryApp.ClsThamSo.MaBVBH, viewed = null;
             var form = new LORDELIX.ReportCLS.KetQua.XN.FrmRptPhieuXNChuan("SỞ Y TẾ THỬ", "BỆNH VIỆN THỬ", "", mabv, D)
@@ -147,7 +147,8 @@ namespace LORDELIX.Tests.P011
             string[] lines = Ui.PdfText(viewed).Split('\n');
             int bachCau = Array.FindIndex(lines, l => l.Contains("Bạch cầu")), hongCau = Array.FindIndex(lines, l => l.Contains("Hồng cầu"));
             Assert.True(bachCau >= 0 && bachCau < hongCau, "Bạch cầu (place 1) before Hồng cầu (place 2)");
-            Assert.Contains("7.25", lines[bachCau]);
+            Assert.Matches(@"12\.5 +\*", lines[bachCau]);   // abnormal
+            Assert.DoesNotContain("*", lines[hongCau].Replace("4.61", ""));
             Assert.Contains("4.61", lines[hongCau]);
         }
 

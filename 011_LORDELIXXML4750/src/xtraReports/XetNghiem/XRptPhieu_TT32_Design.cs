@@ -134,7 +134,7 @@ namespace LORDELIX.XML4750.xtraReports.XetNghiem
         }
     }
 
-    /// <summary>The general result sheet: the patient, then one line per result of the table kqxetnghiem.</summary>
+    /// <summary>The general result sheet: the patient, then one line per result of the table kqxetnghiem (* marks an abnormal one).</summary>
     public class XRptPhieuXNChung_TT32_Design : XRptDesign
     {
         public XRptPhieuXNChung_TT32_Design()
@@ -166,7 +166,8 @@ namespace LORDELIX.XML4750.xtraReports.XetNghiem
             ReportHeader.HeightF = y + 22;
 
             Field(Detail, 0, 0, 320, "tencls");
-            Field(Detail, 320, 0, 150, "ketqua", "{0}", 10F, true);
+            Field(Detail, 320, 0, 135, "ketqua", "{0}", 10F, true);
+            Field(Detail, 455, 0, 15, "batthuong", "{0:*;*;#}", 10F, true);   // the abnormal mark
             Field(Detail, 470, 0, 170, "trisobt");
             Field(Detail, 640, 0, W - 640, "dvt");
             Detail.HeightF = 20;
