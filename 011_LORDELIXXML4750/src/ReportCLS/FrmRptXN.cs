@@ -144,14 +144,15 @@ namespace LORDELIX.ReportCLS.KetQua.XN
             DataTable ketqua = KetQuaBN.GetKetQuaPhieuChuan(Mabn, Makb, NVThucHien, Ngaychidinh, "maloai = '" + Maloai.Replace("'", "''") + "'", Thangkt, Namkt);
             DataTable phieu = ketqua.Clone();
             var daXep = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            Func<string, DataRow> ketQuaCua = ma => ma == "" ? null
+                : ketqua.AsEnumerable().FirstOrDefault(r => string.Equals(r["macls"].ToString(), ma, StringComparison.OrdinalIgnoreCase));
             foreach (DataRow vitri in dtCauHinhXN.Select("", "thutu"))
             {
                 string macls = vitri["macls"].ToString(), macls37 = vitri["macls37"].ToString();
                 if (macls == "" && macls37 == "") continue;
                 daXep.Add(macls);
                 daXep.Add(macls37);
-                DataRow kq = ketqua.AsEnumerable().FirstOrDefault(r => macls != "" && string.Equals(r["macls"].ToString(), macls, StringComparison.OrdinalIgnoreCase))
-                    ?? ketqua.AsEnumerable().FirstOrDefault(r => macls37 != "" && string.Equals(r["macls"].ToString(), macls37, StringComparison.OrdinalIgnoreCase));
+                DataRow kq = ketQuaCua(macls) ?? ketQuaCua(macls37);
                 DataRow dong = phieu.NewRow();
                 if (kq != null)
                     dong.ItemArray = kq.ItemArray;
