@@ -21,6 +21,7 @@ namespace StubServices
     {
         public static readonly int DefaultPort = StubServer.DefaultPort + 1;
         static TcpListener listener;
+        static int listening;
         static string folderIn, folderOut;
 
         static string Dir { get { var d = Path.Combine(StubServer.DataDir, "cobas"); Directory.CreateDirectory(d); return d; } }
@@ -28,7 +29,8 @@ namespace StubServices
         public static void Start(int port = 0)
         {
             if (listener != null) return;
-            listener = new TcpListener(IPAddress.Loopback, port == 0 ? DefaultPort : port);
+            listening = port == 0 ? DefaultPort : port;
+            listener = new TcpListener(IPAddress.Loopback, listening);
             listener.Start();
             new Thread(Loop) { IsBackground = true }.Start();
         }
@@ -122,7 +124,7 @@ namespace StubServices
             lock (typeof(CobasLink))
                 File.AppendAllText(Path.Combine(Dir, "values.txt"), r.Body.Replace("\r", "").TrimEnd('\n') + "\n");
             r.ContentType = "text/plain; charset=utf-8";
-            return "port " + DefaultPort;
+            return "port " + listening;
         }
 
         /// <summary>Starts answering the order files of folder "in" into folder "out".</summary>
