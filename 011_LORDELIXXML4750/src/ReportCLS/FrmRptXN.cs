@@ -55,6 +55,12 @@ namespace LORDELIX.ReportCLS.KetQua.XN
             return dt.DefaultView.ToTable();
         }
 
+        /// <summary>The time of the results this sheet prints; none: the visit row's ngayxn.</summary>
+        protected virtual DateTime? NgayKetQua
+        {
+            get { return null; }
+        }
+
         protected virtual string TenPhieu(DataTable ketqua)
         {
             return ketqua.Rows.Count > 0 && ketqua.Columns.Contains("tenloai") ? ketqua.Rows[0]["tenloai"].ToString().ToUpper() : "";
@@ -68,6 +74,8 @@ namespace LORDELIX.ReportCLS.KetQua.XN
             var rpt = new XRptPhieuXNChung_TT32_Design();
             DataRow bn = new LORDELIX.BLLCLS.PsKhamXN(mabv).GetXetNghiem(Mabn, Makb, Ngaychidinh, Thangkt, Namkt, BsChiDinh ?? "");
             Func<string, string> col = c => bn != null && bn.Table.Columns.Contains(c) ? bn[c]?.ToString() ?? "" : "";
+            const string ngayGio = "HH 'giờ' mm 'phút, ngày' dd 'tháng' MM 'năm' yyyy";
+            DateTime? ngayKetQua = NgayKetQua ?? (col("ngayxn") != "" ? Convert.ToDateTime(bn["ngayxn"]) : (DateTime?)null);
             Set(rpt, "tensyt", tensyt);
             Set(rpt, "tenbv", tenbv);
             Set(rpt, "title", "PHIẾU KẾT QUẢ XÉT NGHIỆM");
@@ -84,9 +92,11 @@ namespace LORDELIX.ReportCLS.KetQua.XN
             Set(rpt, "buong", col("buong"));
             Set(rpt, "giuong", col("giuong"));
             Set(rpt, "chandoan", col("kqcdoan"));
-            Set(rpt, "ngaythangcd", Ngaychidinh.ToString("HH 'giờ' mm 'phút, ngày' dd 'tháng' MM 'năm' yyyy"));
+            Set(rpt, "ngaythangcd", Ngaychidinh.ToString(ngayGio));
+            Set(rpt, "ngaythangkq", ngayKetQua?.ToString(ngayGio) ?? "");
             Set(rpt, "tenbschidinh", col("tenbschidinh"));
-            Set(rpt, "tenbsxn", NVThucHien != "" ? NVThucHien : col("tenbsxn"));
+            // The performer's name: the staff member of code NVThucHien, else the visit row's.
+            Set(rpt, "tenbsxn", NVThucHien != "" ? new LORDELIX.BLLCLS.NhanVien().GetHoTen(NVThucHien) : col("tenbsxn"));
             Set(rpt, "tieudexn", "NGƯỜI THỰC HIỆN");
             Set(rpt, "ngayin", LibraryApp.ClsOtherMethods.GetDateTimeSystem().ToString("dd/MM/yyyy HH:mm"));
             var data = new DataSet();
@@ -108,7 +118,7 @@ namespace LORDELIX.ReportCLS.KetQua.XN
         }
     }
 
-    /// <summary>The general sheet of one type; PhieuChuan 1 prints the type's standard-form tests on it.</summary>
+    /// <summary>The general sheet of one type; PhieuChuan 1 prints the type's results whose test has no place (cauhinhxn).</summary>
     public class FrmRptPhieuXN : FrmRptXN
     {
         public decimal PhieuChuan { get; set; }
@@ -118,15 +128,24 @@ namespace LORDELIX.ReportCLS.KetQua.XN
         protected override DataTable KetQua()
         {
             if (PhieuChuan == 1)
-                return KetQuaBN.GetKetQuaPhieuChuan(Mabn, Makb, NVThucHien, Ngaychidinh, "maloai = '" + Maloai.Replace("'", "''") + "'", Thangkt, Namkt);
+            {
+                // The visit's results with no place (what HOSO's second pass read), of this type; their rows of the
+                // type's query, which carry the unit and the abnormal mark.
+                var khongXep = new HashSet<string>(KetQuaBN.GetKetQuaPhieuChuan(Mabn, Makb, "", Ngaychidinh, "", "", "").AsEnumerable()
+                    .Where(r => r["maloai"].ToString() == Maloai).Select(r => r["macls"].ToString()), StringComparer.OrdinalIgnoreCase);
+                DataTable ketqua = base.KetQua(), phieu = ketqua.Clone();
+                foreach (DataRow r in ketqua.Rows)
+                    if (khongXep.Contains(r["macls"].ToString())) phieu.ImportRow(r);
+                return phieu;
+            }
             return base.KetQua();
         }
     }
 
     /// <summary>
     /// The standard-form sheet of one type: its places (dtCauHinhXN) in the order of thutu, each with the result of the
-    /// test placed there (macls, or macls37 of circular 37), empty when that test has none; then the results the caller
-    /// read (dtDichVu) whose test has no place.
+    /// test placed there (macls, or macls37 of circular 37), empty when that test has none. A test with no place is
+    /// left to the type's general sheet (FrmRptPhieuXN, PhieuChuan 1), so it prints once.
     /// </summary>
     public class FrmRptPhieuXNChuan : FrmRptXN
     {
@@ -137,21 +156,23 @@ namespace LORDELIX.ReportCLS.KetQua.XN
             this.ngaythuchien = ngaythuchien;
         }
 
+        protected override DateTime? NgayKetQua
+        {
+            get { return ngaythuchien; }
+        }
+
         protected override DataTable KetQua()
         {
             if (dtCauHinhXN == null) return dtDichVu ?? base.KetQua();
             // The visit's results of the tests placed on this type's sheet.
             DataTable ketqua = KetQuaBN.GetKetQuaPhieuChuan(Mabn, Makb, NVThucHien, Ngaychidinh, "maloai = '" + Maloai.Replace("'", "''") + "'", Thangkt, Namkt);
             DataTable phieu = ketqua.Clone();
-            var daXep = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             Func<string, DataRow> ketQuaCua = ma => ma == "" ? null
                 : ketqua.AsEnumerable().FirstOrDefault(r => string.Equals(r["macls"].ToString(), ma, StringComparison.OrdinalIgnoreCase));
             foreach (DataRow vitri in dtCauHinhXN.Select("", "thutu"))
             {
                 string macls = vitri["macls"].ToString(), macls37 = vitri["macls37"].ToString();
                 if (macls == "" && macls37 == "") continue;
-                daXep.Add(macls);
-                daXep.Add(macls37);
                 DataRow kq = ketQuaCua(macls) ?? ketQuaCua(macls37);
                 DataRow dong = phieu.NewRow();
                 if (kq != null)
@@ -164,15 +185,6 @@ namespace LORDELIX.ReportCLS.KetQua.XN
                 }
                 phieu.Rows.Add(dong);
             }
-            if (dtDichVu != null && dtDichVu.Columns.Contains("macls"))
-                foreach (DataRow r in dtDichVu.Rows)
-                {
-                    if (daXep.Contains(r["macls"].ToString())) continue;
-                    DataRow dong = phieu.NewRow();
-                    foreach (DataColumn c in phieu.Columns)
-                        if (dtDichVu.Columns.Contains(c.ColumnName)) dong[c.ColumnName] = r[c.ColumnName];
-                    phieu.Rows.Add(dong);
-                }
             return phieu;
         }
     }

@@ -123,20 +123,32 @@ namespace LORDELIX.Tests.P011
             Assert.Contains("**PHIÊN BẢN KHÔNG HỖ TRỢ**", text);
         }
 
-        /// <summary>The standard sheet of a type, opened as HOSO opens it, prints the type's places in their order, each with its test's result and abnormal mark.</summary>
+        /// <summary>
+        /// The standard sheet of a type, opened as HOSO opens it, prints the type's places in their order, each with its test's
+        /// result and abnormal mark; the type's result with no place prints once, on the general sheet of HOSO's second pass.
+        /// Both footers carry the performer's name and the time of the results.
+        /// </summary>
         [Fact]
         public void StandardSheetPrintsEachPlaceWithItsResultInPlaceOrder()
         {
-            TestDb.Exec("DELETE FROM current.psmotaxn WHERE mabn = 'T011'; DELETE FROM current.dmcls WHERE macls IN ('T11C', 'T11D'); DELETE FROM current.cauhinhxn WHERE maloai = 'T11H';" +
-                " INSERT INTO current.dmcls (macls, tencls, maloai, kho, dvt, trisobt, stt) VALUES ('T11C', 'Hồng cầu', 'T11H', 'XN', 'T/l', '3.8 - 5.5', 1), ('T11D', 'Bạch cầu', 'T11H', 'XN', 'G/l', '4 - 10', 2);" +
+            TestDb.Exec("DELETE FROM current.psmotaxn WHERE mabn = 'T011'; DELETE FROM current.pskhamxn WHERE mabn = 'T011'; DELETE FROM current.dmcls WHERE macls IN ('T11C', 'T11D', 'T11E'); DELETE FROM current.cauhinhxn WHERE maloai = 'T11H';" +
+                " DELETE FROM current.dmloaicls WHERE maloai = 'T11H'; INSERT INTO current.dmloaicls (maloai, tenloai, stt, kho) VALUES ('T11H', 'Huyết học', 2, 'XN');" +
+                " DELETE FROM current.dmnhanvien WHERE manv = 'NV11'; INSERT INTO current.dmnhanvien (manv, holot, ten, taikhoan) VALUES ('NV11', 'Trần', 'An', 'bs11');" +
+                " INSERT INTO current.dmcls (macls, tencls, maloai, kho, dvt, trisobt, stt) VALUES ('T11C', 'Hồng cầu', 'T11H', 'XN', 'T/l', '3.8 - 5.5', 1), ('T11D', 'Bạch cầu', 'T11H', 'XN', 'G/l', '4 - 10', 2), ('T11E', 'Huyết sắc tố', 'T11H', 'XN', 'g/l', '120 - 160', 3);" +
                 " INSERT INTO current.cauhinhxn (maloai, thutu, macls, macls37) VALUES ('T11H', 1, 'T11D', ''), ('T11H', 2, 'T11C', '');" +
-                " INSERT INTO current.psmotaxn (mabn, makb, macls, ngaykcb, ngayxn, ketqua, batthuong, nvthuchien) VALUES ('T011', 'KB12', 'T11C', @d, @d, '4.61', 0, 'NV11'), ('T011', 'KB12', 'T11D', @d, @d, '12.5', 1, 'NV11')",
-                new NpgsqlParameter("d", D));
+                " INSERT INTO current.psmotaxn (mabn, makb, macls, ngaykcb, ngayxn, ketqua, batthuong, nvthuchien) VALUES ('T011', 'KB12', 'T11C', @d, @x, '4.61', 0, 'NV11'), ('T011', 'KB12', 'T11D', @d, @x, '12.5', 1, 'NV11'), ('T011', 'KB12', 'T11E', @d, @x, '98', 1, 'NV11')",
+                new NpgsqlParameter("d", D), new NpgsqlParameter("x", D.AddHours(2)));
             string mabv = LibraryApp.ClsThamSo.MaBVBH, viewed = null;
-            var form = new LORDELIX.ReportCLS.KetQua.XN.FrmRptPhieuXNChuan("SỞ Y TẾ THỬ", "BỆNH VIỆN THỬ", "", mabv, D)
+            // HOSO hands the standard sheet the type's results, the unplaced one too.
+            var dichVu = new DataTable();
+            dichVu.Columns.Add("macls");
+            dichVu.Columns.Add("tencls");
+            dichVu.Columns.Add("ketqua");
+            dichVu.Rows.Add("T11E", "Huyết sắc tố", "98");
+            var form = new LORDELIX.ReportCLS.KetQua.XN.FrmRptPhieuXNChuan("SỞ Y TẾ THỬ", "BỆNH VIỆN THỬ", "", mabv, D.AddHours(2))
             {
-                Maloai = "T11H", Mabn = "T011", Makb = "KB12", Maba = "", Ngaychidinh = D, CamIn = true,
-                dtCauHinhXN = new LORDELIX.BLLCLS.CauHinhXN(mabv).GetDataBy("T11H"), dtDichVu = new DataTable()
+                Maloai = "T11H", Mabn = "T011", Makb = "KB12", Maba = "", Ngaychidinh = D, CamIn = true, NVThucHien = "NV11",
+                dtCauHinhXN = new LORDELIX.BLLCLS.CauHinhXN(mabv).GetDataBy("T11H"), dtDichVu = dichVu
             };
             Ui.Run(() => form.ShowDialog(), f =>
             {
@@ -144,12 +156,36 @@ namespace LORDELIX.Tests.P011
                 return true;
             });
 
-            string[] lines = Ui.PdfText(viewed).Split('\n');
+            string text = Ui.PdfText(viewed);
+            string[] lines = text.Split('\n');
             int bachCau = Array.FindIndex(lines, l => l.Contains("Bạch cầu")), hongCau = Array.FindIndex(lines, l => l.Contains("Hồng cầu"));
             Assert.True(bachCau >= 0 && bachCau < hongCau, "Bạch cầu (place 1) before Hồng cầu (place 2)");
             Assert.Matches(@"12\.5 +\*", lines[bachCau]);   // abnormal
             Assert.DoesNotContain("*", lines[hongCau].Replace("4.61", ""));
             Assert.Contains("4.61", lines[hongCau]);
+            Assert.DoesNotContain("Huyết sắc tố", text);   // no place: the second sheet's
+            Assert.Contains("Kết quả lúc: 11 giờ 15 phút, ngày 03 tháng 06 năm 2024", text);
+            Assert.Contains("Trần An", text);
+            Assert.DoesNotContain("NV11", text);
+
+            // HOSO's second pass: the type's general sheet with PhieuChuan 1 prints the unplaced result alone.
+            var second = new LORDELIX.ReportCLS.KetQua.XN.FrmRptPhieuXN("SỞ Y TẾ THỬ", "BỆNH VIỆN THỬ", "", mabv)
+            {
+                Maloai = "T11H", Mabn = "T011", Makb = "KB12", Maba = "", Ngaychidinh = D, CamIn = true, NVThucHien = "NV11", PhieuChuan = 1, Thangkt = "", Namkt = ""
+            };
+            viewed = null;
+            Ui.Run(() => second.ShowDialog(), f =>
+            {
+                if (f is OTH.XForms.Common.XFrmPdfViewer v) viewed = v.FilePath;
+                return true;
+            });
+            text = Ui.PdfText(viewed);
+            Assert.Matches(@"Huyết sắc tố +98 +\*", text);
+            Assert.DoesNotContain("Bạch cầu", text);
+            Assert.DoesNotContain("Hồng cầu", text);
+            Assert.Contains("Kết quả lúc: 11 giờ 15 phút, ngày 03 tháng 06 năm 2024", text);
+            Assert.Contains("Trần An", text);
+            Assert.DoesNotContain("NV11", text);
         }
 
         [Fact]
