@@ -69,8 +69,8 @@ namespace Statistics.Forms.Laboratory
             return p;
         }
 
-        /// <summary>A label showing a parameter, or a fixed text.</summary>
-        private static XRLabel Lbl(Parameter p, string text, float x, float y, float w, float h, bool bold, float size, TextAlignment align)
+        /// <summary>A label showing a parameter, or a fixed text (also the store's print, RptKho).</summary>
+        internal static XRLabel Lbl(Parameter p, string text, float x, float y, float w, float h, bool bold, float size, TextAlignment align)
         {
             var l = new XRLabel
             {
@@ -81,8 +81,8 @@ namespace Statistics.Forms.Laboratory
             return l;
         }
 
-        /// <summary>One row of cells, as wide as the grid's columns are: their captions, or their fields bound.</summary>
-        private static XRTable Table(IList<DataGridViewColumn> cols, float w, float total, bool captions)
+        /// <summary>One row of cells, as wide as the grid's columns are: their captions, or their fields bound (also RptKho's).</summary>
+        internal static XRTable Table(IList<DataGridViewColumn> cols, float w, float total, bool captions)
         {
             var table = new XRTable { LocationFloat = new PointFloat(0, 0), SizeF = new SizeF(w, captions ? 30 : 20), Borders = BorderSide.All };
             var row = new XRTableRow();
