@@ -1092,17 +1092,26 @@ namespace LORDELIX.Laboratory.Forms
                         if (endPoint.GetLength(0) == 2)
                         {
                             ClsCauHinhMay.ClientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                            var ipAdd = IPAddress.Parse(endPoint[0]);
-                            // Prefixing "0" lets an empty port part parse as 0 instead of
-                            // throwing; "8080" becomes "08080", which is still 8080. A non-numeric
-                            // port or an unparsable address still throws, and nothing here catches
-                            // it.
-                            var port = int.Parse("0" + endPoint[1]);
-                            var remoteEP = new IPEndPoint(ipAdd, port);
-                            // The connect is asynchronous; OnConnect runs later on a thread-pool
-                            // thread, so sign-in continues whether or not the analyser server is
-                            // reachable.
-                            ClsCauHinhMay.ClientSocket.BeginConnect(remoteEP, OnConnect, null);
+                            try
+                            {
+                                var ipAdd = IPAddress.Parse(endPoint[0]);
+                                // Prefixing "0" lets an empty port part parse as 0 instead of
+                                // throwing; "8080" becomes "08080", which is still 8080. A non-numeric
+                                // port or an unparsable address still throws; the error is shown
+                                // and the socket is closed.
+                                var port = int.Parse("0" + endPoint[1]);
+                                var remoteEP = new IPEndPoint(ipAdd, port);
+                                // The connect is asynchronous; OnConnect runs later on a thread-pool
+                                // thread, so sign-in continues whether or not the analyser server is
+                                // reachable.
+                                ClsCauHinhMay.ClientSocket.BeginConnect(remoteEP, OnConnect, null);
+                            }
+                            catch (Exception ex)
+                            {
+                                ClsCauHinhMay.ClientSocket.Close();
+                                ClsCauHinhMay.ClientSocket = null;
+                                MsgBoxAdv.Error("Giá trị tham số [xn.ip_port_cobas] không hợp lệ!\nVui lòng kiểm tra lại.", ex);
+                            }
                         }
                         else
                         {
