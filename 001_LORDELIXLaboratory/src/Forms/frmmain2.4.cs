@@ -190,14 +190,23 @@ namespace LORDELIX.Laboratory.Forms
                         // not reconnect while it is non-null.
                         if (ClsCauHinhMay.ClientSocket == null)
                         {
+                            System.Net.IPEndPoint serverEndPoint;
+                            try
+                            {
+                                System.Net.IPAddress m_IP = System.Net.IPAddress.Parse(v_array[0] + "");
+                                // The leading "0" makes an empty port parse as 0. For example, "5000"
+                                // becomes "05000", which is 5000, and "" becomes "0".
+                                int m_Port = int.Parse("0" + (v_array[1] + ""));
+                                serverEndPoint = new System.Net.IPEndPoint(m_IP, m_Port);
+                            }
+                            catch
+                            {
+                                MsgBoxAdv.Warning("Giá trị tham số [xn.layketqua] không hợp lệ!" + "\n" + "Vui lòng kiểm tra lại.");
+                                return;
+                            }
+
                             //Khởi tạo kết nối socket
                             ClsCauHinhMay.ClientSocket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
-
-                            System.Net.IPAddress m_IP = System.Net.IPAddress.Parse(v_array[0] + "");
-                            // The leading "0" makes an empty port parse as 0. For example, "5000"
-                            // becomes "05000", which is 5000, and "" becomes "0".
-                            int m_Port = int.Parse("0" + (v_array[1] + ""));
-                            System.Net.IPEndPoint serverEndPoint = new System.Net.IPEndPoint(m_IP, m_Port);
                             // The connection is made asynchronously. OnConnect runs on a
                             // thread-pool thread, so the form opens without waiting for the
                             // connection.
