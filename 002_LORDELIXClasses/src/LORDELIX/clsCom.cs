@@ -96,9 +96,9 @@ namespace LORDELIX
             {
                 // Replace handles non-overlapping pairs only, so it is repeated until no pair is
                 // left. For example ",,,," becomes ",," after one pass and "," after the next.
-                while (pChuoi.Trim().Length > 0 && pChuoi.Trim().Contains(",,"))
+                while (pChuoi.Trim().Length > 0 && (pChuoi.Trim().Contains(",,") || pChuoi.Contains(" ,")))
                 {
-                    pChuoi = pChuoi.Replace(",,", ",");
+                    pChuoi = pChuoi.Replace(" ,", ",").Replace(",,", ",");
                 }
                 // After collapsing, at most one leading comma remains. For example ",a,,b,"
                 // becomes ",a,b," and then "a,b,".
