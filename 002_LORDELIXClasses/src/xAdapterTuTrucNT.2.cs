@@ -38,7 +38,7 @@ namespace LORDELIX.Classes
             NpgsqlCommand cmd = new NpgsqlCommand(sql, this.Conn, pTrans);
             cmd.Parameters.AddWithValue("nhanct", pNhanCT);
             cmd.Parameters.AddWithValue("dain", pDaIn);
-            cmd.Parameters.AddWithValue("userin", pUserNhan ?? "");
+            cmd.Parameters.AddWithValue("userin", pNhanCT == 0 ? "" : (pUserNhan ?? ""));
             cmd.Parameters.AddWithValue("sohd", (pSoHD ?? "").Trim());
             cmd.Parameters.AddWithValue("loaixn", pLoaiXN ?? "");
             cmd.Parameters.AddWithValue("makh", pMaKhoTuTruc ?? "");
