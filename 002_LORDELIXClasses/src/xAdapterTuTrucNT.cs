@@ -240,7 +240,7 @@ namespace LORDELIX.Classes
                     // that case AddTonKhoTuTruc is called instead of the update.
                     if (KiemTraLo(mahh, giavat, giaban, giabhyt, handung, pmatutruc, pthangkt, pnamkt))
                     {
-                        CNTonKhoNhanCT(psohd, mahh, giavat, giaban, handung, soluong, pmatutruc, pthangkt, pnamkt, trans);
+                        CNTonKhoNhanCT(psohd, mahh, giavat, giaban, giabhyt, handung, soluong, pmatutruc, pthangkt, pnamkt, trans);
                     }
                     else
                     {
@@ -299,7 +299,7 @@ namespace LORDELIX.Classes
 
                     // No lot check is made on return. A line with no matching stock row is skipped
                     // without error, because an UPDATE that matches nothing affects zero rows.
-                    CNTonKhoTraCT(psohd, mahh, giavat, giaban, handung, soluong, pmatutruc, pthangkt, pnamkt, trans);
+                    CNTonKhoTraCT(psohd, mahh, giavat, giaban, giabhyt, handung, soluong, pmatutruc, pthangkt, pnamkt, trans);
                 }
 
                 // The same status routine as in receiving is called, with the flags set to 0 and
@@ -365,7 +365,7 @@ namespace LORDELIX.Classes
             return ret;
         }
 
-        public void CNTonKhoNhanCT(string pSoHD, string pMahh, object pGiaVat, object pGiaXuat, string pHandung, object pSoLuong, string pMaKhoTuTruc, string pthangkt, string pnamkt, NpgsqlTransaction pTrans)
+        public void CNTonKhoNhanCT(string pSoHD, string pMahh, object pGiaVat, object pGiaXuat, object pGiaBhyt, string pHandung, object pSoLuong, string pMaKhoTuTruc, string pthangkt, string pnamkt, NpgsqlTransaction pTrans)
         {
             string sql = "";
             // mahh and madv are compared in upper case on both sides, so the lookup ignores case.
@@ -375,6 +375,8 @@ namespace LORDELIX.Classes
                    "   toncuoi     =  coalesce(toncuoi,0) + (:soluong) where upper(mahh)  = :mahh " +
                    "   and giavat       =  :giavat " +
                    "   and giaxuat      =  :giaxuat " +
+                   "   and giabhyt      =  :giabhyt " +
+                   "   and coalesce(khocp,'') = '' " +
                    "   and coalesce(handung,'') = :handung " +
                    "   and thangkt = :thangkt " +
                    "   and namkt   = :namkt " +
@@ -391,6 +393,7 @@ namespace LORDELIX.Classes
             v.Parameters.AddWithValue("mahh", pMahh.ToUpper());
             v.Parameters.AddWithValue("giavat", pGiaVat ?? DBNull.Value);
             v.Parameters.AddWithValue("giaxuat", pGiaXuat ?? DBNull.Value);
+            v.Parameters.AddWithValue("giabhyt", pGiaBhyt ?? DBNull.Value);
             v.Parameters.AddWithValue("handung", pHandung ?? "");
             v.Parameters.AddWithValue("thangkt", pthangkt ?? "");
             v.Parameters.AddWithValue("namkt", pnamkt ?? "");
@@ -398,7 +401,7 @@ namespace LORDELIX.Classes
             v.ExecuteNonQuery();
         }
 
-        public void CNTonKhoTraCT(string pSoHD, string pMahh, object pGiaVat, object pGiaXuat, string pHandung, object pSoLuong, string pMaKhoTuTruc, string pthangkt, string pnamkt, NpgsqlTransaction pTrans)
+        public void CNTonKhoTraCT(string pSoHD, string pMahh, object pGiaVat, object pGiaXuat, object pGiaBhyt, string pHandung, object pSoLuong, string pMaKhoTuTruc, string pthangkt, string pnamkt, NpgsqlTransaction pTrans)
         {
             string sql = "";
             sql = " update " + xTables.pstonkho + " set " +
@@ -406,6 +409,8 @@ namespace LORDELIX.Classes
                    "   toncuoi     =  coalesce(toncuoi,0) - (:soluong) where upper(mahh)  = :mahh " +
                    "   and giavat       =  :giavat " +
                    "   and giaxuat      =  :giaxuat " +
+                   "   and giabhyt      =  :giabhyt " +
+                   "   and coalesce(khocp,'') = '' " +
                    "   and coalesce(handung,'') = :handung " +
                    "   and thangkt = :thangkt " +
                    "   and namkt   = :namkt " +
@@ -418,6 +423,7 @@ namespace LORDELIX.Classes
             v.Parameters.AddWithValue("mahh", pMahh.ToUpper());
             v.Parameters.AddWithValue("giavat", pGiaVat ?? DBNull.Value);
             v.Parameters.AddWithValue("giaxuat", pGiaXuat ?? DBNull.Value);
+            v.Parameters.AddWithValue("giabhyt", pGiaBhyt ?? DBNull.Value);
             v.Parameters.AddWithValue("handung", pHandung ?? "");
             v.Parameters.AddWithValue("thangkt", pthangkt ?? "");
             v.Parameters.AddWithValue("namkt", pnamkt ?? "");
@@ -657,7 +663,7 @@ namespace LORDELIX.Classes
                 strSQL += "        CASE WHEN hd.loaixn = 'xtt' OR hd.loaixn = 'xbt' THEN Sum(hd.thanhtien) ELSE 0  END AS thanhtien, ";
                 strSQL += "        '' AS tmo ";
                 strSQL += " FROM CURRENT.pshdxn hd ";
-                strSQL += "        LEFT JOIN CURRENT.chungtu ct ON hd.sohd = ct.sohd ";
+                strSQL += "        LEFT JOIN CURRENT.chungtu ct ON hd.sohd = ct.sohd AND hd.loaixn = ct.loaixn AND hd.thangkt = ct.thangkt AND hd.namkt = ct.namkt AND COALESCE(ct.xoa,0) = 0 ";
                 strSQL += "        LEFT JOIN CURRENT.dmthuoc hh ON hd.mahh = hh.mahh ";
                 strSQL += "        LEFT JOIN CURRENT.dmloaikhoql khoql ON hh.kho = khoql.kho ";
                 strSQL += "        LEFT JOIN CURRENT.dmnhomsp nh ON hh.manhom = nh.manhom ";
