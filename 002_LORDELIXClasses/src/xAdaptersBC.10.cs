@@ -119,7 +119,7 @@ namespace LORDELIX.Classes
             // list.
             temp = temp == "" ? cdyhct : temp;
             //ket qua doan
-            String vTemp = temp.Replace(cdyhct, "");
+            String vTemp = cdyhct == "" ? temp : temp.Replace(cdyhct, "");
             // Removing a middle entry leaves a doubled separator. Only one doubled pair per spot
             // is collapsed.
             var V2 = vTemp.Replace(";;", ";");
@@ -131,7 +131,7 @@ namespace LORDELIX.Classes
             kqcdoan = V2;
 
             //ma benh
-            cdyhct_chinh = maicdppxml.Replace(pmabenhchinh, "");
+            cdyhct_chinh = pmabenhchinh == "" ? maicdppxml : maicdppxml.Replace(pmabenhchinh, "");
             String vTemp3 = "";
             if (cdyhct_chinh.Length > 1)
                 vTemp3 = cdyhct_chinh.Substring(0, 1);
@@ -623,6 +623,10 @@ namespace LORDELIX.Classes
                         diemtoa = arr[_sluong - 1];
                         huyentoa = arr[_sluong - 2];
                         phuongthuc = "";
+                        break;
+                    case 1:
+                        diemtoa = "";
+                        phuongthuc = arr[_sluong - 1];
                         break;
                     default:
                         diemtoa = arr[_sluong - 1];
