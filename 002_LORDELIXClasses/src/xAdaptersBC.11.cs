@@ -434,7 +434,7 @@ namespace LORDELIX.Classes
                 ls_Sql += "       FROM current.chuyenphong ck ";
                 ls_Sql += "           LEFT JOIN current.bnnoitru nt on ck.mabn = nt.mabn and ck.makb = nt.makb and ck.maba = nt.maba ";
                 ls_Sql += "           LEFT JOIN current.dmbenhnhan bn on nt.mabn = bn.mabn ";
-                ls_Sql += "           LEFT JOIN current.psdangky dk on ck.makb = dk.makb and ck.mabn = dk.mabn  and ck.makb = dk.makb ";
+                ls_Sql += "           LEFT JOIN current.psdangky dk on ck.maba = dk.maba and ck.mabn = dk.mabn  and ck.makb = dk.makb ";
                 ls_Sql += "           LEFT JOIN current.dmnhanvien bs on nt.manv = bs.manv ";
                 ls_Sql += "           LEFT JOIN current.dmphong ph on nt.maphong = ph.maphong ";
                 ls_Sql += "           LEFT JOIN current.dmquocgia qg on bn.maqg = qg.maqg ";
@@ -508,7 +508,7 @@ namespace LORDELIX.Classes
                 ls_Sql += "           Sum(case when loaixn = 'nkt' then ct.soluong else 0 end ) AS soluongt, ";
                 ls_Sql += "           Sum(case when loaixn = 'xbb' then thanhtien else 0 end) AS thanhtienx, ";
                 ls_Sql += "           Sum(case when loaixn = 'nkt' then thanhtien else 0 end) AS thanhtient, ";
-                ls_Sql += "           sum(thanhtienbhyt) as thanhtienbhyt, ";
+                ls_Sql += "           sum(case when loaixn = 'nkt' then -thanhtienbhyt else thanhtienbhyt end) as thanhtienbhyt, ";
                 // Items from store '03' fall under part 3, supplies. Everything else, including
                 // items with no catalogue match, falls under part 1, medicines.
                 ls_Sql += "           CASE WHEN dm.kho = '03' THEN  '3' ELSE '1'  END as phan, ";
