@@ -451,6 +451,7 @@ namespace LORDELIX.Classes
             }
             catch (Exception)
             {
+                throw;
             }
 
             return dtTMO;
