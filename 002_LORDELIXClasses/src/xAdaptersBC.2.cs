@@ -35,7 +35,7 @@ namespace LORDELIX.Classes
                 case 2:
                     // Tên hóa chất (Tên hàng)
                     _sql0 += " coalesce(b.tenhc,'') || ' (' || coalesce(b.tenhh,'') || ') ' as tenhh ";
-                    _sql01 += " b.tenhh, b.tenhc ";
+                    _sql01 += " b.tenhh, b.tenhc, b.hamluong ";
                     break;
                 case 4:
                     // Tên hóa chất Hàm Lượng (Tên hàng)
@@ -50,7 +50,7 @@ namespace LORDELIX.Classes
                 case 6:
                     // Tên hàng (Tên hóa chất)
                     _sql0 += " coalesce(b.tenhh,'') || ' (' || coalesce(b.tenhc,'') || ') ' as tenhh ";
-                    _sql01 += " b.tenhh, b.tenhc ";
+                    _sql01 += " b.tenhh, b.tenhc, b.hamluong ";
                     break;
                 case 7:
                     // Tên hàng Hàm lượng (Tên hóa chất)
