@@ -171,10 +171,10 @@ namespace LORDELIX.Classes
                         NpgsqlCommand cmd = new NpgsqlCommand(cmdText,Conn,trans);
 			cmd.Parameters.AddWithValue(":soctcd", psothcd);
 			cmd.Parameters.AddWithValue(":dacd", dacd);
-			cmd.Parameters.AddWithValue(":ngaythcd", currentday);
+			cmd.Parameters.AddWithValue(":ngaythcd", (object)ngaythcd ?? DBNull.Value);
 			cmd.Parameters.AddWithValue(":sohd", dr["sohd"]?.ToString() ?? "");
-			cmd.Parameters.AddWithValue(":tungay", ptungay);
-			cmd.Parameters.AddWithValue(":denngay", pdenngay);
+			cmd.Parameters.AddWithValue(":tungay", (object)tungaythcd ?? DBNull.Value);
+			cmd.Parameters.AddWithValue(":denngay", (object)denngaythcd ?? DBNull.Value);
 			cmd.Parameters.AddWithValue(":thangkt", pthangkt);
 			cmd.Parameters.AddWithValue(":namkt", pnamkt);
 			cmd.Parameters.AddWithValue(":madv", pmadv);
@@ -366,7 +366,7 @@ namespace LORDELIX.Classes
                     strSQL = "";
                     strSQL += " SELECT ttc.mabnme, ttc.mabame, ttc.makbme, ttc.maba, ttc.hoten, ";
                     strSQL += "    ttc.vanchuyen, ttc.mabvdk, ttc.tenbvdk, ttc.mathe, ttc.macc,  ";
-                    strSQL += "    ttc.diachi, ttc.ptthu, ttc.ngaybd, ttc,ngaykt, ttc.tienhotro, ";
+                    strSQL += "    ttc.diachi, ttc.ptthu, ttc.ngaybd, ttc.ngaykt, ttc.tienhotro, ";
                     strSQL += "    ttc.tienthu_ktc, ttc.tuyenbv, ttc.ptngansach, ttc.mahongheo, ";
                     strSQL += "    COALESCE(ttc.sdnguonkhac,0) as sdnguonkhac, COALESCE(ttc.tuyen,0) as tuyen, ";
                     strSQL += "    COALESCE(ttc.mienchitra,0) as mienchitra, ngaymienct, ngaymienct_ketthuc, ";
@@ -384,7 +384,7 @@ namespace LORDELIX.Classes
                     strSQL = "";
                     strSQL += " SELECT ttc.mabnme, ttc.mabame, ttc.makbme, ttc.maba, ttc.hoten, ";
                     strSQL += "    ttc.vanchuyen, ttc.mabvdk, ttc.tenbvdk, ttc.mathe, ttc.macc,  ";
-                    strSQL += "    ttc.diachi, ttc.ptthu, ttc.ngaybd, ttc,ngaykt, ttc.tienhotro, ";
+                    strSQL += "    ttc.diachi, ttc.ptthu, ttc.ngaybd, ttc.ngaykt, ttc.tienhotro, ";
                     strSQL += "    ttc.tienthu_ktc, ttc.tuyenbv, ttc.ptngansach, ttc.mahongheo, ";
                     strSQL += "    COALESCE(ttc.sdnguonkhac,0) as sdnguonkhac, COALESCE(ttc.tuyen,0) as tuyen, ";
                     strSQL += "    COALESCE(ttc.mienchitra,0) as mienchitra, ngaymienct, ngaymienct_ketthuc, ";
