@@ -12,7 +12,9 @@ namespace LORDELIX.Classes
             System.Data.DataTable result = new System.Data.DataTable();
             // This setting picks the drug-name style in the switch below. Values 0 to 9 have their
             // own format; any other value takes the default format.
-            int pTenHang = int.Parse(getThamSo("maubhyt.tenhh")?.ToString() ?? "");
+            int pTenHang;
+            if (!int.TryParse(getThamSo("maubhyt.tenhh")?.ToString() ?? "", out pTenHang))
+                pTenHang = -1;
             string tkstring;
             string tenhang = "";
             string tenhanggroup = "";
@@ -89,27 +91,27 @@ namespace LORDELIX.Classes
                         tabletam = " , dm.dachat ";
                         break;
                     case 6:
-                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhh || ' (' || hd.tenhc || ') ' END  ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
                         tenhanggroup = " dm.dachat, ";
                         tabletam = " , dm.dachat ";
                         break;
                     case 7:
-                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhh || ' ' || hd.hamluong || ' (' || hd.tenhc || ') ' END  ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' ' || COALESCE(hd.hamluong,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
                         tenhanggroup = " dm.dachat, ";
                         tabletam = " , dm.dachat ";
                         break;
                     case 8:
-                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhh || ' (' || hd.tenhc || ' ' || hd.hamluong || ') ' END  ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ' ' || COALESCE(hd.hamluong,'') || ') ' END  ";
                         tenhanggroup = " dm.dachat, ";
                         tabletam = " , dm.dachat ";
                         break;
                     case 9:
-                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhc || ' (' || hd.tenhh || ') ' || hd.hamluong END  ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' || COALESCE(hd.hamluong,'') END  ";
                         tenhanggroup = " dm.dachat, ";
                         tabletam = " , dm.dachat ";
                         break;
                     default:
-                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhc || ' (' || hd.tenhh || ') ' END  ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' END  ";
                         tenhanggroup = " dm.dachat, ";
                         tabletam = " , dm.dachat ";
                         break;
