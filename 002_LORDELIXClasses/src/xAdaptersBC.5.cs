@@ -36,7 +36,7 @@ namespace LORDELIX.Classes
 
             // This setting picks the drug naming style in the switch below. Values outside 0 to 9
             // use the default style.
-            int xTenHH = int.Parse(getThamSo("maubhyt.tenhh")?.ToString() ?? "");
+            int xTenHH = int.TryParse(getThamSo("maubhyt.tenhh")?.ToString(), out int xTenHHParsed) ? xTenHHParsed : -1;
 
             string xs0 = "";
             string xs4 = "";
