@@ -430,10 +430,10 @@ namespace LORDELIX.Classes
         {
             string sqlstr = "";
             if (!pmacon.Equals(string.Empty)) pmaba = pmacon;
-            // If any one of the four sums is null, PostgreSQL returns null for the whole
-            // expression, and the method then returns 0. Example: tamung 500, thu 200, miengiam 0
+            // A sum that is null counts as 0, so the other sums still make up the total.
+            // Example: tamung 500, thu 200, miengiam 0
             // and chi 100 give 600.
-            sqlstr = "select sum(tamung) + sum(thu) + sum(miengiam) - sum(chi) from " + xTables.congno + " cn  where mabn ='" + quoteSql(pmabn) + "' and maba ='" + quoteSql(pmaba) + "' and coalesce(xoa,0) = 0 ";
+            sqlstr = "select coalesce(sum(tamung),0) + coalesce(sum(thu),0) + coalesce(sum(miengiam),0) - coalesce(sum(chi),0) from " + xTables.congno + " cn  where mabn ='" + quoteSql(pmabn) + "' and maba ='" + quoteSql(pmaba) + "' and coalesce(xoa,0) = 0 ";
             double res;
             Object obj = getOneValue(sqlstr);
             // No matching rows gives DBNull, which is mapped to 0.
