@@ -397,7 +397,7 @@ namespace LORDELIX.Classes
         /// the split rows into pDtChiTiet, all inside one transaction. Rows of pDtChiTiet with
         /// trangthai "2" are treated as already handled and skipped; new rows get trangthai 1 and
         /// change 1 so CancelAddNew can find and reverse them. Any exception rolls the transaction
-        /// back and is swallowed, so the caller gets no error and pDtChiTiet may already hold
+        /// back and is rethrown to the caller; pDtChiTiet may already hold
         /// changed rows.
         /// </summary>
         public void AddHangHoaTuTruc(bool pSuaHang, string pStatus, DateTime pNgayLV, string pSoHD, //true là người dùng chọn hàng hóa từ lưới nhập
@@ -667,6 +667,13 @@ namespace LORDELIX.Classes
                             }
                         }
                     }
+                    // Lines whose batch is not in pDtLoHH were not returned above, so they stay on
+                    // the voucher and are left out of the quantity to split.
+                    foreach (DataRow dr in pDtChiTiet.Rows)
+                    {
+                        if ((dr["trangthai"]?.ToString() ?? "") != "2" && pMaHang == (dr["mahh"]?.ToString() ?? ""))
+                            iSoLuong_XacDinh -= Convert.ToDouble(dr["soluong"]);
+                    }
                     //Kiem tra FEFO va FIFO
                     DataTable SoLuongCTon_SauSua;
                     // Under status "S", pDtLoHH as raised above is copied, so the caller's batch
@@ -750,7 +757,8 @@ namespace LORDELIX.Classes
             }
             catch
             {
-                myTrans.Rollback();
+                myTrans?.Rollback();
+                throw;
             }
         }
 
