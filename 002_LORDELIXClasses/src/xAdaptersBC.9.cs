@@ -644,7 +644,7 @@ namespace LORDELIX.Classes
 
         /// <summary>
         /// Returns true when another stay already uses this COVID code, ignoring case. A row counts
-        /// only when its mabn, maba and makb each differ from the given values, and rows with an
+        /// unless its mabn, maba and makb all equal the given values, and rows with an
         /// empty code are skipped.
         /// </summary>
         public bool checkMscovid(string mabn, string maba, string makb, string mscovid)
@@ -657,9 +657,9 @@ namespace LORDELIX.Classes
                 sql += " SELECT mabn, maba, makb, mscovid ";
                 sql += " FROM current.bnnoitru ";
                 sql += " WHERE upper(COALESCE(mscovid, '')) = upper('" + EscapeSqlLiteral(mscovid) + "') ";
-                sql += "    AND mabn != '" + EscapeSqlLiteral(mabn) + "' ";
-                sql += "    AND maba != '" + EscapeSqlLiteral(maba) + "' ";
-                sql += "    AND makb != '" + EscapeSqlLiteral(makb) + "' ";
+                sql += "    AND NOT (mabn = '" + EscapeSqlLiteral(mabn) + "' ";
+                sql += "    AND maba = '" + EscapeSqlLiteral(maba) + "' ";
+                sql += "    AND makb = '" + EscapeSqlLiteral(makb) + "') ";
                 sql += "    AND mscovid != '' ";   
 
                 sql = sql ?? "";
