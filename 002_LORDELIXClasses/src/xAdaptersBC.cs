@@ -608,7 +608,7 @@ namespace LORDELIX.Classes
                 m_sSQLQuery += "       LEFT JOIN current.dmthuoc b on a.mahh   = b.mahh ";
                 m_sSQLQuery += "       LEFT JOIN current.dmloaikhoql e on b.kho    = e.kho ";
                 m_sSQLQuery += "       LEFT JOIN current.dmnhomsp    g on b.manhom = g.manhom ";
-                m_sSQLQuery += " GROUP BY b.maloai,b.kho,e.diengiai,a.soctnb,a.mahh," + selecttenhh + ", b.dvt,a.giavat, a.handung, b.ghichu ";
+                m_sSQLQuery += " GROUP BY b.maloai,b.kho,e.diengiai,a.soctnb,a.mahh," + selecttenhh + ", b.hamluong, b.dvt,a.giavat, a.handung, b.ghichu ";
                 m_sSQLQuery += " ORDER BY b.tenhh  ";
 
                 dt = getTable(m_sSQLQuery);
@@ -708,7 +708,7 @@ namespace LORDELIX.Classes
                 m_sSQLQuery += "       LEFT JOIN current.dmthuoc b on a.mahh   = b.mahh ";
                 m_sSQLQuery += "       LEFT JOIN current.dmloaikhoql e on b.kho    = e.kho ";
                 m_sSQLQuery += "       LEFT JOIN current.dmnhomsp    g on b.manhom = g.manhom ";
-                m_sSQLQuery += " GROUP BY b.maloai,b.kho,e.diengiai,a.soctnb,a.mahh," + selecttenhh + ", b.dvt,a.giavat, a.handung, b.ghichu, ";
+                m_sSQLQuery += " GROUP BY b.maloai,b.kho,e.diengiai,a.soctnb,a.mahh," + selecttenhh + ", b.hamluong, b.dvt,a.giavat, a.handung, b.ghichu, ";
                 m_sSQLQuery += "          a.maphong, a.tenphong ";
                 m_sSQLQuery += " ORDER BY b.tenhh  ";
 
