@@ -458,7 +458,7 @@ namespace LORDELIX.Classes
                 sql += "                    AND nt.mabn = '" + escapeSql(mabn) + "' AND nt.maba = '" + escapeSql(maba) + "' ";
                 sql += "                        AND COALESCE(nt.namvien,0) = 1 AND COALESCE(nt.ravien,0) > 0 ";
                 sql += "              ORDER BY bn.mabn DESC ) AS t1, ";
-                sql += "        (SELECT regexp_replace(ba, '\r\n','', 'g') AS ba ";
+                sql += "        (SELECT regexp_replace(ba, '[\r\n]','', 'g') AS ba ";
                 // CONVERT_TO produces the UTF-8 bytes of the JSON text. The base64 therefore
                 // carries Vietnamese characters byte for byte, whatever the database encoding is.
                 sql += "         FROM (SELECT ENCODE(CONVERT_TO(ketqua::text, 'UTF-8'), 'base64') AS ba ";
