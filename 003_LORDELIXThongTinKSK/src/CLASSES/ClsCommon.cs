@@ -85,14 +85,14 @@ namespace LORDELIX.ThongTinKSK.CLASSES
         }
         /// <summary>
         /// Columns follow TSource's public properties in reflection order. Each row's values are
-        /// read in the same order, so columns and values line up. A Nullable property type will be
-        /// rejected by DataColumn.
+        /// read in the same order, so columns and values line up. A Nullable property type gives a
+        /// column of its underlying type.
         /// </summary>
         public DataTable ConvertToDataTable<TSource>(IEnumerable<TSource> source)
         {
             PropertyInfo[] props = typeof(TSource).GetProperties();
             DataTable dt = new DataTable();
-            dt.Columns.AddRange((from p in props select new DataColumn(p.Name, p.PropertyType)).ToArray());
+            dt.Columns.AddRange((from p in props select new DataColumn(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType)).ToArray());
             source.ToList<TSource>().ForEach(i => dt.Rows.Add((from p in props select p.GetValue(i, null)).ToArray()));
 
             return dt;
@@ -709,8 +709,7 @@ namespace LORDELIX.ThongTinKSK.CLASSES
                 reqFTP.Method = System.Net.WebRequestMethods.Ftp.ListDirectory;
                 reqFTP.Credentials = new System.Net.NetworkCredential(username, password);
                 reqFTP.KeepAlive = false;
-                // The reader and response are closed only on the failure path. On success they are
-                // left for the garbage collector.
+                // The reader and response are closed on both the success and the failure path.
                 response = reqFTP.GetResponse();
                 reader = new StreamReader(response.GetResponseStream());
                 string line = reader.ReadLine();
@@ -725,6 +724,8 @@ namespace LORDELIX.ThongTinKSK.CLASSES
                 {
                     result.Remove(result.ToString().LastIndexOf('\n'), 1);
                 }
+                reader.Close();
+                response.Close();
                 // An empty listing gives a one-element array holding "", not an empty array.
                 return result.ToString().Split('\n');
             }
