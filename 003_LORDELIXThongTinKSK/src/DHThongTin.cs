@@ -182,7 +182,7 @@ namespace LORDELIX.ThongTinKSK
 
 
 
-            var ketquagbt = PostGBT(mabv, token, id_token, taikhoan, matkhau, convertdatabase64);
+            var ketquagbt = PostGBT(mabv, token, id_token, taikhoan, matkhau, ketquasoketCTS);
 
             return ketquagbt;
         }
