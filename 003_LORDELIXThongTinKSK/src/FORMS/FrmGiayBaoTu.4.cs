@@ -17,6 +17,11 @@ namespace LORDELIX.ThongTinKSK.FORMS
 {
     public partial class FrmGiayBaoTu : Form
     {
+        private static string Esc(string value)
+        {
+            return System.Security.SecurityElement.Escape(value);
+        }
+
         /// <summary>
         /// Signs row i of dtThongTinGBT. It fills the GIAYBAOTU template, has it signed with the
         /// account's stored credentials, and stores the result as base64. When kyso is 0, nothing
@@ -383,18 +388,18 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
             // Element order, the fixed Id attributes and the empty CHUKYDONVI element make up the
             // payload layout. Gender is sent here exactly as stored.
-            string dataxml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><HSDLGBT Id=\"SigningData\"><GIAYBAOTU Id=\"Id-b5dafee8ea9f451d89430ba276cb4153\"><MA_GBT>" + MA_GBT + "</MA_GBT>" +
-                "<MA_BN>" + MA_BN + "</MA_BN><MA_HSBA>" + MA_HSBA + "</MA_HSBA><HO_TEN>" + HO_TEN + "</HO_TEN><NGAY_SINH>" + NGAY_SINH + "</NGAY_SINH>" +
-                "<GIOI_TINH>" + GIOI_TINH + "</GIOI_TINH><MA_THE>" + MA_THE + "</MA_THE><MA_DANTOC>" + MA_DANTOC + "</MA_DANTOC><MA_QUOCTICH>" + MA_QUOCTICH + "</MA_QUOCTICH>" +
-                "<DCHI_THUONGTRU>" + DCHI_THUONGTRU + "</DCHI_THUONGTRU><MATINH_THUONGTRU>" + MATINH_THUONGTRU + "</MATINH_THUONGTRU><MAHUYEN_THUONGTRU>" + MAHUYEN_THUONGTRU + "</MAHUYEN_THUONGTRU>" +
-                "<MAXA_THUONGTRU>" + MAXA_THUONGTRU + "</MAXA_THUONGTRU><DCHI_HIENTAI>" + DCHI_HIENTAI + "</DCHI_HIENTAI><MATINH_HIENTAI>" + MATINH_HIENTAI + "</MATINH_HIENTAI>" +
-                "<MAHUYEN_HIENTAI>" + MAHUYEN_HIENTAI + "</MAHUYEN_HIENTAI><MAXA_HIENTAI>" + MAXA_HIENTAI + "</MAXA_HIENTAI><LOAI_GIAYTO>" + LOAI_GIAYTO + "</LOAI_GIAYTO>" +
-                "<SO_GIAYTO>" + SO_GIAYTO + "</SO_GIAYTO><NGAY_CAP>" + NGAY_CAP + "</NGAY_CAP><NOI_CAP>" + NOI_CAP + "</NOI_CAP>" +
-                "<NGAYGIO_VV>" + NGAYGIO_VV + "</NGAYGIO_VV><NGAY_TV>" + NGAY_TV + "</NGAY_TV><TINH_TRANG_TV>" + TINH_TRANG_TV + "</TINH_TRANG_TV>" +
-                "<NGUYENNHAN_TV>" + NGUYENNHAN_TV + "</NGUYENNHAN_TV><NGUOI_GHIGIAY>" + NGUOI_GHIGIAY + "</NGUOI_GHIGIAY><NGUOI_THANTHICH>" + NGUOI_THANTHICH + "</NGUOI_THANTHICH>" +
-                "<TTRUONG_DVI>" + TTRUONG_DVI + "</TTRUONG_DVI><SO_BAOTU>" + SO_BAOTU + "</SO_BAOTU><QUYEN_SO>" + QUYEN_SO + "</QUYEN_SO>" +
-                "<NGAY_CAPGIAYBT>" + NGAY_CAPGIAYBT + "</NGAY_CAPGIAYBT><SO_BAOTU_BD>" + SO_BAOTU_BD + "</SO_BAOTU_BD><QUYEN_SO_BD>" + QUYEN_SO_BD + "</QUYEN_SO_BD>" +
-                "<MACSKCB>" + MACSKCB + "</MACSKCB><DIACHI_CSKCB>" + DIACHI_CSKCB + "</DIACHI_CSKCB></GIAYBAOTU><CHUKYDONVI></CHUKYDONVI></HSDLGBT>";
+            string dataxml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><HSDLGBT Id=\"SigningData\"><GIAYBAOTU Id=\"Id-b5dafee8ea9f451d89430ba276cb4153\"><MA_GBT>" + Esc(MA_GBT) + "</MA_GBT>" +
+                "<MA_BN>" + Esc(MA_BN) + "</MA_BN><MA_HSBA>" + Esc(MA_HSBA) + "</MA_HSBA><HO_TEN>" + Esc(HO_TEN) + "</HO_TEN><NGAY_SINH>" + Esc(NGAY_SINH) + "</NGAY_SINH>" +
+                "<GIOI_TINH>" + Esc(GIOI_TINH) + "</GIOI_TINH><MA_THE>" + Esc(MA_THE) + "</MA_THE><MA_DANTOC>" + Esc(MA_DANTOC) + "</MA_DANTOC><MA_QUOCTICH>" + Esc(MA_QUOCTICH) + "</MA_QUOCTICH>" +
+                "<DCHI_THUONGTRU>" + Esc(DCHI_THUONGTRU) + "</DCHI_THUONGTRU><MATINH_THUONGTRU>" + Esc(MATINH_THUONGTRU) + "</MATINH_THUONGTRU><MAHUYEN_THUONGTRU>" + Esc(MAHUYEN_THUONGTRU) + "</MAHUYEN_THUONGTRU>" +
+                "<MAXA_THUONGTRU>" + Esc(MAXA_THUONGTRU) + "</MAXA_THUONGTRU><DCHI_HIENTAI>" + Esc(DCHI_HIENTAI) + "</DCHI_HIENTAI><MATINH_HIENTAI>" + Esc(MATINH_HIENTAI) + "</MATINH_HIENTAI>" +
+                "<MAHUYEN_HIENTAI>" + Esc(MAHUYEN_HIENTAI) + "</MAHUYEN_HIENTAI><MAXA_HIENTAI>" + Esc(MAXA_HIENTAI) + "</MAXA_HIENTAI><LOAI_GIAYTO>" + Esc(LOAI_GIAYTO) + "</LOAI_GIAYTO>" +
+                "<SO_GIAYTO>" + Esc(SO_GIAYTO) + "</SO_GIAYTO><NGAY_CAP>" + Esc(NGAY_CAP) + "</NGAY_CAP><NOI_CAP>" + Esc(NOI_CAP) + "</NOI_CAP>" +
+                "<NGAYGIO_VV>" + Esc(NGAYGIO_VV) + "</NGAYGIO_VV><NGAY_TV>" + Esc(NGAY_TV) + "</NGAY_TV><TINH_TRANG_TV>" + Esc(TINH_TRANG_TV) + "</TINH_TRANG_TV>" +
+                "<NGUYENNHAN_TV>" + Esc(NGUYENNHAN_TV) + "</NGUYENNHAN_TV><NGUOI_GHIGIAY>" + Esc(NGUOI_GHIGIAY) + "</NGUOI_GHIGIAY><NGUOI_THANTHICH>" + Esc(NGUOI_THANTHICH) + "</NGUOI_THANTHICH>" +
+                "<TTRUONG_DVI>" + Esc(TTRUONG_DVI) + "</TTRUONG_DVI><SO_BAOTU>" + Esc(SO_BAOTU) + "</SO_BAOTU><QUYEN_SO>" + Esc(QUYEN_SO) + "</QUYEN_SO>" +
+                "<NGAY_CAPGIAYBT>" + Esc(NGAY_CAPGIAYBT) + "</NGAY_CAPGIAYBT><SO_BAOTU_BD>" + Esc(SO_BAOTU_BD) + "</SO_BAOTU_BD><QUYEN_SO_BD>" + Esc(QUYEN_SO_BD) + "</QUYEN_SO_BD>" +
+                "<MACSKCB>" + Esc(MACSKCB) + "</MACSKCB><DIACHI_CSKCB>" + Esc(DIACHI_CSKCB) + "</DIACHI_CSKCB></GIAYBAOTU><CHUKYDONVI></CHUKYDONVI></HSDLGBT>";
             String dulieu = dataxml;
             // The payload is base64 of its UTF-8 bytes, so non-ASCII names survive intact.
             string signdata = System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(dulieu));
@@ -484,12 +489,13 @@ namespace LORDELIX.ThongTinKSK.FORMS
         /// </summary>
         private void cbButton_ButtonEvtInChiTiet_click(object sender, EventArgs e)
         {
-            for (int i = 0; i < dtThongTinGBT.Rows.Count; i++)
+            DataTable dtDaChon = dtThongTinGBT;
+            for (int i = 0; i < dtDaChon.Rows.Count; i++)
             {
-                string checksend = dtThongTinGBT.Rows[i]["checkbox"]?.ToString() ?? "";
+                string checksend = dtDaChon.Rows[i]["checkbox"]?.ToString() ?? "";
                 if (checksend.Equals("True"))
                 {
-                    string m_id = dtThongTinGBT.Rows[i]["magbt"]?.ToString() ?? "";
+                    string m_id = dtDaChon.Rows[i]["magbt"]?.ToString() ?? "";
                     bool updated = objGiayBaoTu.UpdateGuiLai(m_id);
                     if (updated)
                     {
@@ -508,8 +514,8 @@ namespace LORDELIX.ThongTinKSK.FORMS
                         {
                             thangsthantim = cbThangKT.Text;
                         }
-                        // The reload replaces dtThongTinGBT while this loop is still indexing it,
-                        // so later iterations read rows and checkbox values from the new table.
+                        // The reload replaces dtThongTinGBT, while this loop keeps reading the
+                        // table that held the checked rows.
                         dtThongTinGBT = objGiayBaoTu.GetThongTinGBTDaGui(thangsthantim);
                         dgSo.DataSource = dtThongTinGBT;
 
