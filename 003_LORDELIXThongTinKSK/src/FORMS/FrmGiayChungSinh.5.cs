@@ -265,7 +265,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
             // 
             this.txtNoiSinh.Anchor = System.Windows.Forms.AnchorStyles.None;
             this.txtNoiSinh.Location = new System.Drawing.Point(678, 102);
-            this.txtNoiSinh.MaxLength = 10;
+            this.txtNoiSinh.MaxLength = 255;
             this.txtNoiSinh.Name = "txtNoiSinh";
             this.txtNoiSinh.Size = new System.Drawing.Size(412, 20);
             this.txtNoiSinh.TabIndex = 29;
