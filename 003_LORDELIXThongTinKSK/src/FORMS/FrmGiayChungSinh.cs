@@ -182,6 +182,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
             // taikhoan was set from manv on the line above, so tk holds the staff code, not the
             // API account.
             this.tk = taikhoan;
+            this.taikhoan_nv = manv;
             this.kyso = kyso;
             Ctrl.CopyOnGrid.SetCopyOnGrid(new GridEX[] { dgSo });
             objThongTinKSKAdapter = new ThongTinKSKAdapter(conn);
