@@ -926,16 +926,16 @@ namespace LORDELIX.ThongTinKSK.FORMS
                      "<STATUS></STATUS>" +
                     "<ACTION />" +
                     "<SO>" + so + "</SO>" +
-                    "<HOTEN>" + hoten + "</HOTEN>" +
+                    "<HOTEN>" + System.Security.SecurityElement.Escape(hoten) + "</HOTEN>" +
                     "<NGAYSINH>" + ns + "</NGAYSINH>" +
                     "<GIOITINHVAL>" + gioitinh + "</GIOITINHVAL>" +
                     "<SOCMND_PASSPORT>" + socmnd_passport + "</SOCMND_PASSPORT>" +
                     "<NGAYTHANGNAMCAPCMD>" + ntnc + "</NGAYTHANGNAMCAPCMD>" +
-                    "<NOICAP>" + noicap + "</NOICAP>" +
+                    "<NOICAP>" + System.Security.SecurityElement.Escape(noicap) + "</NOICAP>" +
                     "<ECITIZENCODE></ECITIZENCODE>" +
                   "<MOBILE></MOBILE>" +
                   "<EMAIL></EMAIL>" +
-                  "<DIACHITHUONGTRU>" + diachithuongtru + "</DIACHITHUONGTRU>" +
+                  "<DIACHITHUONGTRU>" + System.Security.SecurityElement.Escape(diachithuongtru) + "</DIACHITHUONGTRU>" +
                    "<MATINH_THUONGTRU>" + matinh_thuongtru + "</MATINH_THUONGTRU>" +
                  "<MAHUYEN_THUONGTRU>" + mahuyen_thuongtru + "</MAHUYEN_THUONGTRU>" +
                  "<MAXA_THUONGTRU>" + maxa_thuongtru + "</MAXA_THUONGTRU>" +
@@ -945,10 +945,10 @@ namespace LORDELIX.ThongTinKSK.FORMS
                   "<KETLUAN>" + ketluan + "</KETLUAN>" +
                    "<HANGBANGLAI>" + hangbanglai + "</HANGBANGLAI>" +
                     "<NGAYKETLUAN>" + nkl + "</NGAYKETLUAN>" +
-                    "<BACSYKETLUAN>" + bacsyketluan + "</BACSYKETLUAN>" +
+                    "<BACSYKETLUAN>" + System.Security.SecurityElement.Escape(bacsyketluan) + "</BACSYKETLUAN>" +
                     "<NGAYKHAMLAI>" + ngaykhamlai + "</NGAYKHAMLAI>" +
-                    "<LYDO>" + lydo + "</LYDO>" +
-                    "<TINHTRANGBENH>" + tinhtrangbenh + "</TINHTRANGBENH>" +
+                    "<LYDO>" + System.Security.SecurityElement.Escape(lydo) + "</LYDO>" +
+                    "<TINHTRANGBENH>" + System.Security.SecurityElement.Escape(tinhtrangbenh) + "</TINHTRANGBENH>" +
 "</root>";
                 String url = (objGetTS.ThamSo("cks.url") + "/xml");
                 String jsonData = xmldata;
@@ -1115,16 +1115,16 @@ namespace LORDELIX.ThongTinKSK.FORMS
                  "<STATUS></STATUS>" +
                 "<ACTION />" +
                 "<SO>" + so + "</SO>" +
-                "<HOTEN>" + hoten + "</HOTEN>" +
+                "<HOTEN>" + System.Security.SecurityElement.Escape(hoten) + "</HOTEN>" +
                 "<NGAYSINH>" + ngaysinh + "</NGAYSINH>" +
                 "<GIOITINHVAL>" + gioitinh + "</GIOITINHVAL>" +
                 "<SOCMND_PASSPORT>" + socmnd_passport + "</SOCMND_PASSPORT>" +
                 "<NGAYTHANGNAMCAP>" + ngaythangnamcap + "</NGAYTHANGNAMCAP>" +
-                "<NOICAP>" + noicap + "</NOICAP>" +
+                "<NOICAP>" + System.Security.SecurityElement.Escape(noicap) + "</NOICAP>" +
                 "<ECITIZENCODE></ECITIZENCODE>" +
               "<MOBILE></MOBILE>" +
               "<EMAIL></EMAIL>" +
-              "<DIACHITHUONGTRU>" + diachithuongtru + "</DIACHITHUONGTRU>" +
+              "<DIACHITHUONGTRU>" + System.Security.SecurityElement.Escape(diachithuongtru) + "</DIACHITHUONGTRU>" +
              "<MATINH_THUONGTRU>" + matinh_thuongtru + "</MATINH_THUONGTRU>" +
              "<MAHUYEN_THUONGTRU>" + mahuyen_thuongtru + "</MAHUYEN_THUONGTRU>" +
              "<MAXA_THUONGTRU>" + maxa_thuongtru + "</MAXA_THUONGTRU>" +
@@ -1134,10 +1134,10 @@ namespace LORDELIX.ThongTinKSK.FORMS
               "<KETLUAN>" + ketluan + "</KETLUAN>" +
                "<HANGBANGLAI>" + hangbanglai + "</HANGBANGLAI>" +
                 "<NGAYKETLUAN>" + ngayketluan + "</NGAYKETLUAN>" +
-                "<BACSYKETLUAN>" + bacsyketluan + "</BACSYKETLUAN>" +
+                "<BACSYKETLUAN>" + System.Security.SecurityElement.Escape(bacsyketluan) + "</BACSYKETLUAN>" +
                 "<NGAYKHAMLAI>" + ngaykhamlai + "</NGAYKHAMLAI>" +
-                "<LYDO>" + lydo + "</LYDO>" +
-                "<TINHTRANGBENH>" + tinhtrangbenh + "</TINHTRANGBENH>" +
+                "<LYDO>" + System.Security.SecurityElement.Escape(lydo) + "</LYDO>" +
+                "<TINHTRANGBENH>" + System.Security.SecurityElement.Escape(tinhtrangbenh) + "</TINHTRANGBENH>" +
 "</root>";
             String url = (objGetTS.ThamSo("cks.url") + "/xml");
             String jsonData = xmldata;
@@ -1276,16 +1276,17 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
         private void cbButton_ButtonEvtInChiTiet_click(object sender, EventArgs e)
         {
-            for (int i = 0; i < dtThongTinKSK.Rows.Count; i++)
+            DataTable dtChon = dtThongTinKSK;
+            for (int i = 0; i < dtChon.Rows.Count; i++)
             {
-                var Check = dtThongTinKSK.Rows[i]["checkbox"] == null ? "" : dtThongTinKSK.Rows[i]["checkbox"].ToString();
+                var Check = dtChon.Rows[i]["checkbox"] == null ? "" : dtChon.Rows[i]["checkbox"].ToString();
                 if (Check.Equals("True"))
                 {
-                    var makb = dtThongTinKSK.Rows[i]["makb"] == null ? "" : dtThongTinKSK.Rows[i]["makb"].ToString();
+                    var makb = dtChon.Rows[i]["makb"] == null ? "" : dtChon.Rows[i]["makb"].ToString();
                     DateTime ngaykham = DateTime.MinValue;
-                    if (dtThongTinKSK.Rows[i]["ngaykham"] != DBNull.Value)
+                    if (dtChon.Rows[i]["ngaykham"] != DBNull.Value)
                     {
-                        ngaykham = Convert.ToDateTime(dtThongTinKSK.Rows[i]["ngaykham"]);
+                        ngaykham = Convert.ToDateTime(dtChon.Rows[i]["ngaykham"]);
                     }
                     bool kq = objThongTinKSKAdapter.UpdateGuiLai(makb, ngaykham.ToString("dd/MM/yyyy"));
                     if (kq)
