@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using Npgsql;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
@@ -239,19 +240,18 @@ namespace InputUtilities.EMR.Classes
                 sSQL += "               ELSE 1 END as ma_loai_rv, ";
                 sSQL += "          '' as ghi_chu, ";
                 sSQL += "          CAST(to_char(nt.ngayrv, 'YYYYMMDDHH24mi') as varchar) as ngay_ttoan, ";
-                // The totals are written into the SQL with double.ToString(), which uses the
-                // current culture. The query parses them as numbers only when that culture writes
-                // a dot decimal separator and no group separator. For example, 1234.5 must reach
+                // The totals are written into the SQL with the invariant culture, so they always
+                // use a dot decimal separator and no group separator. For example, 1234.5 reaches
                 // the SQL as "1234.5".
-                sSQL += "          " + dtienthuoc.ToString() + " as t_thuoc, ";
-                sSQL += "          " + dtienvtyt.ToString() + " as t_vtyt, ";
-                sSQL += "          " + dtongtien.ToString() + " as t_tongchi_bv, ";
-                sSQL += "          " + dtongbhyt.ToString() + " as t_tongchi_bh, ";
-                sSQL += "          " + dtutra.ToString() + " as t_bntt,  ";
-                sSQL += "          " + dnguoibenh.ToString() + " as t_bncct, ";
-                sSQL += "          " + dquybhyt.ToString() + " as t_bhtt, ";
-                sSQL += "          " + dkhac.ToString() + " as t_nguonkhac, ";
-                sSQL += "          " + ddinhsuat.ToString() + " as t_bhtt_gdv, ";
+                sSQL += "          " + dtienthuoc.ToString(CultureInfo.InvariantCulture) + " as t_thuoc, ";
+                sSQL += "          " + dtienvtyt.ToString(CultureInfo.InvariantCulture) + " as t_vtyt, ";
+                sSQL += "          " + dtongtien.ToString(CultureInfo.InvariantCulture) + " as t_tongchi_bv, ";
+                sSQL += "          " + dtongbhyt.ToString(CultureInfo.InvariantCulture) + " as t_tongchi_bh, ";
+                sSQL += "          " + dtutra.ToString(CultureInfo.InvariantCulture) + " as t_bntt,  ";
+                sSQL += "          " + dnguoibenh.ToString(CultureInfo.InvariantCulture) + " as t_bncct, ";
+                sSQL += "          " + dquybhyt.ToString(CultureInfo.InvariantCulture) + " as t_bhtt, ";
+                sSQL += "          " + dkhac.ToString(CultureInfo.InvariantCulture) + " as t_nguonkhac, ";
+                sSQL += "          " + ddinhsuat.ToString(CultureInfo.InvariantCulture) + " as t_bhtt_gdv, ";
                 sSQL += "          nt.namrv as nam_qt, ";
                 sSQL += "          nt.thangrv as thang_qt, ";
                 // Sent here as the integer 3; getBang8 sends '03' as text.
@@ -488,9 +488,9 @@ namespace InputUtilities.EMR.Classes
                 sSQL += "     INNER JOIN current.dmnhanvien nv On cd.manv = nv.manv ";
                 sSQL += "     INNER JOIN current.dmdonvi dv On cd.madv = dv.madv ";
                 // Machine codes for this stay come from both result tables and are matched to the
-                // order only by macls. UNION ALL keeps duplicates, so a service with more than one
-                // result row here appears once for each of them.
-                sSQL += "     LEFT JOIN ( ";
+                // order only by macls. They are grouped by macls, so each order appears once, with
+                // one machine code per service.
+                sSQL += "     LEFT JOIN ( SELECT u.macls, MAX(u.mamay_byt) as mamay_byt FROM ( ";
                 sSQL += "                SELECT ha.mabn, ha.maba, ha.makb, ha.macls, mm.mamay_byt ";
                 sSQL += "                FROM current.pskhamha ha ";
                 sSQL += "                LEFT JOIN current.dmmamay mm ON ha.mamay = mm.mamay ";
@@ -504,7 +504,7 @@ namespace InputUtilities.EMR.Classes
                 sSQL += "                WHERE ha.mabn = '" + sqlText(mabn) + "' ";
                 sSQL += "                        AND ha.maba = '" + sqlText(maba) + "' ";
                 sSQL += "                        AND ha.makb = '" + sqlText(makb) + "'";
-                sSQL += "              ) as ma ON cd.macls = ma.macls ";
+                sSQL += "              ) as u GROUP BY u.macls ) as ma ON cd.macls = ma.macls ";
                 sSQL += " WHERE cd.mabn = '" + sqlText(mabn) + "' ";
                 sSQL += "     AND cd.maba = '" + sqlText(maba) + "' ";
                 sSQL += "     AND cd.makb = '" + sqlText(makb) + "' ";
