@@ -25,9 +25,9 @@ namespace InputUtilities
                 {
                     pChuoi = pChuoi.Remove(0, 1);
                 }
-                if ((pChuoi.Trim().Length > 0) && pChuoi.Substring(pChuoi.Trim().Length - 1, 1) == ",")
+                if ((pChuoi.TrimEnd().Length > 0) && pChuoi.Substring(pChuoi.TrimEnd().Length - 1, 1) == ",")
                 {
-                    pChuoi = pChuoi.Remove(pChuoi.Trim().Length - 1, 1);
+                    pChuoi = pChuoi.Remove(pChuoi.TrimEnd().Length - 1, 1);
                 }
             }
             str = pChuoi;
@@ -67,23 +67,22 @@ namespace InputUtilities
             }
             if (strArray.Length > 0)
             {
-                // Convert.ToInt16 throws OverflowException for values outside -32768..32767, so
-                // huge entries fail here rather than warning.
-                if (Convert.ToInt16(source.Min<int>()) < pMin)
+                // Compares the integer values directly against the allowed range.
+                if (source.Min<int>() < pMin)
                 {
                     Msg.Warn("Giá trị nhập vào từ : " + pMin.ToString() + " đến " + pMax.ToString());
                     control.Focus();
                     flag2 = true;
                 }
-                if (Convert.ToInt16(source.Max<int>()) > pMax)
+                if (source.Max<int>() > pMax)
                 {
                     Msg.Warn("Giá trị nhập vào từ : " + pMin.ToString() + " đến " + pMax.ToString());
                     control.Focus();
                     flag3 = true;
                 }
-                // Compares the raw array, so empty entries count too: {"1","",""} reports
-                // duplicates although no number repeats.
-                if (pArr.Distinct<string>().Count<string>() != pArr.Count<string>())
+                // Compares the non-empty entries only, so empty entries are not counted as
+                // duplicates.
+                if (strArray.Distinct<string>().Count<string>() != strArray.Count<string>())
                 {
                     Msg.Warn("Giá trị nhập vào không được trùng nhau !");
                     control.Focus();
