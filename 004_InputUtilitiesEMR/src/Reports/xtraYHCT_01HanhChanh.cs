@@ -32,10 +32,10 @@ namespace InputUtilities.EMR.Reports
             float width = control.SizeF.Width;
            
             // Both sides of the comparison are in report units. Text exactly as wide as the
-            // control counts as fitting and is left alone. The loop has no lower bound: text that
-            // still overflows as the size nears zero drives the size to zero or below, and the
-            // Font constructor then throws ArgumentException.
-            while (MeasureTextWidthPixels(control.Report.Report.ReportUnit, control.Text, control.Font) > width)
+            // control counts as fitting and is left alone. The loop stops before the size would
+            // reach zero or below, so text that still overflows keeps the smallest size reached.
+            while (MeasureTextWidthPixels(control.Report.Report.ReportUnit, control.Text, control.Font) > width
+                && control.Font.Size - 0.1F > 0)
             {
                 // Each pass replaces the font with one 0.1 smaller in the font's own unit, keeping
                 // family and style. Going from 10 to 8 takes 20 passes, and each pass measures
@@ -152,7 +152,8 @@ namespace InputUtilities.EMR.Reports
             // 300 units wide keeps its font until the text measures more than 600.
             float width = control.SizeF.Width * 2;
 
-            while (MeasureTextWidthPixels2(control.Report.Report.ReportUnit, control.Text, control.Font) > width)
+            while (MeasureTextWidthPixels2(control.Report.Report.ReportUnit, control.Text, control.Font) > width
+                && control.Font.Size - 0.1F > 0)
             {
                 control.Font = new System.Drawing.Font(control.Font.FontFamily, control.Font.Size - 0.1F, control.Font.Style);
             }
