@@ -91,32 +91,32 @@ namespace LORDELIX.PublicCLS.Classes
 		private string removeInvalidUnicodeCharacters(string input)
 		{
 			// Loại bỏ các mã Unicode không hợp lệ
-			return Regex.Replace(input, @"\\u[^\d]*?[^a-zA-Z0-9]", "");
+			return Regex.Replace(input, @"\\u[^a-zA-Z0-9\-]", "");
 		}
 
 		private string normalizeVietnameseCharacters(string input)
 		{
-			input = input.Replace(@"\u7843?", "é")
-				.Replace(@"\u7907?", "đ")
-				.Replace(@"\u7849?", "í")
-				.Replace(@"\u7841?", "è")
-				.Replace(@"\u7845?", "ê")
-				.Replace(@"\u7909?", "à")
-				.Replace(@"\u7911?", "á")
+			input = input.Replace(@"\u7843?", "ả")
+				.Replace(@"\u7907?", "ợ")
+				.Replace(@"\u7849?", "ẩ")
+				.Replace(@"\u7841?", "ạ")
+				.Replace(@"\u7845?", "ấ")
+				.Replace(@"\u7909?", "ụ")
+				.Replace(@"\u7911?", "ủ")
 				.Replace(@"\u790b?", "ó")
 				.Replace(@"\u790f?", "ô")
-				.Replace(@"\u7903?", "ò")
-				.Replace(@"\u7913?", "ô")
-				.Replace(@"\u7915?", "õ")
-				.Replace(@"\u7917?", "ù")
-				.Replace(@"\u7919?", "ú")
+				.Replace(@"\u7903?", "ở")
+				.Replace(@"\u7913?", "ứ")
+				.Replace(@"\u7915?", "ừ")
+				.Replace(@"\u7917?", "ử")
+				.Replace(@"\u7919?", "ữ")
 				.Replace(@"\u791b?", "à")
 				.Replace(@"\u791d?", "ò")
 				.Replace(@"\u791f?", "ớ")
-				.Replace(@"\u7921?", "á")
-				.Replace(@"\u7923?", "ứng")
-				.Replace(@"\u7925?", "ặ")
-				.Replace(@"\u7927?", "y");
+				.Replace(@"\u7921?", "ự")
+				.Replace(@"\u7923?", "ỳ")
+				.Replace(@"\u7925?", "ỵ")
+				.Replace(@"\u7927?", "ỷ");
 
 			return input; // Xử lý tiếng Việt có dấu
 		}
@@ -475,7 +475,7 @@ namespace LORDELIX.PublicCLS.Classes
 					{
 						string text3 = text2.Trim();
 						string[] array3 = text3.Split('-');
-						if (array3.GetLength(0) <= 0)
+						if (array3.GetLength(0) <= 1)
 						{
 							continue;
 						}
