@@ -68,6 +68,12 @@ namespace LORDELIX.PublicCLS.Classes
             string base64File = convertPDFToBase64(strQuestionPath);
             string responseBase64 = call.CTS(manv, madonthuoc, base64File, baseUrl);
 
+            if (responseBase64.Contains("error"))
+            {
+                MsgBoxAdv.Warning("Nhân viên có tài khoản [" + manv + "] chưa có đăng ký chữ ký số.");
+                return;
+            }
+
             if (!isFileLocked(strQuestionPathTD))
             {
                 saveBase64ToPDF(responseBase64, strQuestionPathTD);
@@ -123,6 +129,12 @@ namespace LORDELIX.PublicCLS.Classes
                 string base64File = convertPDFToBase64(strQuestionPath);
                 string responseBase64 = call.CTS(manv, madonthuoc, base64File, baseUrl);
 
+                if (responseBase64.Contains("error"))
+                {
+                    MsgBoxAdv.Warning("Nhân viên có tài khoản [" + manv + "] chưa có đăng ký chữ ký số.");
+                    return;
+                }
+
                 if (!isFileLocked(strQuestionPathTD))
                 {
                     saveBase64ToPDF(responseBase64, strQuestionPathTD);
@@ -164,7 +176,7 @@ namespace LORDELIX.PublicCLS.Classes
             }
             else
             {
-                if (!System.IO.File.Exists(Base64PDFSINED))
+                if (!isFileLocked(Base64PDFSINED))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(Base64PDFSINED));
                     byte[] arrByte = Convert.FromBase64String(Respondse);
