@@ -110,7 +110,7 @@ namespace LORDELIX.PublicCLS.Classes
             $"{Diagnosis}|||" +
             $"{DoctorId}^{DoctorName}||{RequestingDeptCode}^{RequestingDeptName}||" +
             $"{PerformingDeptCode}^{PerformingDeptName}|{ResultCopiesToDoctorId}^{ResultCopiesToDoctorName}|" +
-            $"{ResultTime}||{Modality}|||1|||PORT|" +
+            $"{ResultTime}||{Modality}|{ResultStatus}||1|||PORT|" +
             $"{ClinicalNote}|{ReportingDoctorCode}-{ReportingDoctorName}||{TechnicianCode}-{TechnicianName}|||0";
         }
 
@@ -134,7 +134,8 @@ namespace LORDELIX.PublicCLS.Classes
                 DoctorId = doctorId,
                 DoctorName = doctorName,
                 RequestingDeptCode = requestingDeptCode,
-                RequestingDeptName = requestingDeptName
+                RequestingDeptName = requestingDeptName,
+                ResultStatus = ""
             };
         }
         // 🔹 Static factory cho ORU
@@ -199,7 +200,7 @@ namespace LORDELIX.PublicCLS.Classes
         public string Status { get; set; } = "F";
 
         public override string ToHL7() =>
-            $"OBX|{SetId}|{ValueType}|{ObservationId}||{Value}||||||{Status}";
+            $"OBX|{SetId}|{ValueType}|{ObservationId}||{Escape(Value)}||||||{Status}";
     }
 
 }

@@ -87,7 +87,7 @@ namespace LORDELIX.PublicCLS.Classes
             var orc = new ORCSegment { OrderControl = "NW", OrderNumber = orderNumber, OrderTime = DateTime.Now.ToString("yyyyMMddHHmmss"), ExecutionTime = DateTime.Now.ToString("yyyyMMddHHmmss"), Status = "CM" };
 
             // The result window requested is the last 24 hours up to now.
-            var obr = new OBRSegment { OrderNumber = orderNumber, ServiceCode = macls, ServiceName = tencls, StartDateTime = DateTime.Now.AddDays(-1).ToString("yyyyMMddHHmmss"), EndDateTime = DateTime.Now.ToString("yyyyMMddHHmmss") };
+            var obr = new OBRSegment { OrderNumber = orderNumber, ServiceCode = macls, ServiceName = tencls, StartDateTime = DateTime.Now.AddDays(-1).ToString("yyyyMMddHHmmss"), EndDateTime = DateTime.Now.ToString("yyyyMMddHHmmss"), ResultStatus = "" };
             string hl7Message = HL7Builder.BuildORU(msh, pid, pv1, in1, orc, obr, new List<OBXSegment>());
 
             request.AddJsonBody(new { hl7Message = hl7Message });
