@@ -37,7 +37,7 @@ namespace LORDELIX.GoiBenh
                 pSQL += " and makb = :makb";
                 pSQL += " and phankhu = :phankhu";
                 pSQL += " and module = :module";
-                cmd = new NpgsqlCommand(pSQL, pConn);
+                NpgsqlCommand cmd = new NpgsqlCommand(pSQL, pConn);
                 cmd.Parameters.Add(new NpgsqlParameter("mabn", NpgsqlTypes.NpgsqlDbType.Varchar)).Value = pMabn ?? "";
                 cmd.Parameters.Add(new NpgsqlParameter("makb", NpgsqlTypes.NpgsqlDbType.Varchar)).Value = pMakb ?? "";
                 cmd.Parameters.Add(new NpgsqlParameter("phankhu", NpgsqlTypes.NpgsqlDbType.Varchar)).Value = pPhanKhu ?? "";
@@ -67,7 +67,7 @@ namespace LORDELIX.GoiBenh
         public static bool InsGoiBenh(int pSott, int pSoPhong, int pLoaPhat, string pModule, int pTuso, string pTiento, string pHauto, NpgsqlConnection pConn)
         {
             bool result = false;
-            trans = pConn.BeginTransaction();
+            NpgsqlTransaction trans = pConn.BeginTransaction();
             try
             {
                 string pSQL = " insert into current.goibenh (sott, sophong, loaphat, module, tuso, tiento, hauto) " +
@@ -82,7 +82,7 @@ namespace LORDELIX.GoiBenh
                     // ticket 12 in room 3 turns ticket 9, still '1' there, to '2'.
                     pSQL += "  update current.monitor set trangthai = '2' WHERE trangthai = '1' AND ban = :sophong AND phankhu = :phankhu AND sott < :sott ";
                 }
-                cmd = new NpgsqlCommand(pSQL, pConn, trans);
+                NpgsqlCommand cmd = new NpgsqlCommand(pSQL, pConn, trans);
                 cmd.Parameters.Add(new NpgsqlParameter("sott", NpgsqlTypes.NpgsqlDbType.Integer)).Value = pSott;
                 cmd.Parameters.Add(new NpgsqlParameter("sophong", NpgsqlTypes.NpgsqlDbType.Integer)).Value = pSoPhong;
                 cmd.Parameters.Add(new NpgsqlParameter("loaphat", NpgsqlTypes.NpgsqlDbType.Integer)).Value = pLoaPhat;
