@@ -53,7 +53,14 @@ namespace LORDELIX.GoiBenh
                     // Stop makes this call throw, which ends the loop through the catch below; the
                     // token check alone cannot interrupt a pending wait.
                     var context = await _httpListener.GetContextAsync();
-                    ProcessRequest(context);
+                    try
+                    {
+                        ProcessRequest(context);
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Error: " + ex.Message);
+                    }
                 }
             }
             catch (HttpListenerException ex)
