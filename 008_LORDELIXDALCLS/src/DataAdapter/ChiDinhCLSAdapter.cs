@@ -1211,7 +1211,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             try
             {
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
-                idpacs = LibraryApp.ClsThamSo.GetThamSo("ha.idpacs");
+                idpacs = NpgsqlHelper.ExecuteScalar(trans, CommandType.Text,
+                    " SELECT giatri FROM current.system WHERE tents = :tents FOR UPDATE ",
+                    CreateParameters.ParamArray(new object[,] { { "tents", "ha.idpacs" } }))?.ToString() ?? "";
                 // When no counter exists yet, the first issued ID is 100000 itself. After that,
                 // the stored value plus one is issued.
                 decimal id = new decimal(100000);
@@ -2113,13 +2115,14 @@ namespace LORDELIX.DALCLS.DataAdapter
                 "           manv,ketqua.madv,dv.tendv,ketqua.madt,doituong.tendt,bacsi,ketqua.macls,tencls,dongia,sum(thanhtien) AS thanhtien,sum(soluong) AS soluot" +
                 " FROM       " +
                 "            (" +
-                "            SELECT     ls.noitru,ls.manv,(nhanvien.holot || ' ' || nhanvien.ten) AS bacsi," +
+                "            SELECT     ls.noitru,ls.manv_th AS manv,(nhanvien.holot || ' ' || nhanvien.ten) AS bacsi," +
                 "                       ls.macls,cls.tencls,ls.dongia,ls.soluong,ls.thanhtien,ls.madt,ls.madv,cls.maloai,dk.madvhd" +
                 "            FROM       " + ClsTableName.ChiDinhCLS + " ls" +
                 "                       LEFT JOIN " + ClsTableName.DmCLS + " cls ON ls.macls = cls.macls" +
                 "                       LEFT JOIN " + ClsTableName.DmNhanVien + " nhanvien ON ls.manv_th = nhanvien.manv" +
                 "                       LEFT JOIN " + ClsTableName.PsDangKy + " dk ON ls.mabn = dk.mabn AND ls.makb = dk.makb AND dk.xoa = 0" +
                 "            WHERE 	(ls.ngayth::date BETWEEN :tungay::date AND :denngay::date) AND" +
+                "                   COALESCE(ls.xoa,0) = 0 AND" +
                 "                   ls.thangkt_th = :thangkt AND" +
                 "                   ls.namkt_th = :namkt" +
                 "       ) ketqua" +
