@@ -768,7 +768,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                              " FROM "+
                              "	current.chungtu "+
                              " WHERE "+
-                             "	substr(sohd,1,position('.' in sohd) - 1) = :tenmay AND" +
+                             "	(CASE WHEN position('.' in sohd) > 1 THEN substr(sohd,1,position('.' in sohd) - 1) END) = :tenmay AND" +
                              "           position('.' in sohd) > 1 AND"+
                              "           substr(sohd,position('/' in sohd) + 1,char_length(sohd)-position('.' in sohd)) = :thangkt AND"+
                              "           thangkt = :thangkt AND"+
@@ -811,6 +811,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                              "   mabn = :mabn AND" +
                              "           makb = :makb AND" +
                              "           maba = :macls AND" +
+                             "           COALESCE(xoa,0) = 0 AND" +
                              "           ngaylap = :ngaycd AND" +
                              "           loaixn = 'X' AND" +
                              "           thangkt = :thangkt AND" +
