@@ -262,7 +262,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                result = Decimal.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("sohd", sohd)) + "");
+                result = Decimal.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("sohd", sohd)));
             }
             catch (NpgsqlException ex)
             {
