@@ -170,7 +170,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                             + " WHERE mabn = :mabn ";
 
                 var objResult = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, Sql, new NpgsqlParameter("mabn", mabn));
-                ketqua = DateTime.Parse(objResult != null ? objResult.ToString() : "");
+                DateTime.TryParse(objResult != null ? objResult.ToString() : "", out ketqua);
             }
             catch (NpgsqlException ex)
             {
@@ -193,7 +193,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 param[0] = new NpgsqlParameter("mabn", mabn);
                 param[1] = new NpgsqlParameter("maba", maba);
                 var objResult = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, Sql, param);
-                ketqua = DateTime.Parse(objResult != null ? objResult.ToString() : "");
+                DateTime.TryParse(objResult != null ? objResult.ToString() : "", out ketqua);
             }
             catch (NpgsqlException ex)
             {
@@ -213,7 +213,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                             + " WHERE mabn = :mabn ";
 
                 var objResult = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, Sql, new NpgsqlParameter("mabn", mabn));
-                ketqua = int.Parse(objResult != null ? objResult.ToString() : "");
+                int.TryParse(objResult != null ? objResult.ToString() : "", out ketqua);
             }
             catch (NpgsqlException ex)
             {
@@ -261,7 +261,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 param[1] = new NpgsqlParameter("maba", maba);
                 var objResult = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, Sql, param);
 
-                ketqua = int.Parse(objResult != null ? objResult.ToString() : "");
+                int.TryParse(objResult != null ? objResult.ToString() : "", out ketqua);
             }
             catch (NpgsqlException ex)
             {
@@ -537,7 +537,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                 + "	 motaxn.mabn = :mabn AND "
                                 + "         motaxn.makb = :makb AND "
                                 + "         COALESCE(cls.khimau,0) = 0 AND "
-                                + "         motaxn.ngaykcb = :ngaykcb AND " + filterExpression
+                                + "         motaxn.ngaykcb = :ngaykcb " + (filterExpression.Trim().Equals("") ? "" : "AND " + filterExpression)
                                 + " ORDER BY motaxn.ngaykcb,motaxn.mabn,motaxn.makb,cls.stt,cls.sttxn ASC ";
                         }
                         else
@@ -565,6 +565,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                 + "          ( "
                                 + "              SELECT macls "
                                 + "              FROM current.cauhinhxn "
+                                + "              WHERE macls IS NOT NULL "
                                 + "          ) AND "
                                 + "          cls.maloai NOT IN ('HH','SH','NT','CM','VS1','ND') "
                                 + " ORDER BY motaxn.ngaykcb,motaxn.mabn,motaxn.makb,cls.stt,cls.sttxn ASC ";
@@ -619,7 +620,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                         + "	motaxn.mabn = :mabn AND "
                         + "          motaxn.makb = :makb AND "
                         + "          COALESCE(cls.khimau,0) = 0 AND "
-                        + "          motaxn.ngaykcb = :ngaykcb AND " + filterExpression
+                        + "          motaxn.ngaykcb = :ngaykcb " + (filterExpression.Trim().Equals("") ? "" : "AND " + filterExpression)
                         + " ORDER BY motaxn.ngaykcb,motaxn.mabn,motaxn.makb,cls.stt,cls.sttxn ASC ";
                 }
 
@@ -712,7 +713,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                 + "         COALESCE(cls.khimau,0) = 0 AND "
                                 + "         motaxn.nvthuchien = :nvthuchien AND "
                                 + "         motaxn.ngayxn = :ngayxn AND "
-                                + "         motaxn.ngaykcb = :ngaykcb AND " + filterExpression
+                                + "         motaxn.ngaykcb = :ngaykcb " + (filterExpression.Trim().Equals("") ? "" : "AND " + filterExpression)
                                 + " ORDER BY motaxn.ngaykcb,motaxn.mabn,motaxn.makb,cls.stt,cls.sttxn ASC ";
                         }
                         else
@@ -742,6 +743,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                 + "          ( "
                                 + "              SELECT macls "
                                 + "              FROM current.cauhinhxn "
+                                + "              WHERE macls IS NOT NULL "
                                 + "          ) AND "
                                 + "          cls.maloai NOT IN ('HH','SH','NT','CM','VS1','ND') "
                                 + " ORDER BY motaxn.ngaykcb,motaxn.mabn,motaxn.makb,cls.stt,cls.sttxn ASC ";
@@ -800,7 +802,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                         + "          COALESCE(cls.khimau,0) = 0 AND "
                         + "          motaxn.nvthuchien = :nvthuchien AND "
                         + "          motaxn.ngayxn = :ngayxn AND "
-                        + "          motaxn.ngaykcb = :ngaykcb AND " + filterExpression
+                        + "          motaxn.ngaykcb = :ngaykcb " + (filterExpression.Trim().Equals("") ? "" : "AND " + filterExpression)
                         + " ORDER BY motaxn.ngaykcb,motaxn.mabn,motaxn.makb,cls.stt,cls.sttxn ASC ";
                 }
 
