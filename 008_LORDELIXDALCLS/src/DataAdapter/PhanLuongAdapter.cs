@@ -217,19 +217,17 @@ namespace LORDELIX.DALCLS.DataAdapter
         }
         public string GetMaPhong(string makv, string arrMaPhongCLS, DateTime ngaylamviec)
         {
-            // Picks the room with the fewest rows by COUNT(makb) among rooms already queued in
-            // this area today. A listed room with no rows today never appears, and ties have no
-            // fixed order.
+            // Picks the listed room with the fewest rows by COUNT(makb) in this area today. A
+            // listed room with no rows today counts as 0, and ties have no fixed order.
             string sql = " SELECT " +
-                         "   maphong " +
+                         "   r.maphong " +
                          "  FROM " +
-                         "     current.psphanluong " +
-                         "  WHERE" +
-                         "	makv = :makv AND " +
-                         "           ngaylamviec::date = :ngaylamviec::date AND " +
-                         "           maphong = ANY(:arrmaphong) " +
-                         "  GROUP BY maphong " +
-                         "  ORDER BY COUNT(makb) ASC " +
+                         "     unnest(:arrmaphong::text[]) AS r(maphong) " +
+                         "     LEFT JOIN current.psphanluong pl ON pl.maphong = r.maphong AND " +
+                         "	pl.makv = :makv AND " +
+                         "           pl.ngaylamviec::date = :ngaylamviec::date " +
+                         "  GROUP BY r.maphong " +
+                         "  ORDER BY COUNT(pl.makb) ASC " +
                          "  LIMIT 1 ";
             string maphong = "";
             try
@@ -264,19 +262,20 @@ namespace LORDELIX.DALCLS.DataAdapter
         }
         public int GetSTT(string makv, string maphong, DateTime ngaylamviec)
         {
-            // There is no date filter, so the number keeps counting across all days for this area
-            // and room.
+            // Dates are compared as ::date, so the number restarts each day for this area and
+            // room.
             string sql = " SELECT " +
                          "   MAX(stt) " +
                          "  FROM " +
                          "     current.psphanluong " +
                          "  WHERE" +
                          "	makv = :makv AND " +
-                         "	maphong = :maphong ";
+                         "	maphong = :maphong AND " +
+                         "	ngaylamviec::date = :ngaylamviec::date ";
             int stt = 0;
             try
             {
-                object[,] p = { { "makv", makv }, { "maphong", maphong }};
+                object[,] p = { { "makv", makv }, { "maphong", maphong }, { "ngaylamviec", ngaylamviec } };
                 // The "0" prefix turns a null MAX into 0, so no rows gives 1. MAX 7 becomes "07",
                 // which parses to 7 and gives 8.
                 stt = int.Parse("0" +NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(p))) + 1;
