@@ -144,11 +144,10 @@ namespace LORDELIX.DALCLS.DataAdapter
                 {
                     string manvek = (row["manv"] == null ? "" : row["manv"].ToString());
                     string macv = (row["macv"] == null ? "" : row["macv"].ToString());
-                    // A DataTable cell holding DBNull is not null, so DBNull.ToString() yields ""
-                    // and bool.Parse throws. Only the literal strings "True" or "False"
-                    // (case-insensitive) are accepted.
-                    bool buoi = bool.Parse((row["pt"] == null ? "false" : row["pt"].ToString()));
-                    bool gm = bool.Parse((row["gm"] == null ? "false" : row["gm"].ToString()));
+                    // A null or DBNull cell counts as false. Otherwise only the literal strings
+                    // "True" or "False" (case-insensitive) are accepted.
+                    bool buoi = bool.Parse((row["pt"] == null || row["pt"] == DBNull.Value ? "false" : row["pt"].ToString()));
+                    bool gm = bool.Parse((row["gm"] == null || row["gm"] == DBNull.Value ? "false" : row["gm"].ToString()));
                     // pt takes priority over gm: a row with both true gets loai 1. Neither flag
                     // set gives 0.
                     decimal loai = buoi ? 1 : gm ? 2 : 0;
@@ -301,9 +300,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                     tencls = dtbn_da.Rows[0]["tencls"]?.ToString() ?? "";
                     taikhoan = dtbn_da.Rows[0]["taikhoan"]?.ToString() ?? "";
                     hoten = dtbn_da.Rows[0]["hoten"]?.ToString() ?? "";
-                    // A DBNull ngaykcb gives "" and DateTime.Parse throws FormatException, which
-                    // skips the rollback handler.
-                    ngaykcb = DateTime.Parse(dtbn_da.Rows[0]["ngaykcb"]?.ToString() ?? "");
+                    // A DBNull ngaykcb leaves the date at DateTime.MinValue.
+                    ngaykcb = dtbn_da.Rows[0]["ngaykcb"] == DBNull.Value ? new DateTime() : DateTime.Parse(dtbn_da.Rows[0]["ngaykcb"]?.ToString() ?? "");
                     ngaylap = DateTime.Parse(dtbn_da.Rows[0]["ngaylap"]?.ToString() ?? "");
                 }
 
@@ -478,11 +476,12 @@ namespace LORDELIX.DALCLS.DataAdapter
                 {
                     string manvek = (row["manv"] == null ? "" : row["manv"].ToString());
                     string macv = (row["macv"] == null ? "" : row["macv"].ToString());
-                    // DBNull cells give "" here and bool.Parse throws FormatException. That
-                    // exception is not an NpgsqlException, so the catch block does not roll back.
-                    // The finally block still disposes the transaction.
-                    bool buoi = bool.Parse((row["pt"] == null ? "false" : row["pt"].ToString()));
-                    bool gm = bool.Parse((row["gm"] == null ? "false" : row["gm"].ToString()));
+                    // DBNull cells count as false. Any other unparsable value makes bool.Parse
+                    // throw FormatException. That exception is not an NpgsqlException, so the
+                    // catch block does not roll back. The finally block still disposes the
+                    // transaction.
+                    bool buoi = bool.Parse((row["pt"] == null || row["pt"] == DBNull.Value ? "false" : row["pt"].ToString()));
+                    bool gm = bool.Parse((row["gm"] == null || row["gm"] == DBNull.Value ? "false" : row["gm"].ToString()));
                     // pt takes priority over gm: both true gives 1, gm only gives 2, neither gives
                     // 0.
                     decimal loai = buoi ? 1 : gm ? 2 : 0;
