@@ -235,11 +235,11 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public void DeleteNotExist()
         {
-            // This removes any default whose film code is not in the catalog rows with khoql =
-            // 'XQ'. Because CT and MRI rows are checked against the X-ray catalog too, they are
-            // removed unless their film code is also listed there.
+            // This removes any X-ray default (loai empty, 'XQ' or 'XQKTS') whose film code is not
+            // in the catalog rows with khoql = 'XQ'. Rows of other types are left untouched.
             string strSQL = " DELETE FROM " + ClsTableName.PhimMacDinh +
-                            " WHERE maphim NOT IN " +
+                            " WHERE COALESCE(loai,'') IN ('','XQ','XQKTS') AND " +
+                            "       maphim NOT IN " +
                             "        ( " +
                             "            SELECT mahh " +
                             "            FROM " + ClsTableName.DmThuoc +
