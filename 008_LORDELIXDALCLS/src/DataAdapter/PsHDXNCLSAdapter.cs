@@ -489,12 +489,12 @@ namespace LORDELIX.DALCLS.DataAdapter
   " REFERENCES current.dmthuoc(mahh) " +
   " ON DELETE NO ACTION " +
   " ON UPDATE NO ACTION " +
-  " NOT DEFERRABLE; " +
+  " NOT DEFERRABLE, " +
   " ADD CONSTRAINT pshdxncls_fk_tk FOREIGN KEY (taikhoan) " +
   " REFERENCES current.dmnhanvien(taikhoan) " +
   " ON DELETE NO ACTION " +
   " ON UPDATE NO ACTION " +
-  " NOT DEFERRABLE; " +
+  " NOT DEFERRABLE, " +
   " ADD CONSTRAINT pshdxncls_fk_may FOREIGN KEY (tenmay) " +
   " REFERENCES current.dmmaytinh(tenmay) " +
   " ON DELETE NO ACTION " +
