@@ -73,6 +73,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -124,6 +125,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch
             {
+                throw;
             }
             finally
             {
