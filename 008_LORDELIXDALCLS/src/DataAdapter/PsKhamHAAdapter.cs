@@ -306,7 +306,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
                 // UpdateRTF.
                 string sql = @" SELECT mabn,makb,macls,ngaykcb,ketluan,ketluan_plaintext,0 AS stt
                                 FROM " + ClsTableName.PsKhamHA + @" 
-                                WHERE SUBSTRING(ketluan_plaintext,4,3) = 'rtf'
+                                WHERE SUBSTRING(ketluan_plaintext,3,3) = 'rtf'
                                 UNION ALL
                                 SELECT mabn,makb,macls,ngaykcb,ketluan,ketluan_plaintext,0 AS stt
                                 FROM " + ClsTableName.PsKhamHA + @" 
@@ -472,7 +472,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
                 // A failure in any single step is swallowed, so one column that cannot be altered
                 // does not stop the others.
                 int klIntExists = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlKLText));
-                if (klIntExists == 0) {
+                if (klIntExists > 0) {
                     NpgsqlHelper.ExecuteNonQuery(conn, CommandType.Text, sqlAlterKL);
                 }
             }
@@ -480,7 +480,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
 
             try {
                 int ghiChuIntExists = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlGhiChuText));
-                if (ghiChuIntExists == 0) {
+                if (ghiChuIntExists > 0) {
                     NpgsqlHelper.ExecuteNonQuery(conn, CommandType.Text, sqlAlterGhiChu);
                 }
             }
@@ -488,7 +488,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
 
             try {
                 int loiDanIntExists = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlLoiDanText));
-                if (loiDanIntExists == 0) {
+                if (loiDanIntExists > 0) {
                     NpgsqlHelper.ExecuteNonQuery(conn, CommandType.Text, sqlAlterLoiDan);
                 }
             }
@@ -779,7 +779,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
                                          column_name = 'maphim' ";
             try {
                 int klIntExists = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlKLText));
-                if (klIntExists == 0) {
+                if (klIntExists > 0) {
                     NpgsqlHelper.ExecuteNonQuery(conn, CommandType.Text, sql);
                 }
             }
