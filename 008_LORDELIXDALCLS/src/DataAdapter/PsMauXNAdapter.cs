@@ -500,6 +500,12 @@ namespace LORDELIX.DALCLS.DataAdapter
                 transaction.Dispose();
                 throw ex;
             }
+            catch (Exception)
+            {
+                transaction.Rollback();
+                transaction.Dispose();
+                throw;
+            }
         }
 
         /// <summary>
