@@ -292,9 +292,9 @@ namespace LORDELIX.DALCLS.DataAdapter
                       @"         tondauduoc = (tam.tondauduoc + tonkho.tondauduoc) " +
                       @" FROM " +
                       @"     ( " +
-                      @"         SELECT  hoadon.mahh,hoadon.giaban AS dongia,hoadon.handung,hoadon.solo, " +
-                      @"                 (quidoi.dungluong*hoadon.soluong) AS nhap, " +
-                      @"                 hoadon.soluong AS tondauduoc " +
+                      @"         SELECT  hoadon.mahh,hoadon.giaban AS dongia,COALESCE(hoadon.handung,'') AS handung,COALESCE(hoadon.solo,'') AS solo, " +
+                      @"                 SUM(quidoi.dungluong*hoadon.soluong) AS nhap, " +
+                      @"                 SUM(hoadon.soluong) AS tondauduoc " +
                       @"         FROM    current.pshdxn hoadon " +
                       @"                 LEFT JOIN current.quidoimau quidoi " +
                       @"                 ON hoadon.mahh = quidoi.mahh " +
@@ -314,7 +314,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                       @"                          WHERE thangkt = :thangkt AND namkt = :namkt " +
                       @"                     ) " +
                       @"                 ) " +
-                      @"        ORDER BY hoadon.oid " +
+                      @"        GROUP BY hoadon.mahh,hoadon.giaban,COALESCE(hoadon.handung,''),COALESCE(hoadon.solo,'') " +
+                      @"        ORDER BY MIN(hoadon.oid) " +
                       @"     ) tam " +
                       @" WHERE " +
                       @"  tonkho.mahh = tam.mahh AND " +
