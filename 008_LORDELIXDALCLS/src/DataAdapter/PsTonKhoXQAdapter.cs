@@ -66,8 +66,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                 strSQL = " UPDATE current.pstonKhoxq tonkho " +
                          " SET    nhap = (tam.nhap + tonkho.nhap) " +
                          " FROM     ( " +
-                         "         SELECT 	hoadon.mahh,hoadon.giaban AS dongia,hoadon.soluong AS nhap, " +
-                         "                  hoadon.solo,hoadon.handung " +
+                         "         SELECT 	hoadon.mahh,hoadon.giaban AS dongia,SUM(hoadon.soluong) AS nhap, " +
+                         "                  COALESCE(hoadon.solo,'') AS solo,COALESCE(hoadon.handung,'') AS handung " +
                          "         FROM 	current.pshdxn hoadon, " +
                          "                  current.dmthuoc thuoc " +
                          "         WHERE	hoadon.mahh = thuoc.mahh AND " +
@@ -82,6 +82,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                          "                     (SELECT DISTINCT mahh,dongia,COALESCE(solo,''),COALESCE(handung,'') " +
                          "                          FROM current.pstonKhoxq) " +
                          "                  ) " +
+                         "         GROUP BY hoadon.mahh,hoadon.giaban,COALESCE(hoadon.solo,''),COALESCE(hoadon.handung,'') " +
                          "     ) tam " +
                          " WHERE	tonkho.mahh = tam.mahh AND " +
                          "          tonkho.dongia = tam.dongia AND " +
@@ -249,12 +250,12 @@ namespace LORDELIX.DALCLS.DataAdapter
                     {"namkt",namkt}
                 };
 
-                // With no rows, ExecuteScalar gives no value, "0" plus empty text is "0", and the
-                // sum counts as 0. A sum of 12.5 becomes "012.5", which parses as 12.5. A negative
-                // sum becomes text like "0-3", which does not parse and throws a FormatException.
-                // The catch below does not handle that.
-                decimal tam = decimal.Parse("0" + NpgsqlHelper.ExecuteScalar
+                // With no rows, ExecuteScalar gives no value, the text is empty, and the sum
+                // counts as 0. A sum of 12.5 parses as 12.5, and a negative sum such as -3 parses
+                // as -3.
+                string text = Convert.ToString(NpgsqlHelper.ExecuteScalar
                     (conn, CommandType.Text, strSQL, CreateParameters.ParamArray(prms)));
+                decimal tam = text.Length == 0 ? 0 : decimal.Parse(text);
 
                 if (tam >= soluong)
                 {
@@ -271,7 +272,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
         /// <summary>
         /// The summed closing stock of one item in one month, over all of its rows. With no rows
-        /// the result is 0, by the same "0" prefix rule as in KiemTraSoLuong.
+        /// the result is 0, by the same empty-text rule as in KiemTraSoLuong.
         /// </summary>
         public decimal GetSoLuong(string maphim, string thangkt, string namkt)
         {
@@ -292,8 +293,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             };
             try
             {
-                result = decimal.Parse("0" + NpgsqlHelper.ExecuteScalar
+                string text = Convert.ToString(NpgsqlHelper.ExecuteScalar
                     (conn, CommandType.Text, strSQL, CreateParameters.ParamArray(prms)));
+                result = text.Length == 0 ? 0 : decimal.Parse(text);
             }
             catch (NpgsqlException ex)
             {
