@@ -486,7 +486,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                             " abc record; " +
                             "  " +
                             " BEGIN " +
-                            "        IF var = '' THEN " +
+                            "        IF var2 = '' THEN " +
                             "            FOR abc IN(select * from " + ClsTableName.Current + "v_listorder WHERE SoPhieuYeuCau = var) Loop " +
                             "              RETURN NEXT abc; " +
                             "              END LOOP; " +
@@ -534,7 +534,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                             "         ( " +
                             "             SELECT * from current.v_listorder  " +
                             "             WHERE 	SoPhieuYeuCau = var AND  " +
-                            "                     maloai IN ($1,$2,$3,$4,$5,$6,$7,$8) " +
+                            "                     maloai IN ($2,$3,$4,$5,$6,$7,$8,$9) " +
                             "         ) " +
                             "         Loop " +
                             "                       RETURN NEXT abc; " +
