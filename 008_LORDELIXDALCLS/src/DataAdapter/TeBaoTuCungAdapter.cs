@@ -591,6 +591,8 @@ namespace LORDELIX.DALCLS.DataAdapter
             string sql = " UPDATE " + ClsTableName.PsTeBaoTuCung +
                         " SET  danhgiaphet = 0," +
                             "   danhgiaphetdo = ''," +
+                            "   motachandoan1 = 0," +
+                            "   motachandoan2 = 0," +
                             "   phetnhungdich = 0," +
                             "   khongtonthuong = 0," +
                             "   batthuongkhac = 0," +
@@ -600,11 +602,25 @@ namespace LORDELIX.DALCLS.DataAdapter
                             "   biendoitebao_visinh3 = 0," +
                             "   biendoitebao_visinh4 = 0," +
                             "   biendoitebao_visinh5 = 0," +
+                            "   biendoitebao_visinh6 = 0," +
+                            "   biendoitebao_nhiemtrung1 = 0," +
+                            "   biendoitebao_nhiemtrung2 = 0," +
+                            "   biendoitebao_nhiemtrung3 = 0," +
+                            "   biendoitebao_nhiemtrung4 = 0," +
+                            "   biendoitebao_nhiemtrung5 = 0," +
+                            "   biendoitebao_nhiemtrung6 = 0," +
+                            "   biendoitebao_phanungtudo1 = 0," +
+                            "   biendoitebao_phanungtudo2 = 0," +
+                            "   biendoitebao_phanungtudo3 = 0," +
+                            "   biendoitebao_phanungtudo4 = 0," +
+                            "   biendoitebao_phanungtudo5 = 0," +
                             "   biendoitebao_khac1 = 0," +
                             "   biendoitebao_khac2 = 0," +
                             "   biendoitebao_khac3 = 0," +
                             "   biendoitebao_khac4 = 0," +
+                            "   biendoitebao_khac5 = 0," +
                             "   batthuongtebaobieumo = 0," +
+                            "   batthuong0 = 0," +
                             "   batthuong1 = 0," +
                             "   batthuong2 = 0," +
                             "   batthuong3 = 0," +
@@ -619,6 +635,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                             "   batthuong12 = 0," +
                             "   batthuong13 = 0," +
                             "   batthuong14 = 0," +
+                            "   batthuong15 = 0," +
                             "   ngayth = null," +
                             "   manv_th = ''," +
                             "   mamay = ''," +
@@ -628,6 +645,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                             "   ketluan = ''," +
                             "   denghi = ''," +
                             "   masolame = '', " +
+                            "   manv_nguoithuchien = ''," +
                             "   api = ''" +
                          " WHERE mabn = :mabn AND makb = :makb AND macls = :macls AND ngaykcb = :ngaykcb ";
 
