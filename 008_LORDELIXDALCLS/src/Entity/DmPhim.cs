@@ -29,9 +29,8 @@ namespace LORDELIX.DALCLS.Entity
 
         public string Maphim
         {
-            // Neither getter checks for null. After the no-argument constructor, both Maphim and
-            // Tenphim must be set before SetParameter runs, or it throws.
-            get { return this.maphim.TrimEnd(); }
+            // Both getters return null when the field is null, so SetParameter then passes null.
+            get { return this.maphim == null ? null : this.maphim.TrimEnd(); }
             set
             {
                 isChanged |= this.maphim != value;
@@ -40,7 +39,7 @@ namespace LORDELIX.DALCLS.Entity
         }
         public string Tenphim
         {
-            get { return this.tenphim.TrimEnd(); }
+            get { return this.tenphim == null ? null : this.tenphim.TrimEnd(); }
             set
             {
                 isChanged |= this.tenphim != value;
