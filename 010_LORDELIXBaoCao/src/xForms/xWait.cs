@@ -246,6 +246,7 @@ namespace LORDELIX.BaoCao.xForms
                 dtPrintCLS.Clear();
                 foreach (DataRow dr in dtCLS.Rows)
                 {
+                    if (string.Equals(dr["kho"]?.ToString().Trim(), "CV", StringComparison.OrdinalIgnoreCase)) continue;
                     int iexists = 0;
                     if (dtPrintCLS.Rows.Count == 0)
                     {
@@ -333,14 +334,14 @@ namespace LORDELIX.BaoCao.xForms
                 double tongquybntra = 0;
                 string sotienviet = Common.Common.Number2Vietnam(tongchiphi.ToString());
                 // The co-payment split applies only when the total reaches tienthu and ptthu is
-                // positive. For example, a total of 1000000 at 20% gives an insured share of
-                // 200000 and a patient payment of 800000. Otherwise both stay 0 and the rate text
+                // positive. For example, a total of 1000000 at 20% gives a patient payment of
+                // 200000 and an insured share of 800000. Otherwise both stay 0 and the rate text
                 // is empty.
                 if (tongchiphi >= tienthu && ptthu > 0)
                 {
                     strptthu = "Thu " + ptthu + "%";
-                    tongquybhyt = tongchiphi * (ptthu / 100);
-                    tongquybntra = tongchiphi - tongquybhyt;
+                    tongquybntra = tongchiphi * (ptthu / 100);
+                    tongquybhyt = tongchiphi - tongquybntra;
                 }
                 // Every section 1 to 3 must exist in dtIn so the report prints all three headings.
                 // An empty section gets a placeholder row with amount 0.

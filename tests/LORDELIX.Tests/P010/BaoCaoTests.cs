@@ -158,7 +158,8 @@ namespace LORDELIX.Tests.P010
             Assert.Contains("Paracetamol 500mg", text);
             Assert.Contains("Tổng phân tích tế bào máu", text);
             Assert.Contains("Tổng chi phí: " + 48150.ToString("#,##0"), text);
-            Assert.Contains("Quỹ BHYT trả: " + 9630.ToString("#,##0"), text);
+            Assert.Contains("Quỹ BHYT trả: " + 38520.ToString("#,##0"), text);
+            Assert.Contains("Người bệnh trả: " + 9630.ToString("#,##0"), text);
             Assert.Equal("1 1 1", TestDb.Scalar("SELECT (SELECT tamin FROM current.chungtu WHERE mabn = :bn) || ' ' || (SELECT tamin FROM current.pshdxn WHERE mabn = :bn)" +
                 " || ' ' || (SELECT tamin FROM current.chidinhcls WHERE mabn = :bn)", P("bn", bn)));
             Assert.Equal(0L, TestDb.Scalar("SELECT count(tamin) FROM (SELECT tamin FROM current.chungtu WHERE mabn = :bn UNION ALL SELECT tamin FROM current.pshdxn WHERE mabn = :bn" +
