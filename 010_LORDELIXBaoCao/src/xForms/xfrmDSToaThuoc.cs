@@ -58,7 +58,7 @@ namespace LORDELIX.BaoCao.xForms
             dgToaThuoc.DataSource = null;
             dgToaThuoc.DataSource = xToaThuoc.getDSToaThuoc(Convert.ToDateTime(datNgayHD.EditValue),0);
         }
-        private void Button_Click(object sender, EventArgs e)
+        private async void Button_Click(object sender, EventArgs e)
         {
             try
             {
@@ -71,7 +71,7 @@ namespace LORDELIX.BaoCao.xForms
                         loadDSToaThuoc();
                         break;
                     case "btnGui":
-                        logIn();
+                        await logIn();
                         break;
                     case "btnClose":
                         Close();
@@ -110,7 +110,9 @@ namespace LORDELIX.BaoCao.xForms
             var hit = item.Tag as GridHitInfo;
             // Copies the displayed text, so formatted values are copied as shown rather than as
             // raw data.
-            Clipboard.SetText(gvToaThuoc.GetRowCellDisplayText(hit.RowHandle, hit.Column));
+            var text = gvToaThuoc.GetRowCellDisplayText(hit.RowHandle, hit.Column);
+            if (string.IsNullOrEmpty(text)) return;
+            Clipboard.SetText(text);
             Msg.Info(Clipboard.GetText());
         }
         private void UpdateThongTin(DataTable pData, string token)
@@ -123,6 +125,8 @@ namespace LORDELIX.BaoCao.xForms
                // until the progress window closes.
                var  thread = new System.Threading.Thread(delegate ()
                 {
+                    try
+                    {
                     var tong = pData.Rows.Count;
                     int i = 0;
                     foreach (DataRow dr in pData.Rows)
@@ -141,6 +145,11 @@ namespace LORDELIX.BaoCao.xForms
                     }
                     
                     Msg.Info("Đã cập nhật xong");
+                    }
+                    catch (Exception ex)
+                    {
+                        Msg.Error("Thông báo lỗi", ex);
+                    }
                     // Terminate the form
                     if (xProcess_ToaThuoc.InvokeRequired)
                         xProcess_ToaThuoc.BeginInvoke(new Action(() => xProcess_ToaThuoc.Close()));

@@ -116,8 +116,8 @@ namespace LORDELIX.Tests.P010
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (r.DataBoundItem as DataRowView)?["sohd"].ToString() == so);
                 row.Cells["\u0001select"].Value = true;
                 s.Click("btnGui");
-                // the portal refuses the wrong password: nothing is asked or sent
-                Assert.Empty(s.Boxes);
+                // the portal refuses the wrong password: its error is shown, nothing is asked or sent
+                Assert.Contains("(401) Unauthorized", Assert.Single(s.Boxes));
                 TestDb.Exec("UPDATE current.system SET giatri = 'mk' WHERE tents = 'donthuoc.matkhau'");
                 s.Click("btnGui");
                 Assert.True(Screen.Wait(() => s.Boxes.Contains("200")));
