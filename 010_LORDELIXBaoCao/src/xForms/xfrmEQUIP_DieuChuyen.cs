@@ -261,7 +261,7 @@ namespace LORDELIX.BaoCao.xForms
         private void DisplayPhongBan()
         {
             Hashtable hs = xEquip.getKhoa(this.txtMaDVCD.Text);
-            if (hs == null || (hs["madv"]?.ToString() ?? "") == "")
+            if (hs == null || (hs["madv"]?.ToString() ?? "") == "" || (hs["madv"]?.ToString() ?? "") == this.txtMaDVSD.Text)
             {
                 // The current using department is excluded, so an asset cannot be sent to the
                 // department it is already in.
