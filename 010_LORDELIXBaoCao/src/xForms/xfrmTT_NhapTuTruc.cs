@@ -155,6 +155,11 @@ namespace LORDELIX.BaoCao.xForms
                         }
                         break;
                     case "btnReturns":
+                        if (xAdapterTuTrucNT.checkKhoaThang(thangkt, namkt))
+                        {
+                            Msg.Warn("Tháng kế toán đã khóa !");
+                            return;
+                        }
                         // A voucher already marked printed cannot be returned, even though it is
                         // accepted.
                         if (xAdapterTuTrucNT.checkDaIn(txtSoHD.Text, thangkt, namkt))
@@ -176,11 +181,11 @@ namespace LORDELIX.BaoCao.xForms
                             if (xAdapterTuTrucNT.TraChungTu(txtSoHD.Text, matutruc, dtChiTiet, user, tenmay, "Treatment", thangkt, namkt))
                             {
                                 // Clearing nhanct, dain and nguoinhan puts the row back in its
-                                // unaccepted state. The buttons are not re-enabled here, unlike
-                                // after an accept.
+                                // unaccepted state, and the buttons are re-enabled.
                                 gvDanhSach.SetRowCellValue(gvDanhSach.FocusedRowHandle, "nhanct", 0);
                                 gvDanhSach.SetRowCellValue(gvDanhSach.FocusedRowHandle, "dain", 0);
                                 gvDanhSach.SetRowCellValue(gvDanhSach.FocusedRowHandle, "nguoinhan", "");
+                                setButton(true);
                                 dgDanhSach.Refresh();
                             }
                         }
@@ -258,6 +263,7 @@ namespace LORDELIX.BaoCao.xForms
             // txtSoHD is read-only, so this fires only when the binding moves to another row or is
             // rebuilt.
             loadChiTietCT(txtSoHD.Text);
+            setButton(true);
         }
 
         private System.ComponentModel.IContainer components = null;
