@@ -360,7 +360,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text20.Name = "Text20";
             this.Text20.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text20.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text20.Text = "- Dấu hiệu lâm sàng :  {?pDauHieuLS}";
+            this.Text20.Text = "- Dấu hiệu lâm sàng :  [Parameters.pDauHieuLS]";
             this.Text20.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text6
@@ -375,7 +375,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text6.Name = "Text6";
             this.Text6.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text6.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text6.Text = "- Kết quả xét nghiệm, cận lâm sàng :  {?pXetNghiem}";
+            this.Text6.Text = "- Kết quả xét nghiệm, cận lâm sàng :  [Parameters.pXetNghiem]";
             this.Text6.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text14
@@ -390,7 +390,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text14.Name = "Text14";
             this.Text14.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text14.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text14.Text = "- Chẩn đoán :  {?pChanDoan}";
+            this.Text14.Text = "- Chẩn đoán :  [Parameters.pChanDoan]";
             this.Text14.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text16
@@ -405,7 +405,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text16.Name = "Text16";
             this.Text16.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text16.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text16.Text = "- Phương pháp, thủ thuật, kỹ thuật, thuốc đã sử dụng trong điều trị :  {?pThuoc}";
+            this.Text16.Text = "- Phương pháp, thủ thuật, kỹ thuật, thuốc đã sử dụng trong điều trị :  [Parameters.pThuoc]";
             this.Text16.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text18
@@ -420,7 +420,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text18.Name = "Text18";
             this.Text18.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text18.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text18.Text = "- Tình trạng người bệnh lúc chuyển tuyến :  {?pTinhTrang}";
+            this.Text18.Text = "- Tình trạng người bệnh lúc chuyển tuyến :  [Parameters.pTinhTrang]";
             this.Text18.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text21
@@ -465,7 +465,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text28.Name = "Text28";
             this.Text28.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text28.SizeF = new System.Drawing.SizeF(668.75F, 16.66667F);
-            this.Text28.Text = "Đủ điều kiện chuyển tuyến. {?pDuDK}";
+            this.Text28.Text = "Đủ điều kiện chuyển tuyến. [Parameters.pDuDK]";
             this.Text28.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text29
@@ -495,7 +495,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text22.Name = "Text22";
             this.Text22.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text22.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text22.Text = "- Hướng điều trị :  {?pHuongDT}";
+            this.Text22.Text = "- Hướng điều trị :  [Parameters.pHuongDT]";
             this.Text22.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text23
@@ -510,7 +510,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text23.Name = "Text23";
             this.Text23.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text23.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text23.Text = "- Chuyển tuyến hồi :  {?pTGChuyen}";
+            this.Text23.Text = "- Chuyển tuyến hồi :  [Parameters.pTGChuyen]";
             this.Text23.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text25
@@ -525,7 +525,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text25.Name = "Text25";
             this.Text25.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text25.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text25.Text = "- Phương tiện vận chuyển :  {?pPhuongTien}";
+            this.Text25.Text = "- Phương tiện vận chuyển :  [Parameters.pPhuongTien]";
             this.Text25.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text27
@@ -540,7 +540,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text27.Name = "Text27";
             this.Text27.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text27.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text27.Text = "- Họ tên, chức danh, trình độ chuyên môn của người hộ tống :  {?pNguoiChuyen}";
+            this.Text27.Text = "- Họ tên, chức danh, trình độ chuyên môn của người hộ tống :  [Parameters.pNguoiChuyen]";
             this.Text27.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopJustify;
             // 
             // Text2
@@ -556,7 +556,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text2.Name = "Text2";
             this.Text2.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text2.SizeF = new System.Drawing.SizeF(173.0556F, 18.75F);
-            this.Text2.Text = "Số hồ sơ : {?pMaKb}";
+            this.Text2.Text = "Số hồ sơ : [Parameters.pMaKb]";
             this.Text2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text26
@@ -572,7 +572,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text26.Name = "Text26";
             this.Text26.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text26.SizeF = new System.Drawing.SizeF(692.2222F, 28.125F);
-            this.Text26.Text = "{?pTieuDe}";
+            this.Text26.Text = "[Parameters.pTieuDe]";
             this.Text26.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             // 
             // Text3
@@ -588,7 +588,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text3.Name = "Text3";
             this.Text3.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text3.SizeF = new System.Drawing.SizeF(691.25F, 21.875F);
-            this.Text3.Text = "Kính gửi : {?pBenhVienNhan}";
+            this.Text3.Text = "Kính gửi : [Parameters.pBenhVienNhan]";
             this.Text3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             // 
             // Text4
@@ -604,7 +604,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text4.Name = "Text4";
             this.Text4.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text4.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text4.Text = "{?pTenBv}  trân trọng giới thiệu:";
+            this.Text4.Text = "[Parameters.pTenBv]  trân trọng giới thiệu:";
             this.Text4.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text5
@@ -620,7 +620,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text5.Name = "Text5";
             this.Text5.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text5.SizeF = new System.Drawing.SizeF(718.0555F, 20.83333F);
-            this.Text5.Text = "- Họ tên người bệnh: {?pHoTenBN}                   Nam/Nữ : {?pGioiTinh}\t\t{?pTuoi}";
+            this.Text5.Text = "- Họ tên người bệnh: [Parameters.pHoTenBN]                   Nam/Nữ : [Parameters.pGioiTinh]\t\t[Parameters.pTuoi]";
             this.Text5.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text8
@@ -636,7 +636,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text8.Name = "Text8";
             this.Text8.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text8.SizeF = new System.Drawing.SizeF(425.5555F, 20.83333F);
-            this.Text8.Text = "- Dân tộc: {?pDanToc}";
+            this.Text8.Text = "- Dân tộc: [Parameters.pDanToc]";
             this.Text8.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text9
@@ -652,7 +652,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text9.Name = "Text9";
             this.Text9.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text9.SizeF = new System.Drawing.SizeF(718.0555F, 21.875F);
-            this.Text9.Text = "- Nghề nghiệp: {?pNgheNghiep};  \t\tNơi làm việc : {?pNoiLV}";
+            this.Text9.Text = "- Nghề nghiệp: [Parameters.pNgheNghiep];  \t\tNơi làm việc : [Parameters.pNoiLV]";
             this.Text9.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text10
@@ -668,7 +668,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text10.Name = "Text10";
             this.Text10.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text10.SizeF = new System.Drawing.SizeF(360.4167F, 22.91667F);
-            this.Text10.Text = "- Hạn sử dụng: {?pTuNgayBH} đến: {?pDenNgayBH}";
+            this.Text10.Text = "- Hạn sử dụng: [Parameters.pTuNgayBH] đến: [Parameters.pDenNgayBH]";
             this.Text10.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text11
@@ -684,7 +684,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text11.Name = "Text11";
             this.Text11.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text11.SizeF = new System.Drawing.SizeF(718.0555F, 22.91667F);
-            this.Text11.Text = "- Địa chỉ: {?pDiaChi}";
+            this.Text11.Text = "- Địa chỉ: [Parameters.pDiaChi]";
             this.Text11.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text12
@@ -715,8 +715,8 @@ namespace LORDELIX.BaoCao.xReports
             this.Text13.Name = "Text13";
             this.Text13.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text13.SizeF = new System.Drawing.SizeF(718.0555F, 22.91667F);
-            this.Text13.Text = "+ Tại : {?pBenhVien} (Tuyến : {?pTuyen} )  Từ ngày  {?pTuNgayKh} đến ngày  {?pDenN" +
-                "gayKh}";
+            this.Text13.Text = "+ Tại : [Parameters.pBenhVien] (Tuyến : [Parameters.pTuyen] )  Từ ngày  [Parameters.pTuNgayKh] đến ngày  [Parameters.pDenN" +
+                "gayKh]";
             this.Text13.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text17
@@ -732,7 +732,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text17.Name = "Text17";
             this.Text17.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text17.SizeF = new System.Drawing.SizeF(283.8889F, 21.875F);
-            this.Text17.Text = "Quốc tịch : {?pNgoaiKieu}";
+            this.Text17.Text = "Quốc tịch : [Parameters.pNgoaiKieu]";
             this.Text17.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             // 
             // Text19
@@ -798,7 +798,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text24.Name = "Text24";
             this.Text24.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text24.SizeF = new System.Drawing.SizeF(173.0556F, 40.83333F);
-            this.Text24.Text = "Vào sổ chuyển\ntuyến số : {?pSoLuu}";
+            this.Text24.Text = "Vào sổ chuyển\ntuyến số : [Parameters.pSoLuu]";
             this.Text24.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Line1
@@ -861,7 +861,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text1.Name = "Text1";
             this.Text1.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text1.SizeF = new System.Drawing.SizeF(248.8889F, 20.83333F);
-            this.Text1.Text = "Số : {?pSoGCT} ";
+            this.Text1.Text = "Số : [Parameters.pSoGCT] ";
             this.Text1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Text30
@@ -1050,7 +1050,7 @@ namespace LORDELIX.BaoCao.xReports
             this.Text7.Name = "Text7";
             this.Text7.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.Text7.SizeF = new System.Drawing.SizeF(718.0555F, 22.91667F);
-            this.Text7.Text = "{?pBVTT}";
+            this.Text7.Text = "[Parameters.pBVTT]";
             this.Text7.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
             // Line6
