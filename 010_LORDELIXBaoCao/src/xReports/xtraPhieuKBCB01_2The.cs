@@ -376,7 +376,7 @@ namespace LORDELIX.BaoCao.xReports
                     string com = csx.Replace(",", ".");
                     string des = com.Replace("+", ",");
                     string x = des;
-                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = x;
+                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = x;
                 }
             }
             catch { }
@@ -414,7 +414,7 @@ namespace LORDELIX.BaoCao.xReports
                     string com = csx.Replace(",", ".");
                     string des = com.Replace("+", ",");
                     string x = des;
-                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = x;
+                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = x;
                 }
             }
             catch { }
@@ -607,7 +607,7 @@ namespace LORDELIX.BaoCao.xReports
                     string com = csx.Replace(",", ".");
                     string des = com.Replace("+", ",");
                     string x = des;
-                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = x;
+                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = x;
                 }
             }
             catch { }
