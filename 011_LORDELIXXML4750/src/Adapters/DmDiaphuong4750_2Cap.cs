@@ -90,8 +90,9 @@ namespace LORDELIX.XML4750.Adapters
             DataRow dr = null;
             var sSQL = $" SELECT * FROM current.dmxa4750 WHERE UPPER(viettat)=UPPER('{EscapeSqlLiteral(viettat)}') ";
             // The abbreviation and commune code are matched first; when that finds nothing, the
-            // first row with the abbreviation alone is taken.
+            // first row with the abbreviation alone is taken, preferring the active scheme.
             if (maxa.IsNotEmpty()) dr = CmdPgSQL.getFirstRow(" " + sSQL + $" AND maxa='{EscapeSqlLiteral(maxa)}' ");
+            if (dr.IsNull()) dr = CmdPgSQL.getFirstRow(" " + sSQL + " AND " + SQLDmxa4750ByLoai("") + " ");
             if (dr.IsNull()) dr = CmdPgSQL.getFirstRow(sSQL);
             return dr;
         }
