@@ -128,7 +128,7 @@ namespace LORDELIX.XML4750
                     string errCode = responeText.JSON_GetStringValueOrEmpty("ErrorCode");
                     if (errCode != "0")
                     {
-                        if (result.Message.forceContains("Hồ sơ đã được trình ký"))
+                        if (result.Message.forceContains("Hồ sơ đã được trình ký") && !result.Message.Contains("Hồ sơ đã được trình ký trước đó, vui lòng huỷ ký trước khi trình ký lại."))
                         {
                             return new FileSignResponse
                             {
