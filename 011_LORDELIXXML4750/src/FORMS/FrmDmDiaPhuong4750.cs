@@ -180,6 +180,10 @@ namespace LORDELIX.XML4750.FORMS
                 {
                     @this.anySheetValid = true;
                 }
+                else
+                {
+                    return;
+                }
 
 
 
