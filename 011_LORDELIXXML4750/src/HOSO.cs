@@ -1324,7 +1324,7 @@ namespace LORDELIX.XML4750
                     decimal xnchuky = Convert.ToDecimal("0" + LibraryApp.ClsThamSo.GetThamSo("xn.chuky"));
                     if (xnchuky != 0)
                     {
-                        chuky = LORDELIX.DALCLS.Classes.ClsOtherMethods.ConvertBytea(objPsKhamXN.GetChuKy(S_Bschidinh));
+                        chuky = LORDELIX.DALCLS.Classes.ClsOtherMethods.ConvertBytea(objPsKhamXN.GetChuKy(drXN["bschidinh"]?.ToString() ?? ""));
                         if (bacsixn == 1)
                         {
                             if (xnchuky == 2)
