@@ -407,8 +407,8 @@ namespace LORDELIX.XML4750
         }
 
         /// <summary>
-        /// Moves a queued patient to another room and queue position. It matches on mabn and makb
-        /// only, so every queue row of that visit gets the new room, area and stt.
+        /// Moves a queued patient to another room and queue position. Only the latest queue row of
+        /// that visit, by start time, gets the new room, area and stt.
         /// </summary>
         public Boolean capnhatPhanLuongKhiChuyenPhong(HOSO.PhanLuongInfo pl)
         {
@@ -438,6 +438,7 @@ namespace LORDELIX.XML4750
                 strsql += "   stt = :stt ";
                 strsql += " WHERE mabn = :mabn ";
                 strsql += "   AND makb = :makb ";
+                strsql += "   AND thoigianbatdau = (SELECT max(thoigianbatdau) FROM current.psphanluong WHERE mabn = :mabn AND makb = :makb) ";
 
                 NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
                 dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
