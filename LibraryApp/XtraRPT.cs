@@ -95,6 +95,7 @@ namespace LibraryApp
         {
             Fill(rpt);
             rpt.Name = layoutId;
+            if (!string.IsNullOrEmpty(printer)) rpt.PrinterName = printer;
             string printed = null;
             for (int i = 0; i < Math.Max(1, copies); i++) printed = rpt.Print();
             if (hoso != null) ((dynamic)hoso).KySoEMR(rpt, module?.ToString(), user);
