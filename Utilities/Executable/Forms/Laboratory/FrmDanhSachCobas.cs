@@ -31,7 +31,10 @@ namespace Utilities.Executable.Forms.Laboratory
         private readonly LORDELIX.PublicCLS.Classes.ClsCommon objClsCommon = new LORDELIX.PublicCLS.Classes.ClsCommon();
         private readonly List<byte> nhan = new List<byte>();
         private readonly byte[] buffer = new byte[4096];
-        private bool dangNhan;
+        private bool dangNhan, dangDoc, loiNhan;
+        // The list open now, which takes what a read of the closed one brings, and what came while none was open.
+        private static FrmDanhSachCobas dangMo;
+        private static byte[] conLai;
         private DataTable dtMau;
         private DateTimePicker dtpNgay;
         private Button btnTai, btnGui, btnNhan, btnLuu;
@@ -75,6 +78,7 @@ namespace Utilities.Executable.Forms.Laboratory
             Load += FrmDanhSachCobas_Load;
             FormClosed += (s, e) =>
             {
+                if (dangMo == this) dangMo = null;
                 tmrNhan.Stop();
                 try { objCauHinhMay.SetNotUseCobas(tenmay, tenmayw); } catch (Exception) { }
             };
@@ -94,6 +98,7 @@ namespace Utilities.Executable.Forms.Laboratory
             {
                 MsgBoxAdv.Error("Lỗi giữ liên kết cobasIT cho máy này.", ex);
             }
+            dangMo = this;
             BatDauNhan();
             LoadDanhSach();
         }
@@ -186,9 +191,12 @@ namespace Utilities.Executable.Forms.Laboratory
             }
         }
 
-        /// <summary>Reads the socket, once it is connected, until the form closes.</summary>
+        /// <summary>Takes what came while no list was open, then reads the socket, once it is connected, until the form closes.</summary>
         private void BatDauNhan()
         {
+            byte[] data = conLai;
+            conLai = null;
+            if (data != null) Nhan(data);
             if (LayKetQua != "2" || dangNhan || Socket == null || !Socket.Connected) return;
             dangNhan = true;
             Socket.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, OnReceive, Socket);
@@ -199,9 +207,13 @@ namespace Utilities.Executable.Forms.Laboratory
             int n;
             try { n = ((Socket)ar.AsyncState).EndReceive(ar); }
             catch (Exception) { dangNhan = false; return; }
-            if (n <= 0 || IsDisposed) { dangNhan = false; return; }
+            if (n <= 0) { dangNhan = false; return; }
             byte[] data = buffer.Take(n).ToArray();
-            BeginInvoke((Action)(() => Nhan(data)));
+            FrmDanhSachCobas f = dangMo;
+            if (f == null) { conLai = data; dangNhan = false; return; }
+            try { f.BeginInvoke((Action)(() => f.Nhan(data))); }
+            catch (Exception) { conLai = data; dangNhan = false; return; }
+            if (f != this) { dangNhan = false; return; }
             try { Socket.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, OnReceive, Socket); }
             catch (Exception) { dangNhan = false; }
         }
@@ -224,13 +236,15 @@ namespace Utilities.Executable.Forms.Laboratory
         /// <summary>Takes the answer files of xn.folder_cobas_out.</summary>
         private void DocThuMuc()
         {
+            if (dangDoc) return;
+            dangDoc = true;
             try
             {
                 if (!Directory.Exists(ClsDangNhap.xnFolder_cobas_OUT)) return;
                 foreach (string f in Directory.GetFiles(ClsDangNhap.xnFolder_cobas_OUT))
                 {
                     NhanKetQua(File.ReadAllBytes(f));
-                    File.Delete(f);
+                    if (!loiNhan) File.Delete(f);
                 }
             }
             catch (Exception ex)
@@ -238,11 +252,16 @@ namespace Utilities.Executable.Forms.Laboratory
                 tmrNhan.Stop();
                 MsgBoxAdv.Error("Lỗi đọc kết quả từ thư mục [" + ClsDangNhap.xnFolder_cobas_OUT + "].", ex);
             }
+            finally
+            {
+                dangDoc = false;
+            }
         }
 
         /// <summary>Keeps an answer with its sample (by the sample id of its O record) and marks the sample answered.</summary>
         private void NhanKetQua(byte[] astm)
         {
+            loiNhan = false;
             try
             {
                 Hashtable h = objClsCommon.GetASTM(Encoding.GetEncoding(1252).GetString(astm), maBVBH);
@@ -256,6 +275,7 @@ namespace Utilities.Executable.Forms.Laboratory
             }
             catch (Exception ex)
             {
+                loiNhan = true;
                 MsgBoxAdv.Error("Lỗi nhận kết quả từ cobasIT.", ex);
             }
         }
