@@ -82,9 +82,8 @@ namespace LORDELIX.Classes
             try
             {
                 // Rows with dachat = 1 always show the trade name only; the style applies to the
-                // others. Styles 0 and 1 are the same. Styles 6 to 9 and the default do not
-                // COALESCE, and in PostgreSQL || returns NULL if any part is NULL, so a missing
-                // tenhc or hamluong gives an empty name there.
+                // others. Styles 0 and 1 are the same. A missing tenhh, tenhc or hamluong counts
+                // as empty text, so the other parts of the name still show.
                 switch (xTenHH)
                 {
                     case 0:
@@ -116,27 +115,27 @@ namespace LORDELIX.Classes
                         xs2 = " , dm.dachat ";
                         break;
                     case 6:
-                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhh || ' (' || hd.tenhc || ') ' END  ";
+                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
                         xs3 = " dm.dachat, ";
                         xs2 = " , dm.dachat ";
                         break;
                     case 7:
-                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhh || ' ' || hd.hamluong || ' (' || hd.tenhc || ') ' END  ";
+                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' ' || COALESCE(hd.hamluong,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
                         xs3 = " dm.dachat, ";
                         xs2 = " , dm.dachat ";
                         break;
                     case 8:
-                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhh || ' (' || hd.tenhc || ' ' || hd.hamluong || ') ' END  ";
+                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ' ' || COALESCE(hd.hamluong,'') || ') ' END  ";
                         xs3 = " dm.dachat, ";
                         xs2 = " , dm.dachat ";
                         break;
                     case 9:
-                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhc || ' (' || hd.tenhh || ') ' || hd.hamluong END  ";
+                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' || COALESCE(hd.hamluong,'') END  ";
                         xs3 = " dm.dachat, ";
                         xs2 = " , dm.dachat ";
                         break;
                     default:
-                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhc || ' (' || hd.tenhh || ') ' END  ";
+                        xs1 = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' END  ";
                         xs3 = " dm.dachat, ";
                         xs2 = " , dm.dachat ";
                         break;

@@ -18,7 +18,7 @@ namespace LORDELIX.Classes
             // The tenhh parameter picks how item names are printed. Rows with dachat = 1 always
             // show tenhh alone, while other rows combine tenhc, hamluong and tenhh as each case
             // lists.
-            int tenhh = int.Parse(getThamSo("maubhyt.tenhh")?.ToString() ?? "");
+            int tenhh = int.TryParse(getThamSo("maubhyt.tenhh")?.ToString(), out int tenhhParsed) ? tenhhParsed : -1;
             string strSql = "";
             string cInDtuongBHYTenhh = "";
             string cDondvthutriBNvenhh = "";
@@ -103,31 +103,31 @@ namespace LORDELIX.Classes
                         break;
                     case 6:
                         
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhh || ' (' || hd.tenhc || ') ' END  ";
+                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
                         cDondvthutriBNvenhh = " dm.dachat, ";
                         cDondvthutriBNvesl = " , dm.dachat ";
                         break;
                     case 7:
                         
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhh || ' ' || hd.hamluong || ' (' || hd.tenhc || ') ' END  ";
+                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' ' || COALESCE(hd.hamluong,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
                         cDondvthutriBNvenhh = " dm.dachat, ";
                         cDondvthutriBNvesl = " , dm.dachat ";
                         break;
                     case 8:
                         
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhh || ' (' || hd.tenhc || ' ' || hd.hamluong || ') ' END  ";
+                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ' ' || COALESCE(hd.hamluong,'') || ') ' END  ";
                         cDondvthutriBNvenhh = " dm.dachat, ";
                         cDondvthutriBNvesl = " , dm.dachat ";
                         break;
                     case 9:
                        
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhc || ' (' || hd.tenhh || ') ' || hd.hamluong END  ";
+                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' || COALESCE(hd.hamluong,'') END  ";
                         cDondvthutriBNvenhh = " dm.dachat, ";
                         cDondvthutriBNvesl = " , dm.dachat ";
                         break;
                     // Any value above 9 uses the "tenhc (tenhh)" form.
                     default:
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE hd.tenhc || ' (' || hd.tenhh || ') ' END  ";
+                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' END  ";
                         cDondvthutriBNvenhh = " dm.dachat, ";
                         cDondvthutriBNvesl = " , dm.dachat ";
                         break;
