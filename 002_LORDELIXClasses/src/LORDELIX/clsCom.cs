@@ -103,10 +103,10 @@ namespace LORDELIX
                 // After collapsing, at most one leading comma remains. For example ",a,,b,"
                 // becomes ",a,b," and then "a,b,".
                 if (pChuoi.Substring(0, 1) == ",") pChuoi = pChuoi.Remove(0, 1);
-                // The trailing comma is looked for at the trimmed length. Continuing the example,
-                // "a,b," has trimmed length 4, the character at index 3 is a comma, and the result
+                // The trailing comma is looked for at the end-trimmed length. Continuing the example,
+                // "a,b," has end-trimmed length 4, the character at index 3 is a comma, and the result
                 // is "a,b".
-                if (pChuoi.Trim().Length > 0 && pChuoi.Substring(pChuoi.Trim().Length - 1, 1) == ",") pChuoi = pChuoi.Remove(pChuoi.Trim().Length - 1, 1);
+                if (pChuoi.TrimEnd().Length > 0 && pChuoi.Substring(pChuoi.TrimEnd().Length - 1, 1) == ",") pChuoi = pChuoi.Remove(pChuoi.TrimEnd().Length - 1, 1);
             }
             sReturn = pChuoi;
             return sReturn;
