@@ -395,9 +395,10 @@ namespace InputUtilities.EMR.Reports
             // Each pass takes 0.1 point off the size and measures again, so a 10-point font that
             // is 1.5 points too large needs about 15 passes. Equal width counts as fitting, since
             // the loop only continues while the measured width is strictly greater. Text that
-            // never fits keeps shrinking until the size reaches zero or below, where the Font
-            // constructor throws ArgumentException instead of returning an unreadable font.
-            while (MeasureTextWidthPixels(((XtraReport)control.Report.Report).ReportUnit, control.Text, control.Font) > et)
+            // never fits stops shrinking before the size would reach zero or below, keeping the
+            // smallest size reached.
+            while (MeasureTextWidthPixels(((XtraReport)control.Report.Report).ReportUnit, control.Text, control.Font) > et
+                && control.Font.Size - 0.1f > 0)
                 control.Font = new System.Drawing.Font(control.Font.FontFamily, control.Font.Size - 0.1f, control.Font.Style);
         }
 
