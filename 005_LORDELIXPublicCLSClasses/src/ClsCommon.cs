@@ -401,7 +401,7 @@ namespace LORDELIX.PublicCLS.Classes
 			PropertyInfo[] props = typeof(TSource).GetProperties();
 			System.Data.DataTable dataTable = new System.Data.DataTable();
 			dataTable.Columns.AddRange((from p in props
-										select new System.Data.DataColumn(p.Name, p.PropertyType)).ToArray());
+										select new System.Data.DataColumn(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType)).ToArray());
 			source.ToList().ForEach(delegate (TSource i)
 			{
 				dataTable.Rows.Add((from p in props
@@ -1744,6 +1744,8 @@ namespace LORDELIX.PublicCLS.Classes
 				{
 					stringBuilder.Remove(stringBuilder.ToString().LastIndexOf('\n'), 1);
 				}
+				streamReader.Close();
+				webResponse.Close();
 				return stringBuilder.ToString().Split('\n');
 			}
 			catch (Exception ex)
