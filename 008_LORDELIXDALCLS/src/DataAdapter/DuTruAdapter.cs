@@ -332,7 +332,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                          " FROM " +
                          "\t" + ClsTableName.DuTru +
                          " WHERE " +
-                         "\tsubstr(sohd,1,position('.' in sohd) - 1) = :tenmay AND " +
+                         "\t(CASE WHEN position('.' in sohd) > 1 THEN substr(sohd,1,position('.' in sohd) - 1) END) = :tenmay AND " +
                          "           substr(sohd,position('/' in sohd) + 1,char_length(sohd)-position('.' in sohd)) = :thangkt AND " +
                          "           substr(sohd,position('.' in sohd) + 1,2) = :loaidt";
 

@@ -748,7 +748,7 @@ namespace LORDELIX.DALCLS.DataAdapter
   " FROM " +
   "\tcurrent.pshdxncls " +
   " WHERE " +
-  "\tsubstr(sohd,1,position('.' in sohd) - 1) = :tenmay AND " +
+  "\t(CASE WHEN position('.' in sohd) > 1 THEN substr(sohd,1,position('.' in sohd) - 1) END) = :tenmay AND " +
   "          position('.' in sohd) > 1 AND " +
   "          substr(sohd,position('/' in sohd) + 1,char_length(sohd)-position('.' in sohd)) = :thangkt AND " +
   "          thangkt = :thangkt AND " +

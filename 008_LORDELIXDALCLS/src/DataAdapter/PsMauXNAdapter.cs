@@ -1332,7 +1332,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                    " FROM " +
                                    "	current.psmauxn" +
                                    " WHERE " +
-                                   "	substr(mabn,1,position('.' in mabn) - 1) = :tenmay AND" +
+                                   "	(CASE WHEN position('.' in mabn) > 1 THEN substr(mabn,1,position('.' in mabn) - 1) END) = :tenmay AND" +
                                    "          position('.' in mabn) > 1 AND" +
                                    "          substr(mabn,position('/' in mabn) + 1,char_length(mabn)-position('.' in mabn)) = :thangkt AND" +
                                    "          thangkt = :thangkt AND" +
