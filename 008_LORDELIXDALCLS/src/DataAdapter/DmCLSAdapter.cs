@@ -1240,7 +1240,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 filter_loaicls = " cls.kho = :maloai" +
                     "\n AND cls.maloai NOT IN ('TC','ST','DOM') " +
-                    "\n AND cls.macls NOT IN (SELECT macls FROM " + ClsTableName.CauHinhXN + ") ";
+                    "\n AND cls.macls NOT IN (SELECT macls FROM " + ClsTableName.CauHinhXN + " WHERE macls IS NOT NULL) ";
                 maloai = "XN";
             }
             else
