@@ -721,7 +721,8 @@ namespace LORDELIX.DALCLS.DataAdapter
             decimal ton = 0;
             try
             {
-                ton = decimal.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(objList)));
+                string text = Convert.ToString(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(objList)));
+                ton = text.Length == 0 ? 0 : decimal.Parse(text);
             }
             catch (NpgsqlException err)
             {
