@@ -312,6 +312,34 @@ namespace LORDELIX.Tests.P001
             Directory.Delete(dir, true);
         }
 
+        /// <summary>A cobas socket address that is no address is told at sign-in and at the worklist; put right, the worklist connects.</summary>
+        [Fact]
+        public void AWrongCobasAddressIsToldAndALaterOpenConnects()
+        {
+            Lab.Reset();
+            StubServices.CobasLink.Start();
+            TestDb.Exec("INSERT INTO current.system (id, tents, giatri, loai, module) VALUES (20, 'xn.layketqua', '2', '0', '6'), (21, 'xn.ip_port_cobas', 'cobas:5100', '0', '6')");
+            try
+            {
+                using (var lab = new Lab().SignIn("admin", "admin").Show())
+                {
+                    Assert.Contains("[xn.ip_port_cobas]", lab.Boxes.Last());
+                    lab.Click("bcCobasIT_Click");
+                    Assert.Contains("không hợp lệ", lab.Boxes.Last());
+                    ClsDangNhap.xnIP_Port_cobas = "127.0.0.1:" + StubServices.CobasLink.DefaultPort;
+                    lab.Click("bcCobasIT_Click");
+                    Assert.True(Lab.Wait(() => ClsCauHinhMay.ClientSocket.Connected));
+                    Assert.True(((Form)lab["objFrmDanhSachCobas"]).Visible);
+                }
+            }
+            finally
+            {
+                ClsCauHinhMay.ClientSocket?.Close();
+                ClsCauHinhMay.ClientSocket = null;
+                ClsDangNhap.xnLayKetQua = ClsDangNhap.xnIP_Port_cobas = "";
+            }
+        }
+
         /// <summary>"Hỗ trợ từ xa" starts the remote-support program beside the laboratory program.</summary>
         [Fact]
         public void RemoteStartsTheRemoteSupportProgram()
