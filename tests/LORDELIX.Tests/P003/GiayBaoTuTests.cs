@@ -80,6 +80,20 @@ namespace LORDELIX.Tests.P003
         }
 
         [Fact]
+        public void SignThroughTheSigningServiceKeepsACauseWithAnAmpersand()
+        {
+            using (var s = Open("1"))
+            {
+                TestDb.Exec("UPDATE current.bnnoitru SET nguyennhantv = 'Suy tim & suy thận' WHERE mabn = 'P3BN3'");
+                s.Click(b => b.btnXem);
+                Assert.Equal("Thành công", s.Click(b => b.btnWord, tickAll: true));
+                var doc = Screen.Xml("SELECT signdata FROM current.dmthongtingbt WHERE mabn = 'P3BN3'", out bool holds);
+                Assert.True(holds);
+                Assert.Equal("Suy tim & suy thận", doc.SelectSingleNode("//NGUYENNHAN_TV").InnerText);
+            }
+        }
+
+        [Fact]
         public void SendMarksTheNoticeSentWithTheTransactionThePortalGave()
         {
             using (var s = Open("1"))

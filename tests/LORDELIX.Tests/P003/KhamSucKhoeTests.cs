@@ -90,5 +90,19 @@ namespace LORDELIX.Tests.P003
                 Assert.Equal(0L, TestDb.Scalar("SELECT count(*) FROM current.dmthongtinksk WHERE makb LIKE 'P3KB%' AND trangthai = 1"));
             }
         }
+
+        [Fact]
+        public void BackToUnsentMovesEveryTickedRecord()
+        {
+            using (var s = Open("1", manv: "00"))
+            {
+                s.Click(b => b.btnXem);
+                TestDb.Exec("UPDATE current.dmthongtinksk SET trangthai = 1 WHERE makb LIKE 'P3KB%'");
+                s.Get<Janus.Windows.EditControls.UICheckBox>("chkDaGui").Checked = true;
+                s.Click(b => b.btnXem);
+                s.Click(b => b.btnInChiTiet, tickAll: true);
+                Assert.Equal(0L, TestDb.Scalar("SELECT count(*) FROM current.dmthongtinksk WHERE makb LIKE 'P3KB%' AND trangthai = 1"));
+            }
+        }
     }
 }
