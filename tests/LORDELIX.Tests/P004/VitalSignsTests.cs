@@ -154,5 +154,40 @@ namespace LORDELIX.Tests.P004
             Assert.Equal("1 79001_03_2024_" + p[0] + "_" + p[1], TestDb.Scalar("SELECT count(*) || ' ' || max(ma_lk) FROM xml130.bang5 WHERE mabn = :bn", new NpgsqlParameter("bn", p[0])));
             Assert.Contains("Sốt cao", (string)TestDb.Scalar("SELECT dien_bien_ls FROM xml130.bang5 WHERE mabn = :bn", new NpgsqlParameter("bn", p[0])));
         }
+
+        [Fact]
+        public void Xml130TotalsKeepTheirFractionOnAVietnameseWorkstation()
+        {
+            string[] p = Patient("T", 0);
+            TestDb.Exec("UPDATE current.bnnoitru SET ravien = 1 WHERE mabn = :bn", new NpgsqlParameter("bn", p[0]));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("vi-VN");
+            try
+            {
+                DataRow row = new Adapter130().getBang1(p[0], p[1], p[2], 1234.5, 1234.5, 0, 0, 0, 0, 0, 1234.5, 0, 0, 3).Rows[0];
+                Assert.Equal(1234.5m, row["t_tongchi_bv"]);
+                Assert.Equal(1234.5m, row["t_thuoc"]);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        [Fact]
+        public void Xml130BillsATestOrderedTwiceInAStayTwice()
+        {
+            string[] p = Patient("C", 0);
+            string code = "C" + Run;
+            TestDb.Exec("INSERT INTO current.dmdoituong (madt, bhyt) VALUES (:c, 1); INSERT INTO current.dmloaicls (maloai) VALUES (:c);"
+                + " INSERT INTO current.dmcls (macls, maloai, macha, tencls) VALUES (:c, :c, '', 'Công thức máu'); INSERT INTO current.dmdonvi (madv) VALUES (:c);"
+                + " UPDATE current.bnnoitru SET ravien = 1 WHERE mabn = :bn", new NpgsqlParameter("c", code), new NpgsqlParameter("bn", p[0]));
+            // ordered on 2 and 3 March, each order with its result
+            foreach (string day in new[] { "2024-03-02 08:00", "2024-03-03 08:00" })
+                TestDb.Exec("INSERT INTO current.chidinhcls (mabn, maba, makb, macls, madt, manv, madv, bhyt, noitru, xoa, soluong, dongia, thanhtien, ngaykcb) "
+                    + "VALUES (:bn, :ba, :kb, :c, :c, :nv, :c, 1, 1, 0, 1, 50000, 50000, CAST(:d AS timestamp));"
+                    + " INSERT INTO current.psmotaxn (mabn, maba, makb, macls, ngaykcb) VALUES (:bn, :ba, :kb, :c, CAST(:d AS timestamp))",
+                    new NpgsqlParameter("bn", p[0]), new NpgsqlParameter("ba", p[1]), new NpgsqlParameter("kb", p[2]), new NpgsqlParameter("c", code),
+                    new NpgsqlParameter("nv", "NVC" + Run), new NpgsqlParameter("d", day));
+            DataTable lines = new Adapter130().getBang3_CLS(p[0], p[1], p[2]);
+            Assert.Equal(new[] { 50000m, 50000m }, lines.Rows.Cast<DataRow>().Select(r => (decimal)r["thanh_tien_bv"]).ToArray());
+        }
     }
 }

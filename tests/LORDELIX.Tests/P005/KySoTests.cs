@@ -31,6 +31,12 @@ namespace LORDELIX.Tests.P005
                 Assert.Contains("/SubFilter/adbe.pkcs7.detached", signedPdf);
                 Assert.Contains("/ByteRange[0 ", signedPdf);
 
+                // the prescription changed and is signed again: its signed copy is the new one
+                File.WriteAllBytes(Path.Combine(dir, ma + ".pdf"), Encoding.ASCII.GetBytes(Encoding.ASCII.GetString(TestPdf.Bytes).Replace("Phieu ket qua", "Phieu ket qub")));
+                viewer = Record.Exception(() => ClsKySo.KysoPDFXtra("T005K", ma, 1, "", true));
+                Assert.True(viewer == null || viewer is Win32Exception, viewer?.ToString());
+                Assert.Contains("Phieu ket qub", Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(dir, "KYSO", ma + "_Sign.pdf"))));
+
                 using (var d = new Dialogs())
                 {
                     ClsKySo.KysoPDFXtra("T005-NOBODY", ma, 1, "", false);
