@@ -248,5 +248,26 @@ namespace LORDELIX.Tests.P011
                 Assert.Equal("CTTA", TestDb.Scalar("SELECT viettat FROM current.dmxa4750 WHERE maxa = '31002' AND loai = 1"));
             }
         }
+
+        [Fact]
+        public void TwoLevelSheetIsNotImportedWhenTheUserDeclines()
+        {
+            TestDb.Exec("DELETE FROM current.dmxa4750 WHERE maxa = '31003' AND loai = 1");
+            string xlsx = Path.Combine(Path.GetTempPath(), "lordelix-p011-dmdiaphuong2cap-no.xlsx");
+            Ui.Xlsx(xlsx, "Sheet1", new[] { "DANH MỤC ĐƠN VỊ HÀNH CHÍNH 2 CẤP" }, new[] { "Mã số", "Tên đơn vị hành chính", "Tỉnh", "Mã tỉnh" },
+                new[] { "31003", "Phường An Bình", "Thành phố Thử", "97" });
+            using (var form = new FrmDmDiaPhuong4750(dmxa4750_loai.Theo2Cap))
+            {
+                form.Show();
+                Ui.Run(() => form.cbButton.btnExcel.PerformClick(), f =>
+                {
+                    var no = Ui.All(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
+                    if (no == null) return Ui.OpenFile(f, xlsx);
+                    no.PerformClick();
+                    return false;
+                });
+                Assert.Equal(0L, TestDb.Scalar("SELECT count(*) FROM current.dmxa4750 WHERE maxa = '31003' AND loai = 1"));
+            }
+        }
     }
 }
