@@ -53,6 +53,44 @@ namespace LORDELIX.Tests.P010
         }
 
         [Fact]
+        public void ReceiptAndReturnChangeOnlyTheLotOfTheirPrices()
+        {
+            string tt = "TL" + Run, so = "XTL" + Run;
+            TestDb.Exec("INSERT INTO current.chungtu (sohd, loaixn, makh, ngayhd, thangkt, namkt, xoa, nhanct, dain) VALUES (:so, 'xtt', :tt, '2026-12-14', '12', '2026', 0, 0, 0);" +
+                " INSERT INTO current.pshdxn (sohd, loaixn, makh, mahh, giavat, giaban, giabhyt, handung, soluong, thanhtien, thangkt, namkt, xoa) VALUES (:so, 'xtt', :tt, 'A', 500, 525, 500, '2027-12', 20, 10500, '12', '2026', 0);" +
+                " INSERT INTO current.pstonkho (mahh, giavat, giaxuat, giabhyt, handung, madv, thangkt, namkt, tondau, nhap, xuat, toncuoi, xoa, khocp) VALUES" +
+                " ('A', 500, 525, 500, '2027-12', :tt, '12', '2026', 5, 0, 0, 5, 0, ''), ('A', 500, 525, 450, '2027-12', :tt, '12', '2026', 7, 0, 0, 7, 0, '')," +
+                " ('A', 500, 525, 500, '2027-12', :tt, '12', '2026', 3, 0, 0, 3, 0, 'K2')", P("so", so), P("tt", tt));
+            string lots = "SELECT string_agg(toncuoi::text, ' ' ORDER BY giabhyt, khocp) FROM current.pstonkho WHERE madv = :tt";
+            using (var s = new Screen(new xfrmTT_NhapTuTruc("SYT", "BV", "Khoa", new DateTime(2026, 12, 15), "K", tt, "Tủ", "u1", "m1", "12", "2026")))
+            {
+                s.Click("btnReceive");
+                Assert.Equal("7 25 3", TestDb.Scalar(lots, P("tt", tt)));
+                s.Click("btnReturns");
+                Assert.Equal("7 5 3", TestDb.Scalar(lots, P("tt", tt)));
+            }
+        }
+
+        [Fact]
+        public void ReceivedVoucherIsNotReturnedInALockedMonth()
+        {
+            string tt = "TK" + Run, so = "XTK" + Run;
+            TestDb.Exec("INSERT INTO current.thangkt (thangkt, namkt, dakhoa) VALUES ('11', '2026', true);" +
+                " INSERT INTO current.chungtu (sohd, loaixn, makh, ngayhd, thangkt, namkt, xoa, nhanct, dain) VALUES (:so, 'xtt', :tt, '2026-11-14', '11', '2026', 0, 1, 0);" +
+                " INSERT INTO current.pshdxn (sohd, loaixn, makh, mahh, giavat, giaban, giabhyt, handung, soluong, thanhtien, thangkt, namkt, xoa) VALUES" +
+                " (:so, 'xtt', :tt, 'A', 500, 525, 500, '2027-12', 20, 10500, '11', '2026', 0);" +
+                " INSERT INTO current.pstonkho (mahh, giavat, giaxuat, giabhyt, handung, madv, thangkt, namkt, tondau, nhap, xuat, toncuoi, xoa, khocp)" +
+                " VALUES ('A', 500, 525, 500, '2027-12', :tt, '11', '2026', 5, 20, 0, 25, 0, '')", P("so", so), P("tt", tt));
+            using (var s = new Screen(new xfrmTT_NhapTuTruc("SYT", "BV", "Khoa", new DateTime(2026, 11, 15), "K", tt, "Tủ", "u1", "m1", "11", "2026")))
+            {
+                s.Click("btnReturns");
+                Assert.Contains("Tháng kế toán đã khóa !", s.Boxes);
+                Assert.Equal("A=25", Stock(tt));
+                Assert.Equal(1m, TestDb.Scalar("SELECT nhanct FROM current.chungtu WHERE sohd = :so", P("so", so)));
+            }
+        }
+
+        [Fact]
         public void LockedSummaryAndOtherIssueVoucherAreUnlocked()
         {
             string dv = "K" + Run, tt = "TT" + Run;
@@ -164,6 +202,17 @@ namespace LORDELIX.Tests.P010
                 " || ' ' || (SELECT tamin FROM current.chidinhcls WHERE mabn = :bn)", P("bn", bn)));
             Assert.Equal(0L, TestDb.Scalar("SELECT count(tamin) FROM (SELECT tamin FROM current.chungtu WHERE mabn = :bn UNION ALL SELECT tamin FROM current.pshdxn WHERE mabn = :bn" +
                 " UNION ALL SELECT tamin FROM current.chidinhcls WHERE mabn = :bn) t", P("bn", other)));
+        }
+
+        [Fact]
+        public void DailyDrugSumsNetTheInsuredAmountOfReturns()
+        {
+            string dv = "N" + Run, bn = "BR" + Run;
+            TestDb.Exec("INSERT INTO current.pshdxn (sohd, loaixn, noitru, mabn, makh, madv, ngayhd, mahh, soluong, giavat, giaban, giabhyt, thanhtien, thanhtienbhyt, xoa) VALUES" +
+                " ('X' || :bn, 'xbb', 1, :bn, 'BA', :dv, '2026-12-14', 'P', 10, 500, 525, 500, 5250, 5000, 0), ('T' || :bn, 'nkt', 1, :bn, 'BA', :dv, '2026-12-14', 'P', 3, 500, 525, 500, 1575, 1500, 0)",
+                P("bn", bn), P("dv", dv));
+            DataRow r = new xAdaptersBC().getTongHopNgayThuoc(bn, "BA", dv, new DateTime(2026, 12, 14), new DateTime(2026, 12, 14), 2, 0, 1, 0).Rows.Cast<DataRow>().Single();
+            Assert.Equal("7 3675 3500", r["soluong"] + " " + r["thanhtien"] + " " + r["thanhtienbh"]);
         }
     }
 }
