@@ -102,6 +102,26 @@ namespace LORDELIX.Tests.P009W
             }
         }
 
+        /// <summary>A slip with two lines of a lot already in stock (FrmNhapKho "Nhận chứng từ") adds both lines.</summary>
+        [Fact]
+        public void ReceivingTwoLinesOfALotInStockAddsBoth()
+        {
+            TestDb.Exec("DELETE FROM current.pstonkhoxn WHERE namkt = '2041'; DELETE FROM current.psmauxn WHERE namkt = '2041';" +
+                " DELETE FROM current.chungtu WHERE namkt = '2041'; DELETE FROM current.pshdxn WHERE namkt = '2041';" +
+                " DELETE FROM current.dmthuoc WHERE mahh = 'T8H'; DELETE FROM current.quidoimau WHERE mahh = 'T8H';" +
+                " INSERT INTO current.dmthuoc (mahh, tenhh, dvt, kho) VALUES ('T8H', 'Ure', 'Hộp', '01');" +
+                " INSERT INTO current.quidoimau (mahh, dungluong, mausd, dvt) VALUES ('T8H', 100, 1, 'Test');" +
+                " INSERT INTO current.pstonkhoxn (mahh, dongia, dongiaxn, handung, solo, nhap, tondauduoc, thangkt, namkt) VALUES ('T8H', 50000, 500, '12/2042', 'L1', 100, 1, '03', '2041');" +
+                " INSERT INTO current.chungtu (sohd, ngayhd, loaixn, makh, thangkt, namkt) VALUES ('PX8', @d, 'xkp', 'XN8', '03', '2041');" +
+                " INSERT INTO current.pshdxn (sohd, ngayhd, loaixn, makh, khochan, mahh, soluong, giaban, thanhtien, handung, solo, thangkt, namkt) VALUES" +
+                "   ('PX8', @d, 'xkp', 'XN8', 'KC', 'T8H', 3, 50000, 150000, '12/2042', 'L1', '03', '2041'), ('PX8', @d, 'xkp', 'XN8', 'KC', 'T8H', 2, 50000, 100000, '12/2042', 'L1', '03', '2041')",
+                new Npgsql.NpgsqlParameter("d", new DateTime(2041, 3, 5, 9, 15, 0)));
+
+            new LORDELIX.DALCLS.DataAdapter.PsTonKhoXNAdapter().Insert("PX8", "XN8", "NV", "03", "2041");
+
+            Assert.Equal("600|6|1", TestDb.Scalar("SELECT sum(toncuoi)::int || '|' || sum(tondauduoc)::int || '|' || count(*) FROM current.pstonkhoxn WHERE mahh = 'T8H' AND namkt = '2041'"));
+        }
+
         [Fact]
         public void RequestIsSavedOncePerDay()
         {
