@@ -489,12 +489,12 @@ namespace LORDELIX.DALCLS.DataAdapter
   " REFERENCES current.dmthuoc(mahh) " +
   " ON DELETE NO ACTION " +
   " ON UPDATE NO ACTION " +
-  " NOT DEFERRABLE; " +
+  " NOT DEFERRABLE, " +
   " ADD CONSTRAINT pshdxncls_fk_tk FOREIGN KEY (taikhoan) " +
   " REFERENCES current.dmnhanvien(taikhoan) " +
   " ON DELETE NO ACTION " +
   " ON UPDATE NO ACTION " +
-  " NOT DEFERRABLE; " +
+  " NOT DEFERRABLE, " +
   " ADD CONSTRAINT pshdxncls_fk_may FOREIGN KEY (tenmay) " +
   " REFERENCES current.dmmaytinh(tenmay) " +
   " ON DELETE NO ACTION " +
@@ -748,7 +748,7 @@ namespace LORDELIX.DALCLS.DataAdapter
   " FROM " +
   "\tcurrent.pshdxncls " +
   " WHERE " +
-  "\tsubstr(sohd,1,position('.' in sohd) - 1) = :tenmay AND " +
+  "\t(CASE WHEN position('.' in sohd) > 1 THEN substr(sohd,1,position('.' in sohd) - 1) END) = :tenmay AND " +
   "          position('.' in sohd) > 1 AND " +
   "          substr(sohd,position('/' in sohd) + 1,char_length(sohd)-position('.' in sohd)) = :thangkt AND " +
   "          thangkt = :thangkt AND " +
