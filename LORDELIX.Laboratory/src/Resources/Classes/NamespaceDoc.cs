@@ -1,2 +1,2 @@
-// frmmain2.4.cs imports this namespace; it holds no class.
+// FrmMain2.WorklistsAndStore.cs imports this namespace; it holds no class.
 namespace LORDELIX.Laboratory.Resources.Classes { internal static class NamespaceDoc { } }
