@@ -43,14 +43,14 @@ namespace LORDELIX.PublicCLS.Classes
 		public string ConvertHtmlToRtf(string html)
 		{
 			RichEditDocumentServer richEditDocumentServer = new RichEditDocumentServer();
-			using (MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(html)))
+			using (MemoryStream htmlStream = new MemoryStream(Encoding.UTF8.GetBytes(html)))
 			{
-				richEditDocumentServer.LoadDocument(memoryStream, DocumentFormat.Html);
+				richEditDocumentServer.LoadDocument(htmlStream, DocumentFormat.Html);
 			}
-			using (MemoryStream memoryStream2 = new MemoryStream())
+			using (MemoryStream rtfStream = new MemoryStream())
 			{
-				richEditDocumentServer.SaveDocument(memoryStream2, DocumentFormat.Rtf);
-				string result = Encoding.UTF8.GetString(memoryStream2.ToArray());
+				richEditDocumentServer.SaveDocument(rtfStream, DocumentFormat.Rtf);
+				string result = Encoding.UTF8.GetString(rtfStream.ToArray());
 				return result;
 			}
 		}
@@ -133,37 +133,37 @@ namespace LORDELIX.PublicCLS.Classes
 		public string EncryptTripleDES(string textToEncrypt, string secretKey)
 		{
 			byte[] bytes = Encoding.UTF8.GetBytes(textToEncrypt);
-			byte[] iV = new byte[8];
-			MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
-			byte[] key = mD5CryptoServiceProvider.ComputeHash(Encoding.UTF8.GetBytes(secretKey));
-			mD5CryptoServiceProvider.Clear();
-			TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
-			tripleDESCryptoServiceProvider.Key = key;
-			tripleDESCryptoServiceProvider.Mode = CipherMode.CBC;
-			tripleDESCryptoServiceProvider.IV = iV;
-			tripleDESCryptoServiceProvider.Padding = PaddingMode.PKCS7;
-			ICryptoTransform cryptoTransform = tripleDESCryptoServiceProvider.CreateEncryptor();
-			byte[] array = cryptoTransform.TransformFinalBlock(bytes, 0, bytes.Length);
-			tripleDESCryptoServiceProvider.Clear();
-			return Convert.ToBase64String(array, 0, array.Length);
+			byte[] iv = new byte[8];
+			MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+			byte[] key = md5.ComputeHash(Encoding.UTF8.GetBytes(secretKey));
+			md5.Clear();
+			TripleDESCryptoServiceProvider tripleDes = new TripleDESCryptoServiceProvider();
+			tripleDes.Key = key;
+			tripleDes.Mode = CipherMode.CBC;
+			tripleDes.IV = iv;
+			tripleDes.Padding = PaddingMode.PKCS7;
+			ICryptoTransform cryptoTransform = tripleDes.CreateEncryptor();
+			byte[] encrypted = cryptoTransform.TransformFinalBlock(bytes, 0, bytes.Length);
+			tripleDes.Clear();
+			return Convert.ToBase64String(encrypted, 0, encrypted.Length);
 		}
 
 		public string DecryptTripleDES(string textToDecrypt, string secretKey)
 		{
-			byte[] array = Convert.FromBase64String(textToDecrypt);
-			MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
-			byte[] key = mD5CryptoServiceProvider.ComputeHash(Encoding.UTF8.GetBytes(secretKey));
-			mD5CryptoServiceProvider.Clear();
-			TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
-			byte[] iV = new byte[8];
-			tripleDESCryptoServiceProvider.Key = key;
-			tripleDESCryptoServiceProvider.Mode = CipherMode.CBC;
-			tripleDESCryptoServiceProvider.IV = iV;
-			tripleDESCryptoServiceProvider.Padding = PaddingMode.PKCS7;
-			ICryptoTransform cryptoTransform = tripleDESCryptoServiceProvider.CreateDecryptor();
-			byte[] array2 = cryptoTransform.TransformFinalBlock(array, 0, array.Length);
-			tripleDESCryptoServiceProvider.Clear();
-			return Encoding.UTF8.GetString(array2);
+			byte[] encrypted = Convert.FromBase64String(textToDecrypt);
+			MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+			byte[] key = md5.ComputeHash(Encoding.UTF8.GetBytes(secretKey));
+			md5.Clear();
+			TripleDESCryptoServiceProvider tripleDes = new TripleDESCryptoServiceProvider();
+			byte[] iv = new byte[8];
+			tripleDes.Key = key;
+			tripleDes.Mode = CipherMode.CBC;
+			tripleDes.IV = iv;
+			tripleDes.Padding = PaddingMode.PKCS7;
+			ICryptoTransform cryptoTransform = tripleDes.CreateDecryptor();
+			byte[] decrypted = cryptoTransform.TransformFinalBlock(encrypted, 0, encrypted.Length);
+			tripleDes.Clear();
+			return Encoding.UTF8.GetString(decrypted);
 		}
 
 		public System.Data.DataTable GetCBO_Qui()
@@ -353,37 +353,37 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public string PrepareCharacter(string stSource, char ch)
 		{
-			string[] array = stSource.Split(ch);
-			array = array.Where((string x) => !string.IsNullOrEmpty(x)).ToArray();
-			return string.Join(";", array);
+			string[] parts = stSource.Split(ch);
+			parts = parts.Where((string x) => !string.IsNullOrEmpty(x)).ToArray();
+			return string.Join(";", parts);
 		}
 
 		public string GomBenhICD10(string stSource, string ch)
 		{
-			string[] array = stSource.Split(ch[0]);
-			array = array.Select((string e) => e.Trim()).ToArray();
-			array = array.Where((string x) => !string.IsNullOrEmpty(x)).ToArray();
-			array = array.Distinct().ToArray();
-			return string.Join(ch.ToString(), array);
+			string[] codes = stSource.Split(ch[0]);
+			codes = codes.Select((string e) => e.Trim()).ToArray();
+			codes = codes.Where((string x) => !string.IsNullOrEmpty(x)).ToArray();
+			codes = codes.Distinct().ToArray();
+			return string.Join(ch.ToString(), codes);
 		}
 
 		public string GomMaICD10(string ma_benh1, string ma_benh2)
 		{
-			string text = ma_benh2;
-			text = GomBenhICD10(text, ";");
-			string[] array = text.Split(';');
-			array = array.Where((string x) => x != ma_benh1).ToArray();
-			return string.Join(";", array);
+			string maBenh = ma_benh2;
+			maBenh = GomBenhICD10(maBenh, ";");
+			string[] codes = maBenh.Split(';');
+			codes = codes.Where((string x) => x != ma_benh1).ToArray();
+			return string.Join(";", codes);
 		}
 
 		public string FromClassJson<T>(T data, bool isEmptyToNull = false, JsonSerializerSettings jsonSettings = null)
 		{
-			string text = string.Empty;
+			string json = string.Empty;
 			if (!EqualityComparer<T>.Default.Equals(data, default(T)))
 			{
-				text = JsonConvert.SerializeObject(data, jsonSettings);
+				json = JsonConvert.SerializeObject(data, jsonSettings);
 			}
-			return isEmptyToNull ? ((!(text == "{}")) ? text : "null") : text;
+			return isEmptyToNull ? ((!(json == "{}")) ? json : "null") : json;
 		}
 
 		public T ToClassJson<T>(string data, JsonSerializerSettings jsonSettings = null)
@@ -413,34 +413,34 @@ namespace LORDELIX.PublicCLS.Classes
 		public string ConvertToStringHourMinuteSecond(decimal second)
 		{
 			string text = "";
-			decimal num = default(decimal);
-			decimal num2 = default(decimal);
-			decimal num3 = second;
-			if (num3 >= 60m)
+			decimal hours = default(decimal);
+			decimal minutes = default(decimal);
+			decimal amount = second;
+			if (amount >= 60m)
 			{
-				while (num3 >= 60m)
+				while (amount >= 60m)
 				{
-					num3 = Math.Floor((num3 / 3600m));
-					if (num3 > 60m)
+					amount = Math.Floor((amount / 3600m));
+					if (amount > 60m)
 					{
-						num += 1m;
+						hours += 1m;
 					}
 				}
-				num += num3;
-				decimal num4 = second - num * 3600m;
-				while (num4 >= 60m)
+				hours += amount;
+				decimal remainder = second - hours * 3600m;
+				while (remainder >= 60m)
 				{
-					num4 = Math.Floor((num4 / 60m));
-					if (num4 > 60m)
+					remainder = Math.Floor((remainder / 60m));
+					if (remainder > 60m)
 					{
-						num2 += 1m;
+						minutes += 1m;
 					}
 				}
-				num2 += num4;
-				decimal num5 = second - Math.Floor((second / 60m)) * 60m;
-				return num.ToString("00") + " giờ " + num2.ToString("00") + " phút " + num5.ToString("00") + " giây";
+				minutes += remainder;
+				decimal seconds = second - Math.Floor((second / 60m)) * 60m;
+				return hours.ToString("00") + " giờ " + minutes.ToString("00") + " phút " + seconds.ToString("00") + " giây";
 			}
-			return "00 giờ 00 phút " + num3.ToString("00") + " giây";
+			return "00 giờ 00 phút " + amount.ToString("00") + " giây";
 		}
 
 		public string GetExtensionFile(string filename)
@@ -448,10 +448,10 @@ namespace LORDELIX.PublicCLS.Classes
 			string result = "";
 			if (filename.Trim().Length > 0)
 			{
-				string[] array = filename.Split('.');
-				if (array.GetLength(0) > 0)
+				string[] parts = filename.Split('.');
+				if (parts.GetLength(0) > 0)
 				{
-					result = array[array.GetLength(0) - 1];
+					result = parts[parts.GetLength(0) - 1];
 				}
 			}
 			return result;
@@ -460,52 +460,52 @@ namespace LORDELIX.PublicCLS.Classes
 		public bool CheckThoiGianCam()
 		{
 			bool result = false;
-			string text = ClsThamSo.GetThamSo("camxembaocao");
-			text = text.Trim();
-			if (!text.Equals(""))
+			string thamSo = ClsThamSo.GetThamSo("camxembaocao");
+			thamSo = thamSo.Trim();
+			if (!thamSo.Equals(""))
 			{
 				DateTime dateTime = GetCurrentDateTime2();
 				int hour = dateTime.Hour;
-				string[] array = text.Split(';');
-				if (array.GetLength(0) > 0)
+				string[] ranges = thamSo.Split(';');
+				if (ranges.GetLength(0) > 0)
 				{
-					bool flag = false;
-					string[] array2 = array;
-					foreach (string text2 in array2)
+					bool invalid = false;
+					string[] array2 = ranges;
+					foreach (string item in array2)
 					{
-						string text3 = text2.Trim();
-						string[] array3 = text3.Split('-');
-						if (array3.GetLength(0) <= 1)
+						string range = item.Trim();
+						string[] bounds = range.Split('-');
+						if (bounds.GetLength(0) <= 1)
 						{
 							continue;
 						}
-						string text4 = array3[0];
-						string text5 = array3[1];
-						int num = 0;
-						int num2 = 0;
+						string fromText = bounds[0];
+						string toText = bounds[1];
+						int fromHour = 0;
+						int toHour = 0;
 						try
 						{
-							num = int.Parse(text4);
+							fromHour = int.Parse(fromText);
 						}
 						catch
 						{
-							flag = true;
+							invalid = true;
 						}
 						try
 						{
-							num2 = int.Parse(text5);
+							toHour = int.Parse(toText);
 						}
 						catch
 						{
-							flag = true;
+							invalid = true;
 						}
-						if (num2 > 0 && num <= hour && hour < num2)
+						if (toHour > 0 && fromHour <= hour && hour < toHour)
 						{
 							result = true;
 							break;
 						}
 					}
-					if (flag)
+					if (invalid)
 					{
 						MsgBoxAdv.Warning("Giá trị tham số [Thời gian cấm xem báo cáo] không hợp lệ!\nVui lòng liên hệ quản trị phần mềm để biết thông tin chi tiết.");
 					}
@@ -586,11 +586,11 @@ namespace LORDELIX.PublicCLS.Classes
 			for (int i = 0; i < objText.GetLength(0); i++)
 			{
 				Control control = (Control)objText[i, 0];
-				string text = (string)objText[i, 1];
+				string label = (string)objText[i, 1];
 				if (control.Text.Trim().Equals(""))
 				{
 					result = true;
-					MsgBoxAdv.Warning(text + " không thể rỗng.");
+					MsgBoxAdv.Warning(label + " không thể rỗng.");
 					control.Text = "";
 					control.Focus();
 					break;
@@ -605,18 +605,18 @@ namespace LORDELIX.PublicCLS.Classes
 			for (int i = 0; i < objText.GetLength(0); i++)
 			{
 				NumericEditBox numericEditBox = (NumericEditBox)objText[i, 0];
-				string text = (string)objText[i, 1];
+				string label = (string)objText[i, 1];
 				if (Convert.ToDouble(numericEditBox.Value) < 0.0)
 				{
 					result = true;
-					MsgBoxAdv.Warning(ToProper(text, false) + " phải lớn hơn không.");
+					MsgBoxAdv.Warning(ToProper(label, false) + " phải lớn hơn không.");
 					numericEditBox.Focus();
 					break;
 				}
 				if (Convert.ToDouble(numericEditBox.Value) == 0.0)
 				{
 					result = true;
-					MsgBoxAdv.Warning("Chưa nhập " + text + ".");
+					MsgBoxAdv.Warning("Chưa nhập " + label + ".");
 					numericEditBox.Focus();
 					break;
 				}
@@ -631,15 +631,15 @@ namespace LORDELIX.PublicCLS.Classes
 		/// <param name="flag">Giá trị kiểu logic (false: CapFirstLetter; true: CapWord).</param>
 		public string ToProper(string str, bool flag)
 		{
-			string text = str.Trim();
-			text = text.ToLower();
+			string lower = str.Trim();
+			lower = lower.ToLower();
 			if (flag)
 			{
 				CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
 				TextInfo textInfo = currentCulture.TextInfo;
-				return textInfo.ToTitleCase(text);
+				return textInfo.ToTitleCase(lower);
 			}
-			return (text.Length > 0) ? (text.Substring(0, 1).ToUpper() + text.Substring(1, text.Length - 1).ToLower()) : "";
+			return (lower.Length > 0) ? (lower.Substring(0, 1).ToUpper() + lower.Substring(1, lower.Length - 1).ToLower()) : "";
 		}
 
 		public bool Delete(string name)
@@ -808,16 +808,16 @@ namespace LORDELIX.PublicCLS.Classes
 		public void SetReadOnlyUIComboBox(UIComboBox[] arrTXT, bool flag)
 		{
 			UIComboBox[] array = arrTXT;
-			foreach (UIComboBox uIComboBox in array)
+			foreach (UIComboBox comboBox in array)
 			{
-				uIComboBox.ReadOnly = !flag;
+				comboBox.ReadOnly = !flag;
 				if (!flag)
 				{
-					uIComboBox.BackColor = SystemColors.Control;
+					comboBox.BackColor = SystemColors.Control;
 				}
 				else
 				{
-					uIComboBox.BackColor = SystemColors.Window;
+					comboBox.BackColor = SystemColors.Window;
 				}
 			}
 		}
@@ -1005,7 +1005,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public string ReplaceCharVN(char strVN)
 		{
-			char[] array = new char[17]
+			char[] lowerA = new char[17]
 			{
 	'â',
 	'ầ',
@@ -1025,7 +1025,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'á',
 	'ã'
 			};
-			char[] array2 = new char[11]
+			char[] lowerE = new char[11]
 			{
 	'ê',
 	'ề',
@@ -1039,7 +1039,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'é',
 	'ẽ'
 			};
-			char[] array3 = new char[5]
+			char[] lowerI = new char[5]
 			{
 	'ì',
 	'ỉ',
@@ -1047,7 +1047,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'í',
 	'ĩ'
 			};
-			char[] array4 = new char[17]
+			char[] lowerO = new char[17]
 			{
 	'ô',
 	'ồ',
@@ -1067,7 +1067,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'ó',
 	'õ'
 			};
-			char[] array5 = new char[11]
+			char[] lowerU = new char[11]
 			{
 	'ư',
 	'ừ',
@@ -1081,7 +1081,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'ú',
 	'ũ'
 			};
-			char[] array6 = new char[5]
+			char[] lowerY = new char[5]
 			{
 	'ỳ',
 	'ỷ',
@@ -1089,7 +1089,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'ý',
 	'ỹ'
 			};
-			char[] array7 = new char[17]
+			char[] upperA = new char[17]
 			{
 	'Â',
 	'Ầ',
@@ -1109,7 +1109,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'Á',
 	'Ã'
 			};
-			char[] array8 = new char[11]
+			char[] upperE = new char[11]
 			{
 	'Ê',
 	'Ề',
@@ -1123,7 +1123,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'É',
 	'Ẽ'
 			};
-			char[] array9 = new char[5]
+			char[] upperI = new char[5]
 			{
 	'Ì',
 	'Ỉ',
@@ -1131,7 +1131,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'Í',
 	'Ĩ'
 			};
-			char[] array10 = new char[17]
+			char[] upperO = new char[17]
 			{
 	'Ô',
 	'Ồ',
@@ -1151,7 +1151,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'Ó',
 	'Õ'
 			};
-			char[] array11 = new char[11]
+			char[] upperU = new char[11]
 			{
 	'Ư',
 	'Ừ',
@@ -1165,7 +1165,7 @@ namespace LORDELIX.PublicCLS.Classes
 	'Ú',
 	'Ũ'
 			};
-			char[] array12 = new char[5]
+			char[] upperY = new char[5]
 			{
 	'Ỳ',
 	'Ỷ',
@@ -1173,524 +1173,524 @@ namespace LORDELIX.PublicCLS.Classes
 	'Ý',
 	'Ỹ'
 			};
-			string text = "";
-			if (Array.IndexOf(array11, strVN) != -1)
+			string result = "";
+			if (Array.IndexOf(upperU, strVN) != -1)
 			{
-				text = "U";
+				result = "U";
 			}
-			else if (Array.IndexOf(array7, strVN) != -1)
+			else if (Array.IndexOf(upperA, strVN) != -1)
 			{
-				text = "A";
+				result = "A";
 			}
-			else if (Array.IndexOf(array8, strVN) != -1)
+			else if (Array.IndexOf(upperE, strVN) != -1)
 			{
-				text = "E";
+				result = "E";
 			}
-			else if (Array.IndexOf(array10, strVN) != -1)
+			else if (Array.IndexOf(upperO, strVN) != -1)
 			{
-				text = "O";
+				result = "O";
 			}
-			else if (Array.IndexOf(array9, strVN) != -1)
+			else if (Array.IndexOf(upperI, strVN) != -1)
 			{
-				text = "I";
+				result = "I";
 			}
-			else if (Array.IndexOf(array12, strVN) != -1)
+			else if (Array.IndexOf(upperY, strVN) != -1)
 			{
-				text = "Y";
+				result = "Y";
 			}
 			else if (strVN.Equals('Đ'))
 			{
-				text = "D";
+				result = "D";
 			}
-			else if (Array.IndexOf(array5, strVN) != -1)
+			else if (Array.IndexOf(lowerU, strVN) != -1)
 			{
-				text = "u";
+				result = "u";
 			}
-			else if (Array.IndexOf(array, strVN) != -1)
+			else if (Array.IndexOf(lowerA, strVN) != -1)
 			{
-				text = "a";
+				result = "a";
 			}
 			else if (strVN.Equals('đ'))
 			{
-				text = "d";
+				result = "d";
 			}
-			else if (Array.IndexOf(array2, strVN) != -1)
+			else if (Array.IndexOf(lowerE, strVN) != -1)
 			{
-				text = "e";
+				result = "e";
 			}
-			else if (Array.IndexOf(array4, strVN) != -1)
+			else if (Array.IndexOf(lowerO, strVN) != -1)
 			{
-				text = "o";
+				result = "o";
 			}
-			else if (Array.IndexOf(array3, strVN) != -1)
+			else if (Array.IndexOf(lowerI, strVN) != -1)
 			{
-				text = "i";
+				result = "i";
 			}
-			else if (Array.IndexOf(array6, strVN) != -1)
+			else if (Array.IndexOf(lowerY, strVN) != -1)
 			{
-				text = "y";
+				result = "y";
 			}
-			return text;
+			return result;
 		}
 
 		public string ReplaceStringVN(string strVN)
 		{
 			string text = strVN;
-			string text2 = "";
+			string result = "";
 			for (int i = 0; i < text.Length; i++)
 			{
 				char c = text[i];
 				if (ReplaceCharVN(c).Equals(""))
 				{
-					int num = (int)c;
-					if (num >= 32 && num <= 126)
+					int code = (int)c;
+					if (code >= 32 && code <= 126)
 					{
-						text2 += c.ToString();
+						result += c.ToString();
 					}
 				}
 				else
 				{
-					text2 += ReplaceCharVN(c);
+					result += ReplaceCharVN(c);
 				}
 			}
-			return text2;
+			return result;
 		}
 
 		public string CreateASTM(string mabn, int gioitinh, string soid, DateTime ngaykcb, int stt, System.Data.DataTable dt, string mabvbh)
 		{
 			KetQuaBenhNhan ketQuaBenhNhan = new KetQuaBenhNhan(mabvbh);
-			string text = ketQuaBenhNhan.GetHoTen(mabn, 0);
-			text = ReplaceStringVN(text);
-			string[] array = text.Split(' ');
-			if (array.GetLength(0) > 0)
+			string hoTen = ketQuaBenhNhan.GetHoTen(mabn, 0);
+			hoTen = ReplaceStringVN(hoTen);
+			string[] words = hoTen.Split(' ');
+			if (words.GetLength(0) > 0)
 			{
-				string text2 = "";
-				for (int i = 1; i < array.GetLength(0); i++)
+				string ten = "";
+				for (int i = 1; i < words.GetLength(0); i++)
 				{
-					text2 = text2 + array[i] + " ";
+					ten = ten + words[i] + " ";
 				}
-				text = array[0] + "^" + text2.Trim();
+				hoTen = words[0] + "^" + ten.Trim();
 			}
 			DateTime ngaySinh = ketQuaBenhNhan.GetNgaySinh(mabn);
-			string text3 = "F";
+			string sex = "F";
 			if (gioitinh == 1)
 			{
-				text3 = "M";
+				sex = "M";
 			}
-			string text4 = "";
-			text4 = text4 + "H|\\^&|||DHG.Hospital|||||CobasIT||P||" + ngaykcb.ToString("yyyyMMddHHmmss") + "<CR>";
-			text4 = text4 + "P|" + stt.ToString() + "||" + mabn + "||" + text.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + text3 + "<CR>";
-			string text5 = "";
+			string astm = "";
+			astm = astm + "H|\\^&|||DHG.Hospital|||||CobasIT||P||" + ngaykcb.ToString("yyyyMMddHHmmss") + "<CR>";
+			astm = astm + "P|" + stt.ToString() + "||" + mabn + "||" + hoTen.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + sex + "<CR>";
+			string tests = "";
 			foreach (System.Data.DataRow row in dt.Rows)
 			{
-				text5 = text5 + "^^^" + row["macls"].ToString() + "\\";
+				tests = tests + "^^^" + row["macls"].ToString() + "\\";
 			}
-			if (text5.Length > 0)
+			if (tests.Length > 0)
 			{
-				text5 = text5.Substring(0, text5.Length - 1);
+				tests = tests.Substring(0, tests.Length - 1);
 			}
-			text4 = text4 + "O|1|" + soid + "||" + text5 + "|||||||A||||||||||||||O<CR>";
-			return text4 + "L|1|F";
+			astm = astm + "O|1|" + soid + "||" + tests + "|||||||A||||||||||||||O<CR>";
+			return astm + "L|1|F";
 		}
 
 		public byte[] CreateASTM_Byte(string mabn, string soid, DateTime ngaykcb, int stt, System.Data.DataTable dt, string layketqua, string madt, string madv, string manv, string mabvbh)
 		{
 			KetQuaBenhNhan ketQuaBenhNhan = new KetQuaBenhNhan(mabvbh);
-			string text = ketQuaBenhNhan.GetHoTen(mabn, 0);
-			text = ReplaceStringVN(text);
-			string[] array = text.Split(' ');
-			if (array.GetLength(0) > 0)
+			string hoTen = ketQuaBenhNhan.GetHoTen(mabn, 0);
+			hoTen = ReplaceStringVN(hoTen);
+			string[] words = hoTen.Split(' ');
+			if (words.GetLength(0) > 0)
 			{
-				string text2 = "";
-				for (int i = 1; i < array.GetLength(0); i++)
+				string ten = "";
+				for (int i = 1; i < words.GetLength(0); i++)
 				{
-					text2 = text2 + array[i] + " ";
+					ten = ten + words[i] + " ";
 				}
-				text = array[0] + "^" + text2.Trim();
+				hoTen = words[0] + "^" + ten.Trim();
 			}
 			DateTime ngaySinh = ketQuaBenhNhan.GetNgaySinh(mabn);
-			string text3 = "F";
+			string sex = "F";
 			if (ketQuaBenhNhan.GetGioiTinh(mabn) == 1)
 			{
-				text3 = "M";
+				sex = "M";
 			}
-			string text4 = "H|\\^&|||DHG.Hospital|||||CobasIT||P||" + GetCurrentDateTime2().ToString("yyyyMMddHHmmss");
-			string text5 = "P|" + stt.ToString() + "||" + mabn + "||" + text.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + text3;
+			string header = "H|\\^&|||DHG.Hospital|||||CobasIT||P||" + GetCurrentDateTime2().ToString("yyyyMMddHHmmss");
+			string patient = "P|" + stt.ToString() + "||" + mabn + "||" + hoTen.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + sex;
 			if (mabvbh.Trim().Equals("96133"))
 			{
-				text5 = "P|" + stt.ToString() + "||" + mabn + "||" + text.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + text3 + "||" + madt + "||" + madv + "||" + manv + "|";
+				patient = "P|" + stt.ToString() + "||" + mabn + "||" + hoTen.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + sex + "||" + madt + "||" + madv + "||" + manv + "|";
 			}
-			CLS cLS = new CLS(mabvbh);
-			string text6 = "";
+			CLS cls = new CLS(mabvbh);
+			string tests = "";
 			foreach (System.Data.DataRow row in dt.Rows)
 			{
-				string text7 = row["macls"].ToString();
-				if (cLS.CheckCLSCon(text7))
+				string macls = row["macls"].ToString();
+				if (cls.CheckCLSCon(macls))
 				{
-					text6 = text6 + "^^^" + text7 + "\\";
+					tests = tests + "^^^" + macls + "\\";
 					continue;
 				}
-				bool flag = cLS.CheckCon(text7);
-				if (flag)
+				bool isCon = cls.CheckCon(macls);
+				if (isCon)
 				{
 					continue;
 				}
-				text6 = text6 + "^^^" + text7 + "\\";
+				tests = tests + "^^^" + macls + "\\";
 			}
-			if (text6.Length > 0)
+			if (tests.Length > 0)
 			{
-				text6 = text6.Substring(0, text6.Length - 1);
+				tests = tests.Substring(0, tests.Length - 1);
 			}
-			string text8 = "O|1|" + soid + "||" + text6 + "|R|" + ngaykcb.ToString("yyyyMMddHHmmss") + "|||||A||||||||||||||O";
-			string text9 = "L|1|F";
-			byte[] array2 = null;
-			array2 = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
+			string order = "O|1|" + soid + "||" + tests + "|R|" + ngaykcb.ToString("yyyyMMddHHmmss") + "|||||A||||||||||||||O";
+			string terminator = "L|1|F";
+			byte[] message = null;
+			message = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
 			{
 	2,
 	49
 			});
-			byte[] bytes = Encoding.GetEncoding(1252).GetBytes(text4);
-			byte[] bytes2 = Encoding.GetEncoding(1252).GetBytes(text5);
-			byte[] bytes3 = Encoding.GetEncoding(1252).GetBytes(text8);
-			byte[] bytes4 = Encoding.GetEncoding(1252).GetBytes(text9);
-			byte[] array3 = new byte[1]
+			byte[] headerBytes = Encoding.GetEncoding(1252).GetBytes(header);
+			byte[] patientBytes = Encoding.GetEncoding(1252).GetBytes(patient);
+			byte[] orderBytes = Encoding.GetEncoding(1252).GetBytes(order);
+			byte[] terminatorBytes = Encoding.GetEncoding(1252).GetBytes(terminator);
+			byte[] cr = new byte[1]
 			{
 	13
 			};
-			byte[] array4 = new byte[1]
+			byte[] etx = new byte[1]
 			{
 	3
 			};
-			CopyByte(array3, ref bytes);
-			CopyByte(array3, ref bytes2);
-			CopyByte(array3, ref bytes3);
+			CopyByte(cr, ref headerBytes);
+			CopyByte(cr, ref patientBytes);
+			CopyByte(cr, ref orderBytes);
 			if (layketqua.Equals("2"))
 			{
-				CopyByte(array3, ref bytes4);
-				CopyByte(array4, ref bytes4);
+				CopyByte(cr, ref terminatorBytes);
+				CopyByte(etx, ref terminatorBytes);
 			}
-			CopyByte(bytes, ref array2);
-			CopyByte(bytes2, ref array2);
-			CopyByte(bytes3, ref array2);
-			CopyByte(bytes4, ref array2);
+			CopyByte(headerBytes, ref message);
+			CopyByte(patientBytes, ref message);
+			CopyByte(orderBytes, ref message);
+			CopyByte(terminatorBytes, ref message);
 			if (layketqua.Equals("2"))
 			{
-				byte[] array5 = new byte[4];
-				string text10 = CalculateChecksum(bytes, bytes2, bytes3, bytes4);
-				text10 = text10.PadLeft(2, '0');
-				array5.SetValue(Convert.ToByte(text10[0]), 0);
-				array5.SetValue(Convert.ToByte(text10[1]), 1);
-				array5.SetValue(Convert.ToByte(13), 2);
-				array5.SetValue(Convert.ToByte(10), 3);
-				CopyByte(array5, ref array2);
+				byte[] checksum = new byte[4];
+				string sum = CalculateChecksum(headerBytes, patientBytes, orderBytes, terminatorBytes);
+				sum = sum.PadLeft(2, '0');
+				checksum.SetValue(Convert.ToByte(sum[0]), 0);
+				checksum.SetValue(Convert.ToByte(sum[1]), 1);
+				checksum.SetValue(Convert.ToByte(13), 2);
+				checksum.SetValue(Convert.ToByte(10), 3);
+				CopyByte(checksum, ref message);
 			}
-			return array2;
+			return message;
 		}
 
 		public byte[] CreateASTM_Byte3(string mabn, string soid, DateTime ngaykcb, int stt, System.Data.DataTable dt, string layketqua, string madt, string madv, string manv, string chandoan, string sobhyt, string diachi, string buong, string giuong, string thangkt, string namkt, string sophieuyeucau, string mabvbh)
 		{
 			KetQuaBenhNhan ketQuaBenhNhan = new KetQuaBenhNhan(mabvbh);
-			string text = ketQuaBenhNhan.GetHoTen(mabn, 0);
+			string hoTen = ketQuaBenhNhan.GetHoTen(mabn, 0);
 			DateTime ngaySinh = ketQuaBenhNhan.GetNgaySinh(mabn);
-			string text2 = "F";
+			string sex = "F";
 			if (ketQuaBenhNhan.GetGioiTinh(mabn) == 1)
 			{
-				text2 = "M";
+				sex = "M";
 			}
-			string s = "H|\\^&|||DHG.Hospital|||||MDSoft_Labconn||P||" + GetCurrentDateTime2().ToString("yyyyMMddHHmmss");
-			string text3 = "P|" + stt.ToString() + "||" + mabn + "||" + text.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + text2 + "||" + madt + "||" + madv + "||" + manv + "||" + chandoan + "||" + sobhyt + "||" + diachi + "||" + buong + "||" + giuong + "||" + thangkt + "||" + namkt + "||" + sophieuyeucau + "|";
+			string header = "H|\\^&|||DHG.Hospital|||||MDSoft_Labconn||P||" + GetCurrentDateTime2().ToString("yyyyMMddHHmmss");
+			string patient = "P|" + stt.ToString() + "||" + mabn + "||" + hoTen.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + sex + "||" + madt + "||" + madv + "||" + manv + "||" + chandoan + "||" + sobhyt + "||" + diachi + "||" + buong + "||" + giuong + "||" + thangkt + "||" + namkt + "||" + sophieuyeucau + "|";
 			if (mabvbh.Trim().Equals("74066"))
 			{
-				text3 = "P|" + stt.ToString() + "||" + mabn + "||" + text.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + text2 + "||" + madt + "||" + madv + "||" + manv + "||||" + sobhyt + "||" + diachi + "||" + buong + "||" + giuong + "||" + thangkt + "||" + namkt + "||" + sophieuyeucau + "|";
+				patient = "P|" + stt.ToString() + "||" + mabn + "||" + hoTen.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + sex + "||" + madt + "||" + madv + "||" + manv + "||||" + sobhyt + "||" + diachi + "||" + buong + "||" + giuong + "||" + thangkt + "||" + namkt + "||" + sophieuyeucau + "|";
 			}
-			CLS cLS = new CLS(mabvbh);
-			string text4 = "";
-			bool flag = false;
+			CLS cls = new CLS(mabvbh);
+			string tests = "";
+			bool hasRoche = false;
 			foreach (System.Data.DataRow row in dt.Rows)
 			{
-				string text5 = row["macls"].ToString();
-				if (!mabvbh.Trim().Equals("96133") && cLS.CheckRoche(text5))
+				string macls = row["macls"].ToString();
+				if (!mabvbh.Trim().Equals("96133") && cls.CheckRoche(macls))
 				{
-					flag = true;
+					hasRoche = true;
 				}
 				if (!mabvbh.Trim().Equals("96133") && !mabvbh.Trim().Equals("96148") && !mabvbh.Trim().Equals("96152") && !mabvbh.Trim().Equals("92003"))
 				{
-					if (cLS.CheckCLSCon(text5))
+					if (cls.CheckCLSCon(macls))
 					{
-						text4 = text4 + "^^^" + text5 + "\\";
+						tests = tests + "^^^" + macls + "\\";
 						continue;
 					}
-					bool flag2 = cLS.CheckCon(text5);
-					if (flag2)
+					bool isCon = cls.CheckCon(macls);
+					if (isCon)
 					{
 						continue;
 					}
-					text4 = text4 + "^^^" + text5 + "\\";
+					tests = tests + "^^^" + macls + "\\";
 				}
 				else if (mabvbh.Trim().Equals("96148") || mabvbh.Trim().Equals("96152"))
 				{
-					text4 = text4 + "^^^" + text5 + "^" + cLS.GetMaloai(text5) + "\\";
+					tests = tests + "^^^" + macls + "^" + cls.GetMaloai(macls) + "\\";
 				}
 				else
 				{
-					text4 = text4 + "^^^" + text5 + "\\";
+					tests = tests + "^^^" + macls + "\\";
 				}
 			}
-			if (text4.Length > 0)
+			if (tests.Length > 0)
 			{
-				text4 = text4.Substring(0, text4.Length - 1);
+				tests = tests.Substring(0, tests.Length - 1);
 			}
-			string text6 = "F";
-			if (flag)
+			string rocheMark = "F";
+			if (hasRoche)
 			{
-				text6 = "T";
+				rocheMark = "T";
 			}
-			string s2 = "O|1|" + soid + "|" + text6 + "|" + text4 + "|R|" + ngaykcb.ToString("yyyyMMddHHmmss") + "|||||A||||||||||||||O";
-			string s3 = "L|1|F";
-			byte[] array = null;
-			array = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
+			string order = "O|1|" + soid + "|" + rocheMark + "|" + tests + "|R|" + ngaykcb.ToString("yyyyMMddHHmmss") + "|||||A||||||||||||||O";
+			string terminator = "L|1|F";
+			byte[] message = null;
+			message = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
 			{
 	2,
 	49
 			});
-			byte[] bytes = Encoding.GetEncoding(65001).GetBytes(s);
-			byte[] bytes2 = Encoding.GetEncoding(65001).GetBytes(text3);
-			byte[] bytes3 = Encoding.GetEncoding(65001).GetBytes(s2);
-			byte[] bytes4 = Encoding.GetEncoding(65001).GetBytes(s3);
-			string @string = Encoding.GetEncoding(65001).GetString(bytes2);
-			byte[] array2 = new byte[1]
+			byte[] headerBytes = Encoding.GetEncoding(65001).GetBytes(header);
+			byte[] patientBytes = Encoding.GetEncoding(65001).GetBytes(patient);
+			byte[] orderBytes = Encoding.GetEncoding(65001).GetBytes(order);
+			byte[] terminatorBytes = Encoding.GetEncoding(65001).GetBytes(terminator);
+			string @string = Encoding.GetEncoding(65001).GetString(patientBytes);
+			byte[] cr = new byte[1]
 			{
 	13
 			};
-			byte[] array3 = new byte[1]
+			byte[] etx = new byte[1]
 			{
 	3
 			};
-			CopyByte(array2, ref bytes);
-			CopyByte(array2, ref bytes2);
-			CopyByte(array2, ref bytes3);
+			CopyByte(cr, ref headerBytes);
+			CopyByte(cr, ref patientBytes);
+			CopyByte(cr, ref orderBytes);
 			if (layketqua.Equals("2"))
 			{
-				CopyByte(array2, ref bytes4);
-				CopyByte(array3, ref bytes4);
+				CopyByte(cr, ref terminatorBytes);
+				CopyByte(etx, ref terminatorBytes);
 			}
-			CopyByte(bytes, ref array);
-			CopyByte(bytes2, ref array);
-			CopyByte(bytes3, ref array);
-			CopyByte(bytes4, ref array);
+			CopyByte(headerBytes, ref message);
+			CopyByte(patientBytes, ref message);
+			CopyByte(orderBytes, ref message);
+			CopyByte(terminatorBytes, ref message);
 			if (layketqua.Equals("2"))
 			{
-				byte[] array4 = new byte[4];
-				string text7 = CalculateChecksum(bytes, bytes2, bytes3, bytes4);
-				text7 = text7.PadLeft(2, '0');
-				array4.SetValue(Convert.ToByte(text7[0]), 0);
-				array4.SetValue(Convert.ToByte(text7[1]), 1);
-				array4.SetValue(Convert.ToByte(13), 2);
-				array4.SetValue(Convert.ToByte(10), 3);
-				CopyByte(array4, ref array);
+				byte[] checksum = new byte[4];
+				string sum = CalculateChecksum(headerBytes, patientBytes, orderBytes, terminatorBytes);
+				sum = sum.PadLeft(2, '0');
+				checksum.SetValue(Convert.ToByte(sum[0]), 0);
+				checksum.SetValue(Convert.ToByte(sum[1]), 1);
+				checksum.SetValue(Convert.ToByte(13), 2);
+				checksum.SetValue(Convert.ToByte(10), 3);
+				CopyByte(checksum, ref message);
 			}
-			return array;
+			return message;
 		}
 
 		public byte[] CreateASTM_Byte2(string mabn, string soid, DateTime ngaykcb, int stt, System.Data.DataTable dt, string layketqua, string mabvbh)
 		{
 			KetQuaBenhNhan ketQuaBenhNhan = new KetQuaBenhNhan(mabvbh);
-			string text = ketQuaBenhNhan.GetHoTen(mabn, 0);
-			text = ReplaceStringVN(text);
-			string[] array = text.Split(' ');
-			if (array.GetLength(0) > 0)
+			string hoTen = ketQuaBenhNhan.GetHoTen(mabn, 0);
+			hoTen = ReplaceStringVN(hoTen);
+			string[] words = hoTen.Split(' ');
+			if (words.GetLength(0) > 0)
 			{
-				string text2 = "";
-				for (int i = 1; i < array.GetLength(0); i++)
+				string ten = "";
+				for (int i = 1; i < words.GetLength(0); i++)
 				{
-					text2 = text2 + array[i] + " ";
+					ten = ten + words[i] + " ";
 				}
-				text = array[0] + "^" + text2.Trim();
+				hoTen = words[0] + "^" + ten.Trim();
 			}
 			DateTime ngaySinh = ketQuaBenhNhan.GetNgaySinh(mabn);
-			string text3 = "F";
+			string sex = "F";
 			if (ketQuaBenhNhan.GetGioiTinh(mabn) == 1)
 			{
-				text3 = "M";
+				sex = "M";
 			}
-			string text4 = "H|\\^&|||DHG.Hospital|||||CobasIT||P||" + GetCurrentDateTime2().ToString("yyyyMMddHHmmss");
-			string text5 = "P|" + stt.ToString() + "||" + mabn + "||" + text.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + text3;
-			CLS cLS = new CLS(mabvbh);
-			string text6 = "";
+			string header = "H|\\^&|||DHG.Hospital|||||CobasIT||P||" + GetCurrentDateTime2().ToString("yyyyMMddHHmmss");
+			string patient = "P|" + stt.ToString() + "||" + mabn + "||" + hoTen.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + sex;
+			CLS cls = new CLS(mabvbh);
+			string tests = "";
 			foreach (System.Data.DataRow row in dt.Rows)
 			{
-				string text7 = row["macls"].ToString();
-				string iDRoche = cLS.GetIDRoche(text7);
-				if (cLS.CheckCLSCon(text7))
+				string macls = row["macls"].ToString();
+				string idRoche = cls.GetIDRoche(macls);
+				if (cls.CheckCLSCon(macls))
 				{
-					text6 = text6 + "^^^" + iDRoche + "\\";
+					tests = tests + "^^^" + idRoche + "\\";
 					continue;
 				}
-				bool flag = cLS.CheckCon(text7);
-				if (flag)
+				bool isCon = cls.CheckCon(macls);
+				if (isCon)
 				{
 					continue;
 				}
-				text6 = text6 + "^^^" + iDRoche + "\\";
+				tests = tests + "^^^" + idRoche + "\\";
 			}
-			if (text6.Length > 0)
+			if (tests.Length > 0)
 			{
-				text6 = text6.Substring(0, text6.Length - 1);
+				tests = tests.Substring(0, tests.Length - 1);
 			}
-			string text8 = "O|1|" + soid + "||" + text6 + "|R|" + ngaykcb.ToString("yyyyMMddHHmmss") + "|||||A||||||||||||||O";
-			string text9 = "L|1|F";
-			byte[] array2 = null;
-			array2 = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
+			string order = "O|1|" + soid + "||" + tests + "|R|" + ngaykcb.ToString("yyyyMMddHHmmss") + "|||||A||||||||||||||O";
+			string terminator = "L|1|F";
+			byte[] message = null;
+			message = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
 			{
 	2,
 	49
 			});
-			byte[] bytes = Encoding.GetEncoding(1252).GetBytes(text4);
-			byte[] bytes2 = Encoding.GetEncoding(1252).GetBytes(text5);
-			byte[] bytes3 = Encoding.GetEncoding(1252).GetBytes(text8);
-			byte[] bytes4 = Encoding.GetEncoding(1252).GetBytes(text9);
-			byte[] array3 = new byte[1]
+			byte[] headerBytes = Encoding.GetEncoding(1252).GetBytes(header);
+			byte[] patientBytes = Encoding.GetEncoding(1252).GetBytes(patient);
+			byte[] orderBytes = Encoding.GetEncoding(1252).GetBytes(order);
+			byte[] terminatorBytes = Encoding.GetEncoding(1252).GetBytes(terminator);
+			byte[] cr = new byte[1]
 			{
 	13
 			};
-			byte[] array4 = new byte[1]
+			byte[] etx = new byte[1]
 			{
 	3
 			};
-			CopyByte(array3, ref bytes);
-			CopyByte(array3, ref bytes2);
-			CopyByte(array3, ref bytes3);
+			CopyByte(cr, ref headerBytes);
+			CopyByte(cr, ref patientBytes);
+			CopyByte(cr, ref orderBytes);
 			if (layketqua.Equals("2"))
 			{
-				CopyByte(array3, ref bytes4);
-				CopyByte(array4, ref bytes4);
+				CopyByte(cr, ref terminatorBytes);
+				CopyByte(etx, ref terminatorBytes);
 			}
-			CopyByte(bytes, ref array2);
-			CopyByte(bytes2, ref array2);
-			CopyByte(bytes3, ref array2);
-			CopyByte(bytes4, ref array2);
+			CopyByte(headerBytes, ref message);
+			CopyByte(patientBytes, ref message);
+			CopyByte(orderBytes, ref message);
+			CopyByte(terminatorBytes, ref message);
 			if (layketqua.Equals("2"))
 			{
-				byte[] array5 = new byte[4];
-				string text10 = CalculateChecksum(bytes, bytes2, bytes3, bytes4);
-				text10 = text10.PadLeft(2, '0');
-				array5.SetValue(Convert.ToByte(text10[0]), 0);
-				array5.SetValue(Convert.ToByte(text10[1]), 1);
-				array5.SetValue(Convert.ToByte(13), 2);
-				array5.SetValue(Convert.ToByte(10), 3);
-				CopyByte(array5, ref array2);
+				byte[] checksum = new byte[4];
+				string sum = CalculateChecksum(headerBytes, patientBytes, orderBytes, terminatorBytes);
+				sum = sum.PadLeft(2, '0');
+				checksum.SetValue(Convert.ToByte(sum[0]), 0);
+				checksum.SetValue(Convert.ToByte(sum[1]), 1);
+				checksum.SetValue(Convert.ToByte(13), 2);
+				checksum.SetValue(Convert.ToByte(10), 3);
+				CopyByte(checksum, ref message);
 			}
-			return array2;
+			return message;
 		}
 
 		private string CalculateChecksum(byte[] bH, byte[] bP, byte[] bO, byte[] bL)
 		{
-			int num = Convert.ToByte(49);
+			int sum = Convert.ToByte(49);
 			byte[] array = bH;
 			foreach (byte b in array)
 			{
-				num += b;
+				sum += b;
 			}
 			byte[] array2 = bP;
 			foreach (byte b2 in array2)
 			{
-				num += b2;
+				sum += b2;
 			}
 			byte[] array3 = bO;
 			foreach (byte b3 in array3)
 			{
-				num += b3;
+				sum += b3;
 			}
 			byte[] array4 = bL;
 			foreach (byte b4 in array4)
 			{
-				num += b4;
+				sum += b4;
 			}
-			num %= 256;
-			return num.ToString("X");
+			sum %= 256;
+			return sum.ToString("X");
 		}
 
 		public void CopyByte(byte[] source, ref byte[] destination)
 		{
-			int num = destination.Length;
-			Array.Resize(ref destination, num + source.Length);
-			Array.Copy(source, 0, destination, num, source.Length);
+			int oldLength = destination.Length;
+			Array.Resize(ref destination, oldLength + source.Length);
+			Array.Copy(source, 0, destination, oldLength, source.Length);
 		}
 
 		public byte[] RemoveBlank(byte[] arr)
 		{
-			byte[] array = new byte[0];
+			byte[] result = new byte[0];
 			for (int i = 0; i < arr.GetLength(0); i++)
 			{
 				if (!arr[i].Equals((byte)0))
 				{
-					byte[] array2 = new byte[1];
-					array2.SetValue(arr[i], 0);
-					CopyByte(array2, ref array);
+					byte[] single = new byte[1];
+					single.SetValue(arr[i], 0);
+					CopyByte(single, ref result);
 				}
 			}
-			return array;
+			return result;
 		}
 
 		public Hashtable GetASTM(string message, string mabvbh)
 		{
 			Hashtable hashtable = new Hashtable(new Dictionary<string, string>());
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = false;
-			string[] array = message.Split('\r');
+			bool hasH = false;
+			bool hasP = false;
+			bool hasO = false;
+			string[] lines = message.Split('\r');
 			if (mabvbh.Trim().Equals("74066"))
 			{
 				string[] separator = new string[1]
 				{
 		"\r\n"
 				};
-				array = message.Split(separator, StringSplitOptions.None);
+				lines = message.Split(separator, StringSplitOptions.None);
 			}
-			if (array.GetLength(0) > 0)
+			if (lines.GetLength(0) > 0)
 			{
-				int num = 1;
-				string[] array2 = array;
-				foreach (string text in array2)
+				int resultNo = 1;
+				string[] array2 = lines;
+				foreach (string line in array2)
 				{
-					if (text.Length <= 2)
+					if (line.Length <= 2)
 					{
 						continue;
 					}
-					string text2 = text;
-					string text3 = text2.Substring(0, 1);
-					if (text3.Equals("\n"))
+					string record = line;
+					string first = record.Substring(0, 1);
+					if (first.Equals("\n"))
 					{
-						text2 = text.Substring(1);
+						record = line.Substring(1);
 					}
-					if (text2.Substring(0, 1).Equals("1") || text2.Substring(0, 1).Equals("H") || text2.Substring(0, 2).Equals("1H") || text2.Substring(1, 2).Equals("1H"))
+					if (record.Substring(0, 1).Equals("1") || record.Substring(0, 1).Equals("H") || record.Substring(0, 2).Equals("1H") || record.Substring(1, 2).Equals("1H"))
 					{
-						if (!flag)
+						if (!hasH)
 						{
-							hashtable.Add("H", text2);
+							hashtable.Add("H", record);
 						}
-						flag = true;
+						hasH = true;
 					}
-					if (text2.Substring(0, 1).Equals("P"))
+					if (record.Substring(0, 1).Equals("P"))
 					{
-						if (!flag2)
+						if (!hasP)
 						{
-							hashtable.Add("P", text2);
+							hashtable.Add("P", record);
 						}
-						flag2 = true;
+						hasP = true;
 					}
-					if (text2.Substring(0, 1).Equals("O"))
+					if (record.Substring(0, 1).Equals("O"))
 					{
-						if (!flag3)
+						if (!hasO)
 						{
-							hashtable.Add("O", text2);
+							hashtable.Add("O", record);
 						}
-						flag3 = true;
+						hasO = true;
 					}
-					if (text2.Substring(0, 1).Equals("R"))
+					if (record.Substring(0, 1).Equals("R"))
 					{
-						hashtable.Add("R" + num.ToString(), text2);
-						num++;
+						hashtable.Add("R" + resultNo.ToString(), record);
+						resultNo++;
 					}
 				}
 			}
@@ -1714,8 +1714,8 @@ namespace LORDELIX.PublicCLS.Classes
 			dataTable.TableName = "logo";
 			dataTable.Columns.Add("anh", Type.GetType("System.Byte[]"));
 			System.Data.DataRow dataRow = dataTable.NewRow();
-			byte[] value = ConvertImageToByte(LORDELIX.PublicCLS.Properties.Resources.none);
-			dataRow[0] = ((pImage == null) ? value : pImage);
+			byte[] noneImage = ConvertImageToByte(LORDELIX.PublicCLS.Properties.Resources.none);
+			dataRow[0] = ((pImage == null) ? noneImage : pImage);
 			dataTable.Rows.Add(dataRow);
 			return dataTable;
 		}
@@ -1734,10 +1734,10 @@ namespace LORDELIX.PublicCLS.Classes
 				ftpWebRequest.KeepAlive = false;
 				webResponse = ftpWebRequest.GetResponse();
 				streamReader = new StreamReader(webResponse.GetResponseStream());
-				string value;
-				while ((value = streamReader.ReadLine()) != null)
+				string line;
+				while ((line = streamReader.ReadLine()) != null)
 				{
-					stringBuilder.Append(value);
+					stringBuilder.Append(line);
 					stringBuilder.Append("\n");
 				}
 				if (stringBuilder.ToString().LastIndexOf('\n') >= 0)
@@ -1765,18 +1765,18 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public System.Data.DataTable ImageChuKy(byte[] pImage1, byte[] pImage2)
 		{
-			byte[] value = ConvertImageToByte(LORDELIX.PublicCLS.Properties.Resources.none);
+			byte[] noneImage = ConvertImageToByte(LORDELIX.PublicCLS.Properties.Resources.none);
 			MemoryStream memoryStream = new MemoryStream();
-			Image image = (pImage1 == null) ? ConvertByteToImage(value) : ConvertByteToImage(pImage1);
+			Image image = (pImage1 == null) ? ConvertByteToImage(noneImage) : ConvertByteToImage(pImage1);
 			image.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
 			image.Dispose();
-			byte[] array = memoryStream.ToArray();
+			byte[] img = memoryStream.ToArray();
 			memoryStream.Dispose();
 			memoryStream = new MemoryStream();
-			Image image2 = (pImage2 == null) ? ConvertByteToImage(value) : ConvertByteToImage(pImage2);
+			Image image2 = (pImage2 == null) ? ConvertByteToImage(noneImage) : ConvertByteToImage(pImage2);
 			image2.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
 			image2.Dispose();
-			byte[] array2 = memoryStream.ToArray();
+			byte[] chukybschidinh = memoryStream.ToArray();
 			memoryStream.Dispose();
 			System.Data.DataTable dataTable = new System.Data.DataTable();
 			System.Data.DataColumn dataColumn = new System.Data.DataColumn();
@@ -1789,8 +1789,8 @@ namespace LORDELIX.PublicCLS.Classes
 			dataTable.Columns.Add(dataColumn);
 			dataTable.AcceptChanges();
 			System.Data.DataRow dataRow = dataTable.NewRow();
-			dataRow["img"] = array;
-			dataRow["chukybschidinh"] = array2;
+			dataRow["img"] = img;
+			dataRow["chukybschidinh"] = chukybschidinh;
 			dataTable.Rows.Add(dataRow);
 			dataTable.AcceptChanges();
 			return dataTable;
@@ -1817,20 +1817,20 @@ namespace LORDELIX.PublicCLS.Classes
 		{
 			System.Data.DataTable dataTable = new System.Data.DataTable();
 			object logoToByte = objSystem.GetLogoToByte();
-			byte[] value = null;
+			byte[] anh = null;
 			if (logoToByte == null)
 			{
-				value = imgNone;
+				anh = imgNone;
 			}
 			else
 			{
-				byte[] array = (byte[])logoToByte;
-				value = ((array.GetLength(0) <= 0) ? imgNone : ToPNG((byte[])logoToByte));
+				byte[] logo = (byte[])logoToByte;
+				anh = ((logo.GetLength(0) <= 0) ? imgNone : ToPNG((byte[])logoToByte));
 			}
 			System.Data.DataColumn column = new System.Data.DataColumn("anh", Type.GetType("System.Byte[]"));
 			dataTable.Columns.Add(column);
 			System.Data.DataRow dataRow = dataTable.NewRow();
-			dataRow["anh"] = value;
+			dataRow["anh"] = anh;
 			dataTable.Rows.Add(dataRow);
 			dataTable.TableName = "logo";
 			dataTable.AcceptChanges();
@@ -1909,10 +1909,10 @@ namespace LORDELIX.PublicCLS.Classes
 		public string GetSystem(System.Data.DataTable dt, string tents, int module)
 		{
 			string result = "---";
-			System.Data.DataRow[] array = dt.Select("tents='" + (tents ?? "").Replace("'", "''") + "' AND module='" + module + "'");
-			if (array.GetLength(0) > 0)
+			System.Data.DataRow[] rows = dt.Select("tents='" + (tents ?? "").Replace("'", "''") + "' AND module='" + module + "'");
+			if (rows.GetLength(0) > 0)
 			{
-				result = array[0]["giatri"].ToString();
+				result = rows[0]["giatri"].ToString();
 			}
 			return result;
 		}
@@ -1939,14 +1939,14 @@ namespace LORDELIX.PublicCLS.Classes
 		public bool GetDanhGia()
 		{
 			bool result = false;
-			string text = "";
+			string giatri = "";
 			BLLCLS.System system = new BLLCLS.System();
 			System.Data.DataRow data = system.GetData("ha.danhgia");
 			if (data != null)
 			{
-				text = data["giatri"].ToString();
+				giatri = data["giatri"].ToString();
 			}
-			if (text.Trim().Equals("1"))
+			if (giatri.Trim().Equals("1"))
 			{
 				result = true;
 			}
@@ -2134,12 +2134,12 @@ namespace LORDELIX.PublicCLS.Classes
 		/// <param name="pkey">Mảng trường khoá chính.</param>
 		public void SetPrimaryKey(System.Data.DataTable dt, object[] pkey)
 		{
-			System.Data.DataColumn[] array = new System.Data.DataColumn[pkey.Length];
+			System.Data.DataColumn[] keys = new System.Data.DataColumn[pkey.Length];
 			for (int i = 0; i < pkey.Length; i++)
 			{
-				array[i] = dt.Columns[(pkey[i] != null) ? pkey[i].ToString() : ""];
+				keys[i] = dt.Columns[(pkey[i] != null) ? pkey[i].ToString() : ""];
 			}
-			dt.PrimaryKey = array;
+			dt.PrimaryKey = keys;
 		}
 
 		/// <summary>
@@ -2150,19 +2150,19 @@ namespace LORDELIX.PublicCLS.Classes
 		public string HasDuplicates(string[] arrayList)
 		{
 			string result = "";
-			List<string> list = new List<string>();
+			List<string> seen = new List<string>();
 			string[] array = arrayList;
-			foreach (string text in array)
+			foreach (string item in array)
 			{
-				string text2 = text ?? "";
-				if (!text2.Trim().Equals(""))
+				string value = item ?? "";
+				if (!value.Trim().Equals(""))
 				{
-					if (list.Contains(text2))
+					if (seen.Contains(value))
 					{
-						result = text2;
+						result = value;
 						break;
 					}
-					list.Add(text2);
+					seen.Add(value);
 				}
 			}
 			return result;
@@ -2229,13 +2229,13 @@ namespace LORDELIX.PublicCLS.Classes
 			int result = 0;
 			if (!fileImage.Trim().Equals(""))
 			{
-				int num = fileImage.IndexOf('.');
-				if (num > 0)
+				int dot = fileImage.IndexOf('.');
+				if (dot > 0)
 				{
-					string text = fileImage.Substring(num - 1, 1);
+					string digit = fileImage.Substring(dot - 1, 1);
 					try
 					{
-						return Convert.ToInt32("0" + text);
+						return Convert.ToInt32("0" + digit);
 					}
 					catch
 					{
@@ -2277,10 +2277,10 @@ namespace LORDELIX.PublicCLS.Classes
 		/// <param name="dt">Bảng dữ liệu nguồn.</param>
 		public void SetPosition(Form frm, string name, string value, System.Data.DataTable dt)
 		{
-			System.Data.DataRow[] array = dt.Select(name + " ='" + value.Replace("'", "''") + "'");
-			if (array.GetLength(0) > 0)
+			System.Data.DataRow[] rows = dt.Select(name + " ='" + value.Replace("'", "''") + "'");
+			if (rows.GetLength(0) > 0)
 			{
-				frm.BindingContext[dt].Position = dt.Rows.IndexOf(array[0]);
+				frm.BindingContext[dt].Position = dt.Rows.IndexOf(rows[0]);
 			}
 		}
 
@@ -2293,10 +2293,10 @@ namespace LORDELIX.PublicCLS.Classes
 		/// <param name="dt">Bảng dữ liệu nguồn.</param>
 		public void SetPositionDecimal(Form frm, string name, decimal value, System.Data.DataTable dt)
 		{
-			System.Data.DataRow[] array = dt.Select(name + " = " + value);
-			if (array.GetLength(0) > 0)
+			System.Data.DataRow[] rows = dt.Select(name + " = " + value);
+			if (rows.GetLength(0) > 0)
 			{
-				frm.BindingContext[dt].Position = dt.Rows.IndexOf(array[0]);
+				frm.BindingContext[dt].Position = dt.Rows.IndexOf(rows[0]);
 			}
 		}
 
@@ -2320,10 +2320,10 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 			else
 			{
-				System.Data.DataRow[] array = dt.Select(name + " ='" + value.Replace("'", "''") + "'");
-				if (array.GetLength(0) > 0)
+				System.Data.DataRow[] rows = dt.Select(name + " ='" + value.Replace("'", "''") + "'");
+				if (rows.GetLength(0) > 0)
 				{
-					frm.BindingContext[dt].Position = dt.Rows.IndexOf(array[0]);
+					frm.BindingContext[dt].Position = dt.Rows.IndexOf(rows[0]);
 				}
 			}
 		}
@@ -2349,10 +2349,10 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 			else
 			{
-				System.Data.DataRow[] array = dt.Select(name + " ='" + value.Replace("'", "''") + "'");
-				if (array.GetLength(0) > 0)
+				System.Data.DataRow[] rows = dt.Select(name + " ='" + value.Replace("'", "''") + "'");
+				if (rows.GetLength(0) > 0)
 				{
-					frm.BindingContext[dt].Position = dt.Rows.IndexOf(array[0]) + step;
+					frm.BindingContext[dt].Position = dt.Rows.IndexOf(rows[0]) + step;
 				}
 			}
 		}
@@ -2367,10 +2367,10 @@ namespace LORDELIX.PublicCLS.Classes
 		public int GetPosition(string name, string value, System.Data.DataTable dt)
 		{
 			int result = 0;
-			System.Data.DataRow[] array = dt.Select(name + " = '" + value.Replace("'", "''") + "'");
-			if (array.GetLength(0) > 0)
+			System.Data.DataRow[] rows = dt.Select(name + " = '" + value.Replace("'", "''") + "'");
+			if (rows.GetLength(0) > 0)
 			{
-				result = dt.Rows.IndexOf(array[0]);
+				result = dt.Rows.IndexOf(rows[0]);
 			}
 			return result;
 		}
@@ -2401,10 +2401,10 @@ namespace LORDELIX.PublicCLS.Classes
 		/// <param name="pMaPhieu">Tên phiếu kiểu chuỗi ký tự.</param>
 		public void SetTitleReport(string maloai, ref string pTieuDe, ref string pMaPhieu, string mabvbh)
 		{
-			string text = "";
+			string prefix = "";
 			if (mabvbh.Trim().Equals("70082"))
 			{
-				text = "Kết Quả ";
+				prefix = "Kết Quả ";
 			}
 			switch (maloai.ToUpper())
 			{
@@ -2449,7 +2449,7 @@ namespace LORDELIX.PublicCLS.Classes
 					pMaPhieu = "26/BV-01";
 					break;
 				case "SA":
-					pTieuDe = "Phiếu " + text + "Siêu Âm";
+					pTieuDe = "Phiếu " + prefix + "Siêu Âm";
 					pMaPhieu = "22/BV-01";
 					break;
 				case "MO":
@@ -2465,7 +2465,7 @@ namespace LORDELIX.PublicCLS.Classes
 					break;
 				case "NS1":
 				case "NS2":
-					pTieuDe = "Phiếu " + text + "Nội Soi";
+					pTieuDe = "Phiếu " + prefix + "Nội Soi";
 					pMaPhieu = "25/BV-01";
 					break;
 			}
@@ -2479,10 +2479,10 @@ namespace LORDELIX.PublicCLS.Classes
 		/// <param name="pMaPhieu">Tên phiếu kiểu chuỗi ký tự.</param>
 		public void setTieuDeXtraTT32(string maloai, ref string pTieuDe, ref string pMaPhieu, string mabvbh, decimal loai)
 		{
-			string text = "";
+			string prefix = "";
 			if (mabvbh.Trim().Equals("70082"))
 			{
-				text = "Kết Quả ";
+				prefix = "Kết Quả ";
 			}
 			switch (maloai.ToUpper())
 			{
@@ -2541,7 +2541,7 @@ namespace LORDELIX.PublicCLS.Classes
 					break;
 				case "NS1":
 				case "NS2":
-					pTieuDe = "Phiếu " + text + "Nội Soi";
+					pTieuDe = "Phiếu " + prefix + "Nội Soi";
 					pMaPhieu = "25/BV-01";
 					break;
 			}
@@ -2586,8 +2586,8 @@ namespace LORDELIX.PublicCLS.Classes
 		public string EncodeRtf(string input)
 		{
 			Encoding unicode = Encoding.Unicode;
-			string s = input.Normalize(NormalizationForm.FormC);
-			byte[] bytes = unicode.GetBytes(s);
+			string normalized = input.Normalize(NormalizationForm.FormC);
+			byte[] bytes = unicode.GetBytes(normalized);
 			string @string = unicode.GetString(bytes);
 			StringBuilder stringBuilder = new StringBuilder();
 			string text = @string;
@@ -2598,8 +2598,8 @@ namespace LORDELIX.PublicCLS.Classes
 				{
 					StringBuilder stringBuilder2 = stringBuilder;
 					string value = "\\u";
-					int num = c;
-					stringBuilder2.Append(value + num.ToString() + "?");
+					int code = c;
+					stringBuilder2.Append(value + code.ToString() + "?");
 				}
 				else
 				{
@@ -2627,69 +2627,69 @@ namespace LORDELIX.PublicCLS.Classes
 					}
 				}
 			}
-			string text = hour.ToString() ?? "";
-			text = text.PadLeft(2, '0');
-			string text2 = min.ToString() ?? "";
-			text2 = text2.PadLeft(2, '0');
-			string text3 = sec.ToString() ?? "";
-			text3 = text3.PadLeft(2, '0');
-			result = text + " : " + text2 + " : " + text3;
+			string hh = hour.ToString() ?? "";
+			hh = hh.PadLeft(2, '0');
+			string mm = min.ToString() ?? "";
+			mm = mm.PadLeft(2, '0');
+			string ss = sec.ToString() ?? "";
+			ss = ss.PadLeft(2, '0');
+			result = hh + " : " + mm + " : " + ss;
 			return result;
 		}
 
 		public string GetXMLDataTable(System.Data.DataTable dt, string[] arrCDATA)
 		{
-			string text = "";
+			string xml = "";
 			if (dt != null && dt.Rows.Count > 0)
 			{
-				string[] array = new string[dt.Columns.Count];
-				int num = 0;
+				string[] columns = new string[dt.Columns.Count];
+				int index = 0;
 				foreach (System.Data.DataColumn column in dt.Columns)
 				{
-					array[num] = column.ColumnName;
-					num++;
+					columns[index] = column.ColumnName;
+					index++;
 				}
 				foreach (System.Data.DataRow row in dt.Rows)
 				{
 					if (!dt.TableName.Trim().Equals(""))
 					{
-						text = text + "<" + dt.TableName + ">\n";
+						xml = xml + "<" + dt.TableName + ">\n";
 					}
-					for (int i = 0; i < array.GetLength(0); i++)
+					for (int i = 0; i < columns.GetLength(0); i++)
 					{
 						if (arrCDATA.GetLength(0) > 0)
 						{
-							bool flag = false;
+							bool isCData = false;
 							string[] array2 = arrCDATA;
-							foreach (string value in array2)
+							foreach (string cdataColumn in array2)
 							{
-								if (value.ToUpper().Equals(array[i].ToUpper()))
+								if (cdataColumn.ToUpper().Equals(columns[i].ToUpper()))
 								{
-									flag = true;
+									isCData = true;
 									break;
 								}
 							}
-							if (flag)
+							if (isCData)
 							{
-								text = text + "<" + array[i] + "><![CDATA[" + row[array[i]]?.ToString() + "]]></" + array[i] + ">\n";
+								xml = xml + "<" + columns[i] + "><![CDATA[" + row[columns[i]]?.ToString() + "]]></" + columns[i] + ">\n";
 							}
 							else
 							{
-								text = text + "<" + array[i] + ">" + row[array[i]]?.ToString() + "</" + array[i] + ">\n";
+								xml = xml + "<" + columns[i] + ">" + row[columns[i]]?.ToString() + "</" + columns[i] + ">\n";
 							}
 						}
 						else
 						{
-							text = text + "<" + array[i] + ">" + row[array[i]]?.ToString() + "</" + array[i] + ">\n";
+							xml = xml + "<" + columns[i] + ">" + row[columns[i]]?.ToString() + "</" + columns[i] + ">\n";
 						}
 					}
 					if (!dt.TableName.Trim().Equals(""))
 					{
-						text = text + "</" + dt.TableName + ">\n";
+						xml = xml + "</" + dt.TableName + ">\n";
 					}
 				}
 			}
-			return text;
+			return xml;
 		}
 
 		/// <summary>
@@ -2700,23 +2700,23 @@ namespace LORDELIX.PublicCLS.Classes
 		/// <returns></returns>
 		public string GetXMLDataSet(DataSet ds, string[] arrCDATA, bool mahoa)
 		{
-			string text = "";
+			string xml = "";
 			if (ds != null && ds.Tables.Count > 0)
 			{
 				foreach (System.Data.DataTable table in ds.Tables)
 				{
 					if (!ds.DataSetName.Trim().Equals(""))
 					{
-						text = text + "<" + ds.DataSetName + ">\n";
+						xml = xml + "<" + ds.DataSetName + ">\n";
 					}
-					text += GetXMLDataTable(table, arrCDATA);
+					xml += GetXMLDataTable(table, arrCDATA);
 					if (!ds.DataSetName.Trim().Equals(""))
 					{
-						text = text + "</" + ds.DataSetName + ">";
+						xml = xml + "</" + ds.DataSetName + ">";
 					}
 				}
 			}
-			return text;
+			return xml;
 		}
 
 		/// <summary>
@@ -2742,11 +2742,11 @@ namespace LORDELIX.PublicCLS.Classes
 		public NpgsqlConnection GetConnectionDinhKem()
 		{
 			NpgsqlConnection result = new NpgsqlConnection();
-			string text = ClsConnection.DataBase + "_dinhkem";
-			text = text.ToLower();
+			string database = ClsConnection.DataBase + "_dinhkem";
+			database = database.ToLower();
 			try
 			{
-				string connectionString = "Server=" + ClsConnection.Server + ";Port=" + ClsConnection.Port + "; User Id=" + ClsConnection.UserName + ";Password=" + ClsConnection.Password + ";Database=" + text + ";CommandTimeout=0;";
+				string connectionString = "Server=" + ClsConnection.Server + ";Port=" + ClsConnection.Port + "; User Id=" + ClsConnection.UserName + ";Password=" + ClsConnection.Password + ";Database=" + database + ";CommandTimeout=0;";
 				result.ConnectionString = connectionString;
 				result.Open();
 				return result;
@@ -2760,18 +2760,18 @@ namespace LORDELIX.PublicCLS.Classes
 		public bool CreateDatabaseDinhKem()
 		{
 			bool result = false;
-			NpgsqlConnection noneDatabase = GetConnectionNoneDatabase();
-			string text = ClsConnection.DataBase + "_dinhkem";
-			text = text.ToLower();
+			NpgsqlConnection conn = GetConnectionNoneDatabase();
+			string database = ClsConnection.DataBase + "_dinhkem";
+			database = database.ToLower();
 			try
 			{
 				string commandText = " SELECT EXISTS  (       SELECT datname       FROM pg_database       WHERE UPPER(datname) = UPPER(:datname)  ) ";
-				bool flag = bool.Parse((LibraryApp.NpgsqlHelper.ExecuteScalar(noneDatabase, CommandType.Text, commandText, new NpgsqlParameter("datname", text))?.ToString() ?? ""));
-				if (!flag)
+				bool exists = bool.Parse((LibraryApp.NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, commandText, new NpgsqlParameter("datname", database))?.ToString() ?? ""));
+				if (!exists)
 				{
-					string commandText2 = " CREATE DATABASE \"" + text.Replace("\"", "\"\"") + "\"; ";
-					int num = LibraryApp.NpgsqlHelper.ExecuteNonQuery(noneDatabase, CommandType.Text, commandText2);
-					if (num == -1)
+					string commandText2 = " CREATE DATABASE \"" + database.Replace("\"", "\"\"") + "\"; ";
+					int affected = LibraryApp.NpgsqlHelper.ExecuteNonQuery(conn, CommandType.Text, commandText2);
+					if (affected == -1)
 					{
 						result = true;
 					}
@@ -2784,34 +2784,34 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 			catch (Exception ex)
 			{
-				MsgBoxAdv.Error("Lỗi tạo database: [" + text + "]", ex);
+				MsgBoxAdv.Error("Lỗi tạo database: [" + database + "]", ex);
 				return result;
 			}
 			finally
 			{
-				noneDatabase.Dispose();
-				noneDatabase.Close();
-				NpgsqlConnection.ClearPool(noneDatabase);
+				conn.Dispose();
+				conn.Close();
+				NpgsqlConnection.ClearPool(conn);
 			}
 		}
 
 		public bool CreateTablePhieu01DinhKem()
 		{
 			bool result = false;
-			NpgsqlConnection dinhKem = GetConnectionDinhKem();
-			NpgsqlTransaction npgsqlTransaction = dinhKem.BeginTransaction();
-			string text = ClsConnection.DataBase + "_dinhkem";
-			text = text.ToLower();
-			string text2 = "psphieu01";
+			NpgsqlConnection conn = GetConnectionDinhKem();
+			NpgsqlTransaction npgsqlTransaction = conn.BeginTransaction();
+			string database = ClsConnection.DataBase + "_dinhkem";
+			database = database.ToLower();
+			string tableName = "psphieu01";
 			try
 			{
 				string commandText = " SELECT EXISTS  (      SELECT *      FROM information_schema.tables      WHERE UPPER(table_name) = UPPER(:table_name) AND table_schema = 'public'  ) ";
-				bool flag = bool.Parse((LibraryApp.NpgsqlHelper.ExecuteScalar(npgsqlTransaction, CommandType.Text, commandText, new NpgsqlParameter("table_name", text2))?.ToString() ?? ""));
-				if (!flag)
+				bool exists = bool.Parse((LibraryApp.NpgsqlHelper.ExecuteScalar(npgsqlTransaction, CommandType.Text, commandText, new NpgsqlParameter("table_name", tableName))?.ToString() ?? ""));
+				if (!exists)
 				{
 					string commandText2 = " CREATE TABLE public.psphieu01  (       mabn VARCHAR(20) NOT NULL,       makb VARCHAR(20) NOT NULL,       maba VARCHAR(20),       loai NUMERIC(1, 0) DEFAULT 0,       phieu01 BYTEA,       CONSTRAINT psphieu01_pkey PRIMARY KEY(mabn, makb)  );  COMMENT ON COLUMN public.psphieu01.loai  IS '0: Ngoại trú (khám ngoại trú và toa ra viện); 1: Nội trú; 2: BA ngoại trú'; ";
-					int num = LibraryApp.NpgsqlHelper.ExecuteNonQuery(npgsqlTransaction, CommandType.Text, commandText2);
-					if (num == -1)
+					int affected = LibraryApp.NpgsqlHelper.ExecuteNonQuery(npgsqlTransaction, CommandType.Text, commandText2);
+					if (affected == -1)
 					{
 						result = true;
 					}
@@ -2826,15 +2826,15 @@ namespace LORDELIX.PublicCLS.Classes
 			catch (Exception ex)
 			{
 				npgsqlTransaction.Rollback();
-				MsgBoxAdv.Error("Lỗi tạo table: [" + text2 + "]", ex);
+				MsgBoxAdv.Error("Lỗi tạo table: [" + tableName + "]", ex);
 				return result;
 			}
 			finally
 			{
 				npgsqlTransaction.Dispose();
-				dinhKem.Dispose();
-				dinhKem.Close();
-				NpgsqlConnection.ClearPool(dinhKem);
+				conn.Dispose();
+				conn.Close();
+				NpgsqlConnection.ClearPool(conn);
 			}
 		}
 
@@ -2881,7 +2881,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public string GetBase64_XML4210(System.Data.DataTable dt, int bang, bool mahoa, bool _5149, string xml4210_NGAY_VAO_NOI_TRU)
 		{
-			string text = "";
+			string result = "";
 			if (dt != null && dt.Rows.Count > 0)
 			{
 				string pXMLNoiDung = "";
@@ -2989,8 +2989,8 @@ namespace LORDELIX.PublicCLS.Classes
 						}
 						break;
 					case 2:
-						DataSet dataSet = new DataSet();
-						dataSet.DataSetName = "DSACH_CHI_TIET_THUOC";
+						DataSet dsChiTietThuoc = new DataSet();
+						dsChiTietThuoc.DataSetName = "DSACH_CHI_TIET_THUOC";
 						dt.TableName = "CHI_TIET_THUOC";
 						dt.Columns["ma_lk"].ColumnName = "MA_LK";
 						dt.Columns["stt"].ColumnName = "STT";
@@ -3020,8 +3020,8 @@ namespace LORDELIX.PublicCLS.Classes
 						dt.Columns["ngay_yl"].ColumnName = "NGAY_YL";
 						dt.Columns["ma_pttt"].ColumnName = "MA_PTTT";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_THUOC", "MA_NHOM", "TEN_THUOC", "DON_VI_TINH", "HAM_LUONG", "DUONG_DUNG", "LIEU_DUNG", "SO_DANG_KY", "TT_THAU", "PHAM_VI", "TYLE_TT", "SO_LUONG", "DON_GIA", "THANH_TIEN", "MUC_HUONG", "T_NGUONKHAC", "T_BNTT", "T_BHTT", "T_BNCCT", "T_NGOAIDS", "MA_KHOA", "MA_BAC_SI", "MA_BENH", "NGAY_YL", "MA_PTTT");
-						dataSet.Tables.Add(dt);
-						pXMLNoiDung = GetXMLDataSet(dataSet, new string[3]
+						dsChiTietThuoc.Tables.Add(dt);
+						pXMLNoiDung = GetXMLDataSet(dsChiTietThuoc, new string[3]
 						{
 				"TEN_THUOC",
 				"HAM_LUONG",
@@ -3031,8 +3031,8 @@ namespace LORDELIX.PublicCLS.Classes
 							.Replace("&apos;", "'");
 						break;
 					case 3:
-						DataSet dataSet2 = new DataSet();
-						dataSet2.DataSetName = "DSACH_CHI_TIET_DVKT";
+						DataSet dsChiTietDvkt = new DataSet();
+						dsChiTietDvkt.DataSetName = "DSACH_CHI_TIET_DVKT";
 						dt.TableName = "CHI_TIET_DVKT";
 						dt.Columns["ma_lk"].ColumnName = "MA_LK";
 						dt.Columns["stt"].ColumnName = "STT";
@@ -3064,8 +3064,8 @@ namespace LORDELIX.PublicCLS.Classes
 						dt.Columns["ngay_kq"].ColumnName = "NGAY_KQ";
 						dt.Columns["ma_pttt"].ColumnName = "MA_PTTT";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_DICH_VU", "MA_VAT_TU", "MA_NHOM", "GOI_VTYT", "TEN_VAT_TU", "TEN_DICH_VU", "DON_VI_TINH", "PHAM_VI", "SO_LUONG", "DON_GIA", "TT_THAU", "TYLE_TT", "THANH_TIEN", "T_TRANTT", "MUC_HUONG", "T_NGUONKHAC", "T_BNTT", "T_BHTT", "T_BNCCT", "T_NGOAIDS", "MA_KHOA", "MA_GIUONG", "MA_BAC_SI", "MA_BENH", "NGAY_YL", "NGAY_KQ", "MA_PTTT");
-						dataSet2.Tables.Add(dt);
-						pXMLNoiDung = GetXMLDataSet(dataSet2, new string[2]
+						dsChiTietDvkt.Tables.Add(dt);
+						pXMLNoiDung = GetXMLDataSet(dsChiTietDvkt, new string[2]
 						{
 				"TEN_VAT_TU",
 				"TEN_DICH_VU"
@@ -3074,8 +3074,8 @@ namespace LORDELIX.PublicCLS.Classes
 							.Replace("&apos;", "'");
 						break;
 					case 4:
-						DataSet dataSet3 = new DataSet();
-						dataSet3.DataSetName = "DSACH_CHI_TIET_CLS";
+						DataSet dsChiTietCls = new DataSet();
+						dsChiTietCls.DataSetName = "DSACH_CHI_TIET_CLS";
 						dt = dt.DefaultView.ToTable(false, "ma_lk", "stt", "ma_dich_vu", "ma_chi_so", "ten_chi_so", "gia_tri", "ma_may", "mo_ta", "ket_luan", "ngay_kq").Copy();
 						dt.TableName = "CHI_TIET_CLS";
 						dt.Columns["ma_lk"].ColumnName = "MA_LK";
@@ -3088,8 +3088,8 @@ namespace LORDELIX.PublicCLS.Classes
 						dt.Columns["mo_ta"].ColumnName = "MO_TA";
 						dt.Columns["ket_luan"].ColumnName = "KET_LUAN";
 						dt.Columns["ngay_kq"].ColumnName = "NGAY_KQ";
-						dataSet3.Tables.Add(dt);
-						pXMLNoiDung = GetXMLDataSet(dataSet3, new string[4]
+						dsChiTietCls.Tables.Add(dt);
+						pXMLNoiDung = GetXMLDataSet(dsChiTietCls, new string[4]
 						{
 				"TEN_CHI_SO",
 				"GIA_TRI",
@@ -3101,8 +3101,8 @@ namespace LORDELIX.PublicCLS.Classes
 						pXMLNoiDung = pXMLNoiDung.Replace(Convert.ToChar(31), ' ');
 						break;
 					case 5:
-						DataSet dataSet4 = new DataSet();
-						dataSet4.DataSetName = "DSACH_CHI_TIET_DIEN_BIEN_BENH";
+						DataSet dsDienBienBenh = new DataSet();
+						dsDienBienBenh.DataSetName = "DSACH_CHI_TIET_DIEN_BIEN_BENH";
 						dt = dt.DefaultView.ToTable(false, "ma_lk", "stt", "dien_bien", "hoi_chan", "phau_thuat", "ngay_yl").Copy();
 						dt.TableName = "CHI_TIET_DIEN_BIEN_BENH";
 						dt.Columns["ma_lk"].ColumnName = "MA_LK";
@@ -3111,8 +3111,8 @@ namespace LORDELIX.PublicCLS.Classes
 						dt.Columns["hoi_chan"].ColumnName = "HOI_CHAN";
 						dt.Columns["phau_thuat"].ColumnName = "PHAU_THUAT";
 						dt.Columns["ngay_yl"].ColumnName = "NGAY_YL";
-						dataSet4.Tables.Add(dt);
-						pXMLNoiDung = GetXMLDataSet(dataSet4, new string[3]
+						dsDienBienBenh.Tables.Add(dt);
+						pXMLNoiDung = GetXMLDataSet(dsDienBienBenh, new string[3]
 						{
 				"DIEN_BIEN",
 				"HOI_CHAN",
@@ -3122,14 +3122,14 @@ namespace LORDELIX.PublicCLS.Classes
 							.Replace("&apos;", "'");
 						break;
 				}
-				text = (mahoa ? EncoderBase64(pXMLNoiDung) : pXMLNoiDung);
+				result = (mahoa ? EncoderBase64(pXMLNoiDung) : pXMLNoiDung);
 			}
-			return text;
+			return result;
 		}
 
 		public string GetBase64_XML4750(System.Data.DataTable dt, int bang)
 		{
-			string text = "";
+			string result = "";
 			if (dt != null && dt.Rows.Count > 0)
 			{
 				foreach (System.Data.DataColumn column in dt.Columns)
@@ -3140,176 +3140,176 @@ namespace LORDELIX.PublicCLS.Classes
 				switch (bang)
 				{
 					case 1:
-						DataSet dataSet = new DataSet();
-						dataSet.DataSetName = "BANG1";
+						DataSet dsTongHop = new DataSet();
+						dsTongHop.DataSetName = "BANG1";
 						dt.TableName = "TONG_HOP";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_BN", "HO_TEN", "SO_CCCD", "NGAY_SINH", "GIOI_TINH", "NHOM_MAU", "MA_QUOCTICH", "MA_DANTOC", "MA_NGHE_NGHIEP", "DIA_CHI", "MATINH_CU_TRU", "MAHUYEN_CU_TRU", "MAXA_CU_TRU", "DIEN_THOAI", "MA_THE_BHYT", "MA_DKBD", "GT_THE_TU", "GT_THE_DEN", "NGAY_MIEN_CCT", "LY_DO_VV", "LY_DO_VNT", "MA_LY_DO_VNT", "CHAN_DOAN_VAO", "CHAN_DOAN_RV", "MA_BENH_CHINH", "MA_BENH_KT", "MA_BENH_YHCT", "MA_PTTT_QT", "MA_DOITUONG_KCB", "MA_NOI_DI", "MA_NOI_DEN", "MA_TAI_NAN", "NGAY_VAO", "NGAY_VAO_NOI_TRU", "NGAY_RA", "GIAY_CHUYEN_TUYEN", "SO_NGAY_DTRI", "PP_DIEU_TRI", "KET_QUA_DTRI", "MA_LOAI_RV", "GHI_CHU", "NGAY_TTOAN", "T_THUOC", "T_VTYT", "T_TONGCHI_BV", "T_TONGCHI_BH", "T_BNTT", "T_BNCCT", "T_BHTT", "T_NGUONKHAC", "T_BHTT_GDV", "NAM_QT", "THANG_QT", "MA_LOAI_KCB", "MA_KHOA", "MA_CSKCB", "MA_KHUVUC", "CAN_NANG", "CAN_NANG_CON", "NAM_NAM_LIEN_TUC", "NGAY_TAI_KHAM", "MA_HSBA", "MA_TTDV", "DU_PHONG");
-						dataSet.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet, true);
+						dsTongHop.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsTongHop, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG1>", "")
 							.Replace("</BANG1>", "");
 						break;
 					case 2:
-						DataSet dataSet2 = new DataSet();
-						dataSet2.DataSetName = "DSACH_CHI_TIET_THUOC";
+						DataSet dsChiTietThuoc = new DataSet();
+						dsChiTietThuoc.DataSetName = "DSACH_CHI_TIET_THUOC";
 						dt.TableName = "CHI_TIET_THUOC";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_THUOC", "MA_PP_CHEBIEN", "MA_CSKCB_THUOC", "MA_NHOM", "TEN_THUOC", "DON_VI_TINH", "HAM_LUONG", "DUONG_DUNG", "DANG_BAO_CHE", "LIEU_DUNG", "CACH_DUNG", "SO_DANG_KY", "TT_THAU", "PHAM_VI", "TYLE_TT_BH", "SO_LUONG", "DON_GIA", "THANH_TIEN_BV", "THANH_TIEN_BH", "T_NGUONKHAC_NSNN", "T_NGUONKHAC_VTNN", "T_NGUONKHAC_VTTN", "T_NGUONKHAC_CL", "T_NGUONKHAC", "MUC_HUONG", "T_BNTT", "T_BNCCT", "T_BHTT", "MA_KHOA", "MA_BAC_SI", "MA_DICH_VU", "NGAY_YL", "NGAY_TH_YL", "MA_PTTT", "NGUON_CTRA", "VET_THUONG_TP", "DU_PHONG");
-						dataSet2.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet2, true);
+						dsChiTietThuoc.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsChiTietThuoc, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHITIEU_CHITIET_THUOC>" + pXMLNoiDung + "</CHITIEU_CHITIET_THUOC>";
 						break;
 					case 3:
-						DataSet dataSet3 = new DataSet();
-						dataSet3.DataSetName = "DSACH_CHI_TIET_DVKT";
+						DataSet dsChiTietDvkt = new DataSet();
+						dsChiTietDvkt.DataSetName = "DSACH_CHI_TIET_DVKT";
 						dt.TableName = "CHI_TIET_DVKT";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_DICH_VU", "MA_PTTT_QT", "MA_VAT_TU", "MA_NHOM", "GOI_VTYT", "TEN_VAT_TU", "TEN_DICH_VU", "MA_XANG_DAU", "DON_VI_TINH", "PHAM_VI", "SO_LUONG", "DON_GIA_BV", "DON_GIA_BH", "TT_THAU", "TYLE_TT_DV", "TYLE_TT_BH", "THANH_TIEN_BV", "THANH_TIEN_BH", "T_TRANTT", "MUC_HUONG", "T_NGUONKHAC_NSNN", "T_NGUONKHAC_VTNN", "T_NGUONKHAC_VTTN", "T_NGUONKHAC_CL", "T_NGUONKHAC", "T_BNTT", "T_BNCCT", "T_BHTT", "MA_KHOA", "MA_GIUONG", "MA_BAC_SI", "NGUOI_THUC_HIEN", "MA_BENH", "MA_BENH_YHCT", "NGAY_YL", "NGAY_TH_YL", "NGAY_KQ", "MA_PTTT", "VET_THUONG_TP", "PP_VO_CAM", "VI_TRI_TH_DVKT", "MA_MAY", "MA_HIEU_SP", "TAI_SU_DUNG", "DU_PHONG");
-						dataSet3.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet3, true);
+						dsChiTietDvkt.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsChiTietDvkt, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHITIEU_CHITIET_DVKT_VTYT>" + pXMLNoiDung + "</CHITIEU_CHITIET_DVKT_VTYT>";
 						break;
 					case 4:
-						DataSet dataSet4 = new DataSet();
-						dataSet4.DataSetName = "DSACH_CHI_TIET_CLS";
+						DataSet dsChiTietCls = new DataSet();
+						dsChiTietCls.DataSetName = "DSACH_CHI_TIET_CLS";
 						dt.TableName = "CHI_TIET_CLS";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_DICH_VU", "MA_CHI_SO", "TEN_CHI_SO", "GIA_TRI", "DON_VI_DO", "MO_TA", "KET_LUAN", "NGAY_KQ", "MA_BS_DOC_KQ", "DU_PHONG");
-						dataSet4.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet4, true);
+						dsChiTietCls.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsChiTietCls, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = pXMLNoiDung.Replace(Convert.ToChar(31), ' ');
 						pXMLNoiDung = "<CHITIEU_CHITIET_DICHVUCANLAMSANG>" + pXMLNoiDung + "</CHITIEU_CHITIET_DICHVUCANLAMSANG>";
 						break;
 					case 5:
-						DataSet dataSet5 = new DataSet();
-						dataSet5.DataSetName = "DSACH_CHI_TIET_DIEN_BIEN_BENH";
+						DataSet dsDienBienBenh = new DataSet();
+						dsDienBienBenh.DataSetName = "DSACH_CHI_TIET_DIEN_BIEN_BENH";
 						dt.TableName = "CHI_TIET_DIEN_BIEN_BENH";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "DIEN_BIEN_LS", "GIAI_DOAN_BENH", "HOI_CHAN", "PHAU_THUAT", "THOI_DIEM_DBLS", "NGUOI_THUC_HIEN", "DU_PHONG");
-						dataSet5.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet5, true);
+						dsDienBienBenh.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsDienBienBenh, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHITIEU_CHITIET_DIENBIENLAMSANG>" + pXMLNoiDung + "</CHITIEU_CHITIET_DIENBIENLAMSANG>";
 						break;
 					case 6:
-						DataSet dataSet6 = new DataSet();
-						dataSet6.DataSetName = "DSACH_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS";
+						DataSet dsHivAids = new DataSet();
+						dsHivAids.DataSetName = "DSACH_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS";
 						dt.TableName = "HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "MA_THE_BHYT", "SO_CCCD", "NGAY_SINH", "GIOI_TINH", "DIA_CHI", "MATINH_CU_TRU", "MAHUYEN_CU_TRU", "MAXA_CU_TRU", "NGAYKD_HIV", "NOI_LAY_MAU_XN", "NOI_XN_KD", "NOI_BDDT_ARV", "BDDT_ARV", "MA_PHAC_DO_DIEU_TRI_BD", "MA_BAC_PHAC_DO_BD", "MA_LYDO_DTRI", "LOAI_DTRI_LAO", "SANG_LOC_LAO", "PHACDO_DTRI_LAO", "NGAYBD_DTRI_LAO", "NGAYKT_DTRI_LAO", "KQ_DTRI_LAO", "MA_LYDO_XNTL_VR", "NGAY_XN_TLVR", "KQ_XNTL_VR", "NGAY_KQ_XN_TLVR", "MA_LOAI_BN", "GIAI_DOAN_LAM_SANG", "NHOM_DOI_TUONG", "MA_TINH_TRANG_DK", "LAN_XN_PCR", "NGAY_XN_PCR", "NGAY_KQ_XN_PCR", "MA_KQ_XN_PCR", "NGAY_NHAN_TT_MANG_THAI", "NGAY_BAT_DAU_DT_CTX", "MA_XU_TRI", "NGAY_BAT_DAU_XU_TRI", "NGAY_KET_THUC_XU_TRI", "MA_PHAC_DO_DIEU_TRI", "MA_BAC_PHAC_DO", "SO_NGAY_CAP_THUOC_ARV", "NGAY_CHUYEN_PHAC_DO", "LY_DO_CHUYEN_PHAC_DO", "MA_CSKCB", "DU_PHONG");
-						dataSet6.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet6, true);
+						dsHivAids.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsHivAids, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHI_TIEU_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS>" + pXMLNoiDung + "</CHI_TIEU_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS>";
 						break;
 					case 7:
-						DataSet dataSet7 = new DataSet();
-						dataSet7.DataSetName = "BANG7";
+						DataSet dsGiayRaVien = new DataSet();
+						dsGiayRaVien.DataSetName = "BANG7";
 						dt.TableName = "CHI_TIEU_DU_LIEU_GIAY_RA_VIEN";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_LUU_TRU", "MA_YTE", "MA_KHOA_RV", "NGAY_VAO", "NGAY_RA", "MA_DINH_CHI_THAI", "NGUYENNHAN_DINHCHI", "THOIGIAN_DINHCHI", "TUOI_THAI", "CHAN_DOAN_RV", "PP_DIEUTRI", "GHI_CHU", "MA_TTDV", "MA_BS", "TEN_BS", "NGAY_CT", "MA_CHA", "MA_ME", "MA_THE_TAM", "HO_TEN_CHA", "HO_TEN_ME", "SO_NGAY_NGHI", "NGOAITRU_TUNGAY", "NGOAITRU_DENNGAY", "DU_PHONG");
-						dataSet7.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet7, true);
+						dsGiayRaVien.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsGiayRaVien, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG7>", "")
 							.Replace("</BANG7>", "");
 						break;
 					case 8:
-						DataSet dataSet8 = new DataSet();
-						dataSet8.DataSetName = "BANG8";
+						DataSet dsTomTatBenhAn = new DataSet();
+						dsTomTatBenhAn.DataSetName = "BANG8";
 						dt.TableName = "CHI_TIEU_DU_LIEU_TOM_TAT_HO_SO_BENH_AN";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "MA_LOAI_KCB", "HO_TEN_CHA", "HO_TEN_ME", "NGUOI_GIAM_HO", "DON_VI", "NGAY_VAO", "NGAY_RA", "CHAN_DOAN_VAO", "CHAN_DOAN_RV", "QT_BENHLY", "TOMTAT_KQ", "PP_DIEUTRI", "NGAY_SINHCON", "NGAY_CONCHET", "SO_CONCHET", "KET_QUA_DTRI", "GHI_CHU", "MA_TTDV", "NGAY_CT", "MA_THE_TAM", "DU_PHONG");
-						dataSet8.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet8, true);
+						dsTomTatBenhAn.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsTomTatBenhAn, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG8>", "")
 							.Replace("</BANG8>", "");
 						break;
 					case 9:
-						DataSet dataSet9 = new DataSet();
-						dataSet9.DataSetName = "DSACH_GIAYCHUNGSINH";
+						DataSet dsGiayChungSinh = new DataSet();
+						dsGiayChungSinh.DataSetName = "DSACH_GIAYCHUNGSINH";
 						dt.TableName = "DU_LIEU_GIAY_CHUNG_SINH";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "MA_BHXH_NND", "MA_THE_NND", "HO_TEN_NND", "NGAYSINH_NND", "MA_DANTOC_NND", "SO_CCCD_NND", "NGAYCAP_CCCD_NND", "NOICAP_CCCD_NND", "NOI_CU_TRU_NND", "MA_QUOCTICH", "MATINH_CU_TRU", "MAHUYEN_CU_TRU", "MAXA_CU_TRU", "HO_TEN_CHA", "MA_THE_TAM", "HO_TEN_CON", "GIOI_TINH_CON", "SO_CON", "LAN_SINH", "SO_CON_SONG", "CAN_NANG_CON", "NGAY_SINH_CON", "NOI_SINH_CON", "TINH_TRANG_CON", "SINHCON_PHAUTHUAT", "SINHCON_DUOI32TUAN", "GHI_CHU", "NGUOI_DO_DE", "NGUOI_GHI_PHIEU", "NGAY_CT", "SO", "QUYEN_SO", "MA_TTDV", "DU_PHONG");
-						dataSet9.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet9, true);
+						dsGiayChungSinh.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsGiayChungSinh, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHI_TIEU_DU_LIEU_GIAY_CHUNG_SINH>" + pXMLNoiDung + "</CHI_TIEU_DU_LIEU_GIAY_CHUNG_SINH>";
 						break;
 					case 10:
-						DataSet dataSet10 = new DataSet();
-						dataSet10.DataSetName = "BANG10";
+						DataSet dsNghiDuongThai = new DataSet();
+						dsNghiDuongThai.DataSetName = "BANG10";
 						dt.TableName = "CHI_TIEU_DU_LIEU_GIAY_NGHI_DUONG_THAI";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_SERI", "SO_CT", "SO_NGAY", "DON_VI", "CHAN_DOAN_RV", "TU_NGAY", "DEN_NGAY", "MA_TTDV", "TEN_BS", "MA_BS", "NGAY_CT", "DU_PHONG");
-						dataSet10.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet10, true);
+						dsNghiDuongThai.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsNghiDuongThai, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG10>", "")
 							.Replace("</BANG10>", "");
 						break;
 					case 11:
-						DataSet dataSet11 = new DataSet();
-						dataSet11.DataSetName = "BANG11";
+						DataSet dsNghiViecBhxh = new DataSet();
+						dsNghiViecBhxh.DataSetName = "BANG11";
 						dt.TableName = "CHI_TIEU_DU_LIEU_GIAY_CHUNG_NHAN_NGHI_VIEC_HUONG_BAO_HIEM_XA_HOI";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_CT", "SO_SERI", "SO_KCB", "DON_VI", "MA_BHXH", "MA_THE_BHYT", "CHAN_DOAN_RV", "PP_DIEUTRI", "MA_DINH_CHI_THAI", "NGUYENNHAN_DINHCHI", "TUOI_THAI", "SO_NGAY_NGHI", "TU_NGAY", "DEN_NGAY", "HO_TEN_CHA", "HO_TEN_ME", "MA_TTDV", "MA_BS", "NGAY_CT", "MA_THE_TAM", "MAU_SO", "DU_PHONG");
-						dataSet11.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet11, true);
+						dsNghiViecBhxh.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsNghiViecBhxh, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG11>", "")
 							.Replace("</BANG11>", "");
 						break;
 					case 13:
-						DataSet dataSet12 = new DataSet();
-						dataSet12.DataSetName = "BANG13";
+						DataSet dsGiayChuyenTuyen = new DataSet();
+						dsGiayChuyenTuyen.DataSetName = "BANG13";
 						dt.TableName = "CHI_TIEU_GIAYCHUYENTUYEN";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_HOSO", "SO_CHUYENTUYEN", "GIAY_CHUYEN_TUYEN", "MA_CSKCB", "MA_NOI_DI", "MA_NOI_DEN", "HO_TEN", "NGAY_SINH", "GIOI_TINH", "MA_QUOCTICH", "MA_DANTOC", "MA_NGHE_NGHIEP", "DIA_CHI", "MA_THE_BHYT", "GT_THE_DEN", "NGAY_VAO", "NGAY_VAO_NOI_TRU", "NGAY_RA", "DAU_HIEU_LS", "CHAN_DOAN_RV", "QT_BENHLY", "TOMTAT_KQ", "PP_DIEUTRI", "MA_BENH_CHINH", "MA_BENH_KT", "MA_BENH_YHCT", "TEN_DICH_VU", "TEN_THUOC", "PP_DIEU_TRI", "MA_LOAI_RV", "MA_LYDO_CT", "HUONG_DIEU_TRI", "PHUONGTIEN_VC", "HOTEN_NGUOI_HT", "CHUCDANH_NGUOI_HT", "MA_BAC_SI", "MA_TTDV", "DU_PHONG");
-						dataSet12.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet12, true);
+						dsGiayChuyenTuyen.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsGiayChuyenTuyen, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG13>", "")
 							.Replace("</BANG13>", "");
 						break;
 					case 14:
-						DataSet dataSet13 = new DataSet();
-						dataSet13.DataSetName = "BANG14";
+						DataSet dsGiayHenKhamLai = new DataSet();
+						dsGiayHenKhamLai.DataSetName = "BANG14";
 						dt.TableName = "CHI_TIEU_GIAYHEN_KHAMLAI";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_GIAYHEN_KL", "MA_CSKCB", "HO_TEN", "NGAY_SINH", "GIOI_TINH", "DIA_CHI", "MA_THE_BHYT", "GT_THE_DEN", "NGAY_VAO", "NGAY_VAO_NOI_TRU", "NGAY_RA", "NGAY_HEN_KL", "CHAN_DOAN_RV", "MA_BENH_CHINH", "MA_BENH_KT", "MA_BENH_YHCT", "MA_DOITUONG_KCB", "MA_BAC_SI", "MA_TTDV", "NGAY_CT", "DU_PHONG");
-						dataSet13.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet13, true);
+						dsGiayHenKhamLai.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsGiayHenKhamLai, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG14>", "")
 							.Replace("</BANG14>", "");
 						break;
 					case 15:
-						DataSet dataSet14 = new DataSet();
-						dataSet14.DataSetName = "DSACH_CHITIET_DIEUTRI_BENHLAO";
+						DataSet dsDieuTriLao = new DataSet();
+						dsDieuTriLao.DataSetName = "DSACH_CHITIET_DIEUTRI_BENHLAO";
 						dt.TableName = "CHITIET_DIEUTRI_BENHLAO";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_BN", "HO_TEN", "SO_CCCD", "PHANLOAI_LAO_VITRI", "PHANLOAI_LAO_TS", "PHANLOAI_LAO_HIV", "PHANLOAI_LAO_VK", "PHANLOAI_LAO_KT", "LOAI_DTRI_LAO", "NGAYBD_DTRI_LAO", "PHACDO_DTRI_LAO", "NGAYKT_DTRI_LAO", "KET_QUA_DTRI_LAO", "MA_CSKCB", "NGAYKD_HIV", "BDDT_ARV", "NGAY_BAT_DAU_DT_CTX", "DU_PHONG");
-						dataSet14.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet14, true);
+						dsDieuTriLao.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsDieuTriLao, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHI_TIEU_DIEUTRI_BENHLAO>" + pXMLNoiDung + "</CHI_TIEU_DIEUTRI_BENHLAO>";
 						break;
 				}
-				text = EncoderBase64(pXMLNoiDung);
+				result = EncoderBase64(pXMLNoiDung);
 			}
-			return text;
+			return result;
 		}
 
 		public string GetBase64_XML3176(System.Data.DataTable dt, int bang)
 		{
-			string text = "";
+			string result = "";
 			if (dt != null && dt.Rows.Count > 0)
 			{
 				foreach (System.Data.DataColumn column in dt.Columns)
@@ -3320,171 +3320,171 @@ namespace LORDELIX.PublicCLS.Classes
 				switch (bang)
 				{
 					case 1:
-						DataSet dataSet = new DataSet();
-						dataSet.DataSetName = "BANG1";
+						DataSet dsTongHop = new DataSet();
+						dsTongHop.DataSetName = "BANG1";
 						dt.TableName = "TONG_HOP";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_BN", "HO_TEN", "SO_CCCD", "NGAY_SINH", "GIOI_TINH", "NHOM_MAU", "MA_QUOCTICH", "MA_DANTOC", "MA_NGHE_NGHIEP", "DIA_CHI", "MATINH_CU_TRU", "MAHUYEN_CU_TRU", "MAXA_CU_TRU", "DIEN_THOAI", "MA_THE_BHYT", "MA_DKBD", "GT_THE_TU", "GT_THE_DEN", "NGAY_MIEN_CCT", "LY_DO_VV", "LY_DO_VNT", "MA_LY_DO_VNT", "CHAN_DOAN_VAO", "CHAN_DOAN_RV", "MA_BENH_CHINH", "MA_BENH_KT", "MA_BENH_YHCT", "MA_PTTT_QT", "MA_DOITUONG_KCB", "MA_NOI_DI", "MA_NOI_DEN", "MA_TAI_NAN", "NGAY_VAO", "NGAY_VAO_NOI_TRU", "NGAY_RA", "GIAY_CHUYEN_TUYEN", "SO_NGAY_DTRI", "PP_DIEU_TRI", "KET_QUA_DTRI", "MA_LOAI_RV", "GHI_CHU", "NGAY_TTOAN", "T_THUOC", "T_VTYT", "T_TONGCHI_BV", "T_TONGCHI_BH", "T_BNTT", "T_BNCCT", "T_BHTT", "T_NGUONKHAC", "T_BHTT_GDV", "NAM_QT", "THANG_QT", "MA_LOAI_KCB", "MA_KHOA", "MA_CSKCB", "MA_KHUVUC", "CAN_NANG", "CAN_NANG_CON", "NAM_NAM_LIEN_TUC", "NGAY_TAI_KHAM", "MA_HSBA", "MA_TTDV", "DU_PHONG");
-						dataSet.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet, true);
+						dsTongHop.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsTongHop, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG1>", "")
 							.Replace("</BANG1>", "");
 						break;
 					case 2:
-						DataSet dataSet2 = new DataSet();
-						dataSet2.DataSetName = "DSACH_CHI_TIET_THUOC";
+						DataSet dsChiTietThuoc = new DataSet();
+						dsChiTietThuoc.DataSetName = "DSACH_CHI_TIET_THUOC";
 						dt.TableName = "CHI_TIET_THUOC";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_THUOC", "MA_PP_CHEBIEN", "MA_CSKCB_THUOC", "MA_NHOM", "TEN_THUOC", "DON_VI_TINH", "HAM_LUONG", "DUONG_DUNG", "DANG_BAO_CHE", "LIEU_DUNG", "CACH_DUNG", "SO_DANG_KY", "TT_THAU", "PHAM_VI", "TYLE_TT_BH", "SO_LUONG", "DON_GIA", "THANH_TIEN_BV", "THANH_TIEN_BH", "T_NGUONKHAC_NSNN", "T_NGUONKHAC_VTNN", "T_NGUONKHAC_VTTN", "T_NGUONKHAC_CL", "T_NGUONKHAC", "MUC_HUONG", "T_BNTT", "T_BNCCT", "T_BHTT", "MA_KHOA", "MA_BAC_SI", "MA_DICH_VU", "NGAY_YL", "NGAY_TH_YL", "MA_PTTT", "NGUON_CTRA", "VET_THUONG_TP", "DU_PHONG");
-						dataSet2.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet2, true);
+						dsChiTietThuoc.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsChiTietThuoc, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHITIEU_CHITIET_THUOC>" + pXMLNoiDung + "</CHITIEU_CHITIET_THUOC>";
 						break;
 					case 3:
-						DataSet dataSet3 = new DataSet();
-						dataSet3.DataSetName = "DSACH_CHI_TIET_DVKT";
+						DataSet dsChiTietDvkt = new DataSet();
+						dsChiTietDvkt.DataSetName = "DSACH_CHI_TIET_DVKT";
 						dt.TableName = "CHI_TIET_DVKT";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_DICH_VU", "MA_PTTT_QT", "MA_VAT_TU", "MA_NHOM", "GOI_VTYT", "TEN_VAT_TU", "TEN_DICH_VU", "MA_XANG_DAU", "DON_VI_TINH", "PHAM_VI", "SO_LUONG", "DON_GIA_BV", "DON_GIA_BH", "TT_THAU", "TYLE_TT_DV", "TYLE_TT_BH", "THANH_TIEN_BV", "THANH_TIEN_BH", "T_TRANTT", "MUC_HUONG", "T_NGUONKHAC_NSNN", "T_NGUONKHAC_VTNN", "T_NGUONKHAC_VTTN", "T_NGUONKHAC_CL", "T_NGUONKHAC", "T_BNTT", "T_BNCCT", "T_BHTT", "MA_KHOA", "MA_GIUONG", "MA_BAC_SI", "NGUOI_THUC_HIEN", "MA_BENH", "MA_BENH_YHCT", "NGAY_YL", "NGAY_TH_YL", "NGAY_KQ", "MA_PTTT", "VET_THUONG_TP", "PP_VO_CAM", "VI_TRI_TH_DVKT", "MA_MAY", "MA_HIEU_SP", "TAI_SU_DUNG", "DU_PHONG");
-						dataSet3.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet3, true);
+						dsChiTietDvkt.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsChiTietDvkt, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHITIEU_CHITIET_DVKT_VTYT>" + pXMLNoiDung + "</CHITIEU_CHITIET_DVKT_VTYT>";
 						break;
 					case 4:
-						DataSet dataSet4 = new DataSet();
-						dataSet4.DataSetName = "DSACH_CHI_TIET_CLS";
+						DataSet dsChiTietCls = new DataSet();
+						dsChiTietCls.DataSetName = "DSACH_CHI_TIET_CLS";
 						dt.TableName = "CHI_TIET_CLS";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_DICH_VU", "MA_CHI_SO", "TEN_CHI_SO", "GIA_TRI", "DON_VI_DO", "MO_TA", "KET_LUAN", "NGAY_KQ", "MA_BS_DOC_KQ", "DU_PHONG");
-						dataSet4.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet4, true);
+						dsChiTietCls.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsChiTietCls, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = pXMLNoiDung.Replace(Convert.ToChar(31), ' ');
 						pXMLNoiDung = "<CHITIEU_CHITIET_DICHVUCANLAMSANG>" + pXMLNoiDung + "</CHITIEU_CHITIET_DICHVUCANLAMSANG>";
 						break;
 					case 5:
-						DataSet dataSet5 = new DataSet();
-						dataSet5.DataSetName = "DSACH_CHI_TIET_DIEN_BIEN_BENH";
+						DataSet dsDienBienBenh = new DataSet();
+						dsDienBienBenh.DataSetName = "DSACH_CHI_TIET_DIEN_BIEN_BENH";
 						dt.TableName = "CHI_TIET_DIEN_BIEN_BENH";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "DIEN_BIEN_LS", "GIAI_DOAN_BENH", "HOI_CHAN", "PHAU_THUAT", "THOI_DIEM_DBLS", "NGUOI_THUC_HIEN", "DU_PHONG");
-						dataSet5.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet5, true);
+						dsDienBienBenh.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsDienBienBenh, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHITIEU_CHITIET_DIENBIENLAMSANG>" + pXMLNoiDung + "</CHITIEU_CHITIET_DIENBIENLAMSANG>";
 						break;
 					case 6:
-						DataSet dataSet6 = new DataSet();
-						dataSet6.DataSetName = "DSACH_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS";
+						DataSet dsHivAids = new DataSet();
+						dsHivAids.DataSetName = "DSACH_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS";
 						dt.TableName = "HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "MA_THE_BHYT", "SO_CCCD", "NGAY_SINH", "GIOI_TINH", "DIA_CHI", "MATINH_CU_TRU", "MAHUYEN_CU_TRU", "MAXA_CU_TRU", "NGAYKD_HIV", "NOI_LAY_MAU_XN", "NOI_XN_KD", "NOI_BDDT_ARV", "BDDT_ARV", "MA_PHAC_DO_DIEU_TRI_BD", "MA_BAC_PHAC_DO_BD", "MA_LYDO_DTRI", "LOAI_DTRI_LAO", "SANG_LOC_LAO", "PHACDO_DTRI_LAO", "NGAYBD_DTRI_LAO", "NGAYKT_DTRI_LAO", "KQ_DTRI_LAO", "MA_LYDO_XNTL_VR", "NGAY_XN_TLVR", "KQ_XNTL_VR", "NGAY_KQ_XN_TLVR", "MA_LOAI_BN", "GIAI_DOAN_LAM_SANG", "NHOM_DOI_TUONG", "MA_TINH_TRANG_DK", "LAN_XN_PCR", "NGAY_XN_PCR", "NGAY_KQ_XN_PCR", "MA_KQ_XN_PCR", "NGAY_NHAN_TT_MANG_THAI", "NGAY_BAT_DAU_DT_CTX", "MA_XU_TRI", "NGAY_BAT_DAU_XU_TRI", "NGAY_KET_THUC_XU_TRI", "MA_PHAC_DO_DIEU_TRI", "MA_BAC_PHAC_DO", "SO_NGAY_CAP_THUOC_ARV", "NGAY_CHUYEN_PHAC_DO", "LY_DO_CHUYEN_PHAC_DO", "MA_CSKCB", "DU_PHONG");
-						dataSet6.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet6, true);
+						dsHivAids.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsHivAids, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHI_TIEU_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS>" + pXMLNoiDung + "</CHI_TIEU_HO_SO_BENH_AN_CHAM_SOC_VA_DIEU_TRI_HIV_AIDS>";
 						break;
 					case 7:
-						DataSet dataSet7 = new DataSet();
-						dataSet7.DataSetName = "BANG7";
+						DataSet dsGiayRaVien = new DataSet();
+						dsGiayRaVien.DataSetName = "BANG7";
 						dt.TableName = "CHI_TIEU_DU_LIEU_GIAY_RA_VIEN";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_LUU_TRU", "MA_YTE", "MA_KHOA_RV", "NGAY_VAO", "NGAY_RA", "MA_DINH_CHI_THAI", "NGUYENNHAN_DINHCHI", "THOIGIAN_DINHCHI", "TUOI_THAI", "CHAN_DOAN_RV", "PP_DIEUTRI", "GHI_CHU", "MA_TTDV", "MA_BS", "TEN_BS", "NGAY_CT", "MA_CHA", "MA_ME", "MA_THE_TAM", "HO_TEN_CHA", "HO_TEN_ME", "SO_NGAY_NGHI", "NGOAITRU_TUNGAY", "NGOAITRU_DENNGAY", "DU_PHONG");
-						dataSet7.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet7, true);
+						dsGiayRaVien.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsGiayRaVien, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG7>", "")
 							.Replace("</BANG7>", "");
 						break;
 					case 8:
-						DataSet dataSet8 = new DataSet();
-						dataSet8.DataSetName = "BANG8";
+						DataSet dsTomTatBenhAn = new DataSet();
+						dsTomTatBenhAn.DataSetName = "BANG8";
 						dt.TableName = "CHI_TIEU_DU_LIEU_TOM_TAT_HO_SO_BENH_AN";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "MA_LOAI_KCB", "HO_TEN_CHA", "HO_TEN_ME", "NGUOI_GIAM_HO", "DON_VI", "NGAY_VAO", "NGAY_RA", "CHAN_DOAN_VAO", "CHAN_DOAN_RV", "QT_BENHLY", "TOMTAT_KQ", "PP_DIEUTRI", "NGAY_SINHCON", "NGAY_CONCHET", "SO_CONCHET", "KET_QUA_DTRI", "GHI_CHU", "MA_TTDV", "NGAY_CT", "MA_THE_TAM", "DU_PHONG");
-						dataSet8.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet8, true);
+						dsTomTatBenhAn.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsTomTatBenhAn, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG8>", "")
 							.Replace("</BANG8>", "");
 						break;
 					case 9:
-						DataSet dataSet9 = new DataSet();
-						dataSet9.DataSetName = "DSACH_GIAYCHUNGSINH";
+						DataSet dsGiayChungSinh = new DataSet();
+						dsGiayChungSinh.DataSetName = "DSACH_GIAYCHUNGSINH";
 						dt.TableName = "DU_LIEU_GIAY_CHUNG_SINH";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "MA_BHXH_NND", "MA_THE_NND", "HO_TEN_NND", "NGAYSINH_NND", "MA_DANTOC_NND", "SO_CCCD_NND", "NGAYCAP_CCCD_NND", "NOICAP_CCCD_NND", "NOI_CU_TRU_NND", "MA_QUOCTICH", "MATINH_CU_TRU", "MAHUYEN_CU_TRU", "MAXA_CU_TRU", "HO_TEN_CHA", "MA_THE_TAM", "HO_TEN_CON", "GIOI_TINH_CON", "SO_CON", "LAN_SINH", "SO_CON_SONG", "CAN_NANG_CON", "NGAY_SINH_CON", "NOI_SINH_CON", "TINH_TRANG_CON", "SINHCON_PHAUTHUAT", "SINHCON_DUOI32TUAN", "GHI_CHU", "NGUOI_DO_DE", "NGUOI_GHI_PHIEU", "NGAY_CT", "SO", "QUYEN_SO", "MA_TTDV", "DU_PHONG");
-						dataSet9.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet9, true);
+						dsGiayChungSinh.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsGiayChungSinh, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHI_TIEU_DU_LIEU_GIAY_CHUNG_SINH>" + pXMLNoiDung + "</CHI_TIEU_DU_LIEU_GIAY_CHUNG_SINH>";
 						break;
 					case 10:
-						DataSet dataSet10 = new DataSet();
-						dataSet10.DataSetName = "BANG10";
+						DataSet dsNghiDuongThai = new DataSet();
+						dsNghiDuongThai.DataSetName = "BANG10";
 						dt.TableName = "CHI_TIEU_DU_LIEU_GIAY_NGHI_DUONG_THAI";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_SERI", "SO_CT", "SO_NGAY", "DON_VI", "CHAN_DOAN_RV", "TU_NGAY", "DEN_NGAY", "MA_TTDV", "TEN_BS", "MA_BS", "NGAY_CT", "DU_PHONG");
-						dataSet10.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet10, true);
+						dsNghiDuongThai.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsNghiDuongThai, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG10>", "")
 							.Replace("</BANG10>", "");
 						break;
 					case 11:
-						DataSet dataSet11 = new DataSet();
-						dataSet11.DataSetName = "BANG11";
+						DataSet dsNghiViecBhxh = new DataSet();
+						dsNghiViecBhxh.DataSetName = "BANG11";
 						dt.TableName = "CHI_TIEU_DU_LIEU_GIAY_CHUNG_NHAN_NGHI_VIEC_HUONG_BAO_HIEM_XA_HOI";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_CT", "SO_SERI", "SO_KCB", "DON_VI", "MA_BHXH", "MA_THE_BHYT", "CHAN_DOAN_RV", "PP_DIEUTRI", "MA_DINH_CHI_THAI", "NGUYENNHAN_DINHCHI", "TUOI_THAI", "SO_NGAY_NGHI", "TU_NGAY", "DEN_NGAY", "HO_TEN_CHA", "HO_TEN_ME", "MA_TTDV", "MA_BS", "NGAY_CT", "MA_THE_TAM", "MAU_SO", "DU_PHONG");
-						dataSet11.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet11, true);
+						dsNghiViecBhxh.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsNghiViecBhxh, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG11>", "")
 							.Replace("</BANG11>", "");
 						break;
 					case 13:
-						DataSet dataSet12 = new DataSet();
-						dataSet12.DataSetName = "BANG13";
+						DataSet dsGiayChuyenTuyen = new DataSet();
+						dsGiayChuyenTuyen.DataSetName = "BANG13";
 						dt.TableName = "CHI_TIEU_GIAYCHUYENTUYEN";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_HOSO", "SO_CHUYENTUYEN", "GIAY_CHUYEN_TUYEN", "MA_CSKCB", "MA_CSKCB_DI", "MA_CSKCB_DEN", "HO_TEN", "NGAY_SINH", "GIOI_TINH", "MA_QUOCTICH", "MA_DANTOC", "MA_NGHE_NGHIEP", "DIA_CHI", "MA_THE_BHYT", "GT_THE_DEN", "NGAY_VAO", "NGAY_VAO_NOI_TRU", "NGAY_RA", "DAU_HIEU_LS", "CHAN_DOAN_RV", "QT_BENHLY", "TOMTAT_KQ", "PP_DIEUTRI", "MA_BENH_CHINH", "MA_BENH_KT", "MA_BENH_YHCT", "TINH_TRANG_CT", "MA_LOAI_RV", "MA_LYDO_CT", "HUONG_DIEU_TRI", "PHUONGTIEN_VC", "HOTEN_NGUOI_HT", "CHUCDANH_NGUOI_HT", "MA_BAC_SI", "MA_TTDV", "DU_PHONG");
-						dataSet12.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet12, true);
+						dsGiayChuyenTuyen.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsGiayChuyenTuyen, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG13>", "")
 							.Replace("</BANG13>", "");
 						break;
 					case 14:
-						DataSet dataSet13 = new DataSet();
-						dataSet13.DataSetName = "BANG14";
+						DataSet dsGiayHenKhamLai = new DataSet();
+						dsGiayHenKhamLai.DataSetName = "BANG14";
 						dt.TableName = "CHI_TIEU_GIAYHEN_KHAMLAI";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "SO_GIAYHEN_KL", "MA_CSKCB", "HO_TEN", "NGAY_SINH", "GIOI_TINH", "DIA_CHI", "MA_THE_BHYT", "GT_THE_DEN", "NGAY_VAO", "NGAY_VAO_NOI_TRU", "NGAY_RA", "NGAY_HEN_KL", "CHAN_DOAN_RV", "MA_BENH_CHINH", "MA_BENH_KT", "MA_BENH_YHCT", "MA_DOITUONG_KCB", "MA_BAC_SI", "MA_TTDV", "NGAY_CT", "DU_PHONG");
-						dataSet13.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet13, true);
+						dsGiayHenKhamLai.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsGiayHenKhamLai, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'")
 							.Replace("<BANG14>", "")
 							.Replace("</BANG14>", "");
 						break;
 					case 15:
-						DataSet dataSet14 = new DataSet();
-						dataSet14.DataSetName = "DSACH_CHITIET_DIEUTRI_BENHLAO";
+						DataSet dsDieuTriLao = new DataSet();
+						dsDieuTriLao.DataSetName = "DSACH_CHITIET_DIEUTRI_BENHLAO";
 						dt.TableName = "CHITIET_DIEUTRI_BENHLAO";
 						dt = dt.DefaultView.ToTable(false, "MA_LK", "STT", "MA_BN", "HO_TEN", "SO_CCCD", "PHANLOAI_LAO_VITRI", "PHANLOAI_LAO_TS", "PHANLOAI_LAO_HIV", "PHANLOAI_LAO_VK", "PHANLOAI_LAO_KT", "LOAI_DTRI_LAO", "NGAYBD_DTRI_LAO", "PHACDO_DTRI_LAO", "NGAYKT_DTRI_LAO", "KET_QUA_DTRI_LAO", "MA_CSKCB", "NGAYKD_HIV", "BDDT_ARV", "NGAY_BAT_DAU_DT_CTX", "DU_PHONG");
-						dataSet14.Tables.Add(dt);
-						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dataSet14, true);
+						dsDieuTriLao.Tables.Add(dt);
+						pXMLNoiDung = XMLHelper.GetXMLDataSetByAutoCDDATA(dsDieuTriLao, true);
 						pXMLNoiDung = pXMLNoiDung.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"")
 							.Replace("&apos;", "'");
 						pXMLNoiDung = "<CHI_TIEU_DIEUTRI_BENHLAO>" + pXMLNoiDung + "</CHI_TIEU_DIEUTRI_BENHLAO>";
 						break;
 				}
-				text = EncoderBase64(pXMLNoiDung);
+				result = EncoderBase64(pXMLNoiDung);
 			}
-			return text;
+			return result;
 		}
 
 		public System.Data.DataTable MergeTableMau19(System.Data.DataTable dtNgoai, System.Data.DataTable dtNoi)
@@ -3512,10 +3512,10 @@ namespace LORDELIX.PublicCLS.Classes
 				dataTable.Columns.Add(column);
 				column = new System.Data.DataColumn("soluongngoai", Type.GetType("System.Decimal"));
 				dataTable.Columns.Add(column);
-				foreach (System.Data.DataRow row2 in dataTable.Rows)
+				foreach (System.Data.DataRow row in dataTable.Rows)
 				{
-					row2["soluongnoi"] = 0;
-					row2["soluongngoai"] = row2["soluong"];
+					row["soluongnoi"] = 0;
+					row["soluongngoai"] = row["soluong"];
 				}
 				dataTable.AcceptChanges();
 				return dataTable;
@@ -3526,139 +3526,139 @@ namespace LORDELIX.PublicCLS.Classes
 			dataTable.Columns.Add(column2);
 			column2 = new System.Data.DataColumn("soluong", Type.GetType("System.Decimal"));
 			dataTable.Columns.Add(column2);
-			foreach (System.Data.DataRow row3 in dtNoi.Rows)
+			foreach (System.Data.DataRow rowNoi in dtNoi.Rows)
 			{
-				string text = row3["mahh"]?.ToString() ?? "";
-				decimal num = default(decimal);
+				string mahh = rowNoi["mahh"]?.ToString() ?? "";
+				decimal giaban = default(decimal);
 				try
 				{
-					num = decimal.Parse(row3["giaban"]?.ToString() ?? "");
+					giaban = decimal.Parse(rowNoi["giaban"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num2 = default(decimal);
+				decimal gianhap = default(decimal);
 				try
 				{
-					num2 = decimal.Parse(row3["gianhap"]?.ToString() ?? "");
+					gianhap = decimal.Parse(rowNoi["gianhap"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num3 = default(decimal);
+				decimal thanhtien = default(decimal);
 				try
 				{
-					num3 = decimal.Parse(row3["thanhtien"]?.ToString() ?? "");
+					thanhtien = decimal.Parse(rowNoi["thanhtien"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num4 = default(decimal);
+				decimal tBhtt = default(decimal);
 				try
 				{
-					num4 = decimal.Parse(row3["t_bhtt"]?.ToString() ?? "");
+					tBhtt = decimal.Parse(rowNoi["t_bhtt"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num5 = default(decimal);
+				decimal soluong = default(decimal);
 				try
 				{
-					num5 = decimal.Parse(row3["soluong"]?.ToString() ?? "");
+					soluong = decimal.Parse(rowNoi["soluong"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num6 = default(decimal);
+				decimal tyleTt = default(decimal);
 				try
 				{
-					num6 = decimal.Parse(row3["tyle_tt"]?.ToString() ?? "");
+					tyleTt = decimal.Parse(rowNoi["tyle_tt"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				System.Data.DataRow[] array = dataTable.Select("mahh = '" + text.Replace("'", "''") + "' AND giaban = " + num + " AND gianhap = " + num2 + " AND tyle_tt = " + num6);
-				if (array.GetLength(0) > 0)
+				System.Data.DataRow[] found = dataTable.Select("mahh = '" + mahh.Replace("'", "''") + "' AND giaban = " + giaban + " AND gianhap = " + gianhap + " AND tyle_tt = " + tyleTt);
+				if (found.GetLength(0) > 0)
 				{
-					int index = dataTable.Rows.IndexOf(array[0]);
-					decimal num7 = default(decimal);
+					int index = dataTable.Rows.IndexOf(found[0]);
+					decimal thanhtienCu = default(decimal);
 					try
 					{
-						num7 = decimal.Parse(array[0]["thanhtien"]?.ToString() ?? "");
+						thanhtienCu = decimal.Parse(found[0]["thanhtien"]?.ToString() ?? "");
 					}
 					catch
 					{
 					}
-					decimal num8 = default(decimal);
+					decimal tBhttCu = default(decimal);
 					try
 					{
-						num8 = decimal.Parse(array[0]["t_bhtt"]?.ToString() ?? "");
+						tBhttCu = decimal.Parse(found[0]["t_bhtt"]?.ToString() ?? "");
 					}
 					catch
 					{
 					}
-					dataTable.Rows[index]["soluongnoi"] = num5;
-					dataTable.Rows[index]["thanhtien"] = num7 + num3;
-					dataTable.Rows[index]["t_bhtt"] = num8 + num4;
+					dataTable.Rows[index]["soluongnoi"] = soluong;
+					dataTable.Rows[index]["thanhtien"] = thanhtienCu + thanhtien;
+					dataTable.Rows[index]["t_bhtt"] = tBhttCu + tBhtt;
 					dataTable.AcceptChanges();
 					continue;
 				}
 				System.Data.DataRow dataRow = dataTable.NewRow();
-				dataRow["kho"] = row3["kho"];
-				dataRow["mahh"] = row3["mahh"];
-				dataRow["tenhh"] = row3["tenhh"];
-				dataRow["matt"] = row3["matt"];
-				dataRow["mahhthau"] = row3["mahhthau"];
-				dataRow["tenhc"] = row3["tenhc"];
-				dataRow["hamluong"] = row3["hamluong"];
-				dataRow["dvt"] = row3["dvt"];
-				dataRow["sodk"] = row3["sodk"];
-				dataRow["gianhap"] = row3["gianhap"];
-				dataRow["giaban"] = row3["giaban"];
-				dataRow["tendv"] = row3["tendv"];
-				dataRow["thanhtien"] = row3["thanhtien"];
-				dataRow["t_bhtt"] = row3["t_bhtt"];
-				dataRow["mabv"] = row3["mabv"];
-				dataRow["loaikcb"] = row3["loaikcb"];
-				dataRow["chonin"] = row3["chonin"];
-				dataRow["quicachdg"] = row3["quicachdg"];
-				dataRow["stt_thau"] = row3["stt_thau"];
-				dataRow["stt_byt"] = row3["stt_byt"];
-				dataRow["tenhh_byt"] = row3["tenhh_byt"];
-				dataRow["mahh_byt"] = row3["mahh_byt"];
-				dataRow["tyle_tt"] = row3["tyle_tt"];
+				dataRow["kho"] = rowNoi["kho"];
+				dataRow["mahh"] = rowNoi["mahh"];
+				dataRow["tenhh"] = rowNoi["tenhh"];
+				dataRow["matt"] = rowNoi["matt"];
+				dataRow["mahhthau"] = rowNoi["mahhthau"];
+				dataRow["tenhc"] = rowNoi["tenhc"];
+				dataRow["hamluong"] = rowNoi["hamluong"];
+				dataRow["dvt"] = rowNoi["dvt"];
+				dataRow["sodk"] = rowNoi["sodk"];
+				dataRow["gianhap"] = rowNoi["gianhap"];
+				dataRow["giaban"] = rowNoi["giaban"];
+				dataRow["tendv"] = rowNoi["tendv"];
+				dataRow["thanhtien"] = rowNoi["thanhtien"];
+				dataRow["t_bhtt"] = rowNoi["t_bhtt"];
+				dataRow["mabv"] = rowNoi["mabv"];
+				dataRow["loaikcb"] = rowNoi["loaikcb"];
+				dataRow["chonin"] = rowNoi["chonin"];
+				dataRow["quicachdg"] = rowNoi["quicachdg"];
+				dataRow["stt_thau"] = rowNoi["stt_thau"];
+				dataRow["stt_byt"] = rowNoi["stt_byt"];
+				dataRow["tenhh_byt"] = rowNoi["tenhh_byt"];
+				dataRow["mahh_byt"] = rowNoi["mahh_byt"];
+				dataRow["tyle_tt"] = rowNoi["tyle_tt"];
 				dataRow["soluongngoai"] = 0;
-				dataRow["soluongnoi"] = num5;
+				dataRow["soluongnoi"] = soluong;
 				dataTable.Rows.Add(dataRow);
 			}
-			foreach (System.Data.DataRow row4 in dataTable.Rows)
+			foreach (System.Data.DataRow row in dataTable.Rows)
 			{
-				string text2 = row4["soluong"]?.ToString() ?? "";
-				string text3 = row4["soluongnoi"]?.ToString() ?? "";
-				string text4 = row4["soluongngoai"]?.ToString() ?? "";
-				if (text2.Trim().Equals(""))
+				string soluongText = row["soluong"]?.ToString() ?? "";
+				string soluongNoiText = row["soluongnoi"]?.ToString() ?? "";
+				string soluongNgoaiText = row["soluongngoai"]?.ToString() ?? "";
+				if (soluongText.Trim().Equals(""))
 				{
-					decimal num9 = default(decimal);
-					decimal num10 = default(decimal);
+					decimal soluongNoi = default(decimal);
+					decimal soluongNgoai = default(decimal);
 					try
 					{
-						num9 = decimal.Parse(text3);
+						soluongNoi = decimal.Parse(soluongNoiText);
 					}
 					catch
 					{
 					}
 					try
 					{
-						num10 = decimal.Parse(text4);
+						soluongNgoai = decimal.Parse(soluongNgoaiText);
 					}
 					catch
 					{
 					}
-					row4["soluong"] = num9 + num10;
+					row["soluong"] = soluongNoi + soluongNgoai;
 				}
-				if (text3.Trim().Equals(""))
+				if (soluongNoiText.Trim().Equals(""))
 				{
-					row4["soluongnoi"] = 0;
+					row["soluongnoi"] = 0;
 				}
 				dataTable.AcceptChanges();
 			}
@@ -3690,10 +3690,10 @@ namespace LORDELIX.PublicCLS.Classes
 				dataTable.Columns.Add(column);
 				column = new System.Data.DataColumn("soluongngoai", Type.GetType("System.Decimal"));
 				dataTable.Columns.Add(column);
-				foreach (System.Data.DataRow row2 in dataTable.Rows)
+				foreach (System.Data.DataRow row in dataTable.Rows)
 				{
-					row2["soluongnoi"] = 0;
-					row2["soluongngoai"] = row2["soluong"];
+					row["soluongnoi"] = 0;
+					row["soluongngoai"] = row["soluong"];
 				}
 				dataTable.AcceptChanges();
 				return dataTable;
@@ -3704,144 +3704,144 @@ namespace LORDELIX.PublicCLS.Classes
 			dataTable.Columns.Add(column2);
 			column2 = new System.Data.DataColumn("soluong", Type.GetType("System.Decimal"));
 			dataTable.Columns.Add(column2);
-			foreach (System.Data.DataRow row3 in dtNoi.Rows)
+			foreach (System.Data.DataRow rowNoi in dtNoi.Rows)
 			{
-				string text = row3["mahh"]?.ToString() ?? "";
-				decimal num = default(decimal);
+				string mahh = rowNoi["mahh"]?.ToString() ?? "";
+				decimal giaban = default(decimal);
 				try
 				{
-					num = decimal.Parse(row3["giaban"]?.ToString() ?? "");
+					giaban = decimal.Parse(rowNoi["giaban"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num2 = default(decimal);
+				decimal giaban2 = default(decimal);
 				try
 				{
-					num2 = decimal.Parse(row3["giaban2"]?.ToString() ?? "");
+					giaban2 = decimal.Parse(rowNoi["giaban2"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num3 = default(decimal);
+				decimal thanhtien = default(decimal);
 				try
 				{
-					num3 = decimal.Parse(row3["thanhtien"]?.ToString() ?? "");
+					thanhtien = decimal.Parse(rowNoi["thanhtien"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num4 = default(decimal);
+				decimal tBhtt = default(decimal);
 				try
 				{
-					num4 = decimal.Parse(row3["t_bhtt"]?.ToString() ?? "");
+					tBhtt = decimal.Parse(rowNoi["t_bhtt"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num5 = default(decimal);
+				decimal soluong = default(decimal);
 				try
 				{
-					num5 = decimal.Parse(row3["soluong"]?.ToString() ?? "");
+					soluong = decimal.Parse(rowNoi["soluong"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				decimal num6 = default(decimal);
+				decimal tyleTt = default(decimal);
 				try
 				{
-					num6 = decimal.Parse(row3["tyle_tt"]?.ToString() ?? "");
+					tyleTt = decimal.Parse(rowNoi["tyle_tt"]?.ToString() ?? "");
 				}
 				catch
 				{
 				}
-				System.Data.DataRow[] array = dataTable.Select("mahh = '" + text.Replace("'", "''") + "' AND giaban2 = " + num2 + " AND giaban = " + num + " AND tyle_tt = " + num6);
-				if (array.GetLength(0) > 0)
+				System.Data.DataRow[] found = dataTable.Select("mahh = '" + mahh.Replace("'", "''") + "' AND giaban2 = " + giaban2 + " AND giaban = " + giaban + " AND tyle_tt = " + tyleTt);
+				if (found.GetLength(0) > 0)
 				{
-					int index = dataTable.Rows.IndexOf(array[0]);
-					decimal num7 = default(decimal);
+					int index = dataTable.Rows.IndexOf(found[0]);
+					decimal thanhtienCu = default(decimal);
 					try
 					{
-						num7 = decimal.Parse(array[0]["thanhtien"]?.ToString() ?? "");
+						thanhtienCu = decimal.Parse(found[0]["thanhtien"]?.ToString() ?? "");
 					}
 					catch
 					{
 					}
-					decimal num8 = default(decimal);
+					decimal tBhttCu = default(decimal);
 					try
 					{
-						num8 = decimal.Parse(array[0]["t_bhtt"]?.ToString() ?? "");
+						tBhttCu = decimal.Parse(found[0]["t_bhtt"]?.ToString() ?? "");
 					}
 					catch
 					{
 					}
-					dataTable.Rows[index]["soluongnoi"] = num5;
-					dataTable.Rows[index]["thanhtien"] = num7 + num3;
-					dataTable.Rows[index]["t_bhtt"] = num8 + num4;
+					dataTable.Rows[index]["soluongnoi"] = soluong;
+					dataTable.Rows[index]["thanhtien"] = thanhtienCu + thanhtien;
+					dataTable.Rows[index]["t_bhtt"] = tBhttCu + tBhtt;
 					dataTable.AcceptChanges();
 					continue;
 				}
 				System.Data.DataRow dataRow = dataTable.NewRow();
-				dataRow["kho"] = row3["kho"];
-				dataRow["manhom"] = row3["manhom"];
-				dataRow["loaikhoql"] = row3["loaikhoql"];
-				dataRow["mahh"] = row3["mahh"];
-				dataRow["tenhh"] = row3["tenhh"];
-				dataRow["matt"] = row3["matt"];
-				dataRow["mahhthau"] = row3["mahhthau"];
-				dataRow["tenhc"] = row3["tenhc"];
-				dataRow["hamluong"] = row3["hamluong"];
-				dataRow["dvt"] = row3["dvt"];
-				dataRow["sodk"] = row3["sodk"];
-				dataRow["giaban"] = row3["giaban"];
-				dataRow["giaban2"] = row3["giaban2"];
-				dataRow["tendv"] = row3["tendv"];
-				dataRow["thanhtien"] = row3["thanhtien"];
-				dataRow["t_bhtt"] = row3["t_bhtt"];
-				dataRow["mabv"] = row3["mabv"];
-				dataRow["loaikcb"] = row3["loaikcb"];
-				dataRow["chonin"] = row3["chonin"];
-				dataRow["quicachdg"] = row3["quicachdg"];
-				dataRow["dangbc"] = row3["dangbc"];
-				dataRow["mahh_byt"] = row3["mahh_byt"];
-				dataRow["stt_byt"] = row3["stt_byt"];
-				dataRow["stt_thau"] = row3["stt_thau"];
-				dataRow["duongdung"] = row3["duongdung"];
-				dataRow["madd"] = row3["madd"];
-				dataRow["tenhh_byt"] = row3["tenhh_byt"];
-				dataRow["tyle_tt"] = row3["tyle_tt"];
+				dataRow["kho"] = rowNoi["kho"];
+				dataRow["manhom"] = rowNoi["manhom"];
+				dataRow["loaikhoql"] = rowNoi["loaikhoql"];
+				dataRow["mahh"] = rowNoi["mahh"];
+				dataRow["tenhh"] = rowNoi["tenhh"];
+				dataRow["matt"] = rowNoi["matt"];
+				dataRow["mahhthau"] = rowNoi["mahhthau"];
+				dataRow["tenhc"] = rowNoi["tenhc"];
+				dataRow["hamluong"] = rowNoi["hamluong"];
+				dataRow["dvt"] = rowNoi["dvt"];
+				dataRow["sodk"] = rowNoi["sodk"];
+				dataRow["giaban"] = rowNoi["giaban"];
+				dataRow["giaban2"] = rowNoi["giaban2"];
+				dataRow["tendv"] = rowNoi["tendv"];
+				dataRow["thanhtien"] = rowNoi["thanhtien"];
+				dataRow["t_bhtt"] = rowNoi["t_bhtt"];
+				dataRow["mabv"] = rowNoi["mabv"];
+				dataRow["loaikcb"] = rowNoi["loaikcb"];
+				dataRow["chonin"] = rowNoi["chonin"];
+				dataRow["quicachdg"] = rowNoi["quicachdg"];
+				dataRow["dangbc"] = rowNoi["dangbc"];
+				dataRow["mahh_byt"] = rowNoi["mahh_byt"];
+				dataRow["stt_byt"] = rowNoi["stt_byt"];
+				dataRow["stt_thau"] = rowNoi["stt_thau"];
+				dataRow["duongdung"] = rowNoi["duongdung"];
+				dataRow["madd"] = rowNoi["madd"];
+				dataRow["tenhh_byt"] = rowNoi["tenhh_byt"];
+				dataRow["tyle_tt"] = rowNoi["tyle_tt"];
 				dataRow["soluongngoai"] = 0;
-				dataRow["soluongnoi"] = num5;
+				dataRow["soluongnoi"] = soluong;
 				dataTable.Rows.Add(dataRow);
 			}
-			foreach (System.Data.DataRow row4 in dataTable.Rows)
+			foreach (System.Data.DataRow row in dataTable.Rows)
 			{
-				string text2 = row4["soluong"]?.ToString() ?? "";
-				string text3 = row4["soluongnoi"]?.ToString() ?? "";
-				string text4 = row4["soluongngoai"]?.ToString() ?? "";
-				if (text2.Trim().Equals(""))
+				string soluongText = row["soluong"]?.ToString() ?? "";
+				string soluongNoiText = row["soluongnoi"]?.ToString() ?? "";
+				string soluongNgoaiText = row["soluongngoai"]?.ToString() ?? "";
+				if (soluongText.Trim().Equals(""))
 				{
-					decimal num9 = default(decimal);
-					decimal num10 = default(decimal);
+					decimal soluongNoi = default(decimal);
+					decimal soluongNgoai = default(decimal);
 					try
 					{
-						num9 = decimal.Parse(text3);
+						soluongNoi = decimal.Parse(soluongNoiText);
 					}
 					catch
 					{
 					}
 					try
 					{
-						num10 = decimal.Parse(text4);
+						soluongNgoai = decimal.Parse(soluongNgoaiText);
 					}
 					catch
 					{
 					}
-					row4["soluong"] = num9 + num10;
+					row["soluong"] = soluongNoi + soluongNgoai;
 				}
-				if (text3.Trim().Equals(""))
+				if (soluongNoiText.Trim().Equals(""))
 				{
-					row4["soluongnoi"] = 0;
+					row["soluongnoi"] = 0;
 				}
 				dataTable.AcceptChanges();
 			}
