@@ -50,8 +50,7 @@ namespace LORDELIX.PublicCLS.Classes
 			using (MemoryStream rtfStream = new MemoryStream())
 			{
 				richEditDocumentServer.SaveDocument(rtfStream, DocumentFormat.Rtf);
-				string result = Encoding.UTF8.GetString(rtfStream.ToArray());
-				return result;
+				return Encoding.UTF8.GetString(rtfStream.ToArray());
 			}
 		}
 
@@ -369,8 +368,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public string GomMaICD10(string ma_benh1, string ma_benh2)
 		{
-			string maBenh = ma_benh2;
-			maBenh = GomBenhICD10(maBenh, ";");
+			string maBenh = GomBenhICD10(ma_benh2, ";");
 			string[] codes = maBenh.Split(';');
 			codes = codes.Where((string x) => x != ma_benh1).ToArray();
 			return string.Join(";", codes);
@@ -412,7 +410,6 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public string ConvertToStringHourMinuteSecond(decimal second)
 		{
-			string text = "";
 			decimal hours = default(decimal);
 			decimal minutes = default(decimal);
 			decimal amount = second;
@@ -464,14 +461,12 @@ namespace LORDELIX.PublicCLS.Classes
 			thamSo = thamSo.Trim();
 			if (!thamSo.Equals(""))
 			{
-				DateTime dateTime = GetCurrentDateTime2();
-				int hour = dateTime.Hour;
+				int hour = GetCurrentDateTime2().Hour;
 				string[] ranges = thamSo.Split(';');
 				if (ranges.GetLength(0) > 0)
 				{
 					bool invalid = false;
-					string[] array2 = ranges;
-					foreach (string item in array2)
+					foreach (string item in ranges)
 					{
 						string range = item.Trim();
 						string[] bounds = range.Split('-');
@@ -525,8 +520,7 @@ namespace LORDELIX.PublicCLS.Classes
 					dataTable.Clear();
 					dataTable = dataSource.DefaultView.ToTable().Copy()
 						.Clone();
-					GridEXRow[] array = dataRows;
-					foreach (GridEXRow gridEXRow in array)
+					foreach (GridEXRow gridEXRow in dataRows)
 					{
 						System.Data.DataRow dataRow = dataTable.NewRow();
 						dataRow.ItemArray = ((DataRowView)gridEXRow.DataRow).Row.ItemArray;
@@ -635,9 +629,7 @@ namespace LORDELIX.PublicCLS.Classes
 			lower = lower.ToLower();
 			if (flag)
 			{
-				CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
-				TextInfo textInfo = currentCulture.TextInfo;
-				return textInfo.ToTitleCase(lower);
+				return Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(lower);
 			}
 			return (lower.Length > 0) ? (lower.Substring(0, 1).ToUpper() + lower.Substring(1, lower.Length - 1).ToLower()) : "";
 		}
@@ -721,26 +713,23 @@ namespace LORDELIX.PublicCLS.Classes
 		{
 			if (grid.RowCount == 0)
 			{
-				Control[] array = ctrl;
-				foreach (Control control in array)
+				foreach (Control control in ctrl)
 				{
 					control.Enabled = false;
 				}
 			}
 			else
 			{
-				Control[] array2 = ctrl;
-				foreach (Control control2 in array2)
+				foreach (Control control in ctrl)
 				{
-					control2.Enabled = true;
+					control.Enabled = true;
 				}
 			}
 		}
 
 		public void SetReadOnlyTextBox(TextBox[] arrTXT, bool flag)
 		{
-			TextBox[] array = arrTXT;
-			foreach (TextBox textBox in array)
+			foreach (TextBox textBox in arrTXT)
 			{
 				textBox.ReadOnly = !flag;
 				if (!flag)
@@ -756,8 +745,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public void SetReadOnlyEditBox(EditBox[] arrTXT, bool flag)
 		{
-			EditBox[] array = arrTXT;
-			foreach (EditBox editBox in array)
+			foreach (EditBox editBox in arrTXT)
 			{
 				editBox.ReadOnly = !flag;
 				if (!flag)
@@ -773,8 +761,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public void SetReadOnlyCalendarCombo(CalendarCombo[] arrTXT, bool flag)
 		{
-			CalendarCombo[] array = arrTXT;
-			foreach (CalendarCombo calendarCombo in array)
+			foreach (CalendarCombo calendarCombo in arrTXT)
 			{
 				calendarCombo.ReadOnly = !flag;
 				if (!flag)
@@ -790,8 +777,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public void SetReadOnlyMultiColumnCombo(MultiColumnCombo[] arrTXT, bool flag)
 		{
-			MultiColumnCombo[] array = arrTXT;
-			foreach (MultiColumnCombo multiColumnCombo in array)
+			foreach (MultiColumnCombo multiColumnCombo in arrTXT)
 			{
 				multiColumnCombo.ReadOnly = !flag;
 				if (!flag)
@@ -807,8 +793,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public void SetReadOnlyUIComboBox(UIComboBox[] arrTXT, bool flag)
 		{
-			UIComboBox[] array = arrTXT;
-			foreach (UIComboBox comboBox in array)
+			foreach (UIComboBox comboBox in arrTXT)
 			{
 				comboBox.ReadOnly = !flag;
 				if (!flag)
@@ -824,8 +809,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public void SetReadOnlyRichTextBox(RichTextBoxPrintCtrl[] arrTXT, bool flag)
 		{
-			RichTextBoxPrintCtrl[] array = arrTXT;
-			foreach (RichTextBoxPrintCtrl richTextBoxPrintCtrl in array)
+			foreach (RichTextBoxPrintCtrl richTextBoxPrintCtrl in arrTXT)
 			{
 				richTextBoxPrintCtrl.ReadOnly = !flag;
 				if (!flag)
@@ -841,8 +825,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public void SetReadOnlyNumericEditBox(NumericEditBox[] arrTXT, bool flag)
 		{
-			NumericEditBox[] array = arrTXT;
-			foreach (NumericEditBox numericEditBox in array)
+			foreach (NumericEditBox numericEditBox in arrTXT)
 			{
 				numericEditBox.ReadOnly = !flag;
 				if (!flag)
@@ -858,8 +841,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public void SetReadOnlyIntegerUpDown(IntegerUpDown[] arrTXT, bool flag)
 		{
-			IntegerUpDown[] array = arrTXT;
-			foreach (IntegerUpDown integerUpDown in array)
+			foreach (IntegerUpDown integerUpDown in arrTXT)
 			{
 				integerUpDown.ReadOnly = !flag;
 				if (!flag)
@@ -875,8 +857,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public void SetEnableControl(Control[] ctrl, bool flag)
 		{
-			Control[] array = ctrl;
-			foreach (Control control in array)
+			foreach (Control control in ctrl)
 			{
 				control.Enabled = flag;
 			}
@@ -895,8 +876,7 @@ namespace LORDELIX.PublicCLS.Classes
 		{
 			if (grid.RecordCount == 0)
 			{
-				Control[] array = ctrl;
-				foreach (Control control in array)
+				foreach (Control control in ctrl)
 				{
 					control.DataBindings.Clear();
 					control.Text = "";
@@ -948,12 +928,11 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public void ViewerTabs(CrystalReportViewer viewer, bool visible)
 		{
-			foreach (Control control2 in viewer.Controls)
+			foreach (Control control in viewer.Controls)
 			{
-				if (control2 is PageView)
+				if (control is PageView)
 				{
-					Control control = ((PageView)control2).Controls[0];
-					TabControl tabControl = (TabControl)control;
+					TabControl tabControl = (TabControl)((PageView)control).Controls[0];
 					if (!visible)
 					{
 						tabControl.ItemSize = new Size(0, 1);
@@ -1235,11 +1214,10 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public string ReplaceStringVN(string strVN)
 		{
-			string text = strVN;
 			string result = "";
-			for (int i = 0; i < text.Length; i++)
+			for (int i = 0; i < strVN.Length; i++)
 			{
-				char c = text[i];
+				char c = strVN[i];
 				if (ReplaceCharVN(c).Equals(""))
 				{
 					int code = (int)c;
@@ -1277,8 +1255,7 @@ namespace LORDELIX.PublicCLS.Classes
 			{
 				sex = "M";
 			}
-			string astm = "";
-			astm = astm + "H|\\^&|||DHG.Hospital|||||CobasIT||P||" + ngaykcb.ToString("yyyyMMddHHmmss") + "<CR>";
+			string astm = "H|\\^&|||DHG.Hospital|||||CobasIT||P||" + ngaykcb.ToString("yyyyMMddHHmmss") + "<CR>";
 			astm = astm + "P|" + stt.ToString() + "||" + mabn + "||" + hoTen.ToUpper() + "||" + ngaySinh.ToString("yyyyMMdd") + "|" + sex + "<CR>";
 			string tests = "";
 			foreach (System.Data.DataRow row in dt.Rows)
@@ -1330,8 +1307,7 @@ namespace LORDELIX.PublicCLS.Classes
 					tests = tests + "^^^" + macls + "\\";
 					continue;
 				}
-				bool isCon = cls.CheckCon(macls);
-				if (isCon)
+				if (cls.CheckCon(macls))
 				{
 					continue;
 				}
@@ -1343,8 +1319,7 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 			string order = "O|1|" + soid + "||" + tests + "|R|" + ngaykcb.ToString("yyyyMMddHHmmss") + "|||||A||||||||||||||O";
 			string terminator = "L|1|F";
-			byte[] message = null;
-			message = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
+			byte[] message = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
 			{
 	2,
 	49
@@ -1420,8 +1395,7 @@ namespace LORDELIX.PublicCLS.Classes
 						tests = tests + "^^^" + macls + "\\";
 						continue;
 					}
-					bool isCon = cls.CheckCon(macls);
-					if (isCon)
+					if (cls.CheckCon(macls))
 					{
 						continue;
 					}
@@ -1447,8 +1421,7 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 			string order = "O|1|" + soid + "|" + rocheMark + "|" + tests + "|R|" + ngaykcb.ToString("yyyyMMddHHmmss") + "|||||A||||||||||||||O";
 			string terminator = "L|1|F";
-			byte[] message = null;
-			message = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
+			byte[] message = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
 			{
 	2,
 	49
@@ -1457,7 +1430,6 @@ namespace LORDELIX.PublicCLS.Classes
 			byte[] patientBytes = Encoding.GetEncoding(65001).GetBytes(patient);
 			byte[] orderBytes = Encoding.GetEncoding(65001).GetBytes(order);
 			byte[] terminatorBytes = Encoding.GetEncoding(65001).GetBytes(terminator);
-			string @string = Encoding.GetEncoding(65001).GetString(patientBytes);
 			byte[] cr = new byte[1]
 			{
 	13
@@ -1526,8 +1498,7 @@ namespace LORDELIX.PublicCLS.Classes
 					tests = tests + "^^^" + idRoche + "\\";
 					continue;
 				}
-				bool isCon = cls.CheckCon(macls);
-				if (isCon)
+				if (cls.CheckCon(macls))
 				{
 					continue;
 				}
@@ -1539,8 +1510,7 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 			string order = "O|1|" + soid + "||" + tests + "|R|" + ngaykcb.ToString("yyyyMMddHHmmss") + "|||||A||||||||||||||O";
 			string terminator = "L|1|F";
-			byte[] message = null;
-			message = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
+			byte[] message = ((!layketqua.Equals("2")) ? new byte[0] : new byte[2]
 			{
 	2,
 	49
@@ -1586,25 +1556,21 @@ namespace LORDELIX.PublicCLS.Classes
 		private string CalculateChecksum(byte[] bH, byte[] bP, byte[] bO, byte[] bL)
 		{
 			int sum = Convert.ToByte(49);
-			byte[] array = bH;
-			foreach (byte b in array)
+			foreach (byte b in bH)
 			{
 				sum += b;
 			}
-			byte[] array2 = bP;
-			foreach (byte b2 in array2)
+			foreach (byte b in bP)
 			{
-				sum += b2;
+				sum += b;
 			}
-			byte[] array3 = bO;
-			foreach (byte b3 in array3)
+			foreach (byte b in bO)
 			{
-				sum += b3;
+				sum += b;
 			}
-			byte[] array4 = bL;
-			foreach (byte b4 in array4)
+			foreach (byte b in bL)
 			{
-				sum += b4;
+				sum += b;
 			}
 			sum %= 256;
 			return sum.ToString("X");
@@ -1650,16 +1616,14 @@ namespace LORDELIX.PublicCLS.Classes
 			if (lines.GetLength(0) > 0)
 			{
 				int resultNo = 1;
-				string[] array2 = lines;
-				foreach (string line in array2)
+				foreach (string line in lines)
 				{
 					if (line.Length <= 2)
 					{
 						continue;
 					}
 					string record = line;
-					string first = record.Substring(0, 1);
-					if (first.Equals("\n"))
+					if (record.Substring(0, 1).Equals("\n"))
 					{
 						record = line.Substring(1);
 					}
@@ -1803,12 +1767,11 @@ namespace LORDELIX.PublicCLS.Classes
 		/// <returns></returns>
 		public byte[] ToPNG(byte[] pImage1)
 		{
-			byte[] result = null;
 			MemoryStream memoryStream = new MemoryStream();
 			Image image = ConvertByteToImage(pImage1);
 			image.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
 			image.Dispose();
-			result = memoryStream.ToArray();
+			byte[] result = memoryStream.ToArray();
 			memoryStream.Dispose();
 			return result;
 		}
@@ -1850,26 +1813,22 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public string GetSystem(string name, NpgsqlConnection connNew)
 		{
-			string result = "";
 			BLLCLS.System system = new BLLCLS.System();
-			result = system.GetSystem(name, connNew);
-			return result;
+			return system.GetSystem(name, connNew);
 		}
 
 		public string GetCurrentDateTime()
 		{
-			string text = "";
-			DateTime dateTime = default(DateTime);
 			BLLCLS.System system = new BLLCLS.System();
 			try
 			{
-				dateTime = system.GetCurrentDateTime();
-				return text + "Ngày giờ in: " + dateTime.Day.ToString().PadLeft(2, '0') + "/" + dateTime.Month.ToString().PadLeft(2, '0') + "/" + dateTime.Year + " " + dateTime.Hour.ToString().PadLeft(2, '0') + ":" + dateTime.Minute.ToString().PadLeft(2, '0') + ":" + dateTime.Second.ToString().PadLeft(2, '0');
+				DateTime dateTime = system.GetCurrentDateTime();
+				return "Ngày giờ in: " + dateTime.Day.ToString().PadLeft(2, '0') + "/" + dateTime.Month.ToString().PadLeft(2, '0') + "/" + dateTime.Year + " " + dateTime.Hour.ToString().PadLeft(2, '0') + ":" + dateTime.Minute.ToString().PadLeft(2, '0') + ":" + dateTime.Second.ToString().PadLeft(2, '0');
 			}
 			catch (Exception ex)
 			{
 				ErrorGetData(ex);
-				return text;
+				return "";
 			}
 		}
 
@@ -1892,12 +1851,10 @@ namespace LORDELIX.PublicCLS.Classes
 		public string GetCurrentYear()
 		{
 			string result = "";
-			DateTime dateTime = default(DateTime);
 			BLLCLS.System system = new BLLCLS.System();
 			try
 			{
-				dateTime = system.GetCurrentDateTime();
-				return dateTime.Year.ToString();
+				return system.GetCurrentDateTime().Year.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -2151,8 +2108,7 @@ namespace LORDELIX.PublicCLS.Classes
 		{
 			string result = "";
 			List<string> seen = new List<string>();
-			string[] array = arrayList;
-			foreach (string item in array)
+			foreach (string item in arrayList)
 			{
 				string value = item ?? "";
 				if (!value.Trim().Equals(""))
@@ -2588,18 +2544,15 @@ namespace LORDELIX.PublicCLS.Classes
 			Encoding unicode = Encoding.Unicode;
 			string normalized = input.Normalize(NormalizationForm.FormC);
 			byte[] bytes = unicode.GetBytes(normalized);
-			string @string = unicode.GetString(bytes);
+			string roundTrip = unicode.GetString(bytes);
 			StringBuilder stringBuilder = new StringBuilder();
-			string text = @string;
-			for (int i = 0; i < text.Length; i++)
+			for (int i = 0; i < roundTrip.Length; i++)
 			{
-				char c = text[i];
+				char c = roundTrip[i];
 				if (c > '\u007f')
 				{
-					StringBuilder stringBuilder2 = stringBuilder;
-					string value = "\\u";
 					int code = c;
-					stringBuilder2.Append(value + code.ToString() + "?");
+					stringBuilder.Append("\\u" + code.ToString() + "?");
 				}
 				else
 				{
@@ -2611,7 +2564,6 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public string GetTimeServer(ref int hour, ref int min, ref int sec)
 		{
-			string result = "";
 			sec++;
 			if (sec == 60)
 			{
@@ -2633,8 +2585,7 @@ namespace LORDELIX.PublicCLS.Classes
 			mm = mm.PadLeft(2, '0');
 			string ss = sec.ToString() ?? "";
 			ss = ss.PadLeft(2, '0');
-			result = hh + " : " + mm + " : " + ss;
-			return result;
+			return hh + " : " + mm + " : " + ss;
 		}
 
 		public string GetXMLDataTable(System.Data.DataTable dt, string[] arrCDATA)
@@ -2660,8 +2611,7 @@ namespace LORDELIX.PublicCLS.Classes
 						if (arrCDATA.GetLength(0) > 0)
 						{
 							bool isCData = false;
-							string[] array2 = arrCDATA;
-							foreach (string cdataColumn in array2)
+							foreach (string cdataColumn in arrCDATA)
 							{
 								if (cdataColumn.ToUpper().Equals(columns[i].ToUpper()))
 								{
@@ -2800,8 +2750,6 @@ namespace LORDELIX.PublicCLS.Classes
 			bool result = false;
 			NpgsqlConnection conn = GetConnectionDinhKem();
 			NpgsqlTransaction npgsqlTransaction = conn.BeginTransaction();
-			string database = ClsConnection.DataBase + "_dinhkem";
-			database = database.ToLower();
 			string tableName = "psphieu01";
 			try
 			{
@@ -3489,7 +3437,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public System.Data.DataTable MergeTableMau19(System.Data.DataTable dtNgoai, System.Data.DataTable dtNoi)
 		{
-			System.Data.DataTable dataTable = new System.Data.DataTable();
+			System.Data.DataTable dataTable;
 			if (dtNgoai.Rows.Count == 0)
 			{
 				dataTable = dtNoi.Copy();
@@ -3667,7 +3615,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		public System.Data.DataTable MergeTableMau20(System.Data.DataTable dtNgoai, System.Data.DataTable dtNoi)
 		{
-			System.Data.DataTable dataTable = new System.Data.DataTable();
+			System.Data.DataTable dataTable;
 			if (dtNgoai.Rows.Count == 0)
 			{
 				dataTable = dtNoi.Copy();
@@ -3918,7 +3866,6 @@ namespace LORDELIX.PublicCLS.Classes
 				dataTable.Columns.Add(new System.Data.DataColumn("id"));
 				dataTable.Columns.Add(new System.Data.DataColumn("name"));
 				System.Data.DataRow dataRow = dataTable.NewRow();
-				dataRow = dataTable.NewRow();
 				dataRow["id"] = "q1";
 				dataRow["name"] = "1";
 				dataTable.Rows.Add(dataRow);
@@ -3949,8 +3896,7 @@ namespace LORDELIX.PublicCLS.Classes
 			try
 			{
 				ThangKT thangKT = new ThangKT();
-				System.Data.DataTable thangKT2 = thangKT.GetThangKT();
-				dataTable = thangKT2.Copy();
+				dataTable = thangKT.GetThangKT().Copy();
 				dataTable.AcceptChanges();
 				return dataTable;
 			}
