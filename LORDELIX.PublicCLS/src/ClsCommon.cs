@@ -1220,7 +1220,7 @@ namespace LORDELIX.PublicCLS.Classes
 				char c = strVN[i];
 				if (ReplaceCharVN(c).Equals(""))
 				{
-					int code = (int)c;
+					int code = c;
 					if (code >= 32 && code <= 126)
 					{
 						result += c.ToString();
@@ -1555,7 +1555,7 @@ namespace LORDELIX.PublicCLS.Classes
 
 		private string CalculateChecksum(byte[] bH, byte[] bP, byte[] bO, byte[] bL)
 		{
-			int sum = Convert.ToByte(49);
+			int sum = 49;
 			foreach (byte b in bH)
 			{
 				sum += b;
@@ -1788,7 +1788,7 @@ namespace LORDELIX.PublicCLS.Classes
 			else
 			{
 				byte[] logo = (byte[])logoToByte;
-				anh = ((logo.GetLength(0) <= 0) ? imgNone : ToPNG((byte[])logoToByte));
+				anh = ((logo.GetLength(0) <= 0) ? imgNone : ToPNG(logo));
 			}
 			System.Data.DataColumn column = new System.Data.DataColumn("anh", Type.GetType("System.Byte[]"));
 			dataTable.Columns.Add(column);
