@@ -43,29 +43,29 @@ namespace LORDELIX.PublicCLS.Classes
             string baseUrl = ClsThamSo.GetThamSo("cks.url");
 
             string strFolder = Application.StartupPath;
-            string strQuestionPath = soFile(strFolder, "unSigned");
-            string strQuestionPathTD = soFile(strFolder, "Signed");
+            string unsignedPath = soFile(strFolder, "unSigned");
+            string signedPath = soFile(strFolder, "Signed");
             if (report == null)
                 throw new ArgumentNullException(nameof(report));
 
-            string directory = Path.GetDirectoryName(strQuestionPath);
+            string directory = Path.GetDirectoryName(unsignedPath);
             if (!Directory.Exists(directory))
                 Directory.CreateDirectory(directory);
 
             if (report is ReportDocument crystalReport)
             {
-                exportCrystalReport(crystalReport, strQuestionPath);
+                exportCrystalReport(crystalReport, unsignedPath);
             }
             else if (report is XtraReport devReport)
             {
-                exportXtraReport(devReport, strQuestionPath);
+                exportXtraReport(devReport, unsignedPath);
             }
             else
             {
                 throw new ArgumentException("Không hỗ trợ.");
             }
 
-            string base64File = convertPDFToBase64(strQuestionPath);
+            string base64File = convertPDFToBase64(unsignedPath);
             string responseBase64 = call.CTS(manv, madonthuoc, base64File, baseUrl);
 
             if (responseBase64.Contains("error"))
@@ -74,10 +74,10 @@ namespace LORDELIX.PublicCLS.Classes
                 return;
             }
 
-            if (!isFileLocked(strQuestionPathTD))
+            if (!isFileLocked(signedPath))
             {
-                saveBase64ToPDF(responseBase64, strQuestionPathTD);
-                viewPDF(strQuestionPathTD);
+                saveBase64ToPDF(responseBase64, signedPath);
+                viewPDF(signedPath);
             }
             else
             {
@@ -104,29 +104,29 @@ namespace LORDELIX.PublicCLS.Classes
             else
             {
                 string strFolder = Application.StartupPath;
-                string strQuestionPath = soFile(strFolder, "unSigned");
-                string strQuestionPathTD = soFile(strFolder, "Signed");
+                string unsignedPath = soFile(strFolder, "unSigned");
+                string signedPath = soFile(strFolder, "Signed");
                 if (report == null)
                     throw new ArgumentNullException(nameof(report));
 
-                string directory = Path.GetDirectoryName(strQuestionPath);
+                string directory = Path.GetDirectoryName(unsignedPath);
                 if (!Directory.Exists(directory))
                     Directory.CreateDirectory(directory);
 
-                if (report is ReportDocument report1)
+                if (report is ReportDocument crystalReport)
                 {
-                    exportCrystalReport(report1, strQuestionPath);
+                    exportCrystalReport(crystalReport, unsignedPath);
                 }
-                else if (report is XtraReport report2)
+                else if (report is XtraReport devReport)
                 {
-                    exportXtraReport(report2, strQuestionPath);
+                    exportXtraReport(devReport, unsignedPath);
                 }
                 else
                 {
                     throw new ArgumentException("Không hỗ trợ.");
                 }
 
-                string base64File = convertPDFToBase64(strQuestionPath);
+                string base64File = convertPDFToBase64(unsignedPath);
                 string responseBase64 = call.CTS(manv, madonthuoc, base64File, baseUrl);
 
                 if (responseBase64.Contains("error"))
@@ -135,10 +135,10 @@ namespace LORDELIX.PublicCLS.Classes
                     return;
                 }
 
-                if (!isFileLocked(strQuestionPathTD))
+                if (!isFileLocked(signedPath))
                 {
-                    saveBase64ToPDF(responseBase64, strQuestionPathTD);
-                    viewPDF(strQuestionPathTD);
+                    saveBase64ToPDF(responseBase64, signedPath);
+                    viewPDF(signedPath);
                 }
                 else
                 {
@@ -151,41 +151,41 @@ namespace LORDELIX.PublicCLS.Classes
         {
             byte[] bArrayToaThuoc = System.IO.File.ReadAllBytes(Path.Combine(System.IO.Directory.GetCurrentDirectory(), pMaToaThuoc + ".pdf"));
             string base64PDF = Convert.ToBase64String(bArrayToaThuoc);
-            string Base64PDFSINED = Path.Combine(System.IO.Directory.GetCurrentDirectory(), "KYSO", pMaToaThuoc + "_Sign.pdf");
+            string signedPdfPath = Path.Combine(System.IO.Directory.GetCurrentDirectory(), "KYSO", pMaToaThuoc + "_Sign.pdf");
 
             LORDELIX.ChuKySo.CallAPI call = new LORDELIX.ChuKySo.CallAPI();
-            string Respondse = "";
+            string response = "";
 
             if (bUpdate)
             {
-                Respondse = call.CTS(pMaNv, pMaToaThuoc, base64PDF, LibraryApp.ClsThamSo.GetThamSo("cks.url") + "/update");
+                response = call.CTS(pMaNv, pMaToaThuoc, base64PDF, LibraryApp.ClsThamSo.GetThamSo("cks.url") + "/update");
 
-                if (Respondse.Contains("error"))
+                if (response.Contains("error"))
                 {
-                    Respondse = call.CTS(pMaNv, pMaToaThuoc, base64PDF, LibraryApp.ClsThamSo.GetThamSo("cks.url"));
+                    response = call.CTS(pMaNv, pMaToaThuoc, base64PDF, LibraryApp.ClsThamSo.GetThamSo("cks.url"));
                 }
             }
             else
             {
-                Respondse = call.CTS(pMaNv, pMaToaThuoc, base64PDF, LibraryApp.ClsThamSo.GetThamSo("cks.url"));
+                response = call.CTS(pMaNv, pMaToaThuoc, base64PDF, LibraryApp.ClsThamSo.GetThamSo("cks.url"));
             }
 
-            if (Respondse.Contains("error"))
+            if (response.Contains("error"))
             {
                 System.Windows.Forms.MessageBox.Show("Nhân viên có tài khoản [" + pMaNv + "] chưa có đăng ký chữ ký số.", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             else
             {
-                if (!isFileLocked(Base64PDFSINED))
+                if (!isFileLocked(signedPdfPath))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(Base64PDFSINED));
-                    byte[] arrByte = Convert.FromBase64String(Respondse);
-                    System.IO.FileStream fs = new System.IO.FileStream(Base64PDFSINED, System.IO.FileMode.Create);
+                    Directory.CreateDirectory(Path.GetDirectoryName(signedPdfPath));
+                    byte[] arrByte = Convert.FromBase64String(response);
+                    System.IO.FileStream fs = new System.IO.FileStream(signedPdfPath, System.IO.FileMode.Create);
                     System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs);
                     bw.Write(arrByte, 0, arrByte.Length);
                     bw.Close();
                 }
-                viewPDF(Base64PDFSINED);
+                viewPDF(signedPdfPath);
             }
         }
 
@@ -251,7 +251,7 @@ namespace LORDELIX.PublicCLS.Classes
             string baseFolder = Path.Combine(strFolder, "KYSO");
             string baseFileName = strName + "_";
             string fileExt = ".pdf";
-            string strQuestionPath = "";
+            string path = "";
 
             try
             {
@@ -275,10 +275,10 @@ namespace LORDELIX.PublicCLS.Classes
 
                 int newSoFile = maxNumber + 1;
                 string fileName = $"{baseFileName}{newSoFile}{fileExt}";
-                strQuestionPath = Path.Combine(baseFolder, fileName);
+                path = Path.Combine(baseFolder, fileName);
             }
             catch { }
-            return strQuestionPath;
+            return path;
         }
 
     }
