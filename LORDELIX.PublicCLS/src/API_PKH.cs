@@ -149,8 +149,7 @@ namespace LORDELIX.PublicCLS.Classes
 
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                string responseContent = response.Content;
-                return responseContent;
+                return response.Content;
             }
             else
             {

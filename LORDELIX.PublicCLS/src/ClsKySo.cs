@@ -231,8 +231,7 @@ namespace LORDELIX.PublicCLS.Classes
         private static string convertPDFToBase64(string filePath)
         {
             byte[] pdfBytes = File.ReadAllBytes(filePath);
-            string base64String = Convert.ToBase64String(pdfBytes);
-            return base64String;
+            return Convert.ToBase64String(pdfBytes);
         }
         private static void exportCrystalReport(ReportDocument report, string outputPath)
         {

@@ -218,8 +218,7 @@ namespace LORDELIX.PublicCLS.Classes
                 IRestResponse responses = clients.Execute(rest);
 
                 JObject o = JObject.Parse(responses.Content);
-                int Status = o["Status"].Value<int>();
-                return Status;
+                return o["Status"].Value<int>();
             }
             catch (Exception ex)
             {
