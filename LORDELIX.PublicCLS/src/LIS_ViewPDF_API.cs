@@ -106,9 +106,9 @@ namespace LORDELIX.PublicCLS.Classes
                             foreach (var chiDinhItem in lstChiDinh)
                             {
                                 var spc = chiDinhItem["SoPhieuChiDinh"]?.ToString();
-                                var ngayCDStr = chiDinhItem["NgayChiDinh"]?.ToObject<DateTime?>();
+                                var ngayCD = chiDinhItem["NgayChiDinh"]?.ToObject<DateTime?>();
 
-                                if (spc == soPhieuChiDinh && ngayCDStr.HasValue && ngayCDStr.Value.Date == ngayChiDinh.Date)
+                                if (spc == soPhieuChiDinh && ngayCD.HasValue && ngayCD.Value.Date == ngayChiDinh.Date)
                                 {
                                     string pdfBase64 = item["pdf"]?.ToString();
                                     string tenPhieu = item["tenphieuketquahis"]?.ToString() ?? "noname";
