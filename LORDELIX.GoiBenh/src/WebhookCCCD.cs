@@ -84,7 +84,7 @@ namespace LORDELIX.GoiBenh
             }
 
             // Gán StatusCode
-            context.Response.StatusCode = 200; // OK
+            context.Response.StatusCode = (int)HttpStatusCode.OK;
 
             // Chuyển chuỗi responseString thành byte array để trả về
             byte[] buffer = Encoding.UTF8.GetBytes(responseString);
