@@ -727,12 +727,12 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 		}
 
-		public void SetReadOnlyTextBox(TextBox[] arrTXT, bool flag)
+		public void SetReadOnlyTextBox(TextBox[] arrTXT, bool editable)
 		{
 			foreach (TextBox textBox in arrTXT)
 			{
-				textBox.ReadOnly = !flag;
-				if (!flag)
+				textBox.ReadOnly = !editable;
+				if (!editable)
 				{
 					textBox.BackColor = SystemColors.Control;
 				}
@@ -743,12 +743,12 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 		}
 
-		public void SetReadOnlyEditBox(EditBox[] arrTXT, bool flag)
+		public void SetReadOnlyEditBox(EditBox[] arrTXT, bool editable)
 		{
 			foreach (EditBox editBox in arrTXT)
 			{
-				editBox.ReadOnly = !flag;
-				if (!flag)
+				editBox.ReadOnly = !editable;
+				if (!editable)
 				{
 					editBox.BackColor = SystemColors.Control;
 				}
@@ -759,12 +759,12 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 		}
 
-		public void SetReadOnlyCalendarCombo(CalendarCombo[] arrTXT, bool flag)
+		public void SetReadOnlyCalendarCombo(CalendarCombo[] arrTXT, bool editable)
 		{
 			foreach (CalendarCombo calendarCombo in arrTXT)
 			{
-				calendarCombo.ReadOnly = !flag;
-				if (!flag)
+				calendarCombo.ReadOnly = !editable;
+				if (!editable)
 				{
 					calendarCombo.BackColor = SystemColors.Control;
 				}
@@ -775,12 +775,12 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 		}
 
-		public void SetReadOnlyMultiColumnCombo(MultiColumnCombo[] arrTXT, bool flag)
+		public void SetReadOnlyMultiColumnCombo(MultiColumnCombo[] arrTXT, bool editable)
 		{
 			foreach (MultiColumnCombo multiColumnCombo in arrTXT)
 			{
-				multiColumnCombo.ReadOnly = !flag;
-				if (!flag)
+				multiColumnCombo.ReadOnly = !editable;
+				if (!editable)
 				{
 					multiColumnCombo.BackColor = SystemColors.Control;
 				}
@@ -791,12 +791,12 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 		}
 
-		public void SetReadOnlyUIComboBox(UIComboBox[] arrTXT, bool flag)
+		public void SetReadOnlyUIComboBox(UIComboBox[] arrTXT, bool editable)
 		{
 			foreach (UIComboBox comboBox in arrTXT)
 			{
-				comboBox.ReadOnly = !flag;
-				if (!flag)
+				comboBox.ReadOnly = !editable;
+				if (!editable)
 				{
 					comboBox.BackColor = SystemColors.Control;
 				}
@@ -807,12 +807,12 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 		}
 
-		public void SetReadOnlyRichTextBox(RichTextBoxPrintCtrl[] arrTXT, bool flag)
+		public void SetReadOnlyRichTextBox(RichTextBoxPrintCtrl[] arrTXT, bool editable)
 		{
 			foreach (RichTextBoxPrintCtrl richTextBoxPrintCtrl in arrTXT)
 			{
-				richTextBoxPrintCtrl.ReadOnly = !flag;
-				if (!flag)
+				richTextBoxPrintCtrl.ReadOnly = !editable;
+				if (!editable)
 				{
 					richTextBoxPrintCtrl.BackColor = SystemColors.Control;
 				}
@@ -823,12 +823,12 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 		}
 
-		public void SetReadOnlyNumericEditBox(NumericEditBox[] arrTXT, bool flag)
+		public void SetReadOnlyNumericEditBox(NumericEditBox[] arrTXT, bool editable)
 		{
 			foreach (NumericEditBox numericEditBox in arrTXT)
 			{
-				numericEditBox.ReadOnly = !flag;
-				if (!flag)
+				numericEditBox.ReadOnly = !editable;
+				if (!editable)
 				{
 					numericEditBox.BackColor = SystemColors.Control;
 				}
@@ -839,12 +839,12 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 		}
 
-		public void SetReadOnlyIntegerUpDown(IntegerUpDown[] arrTXT, bool flag)
+		public void SetReadOnlyIntegerUpDown(IntegerUpDown[] arrTXT, bool editable)
 		{
 			foreach (IntegerUpDown integerUpDown in arrTXT)
 			{
-				integerUpDown.ReadOnly = !flag;
-				if (!flag)
+				integerUpDown.ReadOnly = !editable;
+				if (!editable)
 				{
 					integerUpDown.BackColor = SystemColors.Control;
 				}
@@ -855,11 +855,11 @@ namespace LORDELIX.PublicCLS.Classes
 			}
 		}
 
-		public void SetEnableControl(Control[] ctrl, bool flag)
+		public void SetEnableControl(Control[] ctrl, bool enabled)
 		{
 			foreach (Control control in ctrl)
 			{
-				control.Enabled = flag;
+				control.Enabled = enabled;
 			}
 		}
 
@@ -918,8 +918,8 @@ namespace LORDELIX.PublicCLS.Classes
 				if (item != null && item.CurrentValues != null)
 				{
 					string name = item.Name;
-					object objectValue = item.CurrentValues[0];
-					rpt.SetParameterValue(name, objectValue);
+					object value = item.CurrentValues[0];
+					rpt.SetParameterValue(name, value);
 					continue;
 				}
 				throw new ArgumentException("Invalid parameter or value for parameter: " + ((item != null) ? item.Name : null));
@@ -2818,9 +2818,9 @@ namespace LORDELIX.PublicCLS.Classes
 					{
 						System.Data.DataRow dataRow = dt.NewRow();
 						dataRow.ItemArray = item.OriginalRow.ItemArray;
-						foreach (string item2 in columnsToClean)
+						foreach (string column in columnsToClean)
 						{
-							dataRow[item2] = item.CleanedValues[item2];
+							dataRow[column] = item.CleanedValues[column];
 						}
 						dt.Rows.Add(dataRow);
 						return dt;
