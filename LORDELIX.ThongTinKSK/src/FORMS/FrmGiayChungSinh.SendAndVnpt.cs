@@ -128,7 +128,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 xmldoc.Save("CKSFOLDER/XmlGiayChungSinh.xml");
 
                 xmluser = XDocument.Load("CKSFOLDER/" + taikhoan + ".xml");
-                XElement user = (XElement)xmluser.Descendants("root").First();
+                XElement user = xmluser.Descendants("root").First();
 
                 VNPT vnpt = new VNPT();
                 string user_secret = objGiayChungSinh.Base64Decode(user.Element("user_secret").Value);
@@ -373,7 +373,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
         private void txtLoaiGiayTo_TextChanged(object sender, EventArgs e)
         {
-            switch (((Control)txtLoaiGiayTo).Text.Trim())
+            switch (txtLoaiGiayTo.Text.Trim())
             {
                 case "1":
                     cbLoaiGiayTo.SelectedIndex = 0;
@@ -392,53 +392,53 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
         private void cbLoaiGiayTo_TextChanged(object sender, EventArgs e)
         {
-            switch (((Control)cbLoaiGiayTo).Text.Trim())
+            switch (cbLoaiGiayTo.Text.Trim())
             {
                 case "CCCD":
-                    ((Control)txtLoaiGiayTo).Text = "1";
+                    txtLoaiGiayTo.Text = "1";
                     break;
                 case "CMND":
-                    ((Control)txtLoaiGiayTo).Text = "2";
+                    txtLoaiGiayTo.Text = "2";
                     break;
                 case "HỘ CHIẾU":
-                    ((Control)txtLoaiGiayTo).Text = "3";
+                    txtLoaiGiayTo.Text = "3";
                     break;
             }
         }
 
         private void cbSinhConPhauThuat_TextChanged(object sender, EventArgs e)
         {
-            switch (((Control)cbSinhConPhauThuat).Text.Trim())
+            switch (cbSinhConPhauThuat.Text.Trim())
             {
                 case "có":
-                    ((Control)txtSinhConPhauThuat).Text = "1";
-                    if (((Control)cbSinhConDuoi32Tuan).Text.Trim().Equals("có"))
+                    txtSinhConPhauThuat.Text = "1";
+                    if (cbSinhConDuoi32Tuan.Text.Trim().Equals("có"))
                     {
-                        ((Control)txtGhiChu).Text = "Phẫu thuật, sinh con dưới 32 tuần tuổi";
+                        txtGhiChu.Text = "Phẫu thuật, sinh con dưới 32 tuần tuổi";
                         return;
                     }
-                    ((Control)txtGhiChu).Text = "Sinh con phải phẫu thuật";
+                    txtGhiChu.Text = "Sinh con phải phẫu thuật";
                     break;
                 case "không":
-                    ((Control)txtSinhConPhauThuat).Text = "0";
-                    if (((Control)cbSinhConDuoi32Tuan).Text.Trim().Equals("có"))
+                    txtSinhConPhauThuat.Text = "0";
+                    if (cbSinhConDuoi32Tuan.Text.Trim().Equals("có"))
                     {
-                        ((Control)txtGhiChu).Text = "Sinh con dưới 32 tuần tuổi";
+                        txtGhiChu.Text = "Sinh con dưới 32 tuần tuổi";
                     }
                     else
                     {
-                        ((Control)txtGhiChu).Text = "";
+                        txtGhiChu.Text = "";
                     }                    
                     break;
                 case "":
-                    ((Control)txtSinhConPhauThuat).Text = "0";
+                    txtSinhConPhauThuat.Text = "0";
                     break;
             }
         }
 
         private void txtSinhConPhauThuat_TextChanged(object sender, EventArgs e)
         {
-            switch (((Control)txtSinhConPhauThuat).Text.Trim())
+            switch (txtSinhConPhauThuat.Text.Trim())
             {
                 case "0":
                     cbSinhConPhauThuat.SelectedIndex = 1;
@@ -454,37 +454,37 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
         private void cbSinhConDuoi32Tuan_TextChanged(object sender, EventArgs e)
         {
-            switch (((Control)cbSinhConDuoi32Tuan).Text.Trim())
+            switch (cbSinhConDuoi32Tuan.Text.Trim())
             {
                 case "có":
-                    ((Control)txtSinhConDuoi32Tuan).Text = "1";
-                    if (((Control)cbSinhConPhauThuat).Text.Trim().Equals("có"))
+                    txtSinhConDuoi32Tuan.Text = "1";
+                    if (cbSinhConPhauThuat.Text.Trim().Equals("có"))
                     {
-                        ((Control)txtGhiChu).Text = "Phẫu thuật, sinh con dưới 32 tuần tuổi";
+                        txtGhiChu.Text = "Phẫu thuật, sinh con dưới 32 tuần tuổi";
                         return;
                     }
-                    ((Control)txtGhiChu).Text = "Sinh con dưới 32 tuần tuổi";
+                    txtGhiChu.Text = "Sinh con dưới 32 tuần tuổi";
                     break;
                 case "không":
-                    ((Control)txtSinhConDuoi32Tuan).Text = "0";
-                    if (((Control)cbSinhConPhauThuat).Text.Trim().Equals("có"))
+                    txtSinhConDuoi32Tuan.Text = "0";
+                    if (cbSinhConPhauThuat.Text.Trim().Equals("có"))
                     {
-                        ((Control)txtGhiChu).Text = "Sinh con phải phẫu thuật";
+                        txtGhiChu.Text = "Sinh con phải phẫu thuật";
                     }
                     else
                     {
-                        ((Control)txtGhiChu).Text = "";
+                        txtGhiChu.Text = "";
                     }                    
                     break;
                 case "":
-                    ((Control)txtSinhConDuoi32Tuan).Text = "0";
+                    txtSinhConDuoi32Tuan.Text = "0";
                     break;
             }
         }
 
         private void txtSinhConDuoi32Tuan_TextChanged(object sender, EventArgs e)
         {
-            switch (((Control)txtSinhConDuoi32Tuan).Text.Trim())
+            switch (txtSinhConDuoi32Tuan.Text.Trim())
             {
                 case "0":
                     cbSinhConDuoi32Tuan.SelectedIndex = 1;
@@ -500,7 +500,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
         private void txtMaDinhDanh_KeyDown(object sender, KeyEventArgs e)
         {
-            if (!((Janus.Windows.GridEX.EditControls.EditBase)txtMaDinhDanh).ReadOnly)
+            if (!txtMaDinhDanh.ReadOnly)
             {                
                 if (e.KeyCode == Keys.F2)
                 {
@@ -508,7 +508,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 }
                 else if (e.KeyCode == Keys.Return)
                 {
-                    if (((Control)txtMaDinhDanh).Text.Trim().Equals(""))
+                    if (txtMaDinhDanh.Text.Trim().Equals(""))
                     {
                         showTTDV();
                     }
@@ -535,13 +535,13 @@ namespace LORDELIX.ThongTinKSK.FORMS
                         objFrmStatus = new FrmStatus();
                         objFrmStatus.ShowForm();
                         string ngayTim;
-                        if (((Control)cbThangKT).Text.Equals(""))
+                        if (cbThangKT.Text.Equals(""))
                         {
                             ngayTim = ngaylv.ToString("MM/yyyy");
                         }
                         else
                         {
-                            ngayTim = ((Control)cbThangKT).Text;
+                            ngayTim = cbThangKT.Text;
                         }
                         dtThongTinGCS = objGiayChungSinh.GetThongTinGCSDaGui(ngayTim);
                         dgSo.DataSource = dtThongTinGCS;
