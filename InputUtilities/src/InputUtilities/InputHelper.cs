@@ -44,64 +44,64 @@ namespace InputUtilities
         /// </summary>
         public static bool CheckArray(int pMin, int pMax, int pElements, string[] pArr, object sender)
         {
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            bool flag4 = false;
+            bool failed = false;
+            bool tooManyOrTooLow = false;
+            bool tooHigh = false;
+            bool hasDuplicates = false;
             Control control = (Control) sender;
-            string[] strArray = RemoveEmtyArray(pArr);
-            int[] source = new int[strArray.Length];
+            string[] entries = RemoveEmtyArray(pArr);
+            int[] values = new int[entries.Length];
             // Exceeding the count does not return early; range and duplicate checks still run and
             // may show further warnings.
-            if (strArray.Length > pElements)
+            if (entries.Length > pElements)
             {
                 Msg.Warn("Số phần tử nhập vào không được > " + pElements.ToString());
                 control.Focus();
-                flag2 = true;
+                tooManyOrTooLow = true;
             }
-            for (int i = 0; i < strArray.Length; i++)
+            for (int i = 0; i < entries.Length; i++)
             {
                 // Throws FormatException on any non-numeric entry, so all entries must be integers
                 // before the range checks run.
-                source[i] = Convert.ToInt32(strArray[i].ToString());
+                values[i] = Convert.ToInt32(entries[i].ToString());
             }
-            if (strArray.Length > 0)
+            if (entries.Length > 0)
             {
                 // Compares the integer values directly against the allowed range.
-                if (source.Min<int>() < pMin)
+                if (values.Min<int>() < pMin)
                 {
                     Msg.Warn("Giá trị nhập vào từ : " + pMin.ToString() + " đến " + pMax.ToString());
                     control.Focus();
-                    flag2 = true;
+                    tooManyOrTooLow = true;
                 }
-                if (source.Max<int>() > pMax)
+                if (values.Max<int>() > pMax)
                 {
                     Msg.Warn("Giá trị nhập vào từ : " + pMin.ToString() + " đến " + pMax.ToString());
                     control.Focus();
-                    flag3 = true;
+                    tooHigh = true;
                 }
                 // Compares the non-empty entries only, so empty entries are not counted as
                 // duplicates.
-                if (strArray.Distinct<string>().Count<string>() != strArray.Count<string>())
+                if (entries.Distinct<string>().Count<string>() != entries.Count<string>())
                 {
                     Msg.Warn("Giá trị nhập vào không được trùng nhau !");
                     control.Focus();
-                    flag4 = true;
+                    hasDuplicates = true;
                 }
                 else
                 {
-                    flag4 = false;
+                    hasDuplicates = false;
                 }
             }
-            if ((flag2 || flag3) || flag4)
+            if ((tooManyOrTooLow || tooHigh) || hasDuplicates)
             {
-                flag = true;
+                failed = true;
             }
             else
             {
-                flag = false;
+                failed = false;
             }
-            return flag;
+            return failed;
         }
     }
 }
