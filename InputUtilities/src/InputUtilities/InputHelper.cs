@@ -12,7 +12,6 @@ namespace InputUtilities
     {
         public static string ReplaceString(string pChuoi)
         {
-            string str = "";
             if (pChuoi.Length > 0)
             {
                 // Loops because one Replace pass leaves commas behind: ",,," becomes ",," and
@@ -30,8 +29,7 @@ namespace InputUtilities
                     pChuoi = pChuoi.Remove(pChuoi.TrimEnd().Length - 1, 1);
                 }
             }
-            str = pChuoi;
-            return str;
+            return pChuoi;
         }
 
         public static string[] RemoveEmtyArray(string[] pArr)
@@ -63,7 +61,7 @@ namespace InputUtilities
             {
                 // Throws FormatException on any non-numeric entry, so all entries must be integers
                 // before the range checks run.
-                values[i] = Convert.ToInt32(entries[i].ToString());
+                values[i] = Convert.ToInt32(entries[i]);
             }
             if (entries.Length > 0)
             {
