@@ -120,15 +120,15 @@ namespace LORDELIX.ThongTinKSK.CLASSES
 
         public bool IsNullText(Control ctrl, string name)
         {
-            bool flag = false;
+            bool isBlank = false;
             if (ctrl.Text.Trim().Equals(""))
             {
-                flag = true;
+                isBlank = true;
                 MsgBoxAdv.Warning(name + " không thể rỗng.");
                 ctrl.Text = "";
                 ctrl.Focus();
             }
-            return flag;
+            return isBlank;
         }
         /// <summary>
         /// Each row is {control, label}. Checks stop at the first blank control, which is cleared
@@ -138,14 +138,14 @@ namespace LORDELIX.ThongTinKSK.CLASSES
         {
             Control ctrl;
             string name;
-            bool flag = false;
+            bool isBlank = false;
             for (int i = 0; i < objText.GetLength(0); i++)
             {
                 ctrl = (Control)objText[i, 0];
                 name = (string)objText[i, 1];
                 if (ctrl.Text.Trim().Equals(""))
                 {
-                    flag = true;
+                    isBlank = true;
                     MsgBoxAdv.Warning(name + " không thể rỗng.");
                     ctrl.Text = "";
                     ctrl.Focus();
@@ -153,7 +153,7 @@ namespace LORDELIX.ThongTinKSK.CLASSES
                 }
 
             }
-            return flag;
+            return isBlank;
         }
         /// <summary>
         /// Each row is {NumericEditBox, label}. Negative values and zero are both rejected, with
@@ -163,27 +163,27 @@ namespace LORDELIX.ThongTinKSK.CLASSES
         {
             NumericEditBox ctrl;
             string name;
-            bool flag = false;
+            bool notPositive = false;
             for (int i = 0; i < objText.GetLength(0); i++)
             {
                 ctrl = (NumericEditBox)objText[i, 0];
                 name = (string)objText[i, 1];
                 if (Convert.ToDouble(ctrl.Value) < 0)
                 {
-                    flag = true;
+                    notPositive = true;
                     MsgBoxAdv.Warning(ToProper(name,false) + " phải lớn hơn không.");
                     ctrl.Focus();
                     break;
                 }
                 if (Convert.ToDouble(ctrl.Value) == 0)
                 {
-                    flag = true;
+                    notPositive = true;
                     MsgBoxAdv.Warning("Chưa nhập " + name + ".");
                     ctrl.Focus();
                     break;
                 }
             }
-            return flag;
+            return notPositive;
         }
         /// <summary>
         /// With flag true, every word is capitalized using the current thread culture's
@@ -962,15 +962,15 @@ namespace LORDELIX.ThongTinKSK.CLASSES
             List<string> lstUnicus = new List<string>();
             foreach (string str in arrayList)
             {
-                string text2 = str ?? "";
-                if (!text2.Trim().Equals(""))
+                string entry = str ?? "";
+                if (!entry.Trim().Equals(""))
                 {
-                    if (lstUnicus.Contains(text2))
+                    if (lstUnicus.Contains(entry))
                     {
-                        ketqua = text2;
+                        ketqua = entry;
                         break;
                     }
-                    lstUnicus.Add(text2);
+                    lstUnicus.Add(entry);
                 }
             }
             return ketqua;
