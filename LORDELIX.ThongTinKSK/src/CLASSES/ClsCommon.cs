@@ -186,15 +186,15 @@ namespace LORDELIX.ThongTinKSK.CLASSES
             return notPositive;
         }
         /// <summary>
-        /// With flag true, every word is capitalized using the current thread culture's
-        /// title-casing. With flag false, only the first character of the whole string is
+        /// With eachWord true, every word is capitalized using the current thread culture's
+        /// title-casing. With eachWord false, only the first character of the whole string is
         /// upper-cased. Both lower-case the rest after trimming.
         /// </summary>
-        public string ToProper(string str, bool flag)
+        public string ToProper(string str, bool eachWord)
         {
             string result = str.Trim();
             result = result.ToLower();
-            if (flag == true)
+            if (eachWord == true)
             {
                 CultureInfo ci = Thread.CurrentThread.CurrentCulture;
                 TextInfo ti = ci.TextInfo;
@@ -323,16 +323,16 @@ namespace LORDELIX.ThongTinKSK.CLASSES
         
 
         /// <summary>
-        /// flag means editable. False sets ReadOnly with the Control background so the field looks
+        /// With editable false, ReadOnly is set with the Control background so the field looks
         /// locked; true restores Window. The other SetReadOnly overloads follow the same rule.
         /// </summary>
-        public void SetReadOnlyTextBox(System.Windows.Forms.TextBox[] arrTXT, bool flag)
+        public void SetReadOnlyTextBox(System.Windows.Forms.TextBox[] arrTXT, bool editable)
         {
 
             foreach (System.Windows.Forms.TextBox ctrl in arrTXT)
             {
-                ctrl.ReadOnly = !flag;
-                if (flag == false)
+                ctrl.ReadOnly = !editable;
+                if (editable == false)
                 {
                     ctrl.BackColor = System.Drawing.SystemColors.Control;
                 }
@@ -340,13 +340,13 @@ namespace LORDELIX.ThongTinKSK.CLASSES
                     ctrl.BackColor = System.Drawing.SystemColors.Window;
             }
         }
-        public void SetReadOnlyEditBox(EditBox[] arrTXT, bool flag)
+        public void SetReadOnlyEditBox(EditBox[] arrTXT, bool editable)
         {
 
             foreach (EditBox ctrl in arrTXT)
             {
-                ctrl.ReadOnly = !flag;
-                if (flag == false)
+                ctrl.ReadOnly = !editable;
+                if (editable == false)
                 {
                     ctrl.BackColor = System.Drawing.SystemColors.Control;
                 }
@@ -354,13 +354,13 @@ namespace LORDELIX.ThongTinKSK.CLASSES
                     ctrl.BackColor = System.Drawing.SystemColors.Window;
             }
         }
-        public void SetReadOnlyUIComboBox(Janus.Windows.EditControls.UIComboBox[] arrTXT, bool flag)
+        public void SetReadOnlyUIComboBox(Janus.Windows.EditControls.UIComboBox[] arrTXT, bool editable)
         {
 
             foreach (Janus.Windows.EditControls.UIComboBox ctrl in arrTXT)
             {
-                ctrl.ReadOnly = !flag;
-                if (flag == false)
+                ctrl.ReadOnly = !editable;
+                if (editable == false)
                 {
                     ctrl.BackColor = System.Drawing.SystemColors.Control;
                 }
@@ -368,13 +368,13 @@ namespace LORDELIX.ThongTinKSK.CLASSES
                     ctrl.BackColor = System.Drawing.SystemColors.Window;
             }
         }
-        public void SetReadOnlyCalendarCombo(Janus.Windows.CalendarCombo.CalendarCombo[] arrTXT, bool flag)
+        public void SetReadOnlyCalendarCombo(Janus.Windows.CalendarCombo.CalendarCombo[] arrTXT, bool editable)
         {
 
             foreach (Janus.Windows.CalendarCombo.CalendarCombo ctrl in arrTXT)
             {
-                ctrl.ReadOnly = !flag;
-                if (flag == false)
+                ctrl.ReadOnly = !editable;
+                if (editable == false)
                 {
                     ctrl.BackColor = System.Drawing.SystemColors.Control;
                 }
@@ -382,13 +382,13 @@ namespace LORDELIX.ThongTinKSK.CLASSES
                     ctrl.BackColor = System.Drawing.SystemColors.Window;
             }
         }
-        public void SetReadOnlyMultiColumnCombo(MultiColumnCombo[] arrTXT, bool flag)
+        public void SetReadOnlyMultiColumnCombo(MultiColumnCombo[] arrTXT, bool editable)
         {
 
             foreach (MultiColumnCombo ctrl in arrTXT)
             {
-                ctrl.ReadOnly = !flag;
-                if (flag == false)
+                ctrl.ReadOnly = !editable;
+                if (editable == false)
                 {
                     ctrl.BackColor = System.Drawing.SystemColors.Control;
                 }
@@ -396,13 +396,13 @@ namespace LORDELIX.ThongTinKSK.CLASSES
                     ctrl.BackColor = System.Drawing.SystemColors.Window;
             }
         }
-        public void SetReadOnlyRichTextBox(ExtendedRichTextBox.RichTextBoxPrintCtrl[] arrTXT, bool flag)
+        public void SetReadOnlyRichTextBox(ExtendedRichTextBox.RichTextBoxPrintCtrl[] arrTXT, bool editable)
         {
 
             foreach (ExtendedRichTextBox.RichTextBoxPrintCtrl ctrl in arrTXT)
             {
-                ctrl.ReadOnly = !flag;
-                if (flag == false)
+                ctrl.ReadOnly = !editable;
+                if (editable == false)
                 {
                     ctrl.BackColor = System.Drawing.SystemColors.Control;
                 }
@@ -410,13 +410,13 @@ namespace LORDELIX.ThongTinKSK.CLASSES
                     ctrl.BackColor = System.Drawing.SystemColors.Window;
             }
         }
-        public void SetReadOnlyNumericEditBox(NumericEditBox[] arrTXT, bool flag)
+        public void SetReadOnlyNumericEditBox(NumericEditBox[] arrTXT, bool editable)
         {
 
             foreach (NumericEditBox ctrl in arrTXT)
             {
-                ctrl.ReadOnly = !flag;
-                if (flag == false)
+                ctrl.ReadOnly = !editable;
+                if (editable == false)
                 {
                     ctrl.BackColor = System.Drawing.SystemColors.Control;
                 }
@@ -425,13 +425,13 @@ namespace LORDELIX.ThongTinKSK.CLASSES
             }
         }
 
-        public void SetReadOnlyIntegerUpDown(IntegerUpDown[] arrTXT, bool flag)
+        public void SetReadOnlyIntegerUpDown(IntegerUpDown[] arrTXT, bool editable)
         {
 
             foreach (IntegerUpDown ctrl in arrTXT)
             {
-                ctrl.ReadOnly = !flag;
-                if (flag == false)
+                ctrl.ReadOnly = !editable;
+                if (editable == false)
                 {
                     ctrl.BackColor = System.Drawing.SystemColors.Control;
                 }
@@ -440,12 +440,12 @@ namespace LORDELIX.ThongTinKSK.CLASSES
             }
         }
 
-        public void SetEnableControl(Control[] ctrl, bool flag)
+        public void SetEnableControl(Control[] ctrl, bool enabled)
         {
 
             foreach (Control c in ctrl)
             {
-                c.Enabled = flag;
+                c.Enabled = enabled;
             }
         }
         /// <summary>
