@@ -598,10 +598,9 @@ namespace LORDELIX.ThongTinKSK.CLASSES
         public string ReplaceStringVN(string strVN)
         {
             string result = "";
-            string strTemp = strVN;
-            for (int i = 0; i < strTemp.Length; i++)
+            for (int i = 0; i < strVN.Length; i++)
             {
-                char c = strTemp[i];
+                char c = strVN[i];
 
                 // ReplaceCharVN is called twice for a mapped character. The tables are rebuilt on
                 // each call.
