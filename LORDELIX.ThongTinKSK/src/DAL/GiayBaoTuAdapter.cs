@@ -58,9 +58,9 @@ namespace LORDELIX.ThongTinKSK.DAL
             + @" AND COALESCE(nt.xoa,0) = 0 "
              + @" AND nt.maba = :maba AND nt.mabn = :mabn";
 
-                object[,] obj = { { "maba", maba }, {"mabn",mabn }, {"taikhoan", taikhoan} };
+                object[,] param = { { "maba", maba }, {"mabn",mabn }, {"taikhoan", taikhoan} };
 
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
             }
             catch (NpgsqlException ex)
             {
@@ -97,9 +97,9 @@ namespace LORDELIX.ThongTinKSK.DAL
                 + @"  nt.maba NOT IN (SELECT mahsba FROM current.dmthongtingbt)"
                 + @" AND nt.maba = :maba";
 
-                object[,] obj = { { "maba", ma_ba} };
+                object[,] param = { { "maba", ma_ba} };
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 trans.Commit();
             }
             catch (NpgsqlException ex)
@@ -182,9 +182,9 @@ namespace LORDELIX.ThongTinKSK.DAL
             + @" AND bt.trangthai = 0 ";
 
 
-            object[,] obj = { { "thangkt", thang }, {"namkt",nam } };
+            object[,] param = { { "thangkt", thang }, {"namkt",nam } };
 
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
             }
             catch (NpgsqlException ex)
             {
@@ -244,9 +244,9 @@ namespace LORDELIX.ThongTinKSK.DAL
             + @" AND bt.trangthai = 1 ";
 
 
-                object[,] obj = { { "thangkt", thang }, {"namkt",nam } };
+                object[,] param = { { "thangkt", thang }, {"namkt",nam } };
 
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
             }
             catch (NpgsqlException ex)
             {
@@ -283,9 +283,9 @@ namespace LORDELIX.ThongTinKSK.DAL
                     + @" WHERE mabn = :mabn";
 
 
-                object[,] obj = { { "mabn", mabn } };
+                object[,] param = { { "mabn", mabn } };
 
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
             }
             catch (NpgsqlException ex)
             {
@@ -316,11 +316,11 @@ namespace LORDELIX.ThongTinKSK.DAL
                     string mabn = dt.Rows[i]["mabn"]?.ToString() ?? "";
 
 
-                    string sql2 = @" Delete "
+                    string sqlDelete = @" Delete "
                                     + @" FROM current.dmthongtingbt "
                                     + @" where mabn = :mabn";
-                    object[,] obj = { { "mabn", mabn } };
-                    NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql2, CreateParameters.ParamArray(obj));
+                    object[,] param = { { "mabn", mabn } };
+                    NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sqlDelete, CreateParameters.ParamArray(param));
                 }
             }
             catch (NpgsqlException ex)
@@ -351,9 +351,9 @@ namespace LORDELIX.ThongTinKSK.DAL
             + @" AND COALESCE(nt.namvien,0) = 1 "
             + @" AND COALESCE(nt.ravien,0) = 3 "
             + @" AND COALESCE(nt.xoa,0) = 0 ";
-                object[,] obj = { { "thangkt", thang }, {"namkt",nam } };
+                object[,] param = { { "thangkt", thang }, {"namkt",nam } };
 
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
 
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
@@ -366,7 +366,7 @@ namespace LORDELIX.ThongTinKSK.DAL
                     trans = conn.BeginTransaction(IsolationLevel.Serializable);
 
 
-                    string sql2 = @" UPDATE current.dmthongtingbt "
+                    string sqlUpdate = @" UPDATE current.dmthongtingbt "
                     + @" SET "
                     + @" magbt = :magbt,"
                     + @" mabn = :mabn,"
@@ -375,9 +375,9 @@ namespace LORDELIX.ThongTinKSK.DAL
                     + @" AND mahsba = :mahsba "
                     ;
 
-                    object[,] obj2 = { { "magbt", ma_gbt }, { "mabn", mabn }, { "mahsba", maba } };
+                    object[,] paramUpdate = { { "magbt", ma_gbt }, { "mabn", mabn }, { "mahsba", maba } };
 
-                    NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql2, CreateParameters.ParamArray(obj2));
+                    NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sqlUpdate, CreateParameters.ParamArray(paramUpdate));
                     trans.Commit();
 
                 }
@@ -418,9 +418,9 @@ namespace LORDELIX.ThongTinKSK.DAL
                 + @" AND "
                 + @"  nt.maba NOT IN (SELECT mahsba FROM current.dmthongtingbt)";
 
-                object[,] obj = { { "thangkt", thang }, {"namkt",nam }   };
+                object[,] param = { { "thangkt", thang }, {"namkt",nam }   };
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 trans.Commit();
             }
             catch (NpgsqlException ex)
@@ -463,11 +463,11 @@ namespace LORDELIX.ThongTinKSK.DAL
 
                 // Prefixing "0" makes an empty string parse as 0 and "5" parse as 5. Any non-digit
                 // text throws FormatException before the transaction is used.
-                object[,] obj = { { "mabn", mabn }, {"loaigiayto",int.Parse("0"+loaigiayto 
+                object[,] param = { { "mabn", mabn }, {"loaigiayto",int.Parse("0"+loaigiayto 
                 ).ToString() }, { "tinhtrangtv",int.Parse("0"+tinhtrangtv).ToString() },{ "nguoighigiay", nguoighigiay }, { "nguoithanthich", nguoithanthich }, { "ttruongdvi", ttruongdvi }, { "sobaotubd", sobaotubd },
                 {"soquyenbd", soquyenbd },{"ngaycapgbt",ngaycapgbt } };
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql,CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql,CreateParameters.ParamArray(param));
                 trans.Commit();
             }
             catch (NpgsqlException ex)
@@ -494,9 +494,9 @@ namespace LORDELIX.ThongTinKSK.DAL
                 + @" signdata = :signdata "
                 + @" WHERE mabn = :mabn ";
 
-                object[,] obj = { { "mabn", mabn },{ "signdata", base64}  };
+                object[,] param = { { "mabn", mabn },{ "signdata", base64}  };
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 trans.Commit();
             }
             catch (NpgsqlException ex)
@@ -526,9 +526,9 @@ namespace LORDELIX.ThongTinKSK.DAL
                 + @" magiaodich = :magiaodich "
                 + @" WHERE magbt = :magbt ";
 
-                object[,] obj = { { "magbt", ma_gbt }, { "magiaodich", magd } };
+                object[,] param = { { "magbt", ma_gbt }, { "magiaodich", magd } };
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 trans.Commit();
             }
             catch (NpgsqlException ex)
@@ -556,9 +556,9 @@ namespace LORDELIX.ThongTinKSK.DAL
                 + @" SET dagui = 1 "
                 + @" WHERE (RIGHT('00000' || nt.so,5) || '.GBT.' || (SELECT giatri FROM current.system WHERE tents = 'mabvbh') || '.' || RIGHT(nt.namrv,2)) = :ma_gbt";
 
-                object[,] obj = { { "ma_gbt", ma_gbt } };
+                object[,] param = { { "ma_gbt", ma_gbt } };
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 trans.Commit();
             }
             catch (NpgsqlException ex)
@@ -607,9 +607,9 @@ namespace LORDELIX.ThongTinKSK.DAL
                 + @" trangthai = 0 "
                 + @" WHERE magbt = :ma_gbt " ;
 
-                object[,] obj = { { "ma_gbt", ma_gbt } };
+                object[,] param = { { "ma_gbt", ma_gbt } };
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 trans.Commit();
             }
             catch (NpgsqlException ex)
