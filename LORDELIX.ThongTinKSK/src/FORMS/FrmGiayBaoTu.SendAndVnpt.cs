@@ -148,15 +148,15 @@ namespace LORDELIX.ThongTinKSK.FORMS
             // Credentials come from a per-account file named after taikhoan, and each value is
             // stored base64-encoded.
             xmluser = XDocument.Load(@"CKSFOLDER/" + taikhoan + ".xml");
-            XElement workElement1 = xmluser.Descendants("root").First();
+            XElement user = xmluser.Descendants("root").First();
 
             VNPT objVNPT = new VNPT();
 
-            string user_secret = objGiayBaoTu.Base64Decode(workElement1.Element("user_secret").Value);
-            string client_secret = objGiayBaoTu.Base64Decode(workElement1.Element("client_secret").Value);
-            string client_id = objGiayBaoTu.Base64Decode(workElement1.Element("client_id").Value);
-            string uid = objGiayBaoTu.Base64Decode(workElement1.Element("uid").Value);
-            string password = objGiayBaoTu.Base64Decode(workElement1.Element("password").Value);
+            string user_secret = objGiayBaoTu.Base64Decode(user.Element("user_secret").Value);
+            string client_secret = objGiayBaoTu.Base64Decode(user.Element("client_secret").Value);
+            string client_id = objGiayBaoTu.Base64Decode(user.Element("client_id").Value);
+            string uid = objGiayBaoTu.Base64Decode(user.Element("uid").Value);
+            string password = objGiayBaoTu.Base64Decode(user.Element("password").Value);
 
             // The path argument matches the HSDLGBT root and the empty CHUKYDONVI element of the
             // payload layout that Base64Xml builds.
@@ -168,10 +168,10 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 // The signed document is read back from CKSFOLDER/temp.xml, not from the file
                 // saved above. The record is keyed by mabn here, while sending and moving back use
                 // magbt.
-                bool updaed = objGiayBaoTu.UpdateSignData(dtThongTinGBT.Rows[i]["mabn"]?.ToString() ?? "", System.Convert.ToBase64String(System.IO.File.ReadAllBytes("CKSFOLDER/temp.xml")));
+                bool updated = objGiayBaoTu.UpdateSignData(dtThongTinGBT.Rows[i]["mabn"]?.ToString() ?? "", System.Convert.ToBase64String(System.IO.File.ReadAllBytes("CKSFOLDER/temp.xml")));
                 // CreateGBTXML runs after the update whether or not the update succeeded.
                 CreateGBTXML();
-                if (!updaed)
+                if (!updated)
                 {
                     MessageBox.Show("Ký không thành công: Lỗi tại bệnh nhân có mã = " + dtThongTinGBT.Rows[i]["mabn"]?.ToString());
                     // Failure is reported through the check and kiemtra fields, not through a
@@ -407,8 +407,8 @@ namespace LORDELIX.ThongTinKSK.FORMS
             {
                 // The unsigned payload is stored in the same signdata field a signature would
                 // fill, keyed by mabn.
-                bool updaed = objGiayBaoTu.UpdateSignData(dtThongTinGBT.Rows[i]["mabn"]?.ToString() ?? "", signdata);
-                if (!updaed)
+                bool updated = objGiayBaoTu.UpdateSignData(dtThongTinGBT.Rows[i]["mabn"]?.ToString() ?? "", signdata);
+                if (!updated)
                 {
 
                     MessageBox.Show("Ký không thành công: Lỗi tại bệnh nhân có mã = " + dtThongTinGBT.Rows[i]["mabn"]?.ToString());
