@@ -400,9 +400,8 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 "<TTRUONG_DVI>" + Esc(TTRUONG_DVI) + "</TTRUONG_DVI><SO_BAOTU>" + Esc(SO_BAOTU) + "</SO_BAOTU><QUYEN_SO>" + Esc(QUYEN_SO) + "</QUYEN_SO>" +
                 "<NGAY_CAPGIAYBT>" + Esc(NGAY_CAPGIAYBT) + "</NGAY_CAPGIAYBT><SO_BAOTU_BD>" + Esc(SO_BAOTU_BD) + "</SO_BAOTU_BD><QUYEN_SO_BD>" + Esc(QUYEN_SO_BD) + "</QUYEN_SO_BD>" +
                 "<MACSKCB>" + Esc(MACSKCB) + "</MACSKCB><DIACHI_CSKCB>" + Esc(DIACHI_CSKCB) + "</DIACHI_CSKCB></GIAYBAOTU><CHUKYDONVI></CHUKYDONVI></HSDLGBT>";
-            String dulieu = dataxml;
             // The payload is base64 of its UTF-8 bytes, so non-ASCII names survive intact.
-            string signdata = System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(dulieu));
+            string signdata = System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(dataxml));
             if (!signdata.Equals("") && !signdata.Equals(null) && signdata != null)
             {
                 // The unsigned payload is stored in the same signdata field a signature would
