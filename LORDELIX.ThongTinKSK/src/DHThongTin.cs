@@ -121,10 +121,10 @@ namespace LORDELIX.ThongTinKSK
 
             // GetToken joins the tokens as "id_token/access_token". This split assumes neither
             // token contains '/'.
-            string[] database = ketquatoken.Split('/');
+            string[] tokens = ketquatoken.Split('/');
 
-            string id_token = database[0];
-            string token = database[1];
+            string id_token = tokens[0];
+            string token = tokens[1];
 
             xmldoc = System.Xml.Linq.XDocument.Load(URL_XML_FILE_GBT);
             var node = xmldoc.Descendants("GIAYBAOTU").First();
@@ -282,8 +282,8 @@ namespace LORDELIX.ThongTinKSK
         {
             string str = "";
             Byte[] buffer = Encoding.UTF8.GetBytes(txt);
-            MD5CryptoServiceProvider cryptoTransformSHA1 = new MD5CryptoServiceProvider();
-            buffer = cryptoTransformSHA1.ComputeHash(buffer);
+            MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+            buffer = md5.ComputeHash(buffer);
             foreach (Byte b in buffer)
             {
                 str += b.ToString("x2");
