@@ -182,9 +182,7 @@ namespace LORDELIX.ThongTinKSK
 
 
 
-            var ketquagbt = PostGBT(mabv, token, id_token, taikhoan, matkhau, ketquasoketCTS);
-
-            return ketquagbt;
+            return PostGBT(mabv, token, id_token, taikhoan, matkhau, ketquasoketCTS);
         }
         public string GetToken(string username, string password, string url)
         {
@@ -271,8 +269,7 @@ namespace LORDELIX.ThongTinKSK
 
             IRestResponse response = client.Execute(request);
 
-            string ketqua = JsonConvert.DeserializeObject<ResponseData>(response.Content).database64;
-            return ketqua;
+            return JsonConvert.DeserializeObject<ResponseData>(response.Content).database64;
         }
         /// <summary>
         /// Returns the lowercase hex MD5 of the UTF-8 bytes. The 16-byte hash always gives 32
