@@ -11,8 +11,7 @@ namespace LORDELIX.ThongTinKSK.DAL
 		/// </summary>
 		public static bool ValidateRemoteCertificate(Object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors policyErrors)
 		{
-			Boolean isOk = policyErrors == SslPolicyErrors.None;
-			return isOk;
+			return policyErrors == SslPolicyErrors.None;
 		}
 	}
 }

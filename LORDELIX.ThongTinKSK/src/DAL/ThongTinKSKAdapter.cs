@@ -380,12 +380,10 @@ namespace LORDELIX.ThongTinKSK.DAL
 			var request = new RestRequest(Method.POST);
 			request.AddHeader("Content-Type", "application/json");
 			var jsonbody = "{\"manv\":\"" + manv + "\",\"filebase64\":\"" + db + "\"}";
-			var body = @jsonbody ?? "";
-			request.AddParameter("application/json", body, ParameterType.RequestBody);
+			request.AddParameter("application/json", jsonbody, ParameterType.RequestBody);
 			IRestResponse response = client.Execute(request);
 			var objData = JsonConvert.DeserializeObject<ResponseData>(response.Content);
-			string dbchukydientu = objData.database64;
-			return dbchukydientu;
+			return objData.database64;
 		}
 		/// <summary>
 		/// Submits one record to url with the credentials in the Username and Password headers.
@@ -416,18 +414,14 @@ namespace LORDELIX.ThongTinKSK.DAL
 			request.AddHeader("Password", matkhau);
 			request.AddHeader("Content-Type", "application/json");
 			var Body = @"{""SO"":""" + so + @""",""HOTEN"":""" + hoten + @""",""GIOITINHVAL"":""" + gioitinh + @""",""NGAYSINH"":""" + dtngaysinhstring + @""",""DIACHITHUONGTRU"":""" + diachi + @""",""MATINH_THUONGTRU"":""" + matinh + @""",""MAHUYEN_THUONGTRU"":""" + mahuyen + @""" ,""MAXA_THUONGTRU"":""" + maxa + @""",""SOCMND_PASSPORT"":""" + cmnd + @""", ""NGAYTHANGNAMCAPCMND"":""" + dtngaycapstring + @""",""NOICAP"":""" + noicap + @""",""IDBENHVIEN"":""" + mabv + @""",""BENHVIEN"":""" + tenbv + @""",""NONGDOCON"":""" + nongdocon + @""",""DVINONGDOCON"":""" + dvinongdocon + @""",""MATUY"":""" + matuy + @""",""NGAYKETLUAN"":""" + dtngayketluanstring + @""",""BACSYKETLUAN"":""" + bacsyketluan + @""",""KETLUAN"":""" + ketluan + @""",""HANGBANGLAI"":""" + hangbanglai + @""",""NGAYKHAMLAI"":""" + dtngaykhamlaistring + @""",""LYDO"":""" + lydo + @""",""TINHTRANGBENH"":""" + tinhtrangbenh + @""",""STATE"":""" + state + @""",""SIGNDATA"":""" + signdata + @""" }";
-			var body = @Body ?? "";
-			request.AddParameter("application/json", body, ParameterType.RequestBody);
+			request.AddParameter("application/json", Body, ParameterType.RequestBody);
 			IRestResponse response = client.Execute(request);
 			if (response.StatusCode == System.Net.HttpStatusCode.OK)
 			{
 				try
 				{
 					ResponseData responseData = JsonConvert.DeserializeObject<ResponseData>(response.Content);
-					string msgText = responseData.MSG_TEXT;
-					string msgState = responseData.MSG_STATE;
-
-					return msgText;
+					return responseData.MSG_TEXT;
 
 				}
 				catch (Exception ex)
