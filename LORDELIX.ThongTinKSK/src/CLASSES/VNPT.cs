@@ -34,7 +34,7 @@ namespace LORDELIX.ThongTinKSK.CLASSES
             };
             request.AddParameter("application/json", body.ToString(Formatting.None), ParameterType.RequestBody);
             IRestResponse response = client.Execute(request);
-            if ((int)response.StatusCode == 403) return "403";
+            if (response.StatusCode == System.Net.HttpStatusCode.Forbidden) return "403";
             JObject reply;
             try { reply = JObject.Parse(response.Content ?? ""); } catch (JsonException) { return ""; }
             string signedFile = (string)reply["file"];
