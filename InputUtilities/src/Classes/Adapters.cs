@@ -1959,9 +1959,7 @@ namespace InputUtilities.EMR.Classes
             "";
 
 
-            DataTable dt = getTable(exe);
-
-            return dt;
+            return getTable(exe);
 
         }
 
@@ -2006,9 +2004,7 @@ namespace InputUtilities.EMR.Classes
                 sql += "      AND ls.xoa = 0 AND ls.noitru = 1 ";
                 sql += "      AND ls.iddienbien ='" + SqlText(pIDDienBien) + "'";
 
-                DataTable res = getTable(sql);
-
-                return res;
+                return getTable(sql);
             }
             catch (Exception ex)
             {
@@ -2086,9 +2082,7 @@ namespace InputUtilities.EMR.Classes
             exe += " \tAND qt.mabn ='" + SqlText(pMaBN) + "' ";
             exe += " GROUP BY qt.iddienbien, qt.ngaygio, nv.holot, nv.ten, nv.chuky, qt.dienbien, qt.chamsoc ";
             exe += " ORDER BY date_part('year',ngaygio) ASC, date_part('month',ngaygio) ASC, date_part('day',ngaygio) ASC ";
-            DataTable dt = base.getTable(exe);
-
-            return dt;
+            return base.getTable(exe);
 
         }
 
@@ -2158,18 +2152,14 @@ namespace InputUtilities.EMR.Classes
             exe += @" ORDER BY ngay3, ngay2 ";
 
 
-            DataTable dt = base.getTable(exe);
-
-            return dt;
+            return base.getTable(exe);
 
         }
 
         public DataTable getDatabase()
         {
-            string sql = "";
-            sql = " SELECT datname FROM pg_database ORDER BY datname ";
-            DataTable dt = base.getTable(sql);
-            return dt;
+            string sql = " SELECT datname FROM pg_database ORDER BY datname ";
+            return base.getTable(sql);
         }
 
         public DataTable getChamSoc(string mabn, string maba, string makb)
@@ -2187,9 +2177,7 @@ namespace InputUtilities.EMR.Classes
                 sql += "   AND makb ='" + SqlText(makb) + "'";
                 sql += "   AND COALESCE(cs.xoa,0) = 0 ";
 
-                DataTable dt = base.getTable(sql);
-
-                return dt;
+                return base.getTable(sql);
             }
             catch (Exception ex)
             {
@@ -2213,9 +2201,7 @@ namespace InputUtilities.EMR.Classes
                 sql += "   AND COALESCE(cn.xoa,0) = 0 ";
                 sql += " ORDER BY date_part('year',ngay) ASC, date_part('month',ngay) ASC, date_part('day',ngay) ASC ";
 
-                DataTable dt = base.getTable(sql);
-
-                return dt;
+                return base.getTable(sql);
             }
             catch (Exception ex)
             {
