@@ -522,8 +522,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                     st = int.Parse(sogksk[0]) + 1;
                 }
                 string newst = st.ToString(new string('0', sogksk[0].Length));
-                string output = newst + "/" + sogksk[1] + "/" + sogksk[2] + "/" + sogksk[3];
-                return output;
+                return newst + "/" + sogksk[1] + "/" + sogksk[2] + "/" + sogksk[3];
             }
             else
             {
