@@ -15,10 +15,10 @@ namespace LORDELIX.ThongTinKSK.CLASSES
         }
         public string ThamSo(string ten)
         {
-            string str = "SELECT giatri FROM current.system WHERE tents = @ten";
+            string sql = "SELECT giatri FROM current.system WHERE tents = @ten";
             // A null name is sent as an empty string, so the query runs and finds no row instead
             // of failing on a null parameter.
-            var ht = getHashtable(str, new NpgsqlParameter("@ten", ten ?? ""));
+            var ht = getHashtable(sql, new NpgsqlParameter("@ten", ten ?? ""));
             // When no row matches, the table is empty and the lookup yields null, so callers get
             // an empty string rather than null.
             return (ht["giatri"] ?? "").ToString();
