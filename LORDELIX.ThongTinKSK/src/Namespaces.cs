@@ -1,4 +1,4 @@
-// Namespaces 003 imports and uses nothing from (its XML templates, fee, database, insurance API and signer folders are
+// Namespaces LORDELIX.ThongTinKSK imports and uses nothing from (its XML templates, fee, database, insurance API and signer folders are
 // not in the source); a namespace exists for the compiler only with a type in it.
 namespace LORDELIX.ThongTinKSK.XML { internal static class NamespaceMark { } }
 namespace LORDELIX.ThongTinKSK.VIENPHI { internal static class NamespaceMark { } }
