@@ -20,28 +20,28 @@ namespace LORDELIX.Classes
             // lists.
             int tenhh = int.TryParse(getThamSo("maubhyt.tenhh")?.ToString(), out int tenhhParsed) ? tenhhParsed : -1;
             string strSql = "";
-            string cInDtuongBHYTenhh = "";
-            string cDondvthutriBNvenhh = "";
-            string cDondvthutriBNvesl = "";
+            string tenhang = "";
+            string tenhanggroup = "";
+            string tenhanggroupby = "";
             string cKhoaChiDinh = "";
-            string cInO2 = "", cInPr = "", cInMayTho = "", cToaTongHop = "";
-            string cKhoMauHuyet = "";
-            string cBombMauHuyet = "";
+            string clsInner = "", clsOuter = "", joinChungTu = "", dkChungTu = "";
+            string clsGroupBy = "";
+            string khongTMO = "";
             // Hospital code 92004 groups supplies by the clinical order they belong to. It adds
             // macls, tencls and idchidinh to the select, join and group lists, and these columns
             // are removed again before the table is returned.
             if (mabvbh.Equals("92004"))
             {
-                cInPr = " hd.macls, hd.tencls, hd.idchidinh, ";
-                cInO2 = " hd.macls, ls.tencls, hd.idchidinh, ";
-                cInMayTho = "    LEFT JOIN current.chungtu hd ON ct.sohd = hd.sohd  ";
-                cInMayTho += " LEFT JOIN current.dmcls ls ON hd.macls = ls.macls ";
+                clsOuter = " hd.macls, hd.tencls, hd.idchidinh, ";
+                clsInner = " hd.macls, ls.tencls, hd.idchidinh, ";
+                joinChungTu = "    LEFT JOIN current.chungtu hd ON ct.sohd = hd.sohd  ";
+                joinChungTu += " LEFT JOIN current.dmcls ls ON hd.macls = ls.macls ";
                 // For 92004, only rows whose document has a service code, is inpatient and is not
                 // deleted are kept. Rows without a linked document drop out.
-                cToaTongHop = " WHERE COALESCE(hd.macls,'') != '' AND COALESCE(hd.noitru,0) = 1 AND COALESCE(hd.xoa,0) = 0 ";
-                cKhoMauHuyet = " hd.macls, ls.tencls, hd.idchidinh, ";
+                dkChungTu = " WHERE COALESCE(hd.macls,'') != '' AND COALESCE(hd.noitru,0) = 1 AND COALESCE(hd.xoa,0) = 0 ";
+                clsGroupBy = " hd.macls, ls.tencls, hd.idchidinh, ";
             }
-            cBombMauHuyet = " AND coalesce(ct.kyhieu,'') != 'TMO' ";
+            khongTMO = " AND coalesce(ct.kyhieu,'') != 'TMO' ";
             string cBoVatTu = "";
             string toa_con = "";
             // With no package code, the prescription list comes from ptoacon. With a code, only
@@ -69,67 +69,67 @@ namespace LORDELIX.Classes
                     case 0:
                     case 1:
                    
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') END  ";
-                        // dm.dachat is selected here and grouped through cDondvthutriBNvesl. The
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') END  ";
+                        // dm.dachat is selected here and grouped through tenhanggroupby. The
                         // two fragments must change together.
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                     case 2:
                        
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ')' END  ";
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ')' END  ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                     case 3:
                         
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' ' || COALESCE(hd.hamluong,'') END  ";
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' ' || COALESCE(hd.hamluong,'') END  ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                     case 4:
                         
                         // For example, tenhc "Paracetamol", hamluong "500mg" and tenhh "Panadol"
                         // print as "Paracetamol 500mg (Panadol)".
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' ' || COALESCE(hd.hamluong,'') || ' (' || COALESCE(hd.tenhh,'') || ')' END  ";
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' ' || COALESCE(hd.hamluong,'') || ' (' || COALESCE(hd.tenhh,'') || ')' END  ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                     case 5:
                         
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ' ' || COALESCE(hd.hamluong,'') || ')' END  ";
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ' ' || COALESCE(hd.hamluong,'') || ')' END  ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                     case 6:
                         
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                     case 7:
                         
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' ' || COALESCE(hd.hamluong,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' ' || COALESCE(hd.hamluong,'') || ' (' || COALESCE(hd.tenhc,'') || ') ' END  ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                     case 8:
                         
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ' ' || COALESCE(hd.hamluong,'') || ') ' END  ";
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhh,'') || ' (' || COALESCE(hd.tenhc,'') || ' ' || COALESCE(hd.hamluong,'') || ') ' END  ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                     case 9:
                        
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' || COALESCE(hd.hamluong,'') END  ";
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' || COALESCE(hd.hamluong,'') END  ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                     // Any value above 9 uses the "tenhc (tenhh)" form.
                     default:
-                        cInDtuongBHYTenhh = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' END  ";
-                        cDondvthutriBNvenhh = " dm.dachat, ";
-                        cDondvthutriBNvesl = " , dm.dachat ";
+                        tenhang = " CASE WHEN COALESCE(hd.dachat,0) = 1 THEN COALESCE(hd.tenhh,'') ELSE COALESCE(hd.tenhc,'') || ' (' || COALESCE(hd.tenhh,'') || ') ' END  ";
+                        tenhanggroup = " dm.dachat, ";
+                        tenhanggroupby = " , dm.dachat ";
                         break;
                 }
                 string sqlBC = "";
@@ -187,7 +187,7 @@ namespace LORDELIX.Classes
                 // These filters repeat the outer WHERE, so the date lookup only sees this
                 // patient's own non-deleted rows of the same stay, prescriptions and department.
                 sqlBC += "                                 AND COALESCE(ct.toacon, 0) IN (" + toa_con + ")";
-                sqlBC += "                                 AND ct.makh = '" + escapeSql(pmaba) + "' "+ cBombMauHuyet + cBoVatTu + cKhoaChiDinh;
+                sqlBC += "                                 AND ct.makh = '" + escapeSql(pmaba) + "' "+ khongTMO + cBoVatTu + cKhoaChiDinh;
                 // Only original documents, those with no sohdx, can serve as the date source in
                 // this lookup.
                 sqlBC += "                                 AND COALESCE(ct.sohdx, '') = '') hdt  ";
@@ -199,11 +199,11 @@ namespace LORDELIX.Classes
                 sqlBC += "               AND ct.xoa = 0  ";
                 sqlBC += "               AND ct.mabn = '" + escapeSql(pmabn) + "' ";
                 sqlBC += "               AND COALESCE(ct.toacon, 0) IN (" + toa_con + ")";
-                sqlBC += "               AND ct.makh = '" + escapeSql(pmaba) + "' "+ cBombMauHuyet + cBoVatTu + cKhoaChiDinh;
+                sqlBC += "               AND ct.makh = '" + escapeSql(pmaba) + "' "+ khongTMO + cBoVatTu + cKhoaChiDinh;
                 sqlBC += "        ) AS ct2 ";
 
                 strSql = "";
-                strSql += " SELECT COALESCE(hd.macon,'') as macon, "+ cInPr  + " hd.mahh, " + cInDtuongBHYTenhh + " as tenhh , ";
+                strSql += " SELECT COALESCE(hd.macon,'') as macon, "+ clsOuter  + " hd.mahh, " + tenhang + " as tenhh , ";
                 // phan, tenphan, muc, tenmuc and maloai start empty. PhanMucGoiVatTu fills in the
                 // section fields after the query runs.
                 strSql += " hd.tenhc, hd.dvt, hd.stent, hd.tyle_dv, hd.tyle_tt, hd.thuock, '' as phan , '' as tenphan , '' as muc, '' as tenmuc , ";
@@ -225,7 +225,7 @@ namespace LORDELIX.Classes
                 // mathe1 is the first two characters of the insurance card code.
                 strSql += " substr(hd.mathe,1,2) as mathe1, 0 as tienthu_ktc, 0 as ptthu, t_trantt, khole, khochan, sdnguonkhac, covid19, loainguonkhac, 0 as cpnoibo ";
                 strSql += " FROM ";
-                strSql += " ( SELECT ct.macon, " + cInO2 + " ct.mahh, dm.tenhh, dm.tenhc, dm.hamluong, dm.dvt, " + cDondvthutriBNvenhh  + " coalesce(dm.stent,0) as stent, 100 as tyle_dv, coalesce(dm.tyle_tt,100) as tyle_tt, dm.kho, dm.thuock, ct.giaban as giavat, ct.giaban as dongia, coalesce(ct.giabhyt,0) as giabh, ";
+                strSql += " ( SELECT ct.macon, " + clsInner + " ct.mahh, dm.tenhh, dm.tenhc, dm.hamluong, dm.dvt, " + tenhanggroup  + " coalesce(dm.stent,0) as stent, 100 as tyle_dv, coalesce(dm.tyle_tt,100) as tyle_tt, dm.kho, dm.thuock, ct.giaban as giavat, ct.giaban as dongia, coalesce(ct.giabhyt,0) as giabh, ";
                 // The surcharge applies only when an insurance price exists. For example, giaban
                 // 120000 and giabhyt 100000 give chenhlech 20000 per unit, and thanhtiencl is
                 // 20000 times soluong.
@@ -243,7 +243,7 @@ namespace LORDELIX.Classes
                 // The date is kept as a yyyyMMdd string so that ordering by it is chronological.
                 // For example, 20220401 sorts before 20220415.
                 strSql += "          cast(to_char(ct.ngayhd, 'yyyyMMdd') as varchar) as sapxepngay, ";
-                // TMO rows are also removed upstream by cBombMauHuyet. These per-sum checks keep
+                // TMO rows are also removed upstream by khongTMO. These per-sum checks keep
                 // the split correct even where that filter does not apply.
                 strSql += "          sum(case when ct.loaixn='nkt' or (ct.loaixn='ttt' and coalesce(ct.kyhieu,'') !='TMO') ";
                 strSql += "                   then soluong else 0 end) as sltra,";
@@ -264,15 +264,15 @@ namespace LORDELIX.Classes
                 strSql += "          (sum(case when ct.loaixn='xbb' and coalesce(ct.kyhieu,'') !='TMO' then ct.thanhtienbhyt else 0 end) - sum(case when ct.loaixn='nkt' or (ct.loaixn='ttt' and coalesce(ct.kyhieu,'') !='TMO') then ct.thanhtienbhyt else 0 end)) as thanhtienbhyt ";
                 strSql += "      FROM (" + sqlBC + ") ct ";
                 strSql += "      LEFT JOIN " + xTables.dmdoituong + " dt ON ct.madt = dt.madt ";
-                strSql += cInMayTho;
+                strSql += joinChungTu;
                 strSql += "      LEFT JOIN " + xTables.dmthuoc + " dm ON ct.mahh = dm.mahh ";
-                strSql += cToaTongHop;
+                strSql += dkChungTu;
                 // Every non-aggregated column of the inner SELECT must appear here. The optional
-                // cKhoMauHuyet, cDondvthutriBNvesl and cInO2 fragments have to stay in step, or
+                // clsGroupBy, tenhanggroupby and clsInner fragments have to stay in step, or
                 // PostgreSQL rejects the query.
-                strSql += "      GROUP BY ct.macon, " + cKhoMauHuyet + " ct.mahh, ct.giaban, ct.giabhyt, ct.handung, ct.madt, ct.mathe,dt.bhyt,dm.thuocsd, ";
+                strSql += "      GROUP BY ct.macon, " + clsGroupBy + " ct.mahh, ct.giaban, ct.giabhyt, ct.handung, ct.madt, ct.mathe,dt.bhyt,dm.thuocsd, ";
                 strSql += "              ct.bhyt, dm.t_trantt, ct.ngayhd, dm.tenhh, dm.tenhc, dm.hamluong, dm.dvt, dm.stent, dm.tyle_tt, dm.kho, ";
-                strSql += "              dm.thuock " + cDondvthutriBNvesl + ", ct.khole, ct.khochan, ct.sdnguonkhac, dm.covid19, dm.loainguonkhac ) as hd ";
+                strSql += "              dm.thuock " + tenhanggroupby + ", ct.khole, ct.khochan, ct.sdnguonkhac, dm.covid19, dm.loainguonkhac ) as hd ";
                 strSql += " ORDER BY hd.sapxepngay";
                 strSql += "";
                 dtM2 = base.getTable(strSql);
