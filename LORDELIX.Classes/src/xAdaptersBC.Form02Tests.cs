@@ -47,7 +47,7 @@ namespace LORDELIX.Classes
         public DataTable getCLS_Mau02(string pmakhoa, string pmabn, string pmaba, string pmakb, string pchiphint, string ptoacon, string pmacon, int pNoiTru)
         {
             DataTable dt = new DataTable();
-            string mytext = "";
+            string giabh = "";
             string sKhoaPhong = "";
             // Each setting must hold an integer. A missing setting gives int.Parse(""), which
             // throws FormatException before any query runs.
@@ -56,21 +56,21 @@ namespace LORDELIX.Classes
             int TD37 = int.Parse(getThamSo("maubhyt.matd37")?.ToString() ?? "");
             // The catalogue insurance price wins, and the row's own giabh is used only when
             // giabhdm is null or 0.
-            mytext =   " CASE WHEN coalesce(ls.giabhdm,0) = 0 THEN ls.giabh ELSE ls.giabhdm END "; 
+            giabh =   " CASE WHEN coalesce(ls.giabhdm,0) = 0 THEN ls.giabh ELSE ls.giabhdm END "; 
             pchiphint = "(" + numberList(pchiphint) + ")";
-            string sCondtion = "";
-            string sCondtion1;
+            string toacon_s = "";
+            string toacon_d;
             // With no child code, the rows are filtered by the caller's toacon list. With a child
             // code, only toacon = 1 rows for that macon are kept, and ptoacon is ignored.
             if (pmacon.Equals(string.Empty))
             {
-                sCondtion = "";
-                sCondtion1 = numberList(ptoacon);
+                toacon_s = "";
+                toacon_d = numberList(ptoacon);
             }
             else
             {
-                sCondtion = " AND COALESCE(macon,'') = '" + quoteSql(pmacon) + "' ";
-                sCondtion1 = "1";
+                toacon_s = " AND COALESCE(macon,'') = '" + quoteSql(pmacon) + "' ";
+                toacon_d = "1";
             }
             if (!pmakhoa.Equals(string.Empty)) sKhoaPhong = " AND ls.madv = '" + quoteSql(pmakhoa) + "' ";
             string sqlstr = "";
@@ -101,7 +101,7 @@ namespace LORDELIX.Classes
                     // no amount report 0.
                     sqlstr += "	    dm.maloai, " + "CASE WHEN coalesce(ls.thanhtien,0) = 0 THEN 0 ELSE ls.dongia * (100/CASE WHEN COALESCE(ls.tile, 0) = 0 THEN 100 ELSE COALESCE(ls.tile, 0) END) END as giavat , ";
                     sqlstr += "	    CASE WHEN coalesce(ls.thanhtien,0) = 0 THEN 0 ELSE ls.dongia * (100/CASE WHEN COALESCE(ls.tile, 0) = 0 THEN 100 ELSE COALESCE(ls.tile, 0) END) END as dongia , ";
-                    sqlstr += "	    " + mytext + " as giabh, ";
+                    sqlstr += "	    " + giabh + " as giabh, ";
                     sqlstr += "	    '' as handung, ls.madt, ls.mathe, ";
                     sqlstr += "	    cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) as ngayhd, ";
                     sqlstr += "	    cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) as ngaylap, ";
@@ -144,7 +144,7 @@ namespace LORDELIX.Classes
                     // dm.kho != 'CV' is false for a null kho, so items with no storage code are
                     // excluded.
                     sqlstr += "	    AND dm.kho != 'CV' ";
-                    sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + sCondtion1 + ")" + sCondtion + sKhoaPhong;
+                    sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                     sqlstr += " ORDER BY dm.phan, ls.ngaykcb  ";
                     sqlstr = sqlstr == null ? "" : sqlstr;
                 }
@@ -156,7 +156,7 @@ namespace LORDELIX.Classes
                     sqlstr += "	    dm.maloai, ";
                     sqlstr += "	    CASE WHEN coalesce(ls.thanhtien,0) = 0 THEN 0 ELSE ls.dongia * (100/CASE WHEN COALESCE(ls.tile, 0) = 0 THEN 100 ELSE COALESCE(ls.tile, 0) END) END as giavat , ";
                     sqlstr += "	    CASE WHEN coalesce(ls.thanhtien,0) = 0 THEN 0 ELSE ls.dongia * (100/CASE WHEN COALESCE(ls.tile, 0) = 0 THEN 100 ELSE COALESCE(ls.tile, 0) END) END as dongia , ";
-                    sqlstr += "	    " + mytext + " as giabh, ";
+                    sqlstr += "	    " + giabh + " as giabh, ";
                     sqlstr += "	    '' as handung, ls.madt, ls.mathe, ";
                     sqlstr += "	    cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) as ngayhd, ";
                     sqlstr += "	    cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) as ngaylap, ";
@@ -186,7 +186,7 @@ namespace LORDELIX.Classes
                     sqlstr += "	    AND ls.xoa != 1 ";
                     sqlstr += "	    AND ls.noitru = " + pNoiTru.ToString();
                     sqlstr += "	    AND dm.kho != 'CV' ";
-                    sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + sCondtion1 + ")" + sCondtion + sKhoaPhong;
+                    sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                     sqlstr += " ORDER BY dm.phan, ls.ngaykcb ";
                     sqlstr = sqlstr == null ? "" : sqlstr;
                 }
@@ -214,17 +214,17 @@ namespace LORDELIX.Classes
         public DataTable getCLS_ChuyenVien_Mau02(string pmakhoa, string pmabn, string pmaba, string pmakb, string pchiphint, string ptoacon, string pmacon, int pNoiTru)
         {
             pchiphint = "(" + numberList(pchiphint) + ")";
-            string sCondtion = "";
-            string sCondtion1;
+            string toacon_s = "";
+            string toacon_d;
             if (pmacon.Equals(string.Empty))
             {
-                sCondtion = "";
-                sCondtion1 = numberList(ptoacon);
+                toacon_s = "";
+                toacon_d = numberList(ptoacon);
             }
             else
             {
-                sCondtion = " AND COALESCE(macon,'') = '" + quoteSql(pmacon) + "' ";
-                sCondtion1 = "1";
+                toacon_s = " AND COALESCE(macon,'') = '" + quoteSql(pmacon) + "' ";
+                toacon_d = "1";
             }
             string sKhoaPhong = "";
             if (!pmakhoa.Equals(string.Empty)) sKhoaPhong = " AND ls.madv = '" + quoteSql(pmakhoa) + "' ";
@@ -275,7 +275,7 @@ namespace LORDELIX.Classes
                 sqlstr += "	    AND ls.xoa != 1 ";
                 sqlstr += "	    AND ls.noitru = " + pNoiTru.ToString();
                 sqlstr += "	    AND dm.kho = 'CV' ";
-                sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + sCondtion1 + ")" + sCondtion + sKhoaPhong;
+                sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                 sqlstr += " ORDER BY dm.kho, dm.maloai ";
                 sqlstr = sqlstr == null ? "" : sqlstr;
                 dt = getTable(sqlstr);
@@ -295,24 +295,24 @@ namespace LORDELIX.Classes
         public DataTable getCLS_ChiPhiINT(string pmakhoa, string pmabn, string pmaba, string pmakb, string pchiphint, string ptoacon, string pmacon, int pNoiTru)
         {
             DataTable dt = new DataTable();
-            string mytext = "";
+            string giabh = "";
             string sKhoaPhong = "";
             int mautd = int.Parse(getThamSo("maubhyt.tenhh")?.ToString() ?? "");
             int giagoc21 = int.Parse(getThamSo("phieu02.giagoc")?.ToString() ?? "");
             int TD37 = int.Parse(getThamSo("maubhyt.matd37")?.ToString() ?? "");
-            mytext = " CASE WHEN coalesce(ls.giabhdm,0) = 0 THEN ls.giabh ELSE ls.giabhdm END ";
+            giabh = " CASE WHEN coalesce(ls.giabhdm,0) = 0 THEN ls.giabh ELSE ls.giabhdm END ";
             pchiphint = "(" + numberList(pchiphint) + ")";
-            string sCondtion = "";
-            string sCondtion1;
+            string toacon_s = "";
+            string toacon_d;
             if (pmacon.Equals(string.Empty))
             {
-                sCondtion = "";
-                sCondtion1 = numberList(ptoacon);
+                toacon_s = "";
+                toacon_d = numberList(ptoacon);
             }
             else
             {
-                sCondtion = " AND COALESCE(macon,'') = '" + quoteSql(pmacon) + "' ";
-                sCondtion1 = "1";
+                toacon_s = " AND COALESCE(macon,'') = '" + quoteSql(pmacon) + "' ";
+                toacon_d = "1";
             }
             if (!pmakhoa.Equals(string.Empty)) sKhoaPhong = " AND ls.madv = '" + quoteSql(pmakhoa) + "' ";
             string sqlstr = "";
@@ -333,7 +333,7 @@ namespace LORDELIX.Classes
                     sqlstr += "	    dm.phan, dm.tenphan , dm.muc , dm.tenmuc , dm.kho, ls.bhyt as bhthanhtoan , dt.bhyt , ";
                     sqlstr += "	    dm.maloai, " + "CASE WHEN coalesce(ls.thanhtien,0) = 0 THEN 0 ELSE ls.dongia * (100/CASE WHEN COALESCE(ls.tile, 0) = 0 THEN 100 ELSE COALESCE(ls.tile, 0) END) END as giavat , ";
                     sqlstr += "	    CASE WHEN coalesce(ls.thanhtien,0) = 0 THEN 0 ELSE ls.dongia * (100/CASE WHEN COALESCE(ls.tile, 0) = 0 THEN 100 ELSE COALESCE(ls.tile, 0) END) END as dongia , ";
-                    sqlstr += "	    " + mytext + " as giabh, ";
+                    sqlstr += "	    " + giabh + " as giabh, ";
                     sqlstr += "	    '' as handung, ls.madt, ls.mathe, ";
                     sqlstr += "	    cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) as ngayhd, ";
                     sqlstr += "	    cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) as ngaylap, ";
@@ -365,7 +365,7 @@ namespace LORDELIX.Classes
                     sqlstr += "	    AND ls.xoa != 1 ";
                     sqlstr += "	    AND ls.noitru = " + pNoiTru.ToString();
                     // Unlike getCLS_Mau02, rows of every kho are kept here.
-                    sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + sCondtion1 + ")" + sCondtion + sKhoaPhong;
+                    sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                     sqlstr += " ORDER BY dm.phan, ls.ngaykcb  ";
                     sqlstr = sqlstr == null ? "" : sqlstr;
                 }
@@ -377,7 +377,7 @@ namespace LORDELIX.Classes
                     sqlstr += "	    dm.maloai, ";
                     sqlstr += "	    CASE WHEN coalesce(ls.thanhtien,0) = 0 THEN 0 ELSE ls.dongia * (100/CASE WHEN COALESCE(ls.tile, 0) = 0 THEN 100 ELSE COALESCE(ls.tile, 0) END) END as giavat , ";
                     sqlstr += "	    CASE WHEN coalesce(ls.thanhtien,0) = 0 THEN 0 ELSE ls.dongia * (100/CASE WHEN COALESCE(ls.tile, 0) = 0 THEN 100 ELSE COALESCE(ls.tile, 0) END) END as dongia , ";
-                    sqlstr += "	    " + mytext + " as giabh, ";
+                    sqlstr += "	    " + giabh + " as giabh, ";
                     sqlstr += "	    '' as handung, ls.madt, ls.mathe, ";
                     sqlstr += "	    cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) as ngayhd, ";
                     sqlstr += "	    cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) as ngaylap, ";
@@ -406,7 +406,7 @@ namespace LORDELIX.Classes
                     sqlstr += "	    AND COALESCE(dm.macha,'') = '' ";
                     sqlstr += "	    AND ls.xoa != 1 ";
                     sqlstr += "	    AND ls.noitru = " + pNoiTru.ToString();
-                    sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + sCondtion1 + ")" + sCondtion + sKhoaPhong;
+                    sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                     sqlstr += " ORDER BY dm.phan, ls.ngaykcb ";
                     sqlstr = sqlstr == null ? "" : sqlstr;
                 }
