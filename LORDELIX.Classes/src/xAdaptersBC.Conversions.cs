@@ -11,65 +11,65 @@ namespace LORDELIX.Classes
         {
             DataTable data = new DataTable();
 
-            string _sql0 = "";
-            string _sql01 = "";
+            string tenhh = "";
+            string selecttenhh = "";
             // The "duoc.tenthuoc" setting picks how the drug name column is built. A leading "0"
             // turns an empty setting into 0; a non-numeric setting throws a format error. Values
             // outside 0–9 fall to the default, which is laid out like cases 1 and 3.
-            int _tenhh = Convert.ToInt16("0" + getThamSo("duoc.tenthuoc"));
-            switch (_tenhh)
+            int tenthuoc = Convert.ToInt16("0" + getThamSo("duoc.tenthuoc"));
+            switch (tenthuoc)
             {
                 case 0:
                     // Tên hàng
-                    _sql0 += " coalesce(b.tenhh,'') as tenhh, b.hamluong ";
-                    // _sql01 must list every b column that _sql0 uses, because the outer query
+                    tenhh += " coalesce(b.tenhh,'') as tenhh, b.hamluong ";
+                    // selecttenhh must list every b column that tenhh uses, because the outer query
                     // groups by it; leaving one out makes PostgreSQL reject the statement.
-                    _sql01 += " b.tenhh, b.hamluong ";
+                    selecttenhh += " b.tenhh, b.hamluong ";
                     break;
                 case 1:
                 case 3:
                     // Tên hàng + Hàm lượng
-                    _sql0 += " coalesce(b.tenhh,'') || ' ' || coalesce(b.hamluong,'') as tenhh ";
-                    _sql01 += " b.tenhh, b.hamluong ";
+                    tenhh += " coalesce(b.tenhh,'') || ' ' || coalesce(b.hamluong,'') as tenhh ";
+                    selecttenhh += " b.tenhh, b.hamluong ";
                     break;
                 case 2:
                     // Tên hóa chất (Tên hàng)
-                    _sql0 += " coalesce(b.tenhc,'') || ' (' || coalesce(b.tenhh,'') || ') ' as tenhh ";
-                    _sql01 += " b.tenhh, b.tenhc, b.hamluong ";
+                    tenhh += " coalesce(b.tenhc,'') || ' (' || coalesce(b.tenhh,'') || ') ' as tenhh ";
+                    selecttenhh += " b.tenhh, b.tenhc, b.hamluong ";
                     break;
                 case 4:
                     // Tên hóa chất Hàm Lượng (Tên hàng)
-                    _sql0 += " coalesce(b.tenhc,'') || ' ' || coalesce(b.hamluong,'') || ' (' || coalesce(b.tenhh,'') || ') ' as tenhh ";
-                    _sql01 += " b.tenhh, b.tenhc, b.hamluong ";
+                    tenhh += " coalesce(b.tenhc,'') || ' ' || coalesce(b.hamluong,'') || ' (' || coalesce(b.tenhh,'') || ') ' as tenhh ";
+                    selecttenhh += " b.tenhh, b.tenhc, b.hamluong ";
                     break;
                 case 5:
                     // Tên hóa chất (Tên hàng Hàm lượng)
-                    _sql0 += " coalesce(b.tenhc,'') || ' (' || coalesce(b.tenhh,'') || ' ' || coalesce(b.hamluong,'') || ') ' as tenhh ";
-                    _sql01 += " b.tenhh, b.tenhc, b.hamluong ";
+                    tenhh += " coalesce(b.tenhc,'') || ' (' || coalesce(b.tenhh,'') || ' ' || coalesce(b.hamluong,'') || ') ' as tenhh ";
+                    selecttenhh += " b.tenhh, b.tenhc, b.hamluong ";
                     break;
                 case 6:
                     // Tên hàng (Tên hóa chất)
-                    _sql0 += " coalesce(b.tenhh,'') || ' (' || coalesce(b.tenhc,'') || ') ' as tenhh ";
-                    _sql01 += " b.tenhh, b.tenhc, b.hamluong ";
+                    tenhh += " coalesce(b.tenhh,'') || ' (' || coalesce(b.tenhc,'') || ') ' as tenhh ";
+                    selecttenhh += " b.tenhh, b.tenhc, b.hamluong ";
                     break;
                 case 7:
                     // Tên hàng Hàm lượng (Tên hóa chất)
-                    _sql0 += " coalesce(b.tenhh,'') || ' ' || coalesce(b.hamluong,'') || ' (' || coalesce(b.tenhc,'') || ') ' as tenhh ";
-                    _sql01 += " b.tenhh, b.tenhc, b.hamluong ";
+                    tenhh += " coalesce(b.tenhh,'') || ' ' || coalesce(b.hamluong,'') || ' (' || coalesce(b.tenhc,'') || ') ' as tenhh ";
+                    selecttenhh += " b.tenhh, b.tenhc, b.hamluong ";
                     break;
                 case 8:
                     // Tên hàng (Tên hóa chất Hàm lượng)
-                    _sql0 += " coalesce(b.tenhh,'') || ' (' || coalesce(b.tenhc,'') || ' ' || coalesce(b.hamluong,'') || ') ' as tenhh ";
-                    _sql01 += " b.tenhh, b.tenhc, b.hamluong ";
+                    tenhh += " coalesce(b.tenhh,'') || ' (' || coalesce(b.tenhc,'') || ' ' || coalesce(b.hamluong,'') || ') ' as tenhh ";
+                    selecttenhh += " b.tenhh, b.tenhc, b.hamluong ";
                     break;
                 case 9:
                     // (tenhc tenhh) hamluong
-                    _sql0 += " '(' || coalesce(b.tenhc,'') ||  coalesce(b.tenhh,'') || ') ' || coalesce(b.hamluong,'')  as tenhh ";
-                    _sql01 += " b.tenhh, b.tenhc, b.hamluong ";
+                    tenhh += " '(' || coalesce(b.tenhc,'') ||  coalesce(b.tenhh,'') || ') ' || coalesce(b.hamluong,'')  as tenhh ";
+                    selecttenhh += " b.tenhh, b.tenhc, b.hamluong ";
                     break;
                 default:
-                    _sql0 += " coalesce(b.tenhh,'') || ' ' || coalesce(b.hamluong,'') as tenhh ";
-                    _sql01 += " b.tenhh, b.hamluong ";
+                    tenhh += " coalesce(b.tenhh,'') || ' ' || coalesce(b.hamluong,'') as tenhh ";
+                    selecttenhh += " b.tenhh, b.hamluong ";
                     break;
             }
 
@@ -79,9 +79,9 @@ namespace LORDELIX.Classes
                 _sql = "";
                 _sql += " SELECT COALESCE(b.maloai,'') as maloai,b.kho,'['||b.kho||'] ' || e.diengiai as diengiai, ";
                 _sql += "   giavat as dongia, handung, '['||b.kho||'] ' || e.diengiai as tenloaikho,a.soctnb, ";
-                // When the setting is 0, hamluong is selected both inside _sql0 and again here, so
+                // When the setting is 0, hamluong is selected both inside tenhh and again here, so
                 // the result holds two hamluong columns.
-                _sql += "   a.mahh," + _sql0 + ", b.hamluong ,b.dvt,a.giavat, '' as tennhom, ";
+                _sql += "   a.mahh," + tenhh + ", b.hamluong ,b.dvt,a.giavat, '' as tennhom, ";
                 _sql += "   a.maphong, a.tenphong, a.maba, a.mabn, bn.holot || ' ' || bn.ten as tenbn, ";
                 _sql += "   sum(a.soluong) as soluong, sum(a.theodon) as theodon, sum(a.thanhtien) as thanhtien, ";
                 _sql += "   b.ghichu,'' as ghichu2 ";
@@ -110,7 +110,7 @@ namespace LORDELIX.Classes
                 _sql += "       LEFT JOIN current.dmbenhnhan  bn on a.mabn = bn.mabn ";
                 // The outer query groups a second time because the inner result can hold several
                 // rows for one drug that differ only by ward.
-                _sql += " GROUP BY b.maloai,b.kho,e.diengiai,a.soctnb,a.mahh," + _sql01 + ", b.dvt,a.giavat, a.handung, b.ghichu,  ";
+                _sql += " GROUP BY b.maloai,b.kho,e.diengiai,a.soctnb,a.mahh," + selecttenhh + ", b.dvt,a.giavat, a.handung, b.ghichu,  ";
                 _sql += "          a.mabn, a.maba, a.maphong, a.tenphong , bn.holot, bn.ten ";
                 _sql += " ORDER BY b.tenhh  ";
                 NpgsqlCommand cmdSelect = new NpgsqlCommand(_sql, Conn);
