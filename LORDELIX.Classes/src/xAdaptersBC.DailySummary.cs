@@ -22,8 +22,8 @@ namespace LORDELIX.Classes
             DataTable dtResult = new DataTable();
             // Dates become yyyyMMdd integers so they can be compared with the same form built in
             // SQL. For example, day 5 of month 3 of year Y becomes Y*10000 + 305.
-            int pTuNgay1 = Convert.ToInt32(Common.Common.Ngay2String(pTuNgay, "yyyyMMdd"));
-            int pDenNgay1 = Convert.ToInt32(Common.Common.Ngay2String(pDenNgay, "yyyyMMdd"));
+            int iNgayTu = Convert.ToInt32(Common.Common.Ngay2String(pTuNgay, "yyyyMMdd"));
+            int iNgayDen = Convert.ToInt32(Common.Common.Ngay2String(pDenNgay, "yyyyMMdd"));
             string strviewdienbien = "";
             try
             {
@@ -59,8 +59,8 @@ namespace LORDELIX.Classes
                 strviewdienbien += "       AND COALESCE(ls.toacon,0) = 0 ";
                 // Only the calendar day of ngaykcb is compared, so time of day is ignored. Both
                 // ends of the range are inclusive.
-                strviewdienbien += "       AND cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) >= " + pTuNgay1.ToString() ;
-                strviewdienbien += "       AND cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) <= " + pDenNgay1.ToString() ;
+                strviewdienbien += "       AND cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) >= " + iNgayTu.ToString() ;
+                strviewdienbien += "       AND cast(to_char(ls.ngaykcb, 'yyyyMMdd') as numeric) <= " + iNgayDen.ToString() ;
                 strviewdienbien += " ";
 
                 // Every value from the caller is either escaped with SqlText or is an integer, so
