@@ -367,12 +367,10 @@ namespace LORDELIX.Classes
                 }
 
             }
-            DataTable dt = new DataTable();
             // Only rows with xuat > 0 are kept. ToTable builds a new table, but the filter stays
             // set on dtXuat's DefaultView afterward.
             dtXuat.DefaultView.RowFilter = " xuat > 0";
-            dt = dtXuat.DefaultView.ToTable().Copy();
-            return dt;
+            return dtXuat.DefaultView.ToTable().Copy();
             }
             catch (Exception ex)
             {
