@@ -614,8 +614,7 @@ namespace LORDELIX.Classes
                      " WHERE ttc.mabnme = '" + EscapeSqlLiteral(pMaBNMe) + "'" +
                      "       AND ttc.mabame = '" + EscapeSqlLiteral(pMaBaMe) + "'" +
                      "       AND ttc.makbme = '" + EscapeSqlLiteral(pMaKBMe) + "'";
-            Hashtable htcurrent = getOneRow(strSQL);
-            return htcurrent;
+            return getOneRow(strSQL);
         }
 
         /// <summary>

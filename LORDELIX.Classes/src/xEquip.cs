@@ -249,8 +249,7 @@ namespace LORDELIX.Classes
                 sql += "       AND a.thangkt = '" + pthangkt + "' ";
                 sql += "       AND lower(a.loaixn) = '" + ploaixn + "' ";
                 sql = sql ?? "";
-                object out1 = this.getOneValue(sql);
-                return out1;
+                return this.getOneValue(sql);
             }
             catch (Exception ex)
             {
