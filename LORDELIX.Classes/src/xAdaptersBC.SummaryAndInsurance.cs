@@ -416,21 +416,21 @@ namespace LORDELIX.Classes
         /// </summary>
         public int getBHYT(string madt)
         {
-            int strValue = 0;
+            int bhyt = 0;
             string strSQL = "";
             try
             {
                 strSQL = strSQL + " SELECT bhyt FROM " + xTables.dmdoituong + " WHERE madt = :madt ";
                 NpgsqlCommand cmd = new NpgsqlCommand(strSQL, Conn);
                 cmd.Parameters.AddWithValue(":madt", madt ?? "");
-                strValue = Convert.ToInt16("0" + cmd.ExecuteScalar()?.ToString());
+                bhyt = Convert.ToInt16("0" + cmd.ExecuteScalar()?.ToString());
                 
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            return strValue;
+            return bhyt;
         }
         #endregion
 
