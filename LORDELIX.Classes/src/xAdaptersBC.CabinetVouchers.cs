@@ -127,11 +127,11 @@ namespace LORDELIX.Classes
                 sql += " WHERE madv = :madv ";
                 sql += " AND mabn = :mabn ";
                 sql += " AND maba = :maba ";
-                NpgsqlCommand cmd59 = new NpgsqlCommand(sql, Conn);
-                cmd59.Parameters.Add(":madv", NpgsqlDbType.Varchar).Value = pMaDV;
-                cmd59.Parameters.Add(":mabn", NpgsqlDbType.Varchar).Value = pMaBN;
-                cmd59.Parameters.Add(":maba", NpgsqlDbType.Varchar).Value = pMaBA;
-                cmd59.ExecuteNonQuery();
+                NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+                cmd.Parameters.Add(":madv", NpgsqlDbType.Varchar).Value = pMaDV;
+                cmd.Parameters.Add(":mabn", NpgsqlDbType.Varchar).Value = pMaBN;
+                cmd.Parameters.Add(":maba", NpgsqlDbType.Varchar).Value = pMaBA;
+                cmd.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
