@@ -267,7 +267,7 @@ namespace LORDELIX.Classes
         {
             int mThongTuyen = 0;
 
-            int gioitinh = int.Parse("0" + getThamSo("thetrongtinh"));
+            int thetrongtinh = int.Parse("0" + getThamSo("thetrongtinh"));
             int TT40 = int.Parse("0" + getThamSo("tt40"));
             try
             {
@@ -751,7 +751,7 @@ namespace LORDELIX.Classes
                 //chandoanicd --1 bệnh chính nhiều bệnh kèm theo 
                 string maicdkt = "";
                 string mayhct = "";
-                string loaikcbbd = "";
+                string cdyhct = "";
                 string maicd = "";
                 string kqcdoan = "";
                
@@ -763,39 +763,39 @@ namespace LORDELIX.Classes
                         maicdkt = BNNT["maicd"]?.ToString() ?? "";
                         if (BNNT["tenyhct"].ToString().Trim() != "")
                         {
-                            loaikcbbd = BNNT["tenyhct"].ToString() + " [" + BNNT["kqcdoan"].ToString() + "]";
+                            cdyhct = BNNT["tenyhct"].ToString() + " [" + BNNT["kqcdoan"].ToString() + "]";
                             maicd = BNNT["maicd"].ToString();
                             kqcdoan = BNNT["kqcdoan"].ToString();
                         }
                         else
                         {
-                            loaikcbbd = BNNT["kqcdoan"].ToString();
+                            cdyhct = BNNT["kqcdoan"].ToString();
                             maicd = BNNT["maicd"].ToString();
                             kqcdoan = BNNT["kqcdoan"].ToString();
                         }
                         // The sources are joined with ';'. An empty source leaves an empty part,
                         // such as "A09;;B01;".
                         string xmlmaicd = BNNT["maicd"]?.ToString() + ";" + BNNT["maicdp"]?.ToString() + ";" + BBCD["maicd"]?.ToString() + ";" + BBCD["maicdp"]?.ToString();
-                        string xmlkqcdoan = kqcdoan + ";" + loaikcbbd + ";" + BNNT["kqcdoan"]?.ToString() + ";" + BNNT["kqcdoanp"]?.ToString() + ";" + BBCD["kqcdoan"]?.ToString() + ";" + BBCD["kqcdoanp"]?.ToString() ;
-                        xmldata = gomBenhChinh(maicdkt, kqcdoan, loaikcbbd, xmlkqcdoan, xmlmaicd, ";"); 
+                        string xmlkqcdoan = kqcdoan + ";" + cdyhct + ";" + BNNT["kqcdoan"]?.ToString() + ";" + BNNT["kqcdoanp"]?.ToString() + ";" + BBCD["kqcdoan"]?.ToString() + ";" + BBCD["kqcdoanp"]?.ToString() ;
+                        xmldata = gomBenhChinh(maicdkt, kqcdoan, cdyhct, xmlkqcdoan, xmlmaicd, ";"); 
                         break;
                     case 1:
                         maicdkt = BNNT["maicd"]?.ToString() ?? "";
                         if (BNNT["tenyhct"].ToString().Trim() != "")
                         {
-                            loaikcbbd = BNNT["tenyhct"].ToString() + " [" + BNNT["kqcdoan"].ToString() + "]";
+                            cdyhct = BNNT["tenyhct"].ToString() + " [" + BNNT["kqcdoan"].ToString() + "]";
                             maicd = BNNT["maicd"].ToString();
                             kqcdoan = BNNT["kqcdoan"].ToString();
                         }
                         else
                         {
-                            loaikcbbd = BNNT["kqcdoan"].ToString();
+                            cdyhct = BNNT["kqcdoan"].ToString();
                             maicd = BNNT["maicd"].ToString();
                             kqcdoan = BNNT["kqcdoan"].ToString();
                         }
                         xmlmaicd = BNNT["maicd"]?.ToString() + ";" + BNNT["maicdp"]?.ToString() + ";" + BBCD["maicd"]?.ToString() + ";" + BBCD["maicdp"]?.ToString();
-                        xmlkqcdoan = kqcdoan + ";" + loaikcbbd + ";" + BNNT["kqcdoan"]?.ToString() + ";" + BNNT["kqcdoanp"]?.ToString() + ";" + BBCD["kqcdoan"]?.ToString() + ";" + BBCD["kqcdoanp"]?.ToString();
-                        xmldata = gomBenhChinh(maicdkt, kqcdoan, loaikcbbd, xmlkqcdoan, xmlmaicd, ";"); 
+                        xmlkqcdoan = kqcdoan + ";" + cdyhct + ";" + BNNT["kqcdoan"]?.ToString() + ";" + BNNT["kqcdoanp"]?.ToString() + ";" + BBCD["kqcdoan"]?.ToString() + ";" + BBCD["kqcdoanp"]?.ToString();
+                        xmldata = gomBenhChinh(maicdkt, kqcdoan, cdyhct, xmlkqcdoan, xmlmaicd, ";"); 
                         break;
                     // In mode 2 maicdkt is not assigned, so gomBenhChinh receives an empty main
                     // code. When there is no traditional-medicine name, the combined label is also
@@ -804,20 +804,20 @@ namespace LORDELIX.Classes
                         if (BNNT["tenyhct"].ToString().Trim() != "")
                         {
                             mayhct = BNNT["mayhct"]?.ToString() ?? "";
-                            loaikcbbd = BNNT["tenyhct"].ToString() + " [" + BNNT["kqcdoan"].ToString() + "]";
+                            cdyhct = BNNT["tenyhct"].ToString() + " [" + BNNT["kqcdoan"].ToString() + "]";
                             maicd = BNNT["maicd"].ToString();
                             kqcdoan = BNNT["kqcdoan"].ToString();
                         }
                         else
                         {
                             mayhct = "";
-                            loaikcbbd = "";
+                            cdyhct = "";
                             maicd = BNNT["maicd"].ToString();
                             kqcdoan = BNNT["kqcdoan"].ToString();
                         }
                         xmlmaicd = BNNT["maicd"]?.ToString() + ";" + BNNT["maicdp"]?.ToString() + ";" + BBCD["maicd"]?.ToString() + ";" + BBCD["maicdp"]?.ToString();
-                        xmlkqcdoan = kqcdoan + ";" + loaikcbbd + ";" + BNNT["kqcdoan"]?.ToString() + ";" + BNNT["kqcdoanp"]?.ToString() + ";" + BBCD["kqcdoan"]?.ToString() + ";" + BBCD["kqcdoanp"]?.ToString();
-                        xmldata = gomBenhChinh(maicdkt, kqcdoan, loaikcbbd, xmlkqcdoan, xmlmaicd, ";"); 
+                        xmlkqcdoan = kqcdoan + ";" + cdyhct + ";" + BNNT["kqcdoan"]?.ToString() + ";" + BNNT["kqcdoanp"]?.ToString() + ";" + BBCD["kqcdoan"]?.ToString() + ";" + BBCD["kqcdoanp"]?.ToString();
+                        xmldata = gomBenhChinh(maicdkt, kqcdoan, cdyhct, xmlkqcdoan, xmlmaicd, ";"); 
                         break;
                     // Unlike modes 0 and 1, this mode leaves the combined label empty when there
                     // is no traditional-medicine name.
@@ -825,19 +825,19 @@ namespace LORDELIX.Classes
                         maicdkt = BNNT["maicd"]?.ToString() ?? "";
                         if (BNNT["tenyhct"].ToString().Trim() != "")
                         {
-                            loaikcbbd = BNNT["tenyhct"].ToString() + " [" + BNNT["kqcdoan"].ToString() + "]";
+                            cdyhct = BNNT["tenyhct"].ToString() + " [" + BNNT["kqcdoan"].ToString() + "]";
                             maicd = BNNT["maicd"].ToString();
                             kqcdoan = BNNT["kqcdoan"].ToString();
                         }
                         else
                         {
-                            loaikcbbd = "";
+                            cdyhct = "";
                             maicd = BNNT["maicd"].ToString();
                             kqcdoan = BNNT["kqcdoan"].ToString();
                         }
                         xmlmaicd = BNNT["maicd"]?.ToString() + ";" + BNNT["maicdp"]?.ToString() + ";" + BBCD["maicd"]?.ToString() + ";" + BBCD["maicdp"]?.ToString();
-                        xmlkqcdoan = kqcdoan + ";" + loaikcbbd + ";" + BNNT["kqcdoan"]?.ToString() + ";" + BNNT["kqcdoanp"]?.ToString() + ";" + BBCD["kqcdoan"]?.ToString() + ";" + BBCD["kqcdoanp"]?.ToString();
-                        xmldata = gomBenhChinh(maicdkt, kqcdoan, loaikcbbd, xmlkqcdoan, xmlmaicd, ";"); 
+                        xmlkqcdoan = kqcdoan + ";" + cdyhct + ";" + BNNT["kqcdoan"]?.ToString() + ";" + BNNT["kqcdoanp"]?.ToString() + ";" + BBCD["kqcdoan"]?.ToString() + ";" + BBCD["kqcdoanp"]?.ToString();
+                        xmldata = gomBenhChinh(maicdkt, kqcdoan, cdyhct, xmlkqcdoan, xmlmaicd, ";"); 
                         break;
                 }
 
