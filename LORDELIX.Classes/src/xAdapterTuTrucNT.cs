@@ -383,22 +383,22 @@ namespace LORDELIX.Classes
                    "   and xoa = 0  " +
                    "   and upper(madv)   = :madv";
 
-            NpgsqlCommand v = new NpgsqlCommand(sql, this.Conn);
-            v.Transaction = pTrans;
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, this.Conn);
+            cmd.Transaction = pTrans;
             // A null argument is sent as DBNull. A comparison with NULL is never true, so a null
             // price matches no row, and a null quantity would set nhap and toncuoi to null.
-            v.Parameters.AddWithValue("soluong", pSoLuong ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("soluong", pSoLuong ?? DBNull.Value);
             // ToUpper throws on a null pMahh or pMaKhoTuTruc before the command runs, which rolls
             // back the caller's transaction.
-            v.Parameters.AddWithValue("mahh", pMahh.ToUpper());
-            v.Parameters.AddWithValue("giavat", pGiaVat ?? DBNull.Value);
-            v.Parameters.AddWithValue("giaxuat", pGiaXuat ?? DBNull.Value);
-            v.Parameters.AddWithValue("giabhyt", pGiaBhyt ?? DBNull.Value);
-            v.Parameters.AddWithValue("handung", pHandung ?? "");
-            v.Parameters.AddWithValue("thangkt", pthangkt ?? "");
-            v.Parameters.AddWithValue("namkt", pnamkt ?? "");
-            v.Parameters.AddWithValue("madv", pMaKhoTuTruc.ToUpper());
-            v.ExecuteNonQuery();
+            cmd.Parameters.AddWithValue("mahh", pMahh.ToUpper());
+            cmd.Parameters.AddWithValue("giavat", pGiaVat ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("giaxuat", pGiaXuat ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("giabhyt", pGiaBhyt ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("handung", pHandung ?? "");
+            cmd.Parameters.AddWithValue("thangkt", pthangkt ?? "");
+            cmd.Parameters.AddWithValue("namkt", pnamkt ?? "");
+            cmd.Parameters.AddWithValue("madv", pMaKhoTuTruc.ToUpper());
+            cmd.ExecuteNonQuery();
         }
 
         public void CNTonKhoTraCT(string pSoHD, string pMahh, object pGiaVat, object pGiaXuat, object pGiaBhyt, string pHandung, object pSoLuong, string pMaKhoTuTruc, string pthangkt, string pnamkt, NpgsqlTransaction pTrans)
@@ -417,18 +417,18 @@ namespace LORDELIX.Classes
                    "   and xoa = 0  " +
                    "   and upper(madv)   = :madv";
 
-            NpgsqlCommand v = new NpgsqlCommand(sql, this.Conn);
-            v.Transaction = pTrans;
-            v.Parameters.AddWithValue("soluong", pSoLuong ?? DBNull.Value);
-            v.Parameters.AddWithValue("mahh", pMahh.ToUpper());
-            v.Parameters.AddWithValue("giavat", pGiaVat ?? DBNull.Value);
-            v.Parameters.AddWithValue("giaxuat", pGiaXuat ?? DBNull.Value);
-            v.Parameters.AddWithValue("giabhyt", pGiaBhyt ?? DBNull.Value);
-            v.Parameters.AddWithValue("handung", pHandung ?? "");
-            v.Parameters.AddWithValue("thangkt", pthangkt ?? "");
-            v.Parameters.AddWithValue("namkt", pnamkt ?? "");
-            v.Parameters.AddWithValue("madv", pMaKhoTuTruc.ToUpper());
-            v.ExecuteNonQuery();
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, this.Conn);
+            cmd.Transaction = pTrans;
+            cmd.Parameters.AddWithValue("soluong", pSoLuong ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("mahh", pMahh.ToUpper());
+            cmd.Parameters.AddWithValue("giavat", pGiaVat ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("giaxuat", pGiaXuat ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("giabhyt", pGiaBhyt ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("handung", pHandung ?? "");
+            cmd.Parameters.AddWithValue("thangkt", pthangkt ?? "");
+            cmd.Parameters.AddWithValue("namkt", pnamkt ?? "");
+            cmd.Parameters.AddWithValue("madv", pMaKhoTuTruc.ToUpper());
+            cmd.ExecuteNonQuery();
         }
 
         /// <summary>
@@ -451,17 +451,17 @@ namespace LORDELIX.Classes
                    "   and xoa = 0  " +
                    "   and upper(madv)   = :madv";
 
-            NpgsqlCommand v = new NpgsqlCommand(sql, this.Conn);
-            v.Transaction = pTrans;
-            v.Parameters.AddWithValue("soluong", pSoLuong ?? DBNull.Value);
-            v.Parameters.AddWithValue("mahh", pMahh.ToUpper());
-            v.Parameters.AddWithValue("giavat", pGiaVat ?? DBNull.Value);
-            v.Parameters.AddWithValue("giaxuat", pGiaXuat ?? DBNull.Value);
-            v.Parameters.AddWithValue("handung", pHandung ?? "");
-            v.Parameters.AddWithValue("thangkt", pthangkt ?? "");
-            v.Parameters.AddWithValue("namkt", pnamkt ?? "");
-            v.Parameters.AddWithValue("madv", pMaKhoTuTruc.ToUpper());
-            v.ExecuteNonQuery();
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, this.Conn);
+            cmd.Transaction = pTrans;
+            cmd.Parameters.AddWithValue("soluong", pSoLuong ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("mahh", pMahh.ToUpper());
+            cmd.Parameters.AddWithValue("giavat", pGiaVat ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("giaxuat", pGiaXuat ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("handung", pHandung ?? "");
+            cmd.Parameters.AddWithValue("thangkt", pthangkt ?? "");
+            cmd.Parameters.AddWithValue("namkt", pnamkt ?? "");
+            cmd.Parameters.AddWithValue("madv", pMaKhoTuTruc.ToUpper());
+            cmd.ExecuteNonQuery();
         }
 
         #endregion
