@@ -234,7 +234,7 @@ namespace LORDELIX.Classes
                     decimal giabhyt = Math.Round(Convert.ToDecimal(r["giabhyt"] == DBNull.Value ? 0 : r["giabhyt"]), sole, MidpointRounding.AwayFromZero);
                     decimal soluong = Convert.ToDecimal(r["soluong"] == DBNull.Value ? 0 : r["soluong"]);
                     string handung = r["handung"]?.ToString() ?? "";
-                    string solo = r["khole"]?.ToString() ?? "";
+                    string khole = r["khole"]?.ToString() ?? "";
 
                     // The UPDATE in CNTonKhoNhanCT changes nothing when no lot row matches. For
                     // that case AddTonKhoTuTruc is called instead of the update.
@@ -295,7 +295,7 @@ namespace LORDELIX.Classes
                     // CNTonKhoTraCT takes the line's quantity off the cabinet's receipts and stock.
                     decimal soluong = Convert.ToDecimal(r["soluong"] == DBNull.Value ? 0 : r["soluong"]);
                     string handung = r["handung"]?.ToString() ?? "";
-                    string solo = r["khole"]?.ToString() ?? "";
+                    string khole = r["khole"]?.ToString() ?? "";
 
                     // No lot check is made on return. A line with no matching stock row is skipped
                     // without error, because an UPDATE that matches nothing affects zero rows.
