@@ -146,7 +146,6 @@ namespace LORDELIX.Classes
                 strSQL += " AND a.thangkt = :thangkt ";
                 strSQL += " AND a.namkt = :namkt ";
 
-                strSQL = strSQL ?? "";
                 NpgsqlCommand cmd = new NpgsqlCommand(strSQL, this.Conn);
                 cmd.Parameters.AddWithValue("loaixn", ploaixn ?? "");
                 cmd.Parameters.AddWithValue("makh", pmatutruc ?? "");
@@ -182,7 +181,6 @@ namespace LORDELIX.Classes
                 strSQL += " AND a.thangkt = :thangkt ";
                 strSQL += " AND a.namkt = :namkt ";
 
-                strSQL = strSQL ?? "";
                 NpgsqlCommand cmd = new NpgsqlCommand(strSQL, this.Conn);
                 cmd.Parameters.AddWithValue("loaixn", ploaixn ?? "");
                 cmd.Parameters.AddWithValue("sohd", psohd ?? "");
@@ -630,7 +628,6 @@ namespace LORDELIX.Classes
                 sql += " WHERE thangkt = :thangkt ";
                 sql += "     AND namkt = :namkt ";
 
-                sql = sql ?? "";
                 cmd = new NpgsqlCommand(sql, this.Conn);
                 cmd.Parameters.AddWithValue("thangkt", pthangkt ?? "");
                 cmd.Parameters.AddWithValue("namkt", pnamkt ?? "");

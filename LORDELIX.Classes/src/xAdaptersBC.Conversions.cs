@@ -161,7 +161,6 @@ namespace LORDELIX.Classes
                 _sql += " GROUP BY hd.mahh, th.tenhh, th.hamluong, th.dvt, hd.giavat, ";
                 _sql += "        hd.mabn, hd.makh, bn.holot, bn.ten, ";
                 _sql += "        th.mahhtt, th.mahh, th2.tenhh, th2.dvt ";
-                _sql = _sql ?? "";
                 NpgsqlCommand cmdSelect = new NpgsqlCommand(_sql, Conn);
                 cmdSelect.Parameters.AddWithValue(":madv", pMaDV);
                 cmdSelect.Parameters.AddWithValue(":loaixn", splitLoaiXN(pLoaiXN));

@@ -360,7 +360,6 @@ namespace LORDELIX.Classes
                 strSql += "    AND mabn = '" + quoteSqlValue(mabn) + "' ";
                 strSql += "    AND maba = '" + quoteSqlValue(maba) + "' ";
                 strSql += "    AND makb = '" + quoteSqlValue(makb) + "' ";
-                strSql = strSql == null ? "" : strSql;
 
                 // getOneRow is taken as giving an empty table when no row matches, so Count > 0
                 // means "found".
@@ -515,7 +514,6 @@ namespace LORDELIX.Classes
                 // Only inpatient admissions are read; the discharge state is not checked here.
                 strSql += "     AND COALESCE(nt.namvien,0) = 1 ";
                 strSql += " ORDER BY nt.mabn, nt.maba ";
-                strSql = strSql == null ? "" : strSql;
             }
             catch (Exception ex)
             {
@@ -539,7 +537,6 @@ namespace LORDELIX.Classes
                 strSql += "     AND maba = '" + quoteSqlValue(maba) + "' ";
                 strSql += "     AND makb = '" + quoteSqlValue(makb) + "' ";
                 strSql += " ORDER BY mabn, maba ";
-                strSql = strSql == null ? "" : strSql;
 
             }
             catch (Exception ex)
@@ -908,7 +905,6 @@ namespace LORDELIX.Classes
                 // are skipped.
                 strSql += " WHERE lower(maicd) = lower('" + quoteSqlValue(maicd) + "')";
                 strSql += " \tAND COALESCE(xoa,0) = 0";
-                strSql = strSql == null ? "" : strSql;
             }
             catch (Exception ex)
             {
@@ -927,7 +923,6 @@ namespace LORDELIX.Classes
                 strSql += " SELECT * ";
                 strSql += " FROM current.loai ";
                 strSql += " WHERE lower(maloai) = lower('" + quoteSqlValue(maloai) + "')";
-                strSql = strSql == null ? "" : strSql;
             }
             catch (Exception ex)
             {
@@ -947,7 +942,6 @@ namespace LORDELIX.Classes
                 strSql += " FROM current.loaivv ";
                 // The column is maloai in table loaivv; the parameter is named maloaivv.
                 strSql += " WHERE lower(maloai) = lower('" + quoteSqlValue(maloaivv) + "')";
-                strSql = strSql == null ? "" : strSql;
             }
             catch (Exception ex)
             {

@@ -210,7 +210,6 @@ namespace LORDELIX.Classes
                 // whatever tenhanggroupby and sohdInner add.
                 sqlXuat = sqlXuat + "              dm.thuock " + tenhanggroupby + ", ct.khole, ct.khochan, ct.sdnguonkhac, dm.covid19, dm.loainguonkhac " + sohdInner + " ) as hd ";
                 sqlXuat += " ORDER BY hd.sapxepngay";
-                sqlXuat = sqlXuat ?? "";
 
 
                 sqlTra = "";
@@ -267,7 +266,6 @@ namespace LORDELIX.Classes
                 sqlTra += "              ct.bhyt, dm.t_trantt, ct.ngayhd, dm.tenhh, dm.tenhc, dm.hamluong, dm.dvt, dm.stent, dm.tyle_tt, dm.kho, ";
                 sqlTra = sqlTra + "              dm.thuock " + tenhanggroupby + ", ct.khole, ct.khochan, ct.sdnguonkhac, dm.covid19, dm.loainguonkhac " + sohdInner + " ) as hd ";
                 sqlTra += " ORDER BY hd.sapxepngay";
-                sqlTra = sqlTra ?? "";
 
                 var xResults = getThuoc_Xuat_Tra(sqlXuat, sqlTra);
 

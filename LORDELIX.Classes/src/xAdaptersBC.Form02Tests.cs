@@ -146,7 +146,6 @@ namespace LORDELIX.Classes
                     sqlstr += "	    AND dm.kho != 'CV' ";
                     sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                     sqlstr += " ORDER BY dm.phan, ls.ngaykcb  ";
-                    sqlstr = sqlstr == null ? "" : sqlstr;
                 }
                 else
                 {
@@ -188,7 +187,6 @@ namespace LORDELIX.Classes
                     sqlstr += "	    AND dm.kho != 'CV' ";
                     sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                     sqlstr += " ORDER BY dm.phan, ls.ngaykcb ";
-                    sqlstr = sqlstr == null ? "" : sqlstr;
                 }
                 // Any failure is rethrown with "throw ex", which resets the stack trace to this
                 // method.
@@ -277,7 +275,6 @@ namespace LORDELIX.Classes
                 sqlstr += "	    AND dm.kho = 'CV' ";
                 sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                 sqlstr += " ORDER BY dm.kho, dm.maloai ";
-                sqlstr = sqlstr == null ? "" : sqlstr;
                 dt = getTable(sqlstr);
 
             }
@@ -367,7 +364,6 @@ namespace LORDELIX.Classes
                     // Unlike getCLS_Mau02, rows of every kho are kept here.
                     sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                     sqlstr += " ORDER BY dm.phan, ls.ngaykcb  ";
-                    sqlstr = sqlstr == null ? "" : sqlstr;
                 }
                 else
                 {
@@ -408,7 +404,6 @@ namespace LORDELIX.Classes
                     sqlstr += "	    AND ls.noitru = " + pNoiTru.ToString();
                     sqlstr += "	    AND coalesce(ls.toacon,0) IN (" + toacon_d + ")" + toacon_s + sKhoaPhong;
                     sqlstr += " ORDER BY dm.phan, ls.ngaykcb ";
-                    sqlstr = sqlstr == null ? "" : sqlstr;
                 }
                 dt = getTable(sqlstr);
 

@@ -392,7 +392,6 @@ namespace LORDELIX.Classes
                 sql += " WHERE th.thangkt = '" + EscapeSqlLiteral(pthangkt) + "'";
                 sql += "   AND th.namkt = '" + EscapeSqlLiteral(pnamkt) + "'";
 
-                sql = sql ?? "";
             }
             catch (Exception e)
             {
@@ -609,7 +608,6 @@ namespace LORDELIX.Classes
                 sql += "     AND COALESCE(nt.namvien,0) = 1 ";
                 sql += " ORDER BY nt.mabn, nt.maba ";
 
-                sql = sql ?? "";
             }
             catch (Exception e)
             {
@@ -662,7 +660,6 @@ namespace LORDELIX.Classes
                 sql += "    AND makb = '" + EscapeSqlLiteral(makb) + "') ";
                 sql += "    AND mscovid != '' ";   
 
-                sql = sql ?? "";
 
                 Hashtable ht = getOneRow(sql);
                 if (ht.Count > 0) kq = true;
@@ -689,7 +686,6 @@ namespace LORDELIX.Classes
                 sql += " UNION ALL ";
                 sql += " SELECT 'DƯƠNG TÍNH' as id, 'DƯƠNG TÍNH' as ten ";
 
-                sql = sql ?? "";
                 dt = getTable(sql);
             }
             catch (Exception e)
@@ -880,7 +876,6 @@ namespace LORDELIX.Classes
                 sql += "     AND a.makb = '" + EscapeSqlLiteral(makb) + "' ";
                 sql += "     AND COALESCE(maicd,'') != ''  ";
 
-                sql = sql ?? "";
             }
             catch (Exception e)
             {

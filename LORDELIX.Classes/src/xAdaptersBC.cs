@@ -386,7 +386,6 @@ namespace LORDELIX.Classes
                 m_sSQLQuery += "      LEFT JOIN " + xTables.dmchucvu + " cv ON nv.macv = cv.macv ";
                 m_sSQLQuery += " WHERE nv.manv = '" + SqlText(pMaNV) + "'";
                 m_sSQLQuery += " ORDER BY nv.manv ";
-                m_sSQLQuery = m_sSQLQuery ?? "";
             }
             catch (Exception ex) { throw ex; }
             return getOneRow(m_sSQLQuery);
@@ -409,7 +408,6 @@ namespace LORDELIX.Classes
             {
                 m_sSQLQuery = "";
                 m_sSQLQuery += pSQL;
-                m_sSQLQuery = m_sSQLQuery ?? "";
                 dt = getTable(m_sSQLQuery);
             }
             catch (Exception ex) { throw ex; }
@@ -431,7 +429,6 @@ namespace LORDELIX.Classes
                 m_sSQLQuery += " SELECT st.giatri";
                 m_sSQLQuery += " FROM " + xTables.system + " as st ";
                 m_sSQLQuery += " WHERE  COALESCE(st.tents,'') = '" + SqlText(pthamso) + "'";
-                m_sSQLQuery = m_sSQLQuery ?? "";
                 result = getOneValue(m_sSQLQuery);
             }
             catch (Exception ex) { throw ex; }
@@ -457,7 +454,6 @@ namespace LORDELIX.Classes
                 m_sSQLQuery += " SELECT " + pColumnGet;
                 m_sSQLQuery += " FROM " + pCurrent + "." + pTable;
                 m_sSQLQuery += " WHERE  " + pColumnCompare + " = '" + SqlText(pValue) + "'";
-                m_sSQLQuery = m_sSQLQuery ?? "";
                 result = getOneValue(m_sSQLQuery);
             }
             catch (Exception ex) { throw ex; }

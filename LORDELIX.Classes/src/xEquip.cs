@@ -248,7 +248,6 @@ namespace LORDELIX.Classes
                 sql += " WHERE a.namkt = '" + pnamkt + "' ";
                 sql += "       AND a.thangkt = '" + pthangkt + "' ";
                 sql += "       AND lower(a.loaixn) = '" + ploaixn + "' ";
-                sql = sql ?? "";
                 return this.getOneValue(sql);
             }
             catch (Exception ex)
@@ -267,7 +266,6 @@ namespace LORDELIX.Classes
             sql += " WHERE thangkt = '" + pThangKT + "'";
             sql += "       AND namkt = '" + pNamKT + "'";
             sql += "       AND loaixn = '" + pLoaiXN + "'";
-            sql = sql ?? "";
             Hashtable ht = this.getOneRow(sql);
             if (ht != null && ht.Count > 0) return true;
             else return false;
