@@ -433,10 +433,10 @@ namespace LORDELIX.BaoCao.xForms
             // are embedded in the SQL text.
             if (mathe.Length > 10)
             {
-                string checccpath = mathe.Substring(0, 2).Replace("'", "''");
+                string chucai = mathe.Substring(0, 2).Replace("'", "''");
                 string Mql = mathe.Substring(2, 1).Replace("'", "''");
                 // A missing row or an empty result becomes "0", which gives 0 (not covered).
-                vanchuyen = Convert.ToInt16("0" + xadaptersbc.getTen("SELECT vanchuyen FROM current.dmchucai cc WHERE cc.macc = '" + checccpath + "' AND cc.maql = '" + Mql + "'")?.ToString());
+                vanchuyen = Convert.ToInt16("0" + xadaptersbc.getTen("SELECT vanchuyen FROM current.dmchucai cc WHERE cc.macc = '" + chucai + "' AND cc.maql = '" + Mql + "'")?.ToString());
                 
             }
             return vanchuyen;
