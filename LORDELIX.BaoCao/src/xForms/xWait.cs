@@ -157,7 +157,7 @@ namespace LORDELIX.BaoCao.xForms
                         // Only the line-1 route (tuyen == 1) deducts the patient share
                         // unconditionally. For example, lbhyt 200000 with ptthu 20 gives 200000 *
                         // 20 / 100 = 40000, rounded half away from zero.
-                        iTongBHCT = Convert.ToInt64(Math.Round(Convert.ToDouble(lbhyt * ptlekhoa / 100), 0, MidpointRounding.AwayFromZero));
+                        iTongBHCT = Convert.ToInt64(Math.Round(lbhyt * ptlekhoa / 100, 0, MidpointRounding.AwayFromZero));
                     }
                     else
                     {
@@ -168,7 +168,7 @@ namespace LORDELIX.BaoCao.xForms
                             ptlekhoa = ptthu;
                         else
                             ptlekhoa = 0;
-                        iTongBHCT = Convert.ToInt64(Math.Round(Convert.ToDouble(lbhyt * ptlekhoa / 100), 0, MidpointRounding.AwayFromZero));
+                        iTongBHCT = Convert.ToInt64(Math.Round(lbhyt * ptlekhoa / 100, 0, MidpointRounding.AwayFromZero));
                     }
                 }
                 // lbhyt keeps only the insurer's part after the patient's share is removed. For
