@@ -35,8 +35,7 @@ namespace LORDELIX.BaoCao.xReports
                     string str1 = textValue.Replace(".", "+");
                     string str2 = str1.Replace(",", ".");
                     string str3 = str2.Replace("+", ",");
-                    string str4 = str3;
-                    ((XRControl)sender).Text = str4;
+                    ((XRControl)sender).Text = str3;
                 }    
                 
             } catch { }

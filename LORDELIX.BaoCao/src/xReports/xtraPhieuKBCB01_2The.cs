@@ -338,8 +338,7 @@ namespace LORDELIX.BaoCao.xReports
                     string csx = str.Replace(".", "+");
                     string com = csx.Replace(",", ".");
                     string des = com.Replace("+", ",");
-                    string x = des;
-                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = x;
+                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = des;
                 }
             }
             catch { }
@@ -375,8 +374,7 @@ namespace LORDELIX.BaoCao.xReports
                     string csx = str.Replace(".", "+");
                     string com = csx.Replace(",", ".");
                     string des = com.Replace("+", ",");
-                    string x = des;
-                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = x;
+                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = des;
                 }
             }
             catch { }
@@ -413,8 +411,7 @@ namespace LORDELIX.BaoCao.xReports
                     string csx = str.Replace(".", "+");
                     string com = csx.Replace(",", ".");
                     string des = com.Replace("+", ",");
-                    string x = des;
-                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = x;
+                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = des;
                 }
             }
             catch { }
@@ -454,8 +451,7 @@ namespace LORDELIX.BaoCao.xReports
                     string csx = str.Replace(".", "+");
                     string com = csx.Replace(",", ".");
                     string des = com.Replace("+", ",");
-                    string x = des;
-                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = x;
+                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = des;
                 }
             }
             catch { }
@@ -491,8 +487,7 @@ namespace LORDELIX.BaoCao.xReports
                     string csx = str.Replace(".", "+");
                     string com = csx.Replace(",", ".");
                     string des = com.Replace("+", ",");
-                    string x = des;
-                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = x;
+                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = des;
                 }
             }
             catch { }
@@ -606,8 +601,7 @@ namespace LORDELIX.BaoCao.xReports
                     string csx = str.Replace(".", "+");
                     string com = csx.Replace(",", ".");
                     string des = com.Replace("+", ",");
-                    string x = des;
-                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = x;
+                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = des;
                 }
             }
             catch { }
