@@ -326,7 +326,7 @@ namespace LORDELIX.BaoCao.xReports
             try
             {
                 decimal.TryParse(str, out checkStr);
-                if (checkStr == Convert.ToDecimal(0))
+                if (checkStr == 0)
                 {
                     if (sender.GetType() == typeof(DevExpress.XtraReports.UI.XRTableCell))
                         ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = "";
@@ -362,7 +362,7 @@ namespace LORDELIX.BaoCao.xReports
             try
             {
                 decimal.TryParse(str, out checkStr);
-                if (checkStr == Convert.ToDecimal(0))
+                if (checkStr == 0)
                 {
                     if (sender.GetType() == typeof(DevExpress.XtraReports.UI.XRTableCell))
                         ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = "";
@@ -399,7 +399,7 @@ namespace LORDELIX.BaoCao.xReports
             try
             {
                 decimal.TryParse(str, out checkStr);
-                if (checkStr == Convert.ToDecimal(0))
+                if (checkStr == 0)
                 {
                     if (sender.GetType() == typeof(DevExpress.XtraReports.UI.XRTableCell))
                         ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = "";
@@ -439,7 +439,7 @@ namespace LORDELIX.BaoCao.xReports
             try
             {
                 decimal.TryParse(str, out checkStr);
-                if (checkStr == Convert.ToDecimal(0))
+                if (checkStr == 0)
                 {
                     if (sender.GetType() == typeof(DevExpress.XtraReports.UI.XRTableCell))
                         ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = "";
@@ -475,7 +475,7 @@ namespace LORDELIX.BaoCao.xReports
             try
             {
                 decimal.TryParse(str, out checkStr);
-                if (checkStr == Convert.ToDecimal(0))
+                if (checkStr == 0)
                 {
                     if (sender.GetType() == typeof(DevExpress.XtraReports.UI.XRTableCell))
                         ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = "";
@@ -527,7 +527,7 @@ namespace LORDELIX.BaoCao.xReports
             try
             {
                 decimal.TryParse(str, out checkStr);
-                if (checkStr == Convert.ToDecimal(0))
+                if (checkStr == 0)
                 {
                     this.GroupHeader2.Visible = false;
                 }
@@ -585,7 +585,7 @@ namespace LORDELIX.BaoCao.xReports
                 // Zero amounts print as blank. TryParse leaves checkStr at 0 when the text does
                 // not parse, so empty or non-numeric text is blanked too, and so is text such as
                 // "0.00".
-                if (checkStr == Convert.ToDecimal(0))
+                if (checkStr == 0)
                 {
                     if (sender.GetType() == typeof(DevExpress.XtraReports.UI.XRTableCell))
                         ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = "";
