@@ -499,9 +499,9 @@ namespace LORDELIX.BaoCao.xReports
         /// </summary>
         private void xtraPhieuKBCB01_2The_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
-            int a = this.Parameters.Count;
+            int count = this.Parameters.Count;
             string waterString = "";
-            for (int i = 0; i < a; i++)
+            for (int i = 0; i < count; i++)
             {
                 // Names are compared trimmed and lower-cased, so the casing of the parameter name
                 // does not matter. If several match, the last one wins. If none match, the
