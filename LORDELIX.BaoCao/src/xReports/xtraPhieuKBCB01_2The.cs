@@ -595,8 +595,8 @@ namespace LORDELIX.BaoCao.xReports
                 else
                 {
                     // The dot is first parked as "+" so that the comma-to-dot step cannot also hit
-                    // the original dots. For example, "1,234.50" becomes "1+234+50"? No: it
-                    // becomes "1,234+50", then "1.234+50", then "1.234,50". Swapping directly
+                    // the original dots. For example, "1,234.50" becomes "1,234+50", then
+                    // "1.234+50", then "1.234,50". Swapping directly
                     // would turn every separator into the same character.
                     string csx = str.Replace(".", "+");
                     string com = csx.Replace(",", ".");
