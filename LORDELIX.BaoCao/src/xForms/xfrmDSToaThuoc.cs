@@ -281,11 +281,11 @@ namespace LORDELIX.BaoCao.xForms
                         Msg.Info(token);
                         Close();
                     }
-                    else if ((int)response.StatusCode == 200)
+                    else if (response.StatusCode == HttpStatusCode.OK)
                     {
                         Msg.Info("200");
                     }
-                    else if ((int)response.StatusCode == 201)
+                    else if (response.StatusCode == HttpStatusCode.Created)
                     {
                         Msg.Info("201");
                     }
