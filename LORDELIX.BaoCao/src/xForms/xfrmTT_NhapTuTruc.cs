@@ -229,7 +229,7 @@ namespace LORDELIX.BaoCao.xForms
             object sTien = dtChiTiet.Compute("Sum(thanhtien)", string.Empty);
             // The total is passed as its string form. For example, a sum of 125000 is passed as
             // "125000" and converted to words in Vietnamese for the sotien_chu parameter.
-            string temp = Common.Common.Number2Vietnam(sTien.ToString());
+            string sotienChu = Common.Common.Number2Vietnam(sTien.ToString());
 
             xtraBangkeNhap xtraBKN = new xtraBangkeNhap();
             // setNew is called before any setPara, so parameters from a previous print do not
@@ -243,7 +243,7 @@ namespace LORDELIX.BaoCao.xForms
             rpXtra.setPara("soct", txtSoHD.Text);
             rpXtra.setPara("theo", "Hóa đơn số " + txtSoHD.Text + " " + ngaynhap);
             rpXtra.setPara("kho", tentutruc + " địa điểm " + tenkhoa);
-            rpXtra.setPara("sotien_chu", temp);
+            rpXtra.setPara("sotien_chu", sotienChu);
             rpXtra.setPara("ngaythang", sNgay);
             rpXtra.PrintPreview(dtChiTiet, xtraBKN);
         }
@@ -251,11 +251,11 @@ namespace LORDELIX.BaoCao.xForms
         /// <summary>
         /// Sets the three action buttons together.
         /// </summary>
-        private void setButton(bool plag)
+        private void setButton(bool enabled)
         {
-            btnReceive.Enabled = plag;
-            btnReturns.Enabled = plag;
-            btnPrint.Enabled = plag;
+            btnReceive.Enabled = enabled;
+            btnReturns.Enabled = enabled;
+            btnPrint.Enabled = enabled;
         }
 
         private void txtSoHD_TextChanged(object sender, EventArgs e)
