@@ -115,9 +115,9 @@ namespace LORDELIX.Classes
                     cmdText += " and coalesce(soctcd,'') != '' ";
                     cmdText += " AND coalesce(xoa,0) = 0 ";
                     cmdText += " and length(coalesce(soctcd,''))=6";
-                    NpgsqlCommand cmd0 = new NpgsqlCommand(cmdText,Conn);
-                    cmd0.Transaction = trans;
-                    object result = cmd0.ExecuteScalar();
+                    NpgsqlCommand cmdMax = new NpgsqlCommand(cmdText,Conn);
+                    cmdMax.Transaction = trans;
+                    object result = cmdMax.ExecuteScalar();
                     result = result == DBNull.Value ? 0 : result;
                     // The next batch number is the highest existing six-character number plus one,
                     // left-padded with zeros to six characters; for example, a maximum of 41 gives
