@@ -32,10 +32,10 @@ namespace LORDELIX.BaoCao.xReports
                 else {
                     // The plus sign holds the dots while commas become dots, so the two separators
                     // swap without mixing, e.g. "1,234.50" becomes "1.234,50".
-                    string str1 = textValue.Replace(".", "+");
-                    string str2 = str1.Replace(",", ".");
-                    string str3 = str2.Replace("+", ",");
-                    ((XRControl)sender).Text = str3;
+                    string parked = textValue.Replace(".", "+");
+                    string commasToDots = parked.Replace(",", ".");
+                    string swapped = commasToDots.Replace("+", ",");
+                    ((XRControl)sender).Text = swapped;
                 }    
                 
             } catch { }

@@ -335,10 +335,10 @@ namespace LORDELIX.BaoCao.xReports
                 }
                 else
                 {
-                    string csx = str.Replace(".", "+");
-                    string com = csx.Replace(",", ".");
-                    string des = com.Replace("+", ",");
-                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = des;
+                    string parked = str.Replace(".", "+");
+                    string commasToDots = parked.Replace(",", ".");
+                    string swapped = commasToDots.Replace("+", ",");
+                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = swapped;
                 }
             }
             catch { }
@@ -371,10 +371,10 @@ namespace LORDELIX.BaoCao.xReports
                 }
                 else
                 {
-                    string csx = str.Replace(".", "+");
-                    string com = csx.Replace(",", ".");
-                    string des = com.Replace("+", ",");
-                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = des;
+                    string parked = str.Replace(".", "+");
+                    string commasToDots = parked.Replace(",", ".");
+                    string swapped = commasToDots.Replace("+", ",");
+                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = swapped;
                 }
             }
             catch { }
@@ -408,10 +408,10 @@ namespace LORDELIX.BaoCao.xReports
                 }
                 else
                 {
-                    string csx = str.Replace(".", "+");
-                    string com = csx.Replace(",", ".");
-                    string des = com.Replace("+", ",");
-                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = des;
+                    string parked = str.Replace(".", "+");
+                    string commasToDots = parked.Replace(",", ".");
+                    string swapped = commasToDots.Replace("+", ",");
+                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = swapped;
                 }
             }
             catch { }
@@ -448,10 +448,10 @@ namespace LORDELIX.BaoCao.xReports
                 }
                 else
                 {
-                    string csx = str.Replace(".", "+");
-                    string com = csx.Replace(",", ".");
-                    string des = com.Replace("+", ",");
-                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = des;
+                    string parked = str.Replace(".", "+");
+                    string commasToDots = parked.Replace(",", ".");
+                    string swapped = commasToDots.Replace("+", ",");
+                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = swapped;
                 }
             }
             catch { }
@@ -484,10 +484,10 @@ namespace LORDELIX.BaoCao.xReports
                 }
                 else
                 {
-                    string csx = str.Replace(".", "+");
-                    string com = csx.Replace(",", ".");
-                    string des = com.Replace("+", ",");
-                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = des;
+                    string parked = str.Replace(".", "+");
+                    string commasToDots = parked.Replace(",", ".");
+                    string swapped = commasToDots.Replace("+", ",");
+                    ((DevExpress.XtraReports.UI.XRTableCell)sender).Text = swapped;
                 }
             }
             catch { }
@@ -598,10 +598,10 @@ namespace LORDELIX.BaoCao.xReports
                     // the original dots. For example, "1,234.50" becomes "1,234+50", then
                     // "1.234+50", then "1.234,50". Swapping directly
                     // would turn every separator into the same character.
-                    string csx = str.Replace(".", "+");
-                    string com = csx.Replace(",", ".");
-                    string des = com.Replace("+", ",");
-                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = des;
+                    string parked = str.Replace(".", "+");
+                    string commasToDots = parked.Replace(",", ".");
+                    string swapped = commasToDots.Replace("+", ",");
+                    ((DevExpress.XtraReports.UI.XRControl)sender).Text = swapped;
                 }
             }
             catch { }
