@@ -130,8 +130,8 @@ namespace LORDELIX.BaoCao.xReports {
         private Parameter xa;
         private Parameter ngayrv;
         /// <summary>
-        /// Whatever is set as this control's ReportSource must be an XtraReport, because its
-        /// BeforePrint handler casts to that type before assigning the data source.
+        /// Its BeforePrint handler gives the report set as this control's ReportSource the
+        /// dataset passed to the constructor.
         /// </summary>
         public XRSubreport xrSubNguyenNhan;
         public XRSubreport xrSubBenhLy;
@@ -306,7 +306,7 @@ namespace LORDELIX.BaoCao.xReports {
         /// </summary>
         private void xrSubNguyenNhan_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
-            ((XtraReport)((XRSubreport)sender).ReportSource).DataSource = dataset;
+            ((XRSubreport)sender).ReportSource.DataSource = dataset;
 
         }
 
@@ -315,7 +315,7 @@ namespace LORDELIX.BaoCao.xReports {
         /// </summary>
         private void xrSubBenhLy_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
-            ((XtraReport)((XRSubreport)sender).ReportSource).DataSource = dataset;
+            ((XRSubreport)sender).ReportSource.DataSource = dataset;
 
         }
 
@@ -325,7 +325,7 @@ namespace LORDELIX.BaoCao.xReports {
         /// </summary>
         private void xrSubNguyenNhanBN_BeforePrint(object sender, PrintEventArgs e)
         {
-            ((XtraReport)((XRSubreport)sender).ReportSource).DataSource = dataset;
+            ((XRSubreport)sender).ReportSource.DataSource = dataset;
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace LORDELIX.BaoCao.xReports {
         /// </summary>
         private void xrSubSoSinh_BeforePrint(object sender, PrintEventArgs e)
         {
-            ((XtraReport)((XRSubreport)sender).ReportSource).DataSource = dataset;
+            ((XRSubreport)sender).ReportSource.DataSource = dataset;
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace LORDELIX.BaoCao.xReports {
         /// </summary>
         private void xrSubKetLuan_BeforePrint(object sender, PrintEventArgs e)
         {
-            ((XtraReport)((XRSubreport)sender).ReportSource).DataSource = dataset;
+            ((XRSubreport)sender).ReportSource.DataSource = dataset;
         }
     }
 }
