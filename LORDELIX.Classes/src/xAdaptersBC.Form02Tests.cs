@@ -429,9 +429,9 @@ namespace LORDELIX.Classes
             // Example: tamung 500, thu 200, miengiam 0
             // and chi 100 give 600.
             sqlstr = "select coalesce(sum(tamung),0) + coalesce(sum(thu),0) + coalesce(sum(miengiam),0) - coalesce(sum(chi),0) from " + xTables.congno + " cn  where mabn ='" + quoteSql(pmabn) + "' and maba ='" + quoteSql(pmaba) + "' and coalesce(xoa,0) = 0 ";
-            Object obj = getOneValue(sqlstr);
+            Object tongthu = getOneValue(sqlstr);
             // No matching rows gives DBNull, which is mapped to 0.
-            return Convert.ToDouble(obj == DBNull.Value ? 0 : obj);
+            return Convert.ToDouble(tongthu == DBNull.Value ? 0 : tongthu);
         }
 
         /// <summary>
