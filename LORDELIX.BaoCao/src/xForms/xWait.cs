@@ -34,7 +34,7 @@ namespace LORDELIX.BaoCao.xForms
         int tuyen = 0;
         double ptthu = 0;
         int bh = 2;
-        object obj;
+        object sum;
         public xWait()
         {
             InitializeComponent();
@@ -180,17 +180,17 @@ namespace LORDELIX.BaoCao.xForms
             dtCLS.DefaultView.RowFilter = "kho = 'CV'";
             DataTable dtCV = dtCLS.DefaultView.ToTable();
             dtCLS.DefaultView.RowFilter = "";
-            obj = dtCV.Compute("SUM(thanhtien)", "");
+            sum = dtCV.Compute("SUM(thanhtien)", "");
             // Compute returns DBNull when there are no rows, which is mapped to 0. Convert.ToInt32
             // throws OverflowException for a sum outside the Int32 range.
-            lTongTienVC = Convert.ToInt32(obj == DBNull.Value ? 0 : obj);
-            obj = dtCV.Compute("SUM(thanhtiencl)", "");
-            lTienVC_CL = Convert.ToInt32(obj == DBNull.Value ? 0 : obj);
+            lTongTienVC = Convert.ToInt32(sum == DBNull.Value ? 0 : sum);
+            sum = dtCV.Compute("SUM(thanhtiencl)", "");
+            lTienVC_CL = Convert.ToInt32(sum == DBNull.Value ? 0 : sum);
             // The insured transport part is the total minus the difference minus the exemption.
             // For example, 500000 - 100000 - 50000 = 350000.
             lTienVC_BH = (lTongTienVC - lTienVC_CL);
-            obj = dtCV.Compute("SUM(thanhtienmg)", "");
-            lTienVC_MG = Convert.ToInt32(obj == DBNull.Value ? 0 : obj);
+            sum = dtCV.Compute("SUM(thanhtienmg)", "");
+            lTienVC_MG = Convert.ToInt32(sum == DBNull.Value ? 0 : sum);
             lTienVC_BH = lTienVC_BH - lTienVC_MG;
             // A result of 0 means the card's category does not cover transport, so the patient
             // pays the total less the exemption. Any other value splits the amount between the
@@ -320,13 +320,13 @@ namespace LORDELIX.BaoCao.xForms
                 dtIn.Merge(dtPrintCLSCV);
                 // Empty tables give DBNull, which is mapped to 0. Transport amounts are then added
                 // to the service total.
-                obj = dtPrintThuoc.Compute("SUM(thanhtien)", "");
-                Int64 thanhtienthuoc = Convert.ToInt32(obj == DBNull.Value ? 0 : obj);
-                obj = dtPrintCLS.Compute("SUM(thanhtien)", "");
-                Int64 thanhtiencls = Convert.ToInt32(obj == DBNull.Value ? 0 : obj);
+                sum = dtPrintThuoc.Compute("SUM(thanhtien)", "");
+                Int64 thanhtienthuoc = Convert.ToInt32(sum == DBNull.Value ? 0 : sum);
+                sum = dtPrintCLS.Compute("SUM(thanhtien)", "");
+                Int64 thanhtiencls = Convert.ToInt32(sum == DBNull.Value ? 0 : sum);
                 
-                obj = dtPrintCLSCV.Compute("SUM(thanhtien)", "");
-                thanhtiencls += Convert.ToInt32(obj == DBNull.Value ? 0 : obj);
+                sum = dtPrintCLSCV.Compute("SUM(thanhtien)", "");
+                thanhtiencls += Convert.ToInt32(sum == DBNull.Value ? 0 : sum);
                 Int64 tongchiphi = thanhtienthuoc + thanhtiencls;
 
                 string strptthu = "";
