@@ -586,7 +586,7 @@ namespace LORDELIX.Classes
             {
                 String[] arr;
                 var diachi = pdiachi;
-                String diemtoa = "", huyentoa = "", tinhtoa = "", dulieutra = "", phuongthuc = "";
+                String tinhtp = "", quanhuyen = "", phuongxa = "", dulieutra = "", sonha = "";
 
                 // Parts are counted from the end and are not trimmed, so spaces after commas stay
                 // in the returned text.
@@ -598,43 +598,43 @@ namespace LORDELIX.Classes
                     // With five parts, the fourth-from-end part comes first and then the first
                     // part. Example: "a,b,c,d,e" returns "b a".
                     case 5:
-                        diemtoa = arr[_sluong - 1];
-                        huyentoa = arr[_sluong - 2];
-                        tinhtoa = arr[_sluong - 3];
+                        tinhtp = arr[_sluong - 1];
+                        quanhuyen = arr[_sluong - 2];
+                        phuongxa = arr[_sluong - 3];
                         dulieutra = arr[_sluong - 4];
-                        phuongthuc = dulieutra + " " + arr[_sluong - 5];
+                        sonha = dulieutra + " " + arr[_sluong - 5];
                         break;
                     case 4:
-                        diemtoa = arr[_sluong - 1];
-                        huyentoa = arr[_sluong - 2];
-                        tinhtoa = arr[_sluong - 3];
-                        phuongthuc = arr[_sluong - 4];
+                        tinhtp = arr[_sluong - 1];
+                        quanhuyen = arr[_sluong - 2];
+                        phuongxa = arr[_sluong - 3];
+                        sonha = arr[_sluong - 4];
                         break;
                     case 3:
-                        diemtoa = arr[_sluong - 1];
-                        huyentoa = arr[_sluong - 2];
-                        tinhtoa = arr[_sluong - 3];
-                        phuongthuc = "";
+                        tinhtp = arr[_sluong - 1];
+                        quanhuyen = arr[_sluong - 2];
+                        phuongxa = arr[_sluong - 3];
+                        sonha = "";
                         break;
                     case 2:
-                        diemtoa = arr[_sluong - 1];
-                        huyentoa = arr[_sluong - 2];
-                        phuongthuc = "";
+                        tinhtp = arr[_sluong - 1];
+                        quanhuyen = arr[_sluong - 2];
+                        sonha = "";
                         break;
                     case 1:
-                        diemtoa = "";
-                        phuongthuc = arr[_sluong - 1];
+                        tinhtp = "";
+                        sonha = arr[_sluong - 1];
                         break;
                     default:
-                        diemtoa = arr[_sluong - 1];
-                        huyentoa = arr[_sluong - 2];
-                        tinhtoa = arr[_sluong - 3];
-                        phuongthuc = arr[_sluong - 4];
+                        tinhtp = arr[_sluong - 1];
+                        quanhuyen = arr[_sluong - 2];
+                        phuongxa = arr[_sluong - 3];
+                        sonha = arr[_sluong - 4];
                         break;
                 }
                 // Only the leading street part is returned. The province, district and ward parts
                 // are worked out but not returned.
-                _result = phuongthuc;
+                _result = sonha;
             }
             catch (Exception ex)
             {
@@ -645,7 +645,7 @@ namespace LORDELIX.Classes
 
         public Tuple<String, String, String, String> getDiachi(string pdiachi)
         {
-            string diemtoa = "", huyentoa = "", tinhtoa = "", phuongthuc = "";
+            string tinhtp = "", quanhuyen = "", phuongxa = "", sonha = "";
             try
             {
                 String[] arr;
@@ -661,38 +661,38 @@ namespace LORDELIX.Classes
                     // The tuple is (last, second-last, third-last, rest). Example: "s,w,d,p" gives
                     // ("p","d","w","s").
                     case 5:
-                        diemtoa = arr[_sluong - 1];
-                        huyentoa = arr[_sluong - 2];
-                        tinhtoa = arr[_sluong - 3];
+                        tinhtp = arr[_sluong - 1];
+                        quanhuyen = arr[_sluong - 2];
+                        phuongxa = arr[_sluong - 3];
                         string dulieutra = arr[_sluong - 4];
                         string dulieutra2 = arr[_sluong - 5];
-                        phuongthuc = dulieutra + " " + dulieutra2;
+                        sonha = dulieutra + " " + dulieutra2;
                         break;
                     case 4:
-                        diemtoa = arr[_sluong - 1];
-                        huyentoa = arr[_sluong - 2];
-                        tinhtoa = arr[_sluong - 3];
-                        phuongthuc = arr[_sluong - 4];
+                        tinhtp = arr[_sluong - 1];
+                        quanhuyen = arr[_sluong - 2];
+                        phuongxa = arr[_sluong - 3];
+                        sonha = arr[_sluong - 4];
                         break;
                     case 3:
-                        diemtoa = arr[_sluong - 1];
-                        huyentoa = arr[_sluong - 2];
-                        tinhtoa = arr[_sluong - 3];
-                        phuongthuc = "";
+                        tinhtp = arr[_sluong - 1];
+                        quanhuyen = arr[_sluong - 2];
+                        phuongxa = arr[_sluong - 3];
+                        sonha = "";
                         break;
                     case 2:
-                        diemtoa = arr[_sluong - 1];
-                        huyentoa = arr[_sluong - 2];
-                        tinhtoa = "";
-                        phuongthuc = "";
+                        tinhtp = arr[_sluong - 1];
+                        quanhuyen = arr[_sluong - 2];
+                        phuongxa = "";
+                        sonha = "";
                         break;
                     // A single part is taken as the street only. Example: "abc" gives
                     // ("","","","abc").
                     case 1:
-                        diemtoa = "";
-                        huyentoa = "";
-                        tinhtoa = "";
-                        phuongthuc = arr[_sluong - 1];
+                        tinhtp = "";
+                        quanhuyen = "";
+                        phuongxa = "";
+                        sonha = arr[_sluong - 1];
                         break;
                 }
 
@@ -701,7 +701,7 @@ namespace LORDELIX.Classes
             {
                 throw ex;
             }
-            return Tuple.Create(diemtoa, huyentoa, tinhtoa, phuongthuc);
+            return Tuple.Create(tinhtp, quanhuyen, phuongxa, sonha);
         }
 
         public DataTable getDMTVTai()
