@@ -402,11 +402,11 @@ namespace LORDELIX.Classes
             DateTime ngayBd2022 = new DateTime(2022, 04, 01);
             // The comparison includes the time of day. 2022-04-01 00:00 uses the old rules, while
             // 2022-04-01 08:00 uses the new ones.
-            int hasEditAuthor = ngayvv.CompareTo(ngayBd2022);
+            int sosanhNgayBd = ngayvv.CompareTo(ngayBd2022);
             string sqlText = "";
             try
             {
-                if (hasEditAuthor <= 0)
+                if (sosanhNgayBd <= 0)
                 {
                     sqlText = "";
                     sqlText += "      select ha.maloai, ha.macls as mahh, ha.macha, ha.macls_td37, ha.tencls as tenhh, '' as tenhc, ha.dvt, ha.bhyt as bhthanhtoan, ha.kho,  ha.tyle_tt, ha.covid19, ha.loainguonkhac, ";
