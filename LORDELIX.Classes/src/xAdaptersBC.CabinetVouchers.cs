@@ -277,7 +277,7 @@ namespace LORDELIX.Classes
         public DataTable getTonKhoTuTruc(string pmatutruc, string pthangkt, string pnamkt)
         {
             string sql = "";
-            DataTable dtsBill = new DataTable();
+            DataTable dtTonKho = new DataTable();
             try
             {
                 sql = "";
@@ -301,13 +301,13 @@ namespace LORDELIX.Classes
                 sql += " HAVING sum(tondau + nhap - xuat) > 0 ";
                 sql += " ORDER BY b.kho, b.khoql, b.tenhh, a.uutien ";
 
-                dtsBill = getTable(sql);
+                dtTonKho = getTable(sql);
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            return dtsBill;
+            return dtTonKho;
         }
 
         public DataTable GetCacLoHangHoaTuTruc(string pThang, string pNam, string pMaHH, string pKhoCP)
