@@ -262,7 +262,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 string MaCCHN = objNhanVienAdapter.GetMaCCHN(manv_nguoithuchien);
 
                 // Cập nhật bảng thực hiện
-                object[,] array1 = new object[,] {
+                object[,] arrayPhieu = new object[,] {
                     {"mabn", mabn}, {"makb", makb}, {"macls", macls}, {"ngayth", ngayth}, {"ngaykcb", ngaykcb}, { "nguoi_thuc_hien", MaCCHN }
                     , { "ngayth_yl", ngayth_yl }
                 };
@@ -272,7 +272,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 NpgsqlHelper.ExecuteNonQuery(this.trans, CommandType.Text, sqlComm, CreateParameters.ParamArray(array)); // Insert dong moi    
 
                
-                NpgsqlHelper.ExecuteNonQuery(this.trans, CommandType.Text, sqlPhieu, CreateParameters.ParamArray(array1));  // Update da thuc hien
+                NpgsqlHelper.ExecuteNonQuery(this.trans, CommandType.Text, sqlPhieu, CreateParameters.ParamArray(arrayPhieu));  // Update da thuc hien
 
 
                 this.trans.Commit(); // SOMTHING - DONE
@@ -367,11 +367,11 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 // cập nhật người thực hiện
                 string MaCCHN = objNhanVienAdapter.GetMaCCHN(manv_nguoithuchien);
-                object[,] array1 = new object[,] {
+                object[,] arrayPhieu = new object[,] {
                     {"mabn", mabn}, {"makb", makb}, {"macls", macls},{"ngaykcb", ngaykcb}, {"ngayth", ngayth}, { "nguoi_thuc_hien", MaCCHN }
                     , { "ngayth_yl", ngayth_yl }
                 };
-                NpgsqlHelper.ExecuteNonQuery(this.trans, CommandType.Text, sqlPhieu, CreateParameters.ParamArray(array1));  // Update da thuc hien
+                NpgsqlHelper.ExecuteNonQuery(this.trans, CommandType.Text, sqlPhieu, CreateParameters.ParamArray(arrayPhieu));  // Update da thuc hien
 
 
                 this.trans.Commit(); // SOMTHING - DONE
