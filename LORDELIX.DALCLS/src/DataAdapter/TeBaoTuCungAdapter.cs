@@ -952,9 +952,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             string namin = "";
             SystemAdapter systemAdapter = new SystemAdapter();
             int sothang = 2;
-            string giatritiecthuat = systemAdapter.GetData("tknoitru", 4)?.ToString() ?? "";
+            string tknoitru = systemAdapter.GetData("tknoitru", 4)?.ToString() ?? "";
 
-            if (giatritiecthuat.Trim().Equals("0"))
+            if (tknoitru.Trim().Equals("0"))
             {
                 thangin = thangin + ":thangkt)";
                 namin = "(:namkt)";
@@ -964,24 +964,24 @@ namespace LORDELIX.DALCLS.DataAdapter
                 // thangkt and namkt get a leading "0" so that an empty string parses as 0 instead
                 // of throwing; a non-numeric value still throws FormatException, which the catch
                 // below does not handle.
-                int t = Convert.ToInt32("0" + thangkt);
-                int n = Convert.ToInt32("0" + namkt);
-                int n2 = n;
+                int thang = Convert.ToInt32("0" + thangkt);
+                int nam = Convert.ToInt32("0" + namkt);
+                int namtruoc = nam;
                 // The loop walks back two months from thangkt and zero-pads each one. For example,
                 // thangkt "01" and namkt "2024" give thangin ('01','12') and namin
                 // ('2024','2023'); thangkt "05" gives ('05','04') with the single year ('2024').
                 while (sothang > 0)
                 {
-                    string t2 = t + "";
-                    t2 = t2.PadLeft(2, '0');
-                    thangin = thangin + "'" + t2 + "',";
-                    t--;
-                    // When the month steps below January it wraps to 12 and n2 drops by one, so
+                    string sthang = thang + "";
+                    sthang = sthang.PadLeft(2, '0');
+                    thangin = thangin + "'" + sthang + "',";
+                    thang--;
+                    // When the month steps below January it wraps to 12 and namtruoc drops by one, so
                     // the year list below covers both years.
-                    if (t == 0)
+                    if (thang == 0)
                     {
-                        t = 12;
-                        n2--;
+                        thang = 12;
+                        namtruoc--;
                     }
                     sothang--;
                 }
@@ -989,13 +989,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                 {
                     thangin = thangin.Substring(0, thangin.Length - 1) + ")";
                 }
-                if (n == n2)
+                if (nam == namtruoc)
                 {
-                    namin = "('" + n + "')";
+                    namin = "('" + nam + "')";
                 }
                 else
                 {
-                    namin = "('" + n + "','" + n2 + "')";
+                    namin = "('" + nam + "','" + namtruoc + "')";
                 }
             }
 
@@ -1059,9 +1059,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             string namin = "";
             SystemAdapter systemAdapter = new SystemAdapter();
             int sothang = 2;
-            string giatritiecthuat = systemAdapter.GetData("tknoitru", 4)?.ToString() ?? "";
+            string tknoitru = systemAdapter.GetData("tknoitru", 4)?.ToString() ?? "";
 
-            if (giatritiecthuat.Trim().Equals("0"))
+            if (tknoitru.Trim().Equals("0"))
             {
                 thangin = thangin + ":thangkt)";
                 namin = "(:namkt)";
@@ -1070,19 +1070,19 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 // Same two-month window as in GetChiTiet. The leading "0" lets an empty thangkt or
                 // namkt parse as 0.
-                int t = Convert.ToInt32("0" + thangkt);
-                int n = Convert.ToInt32("0" + namkt);
-                int n2 = n;
+                int thang = Convert.ToInt32("0" + thangkt);
+                int nam = Convert.ToInt32("0" + namkt);
+                int namtruoc = nam;
                 while (sothang > 0)
                 {
-                    string t2 = t + "";
-                    t2 = t2.PadLeft(2, '0');
-                    thangin = thangin + "'" + t2 + "',";
-                    t--;
-                    if (t == 0)
+                    string sthang = thang + "";
+                    sthang = sthang.PadLeft(2, '0');
+                    thangin = thangin + "'" + sthang + "',";
+                    thang--;
+                    if (thang == 0)
                     {
-                        t = 12;
-                        n2--;
+                        thang = 12;
+                        namtruoc--;
                     }
                     sothang--;
                 }
@@ -1090,13 +1090,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                 {
                     thangin = thangin.Substring(0, thangin.Length - 1) + ")";
                 }
-                if (n == n2)
+                if (nam == namtruoc)
                 {
-                    namin = "('" + n + "')";
+                    namin = "('" + nam + "')";
                 }
                 else
                 {
-                    namin = "('" + n + "','" + n2 + "')";
+                    namin = "('" + nam + "','" + namtruoc + "')";
                 }
             }
 
