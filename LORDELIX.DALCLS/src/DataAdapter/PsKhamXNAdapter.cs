@@ -95,7 +95,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool CheckTH(string mabn, string makb, DateTime ngaykcb, string tenmay)
         {
-            bool b = false;
+            bool exists = false;
             try
             {
                 // The configured text goes straight inside IN ( ... ), so it must already be a
@@ -126,13 +126,13 @@ namespace LORDELIX.DALCLS.DataAdapter
 					};
                 // ExecuteScalar gives a boolean, and appending "" turns it into "True" or "False"
                 // for bool.Parse. A null result would become "" and throw FormatException.
-                b = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool CheckTH(string mabn, string makb, DateTime ngaykcb, string tenmay,string arrMaCLS)
         {
-            bool b = false;
+            bool exists = false;
             try
             {
                 string loaicls = objDmBenhNhanAdapter.GetCauHinhLoaiXN(tenmay);
@@ -168,13 +168,13 @@ namespace LORDELIX.DALCLS.DataAdapter
 						{"ngaykcb", ngaykcb},
                         {"arrmacls", SplitInList(arrMaCLS)}
 					};
-                b = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool CheckLayMau(string mabn, string makb, DateTime ngaykcb, int laymau, string tenmay)
         {
-            bool b = false;
+            bool exists = false;
             try
             {
                 string loaicls = objDmBenhNhanAdapter.GetCauHinhLoaiXN(tenmay);
@@ -210,13 +210,13 @@ namespace LORDELIX.DALCLS.DataAdapter
 						{"ngaykcb", ngaykcb},
                         {"laymau", laymau}
 					};
-                b = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool CheckLayMau(string mabn, string makb, DateTime ngaykcb, int laymau, string tenmay, string arrMaCLS)
         {
-            bool b = false;
+            bool exists = false;
             try
             {
                 string loaicls = objDmBenhNhanAdapter.GetCauHinhLoaiXN(tenmay);
@@ -255,13 +255,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                         {"laymau", laymau},
                         {"arrmacls", SplitInList(arrMaCLS)}
 					};
-                b = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         #region IAdapter Members
@@ -424,9 +424,9 @@ namespace LORDELIX.DALCLS.DataAdapter
                         {"manv", manv}
 					};
 
-                    bool b = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlchk, 
+                    bool exists = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlchk, 
                         CreateParameters.ParamArray(paramchk)) + "");
-                    if (!b)
+                    if (!exists)
                     {
                         object[,] param2 = new object[,]
                                        {
@@ -502,7 +502,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool CheckKetQua(string mabn, string makb, DateTime ngaykcb, string bschidinh)
         {
-            bool b = false;
+            bool exists = false;
             if (bschidinh.Trim().Equals("--"))
             {
                 bschidinh = "";
@@ -524,13 +524,13 @@ namespace LORDELIX.DALCLS.DataAdapter
 						{"ngaykcb", ngaykcb}
 					};
 
-                b = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         /// <summary>
@@ -626,7 +626,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool CheckKhoa(string mabn, string makb, DateTime ngaykcb)
         {
-            bool b = false;
+            bool exists = false;
             try
             {
                 string sql = " SELECT EXISTS  (  " +
@@ -645,13 +645,13 @@ namespace LORDELIX.DALCLS.DataAdapter
 						{"ngaykcb", ngaykcb}
 					};
 
-                b = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         /// <summary>
@@ -660,7 +660,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool CheckKhoa(string mabn, string makb, string manv, string bschidinh, DateTime ngaykcb)
         {
-            bool b = false;
+            bool exists = false;
             try
             {
                 string sql = " SELECT EXISTS  (  " +
@@ -683,13 +683,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                         {"bschidinh", bschidinh}
 					};
 
-                b = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         /// <summary>
@@ -1014,7 +1014,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public DateTime GetNgayXN(string mabn, string makb, DateTime ngaykcb)
         {
-            DateTime temp = new DateTime();
+            DateTime ngayxn = new DateTime();
             string sql = " SELECT ngayxn FROM " + ClsTableName.PsKhamXN + " " +
                 "WHERE    mabn = :mabn AND " +
                 "          makb = :makb AND " +
@@ -1032,14 +1032,14 @@ namespace LORDELIX.DALCLS.DataAdapter
                 DataTable dtNgayxn = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text,sql,
                     CreateParameters.ParamArray(param));
                 if (dtNgayxn.Rows.Count > 0)
-                    temp = Convert.ToDateTime(dtNgayxn.Rows[0]["ngayxn"] + "");
+                    ngayxn = Convert.ToDateTime(dtNgayxn.Rows[0]["ngayxn"] + "");
                 else
                 {
                     sql = " SELECT DISTINCT ngayxn FROM " + ClsTableName.PsMoTaXN + " " +
                     "WHERE    mabn = :mabn AND " +
                     "          makb = :makb AND " +
                     "          ngaykcb = :ngaykcb ";
-                    temp = Convert.ToDateTime(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql,
+                    ngayxn = Convert.ToDateTime(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql,
                         CreateParameters.ParamArray(param)));
                 }
             }
@@ -1047,7 +1047,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 throw ex;
             }
-            return temp;
+            return ngayxn;
         }
 
         /// <summary>
@@ -1059,7 +1059,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         private System.Collections.Hashtable getThongTinChiDinhKhiMau(string mabn, string makb, string maba, DateTime ngaykcb, int loai)
         {
             System.Collections.Hashtable ht = new System.Collections.Hashtable();
-            System.Data.DataTable temp = new System.Data.DataTable();
+            System.Data.DataTable dtKhiMau = new System.Data.DataTable();
             string sql = "";
 
             object[,] param = new object[,]
@@ -1095,7 +1095,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                     "          COALESCE(ls.xoa, 0) = 0 AND " +
                     "          COALESCE(cls.kho, '') = 'XN' AND " +
                     "          COALESCE(cls.khimau, 0) = 1 ";
-                        temp = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param2));
+                        dtKhiMau = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param2));
                         break;
                     }
                 case 2:
@@ -1111,7 +1111,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                     "          COALESCE(ls.xoa, 0) = 0 AND " +
                     "          COALESCE(cls.kho, '') = 'XN' AND " +
                     "          COALESCE(cls.khimau, 0) = 1 ";
-                        temp = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param2));
+                        dtKhiMau = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param2));
                         break;
                     }
                 default :
@@ -1127,7 +1127,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                     "          COALESCE(ls.xoa, 0) = 0 AND " +
                     "          COALESCE(cls.kho, '') = 'XN' AND " +
                     "          COALESCE(cls.khimau, 0) = 1 ";
-                        temp = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
+                        dtKhiMau = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
                         break;
                     }
             }
@@ -1135,15 +1135,15 @@ namespace LORDELIX.DALCLS.DataAdapter
             ht.Clear();
             // Only the first row is used. DISTINCT can return several rows, and their order is not
             // fixed.
-            if (temp.Rows.Count > 0)
+            if (dtKhiMau.Rows.Count > 0)
             {
                 // The "0" prefix makes null parse as 0. "#.#" prints 37.46 as "37.5", 37 as "37"
                 // and 0 as "". Parsing uses the current culture, the same culture that produced
                 // the text.
-                decimal nhietdo = decimal.Parse("0" + temp.Rows[0]["nhietdo"]);
+                decimal nhietdo = decimal.Parse("0" + dtKhiMau.Rows[0]["nhietdo"]);
                 ht.Add("nhietdo",nhietdo.ToString("#.#"));
-                ht.Add("hb", temp.Rows[0]["hb"] + "");
-                ht.Add("fio2", temp.Rows[0]["fio2"] + "");
+                ht.Add("hb", dtKhiMau.Rows[0]["hb"] + "");
+                ht.Add("fio2", dtKhiMau.Rows[0]["fio2"] + "");
             }
             else
             {
@@ -2010,7 +2010,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public string GetBacSiXN(string mabn, string makb, DateTime ngaykcb, string manv)
         {
-            string temp = "";
+            string tenbsxn = "";
             string sql = " SELECT	(bacsixn.holot || ' ' || bacsixn.ten) AS tenbsxn" +
                 "  FROM 	" + ClsTableName.PsKhamXN + " khamxn," +
                 "           " + ClsTableName.DmNhanVien + " bacsixn " +
@@ -2029,13 +2029,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                         {"manv", manv}
 					};
 
-                temp = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "";
+                tenbsxn = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "";
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return temp;
+            return tenbsxn;
         }
 
         /// <summary>
@@ -2880,7 +2880,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool Exists(string mabn, string makb, string manv, DateTime ngaykcb)
         {
-            bool b = false;
+            bool exists = false;
             string sql = " SELECT EXISTS" +
                 "(" +
                 "SELECT *" +
@@ -2900,13 +2900,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                         {"ngaykcb",ngaykcb}
 					};
 
-                b = Convert.ToBoolean(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)));
+                exists = Convert.ToBoolean(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)));
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         /// <summary>
@@ -2915,7 +2915,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool Exists(string mabn, string makb)
         {
-            bool b = false;
+            bool exists = false;
             string sql = " SELECT EXISTS" +
                 "(" +
                 "SELECT *" +
@@ -2931,13 +2931,13 @@ namespace LORDELIX.DALCLS.DataAdapter
 						{"makb", makb}
 					};
 
-                b = Convert.ToBoolean(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)));
+                exists = Convert.ToBoolean(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)));
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         /// <summary>
@@ -2946,7 +2946,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool DaKhoa(string mabn, string makb, string manv, DateTime ngaykcb)
         {
-            bool b = false;
+            bool exists = false;
             string sql = " SELECT EXISTS" +
                 "(" +
                 "SELECT dakhoa " +
@@ -2966,13 +2966,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                         {"ngaykcb",ngaykcb}
 					};
 
-                b = Convert.ToBoolean(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)));
+                exists = Convert.ToBoolean(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)));
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         #endregion
@@ -2982,7 +2982,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
         public bool DaKham(string mabn, string makb, DateTime ngaykcb, string thangkt, string namkt)
         {
-            bool b = false;
+            bool exists = false;
             try
             {
                 string sql = " SELECT COUNT(*) " +
@@ -3005,13 +3005,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                 // before conversion.
                 decimal i = Convert.ToDecimal("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)));
                 if (i > 0)
-                    b = true;
+                    exists = true;
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         #endregion
