@@ -2235,18 +2235,17 @@ namespace LORDELIX.DALCLS.DataAdapter
         public byte[] GetChuKy(object value)
         {
             string manv = value != null ? value.ToString() : null;
-            if ((object)manv == null)
+            if (manv == null)
             {
                 manv = "";
             }
-            string param = manv;
             try
             {
                 string sql = " SELECT chuky FROM " + ClsTableName.DmNhanVien + " " +
                     "WHERE    manv = :manv ";
 
                 return (byte[])NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("manv",
-                    param));
+                    manv));
 
             }
             catch
