@@ -179,13 +179,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                        + "           table_name = \'pshinhanh\' AND "
                        + "          table_schema = \'current\' ";
 
-            bool b = false;
+            bool missing = false;
             try
             {
-                decimal j = decimal.Parse( "0" + NpgsqlHelper.ExecuteScalar( conn, CommandType.Text, sql ) );
-                if ( j == decimal.Zero )
+                decimal count = decimal.Parse( "0" + NpgsqlHelper.ExecuteScalar( conn, CommandType.Text, sql ) );
+                if ( count == decimal.Zero )
                 {
-                    b = true;
+                    missing = true;
                 }
             }
             catch ( NpgsqlException ex )
@@ -194,7 +194,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             // Returns true when the chon column exists on the permanent table. Because of the
             // prefixed "0", an empty count reads as absent.
-            return !b;
+            return !missing;
         }
         #endregion
 
@@ -283,7 +283,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         #region Check
         public bool Exists( string mabn, string makb, string macls, DateTime ngaykcb )
         {
-            bool b = false;
+            bool exists = false;
             string sql = " SELECT EXISTS "
                        + "    ( "
                        + "        SELECT *"
@@ -300,13 +300,13 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 // EXISTS yields a boolean, and its text form "True" or "False" is parsed back.
                 // ngaykcb is compared as a full timestamp here, unlike the date-only delete.
-                b = bool.Parse( NpgsqlHelper.ExecuteScalar( conn, CommandType.Text, sql, CreateParameters.ParamArray( arr ) )?.ToString() ?? "" );
+                exists = bool.Parse( NpgsqlHelper.ExecuteScalar( conn, CommandType.Text, sql, CreateParameters.ParamArray( arr ) )?.ToString() ?? "" );
             }
             catch ( NpgsqlException ex )
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool Exists( NpgsqlTransaction transaction, string mabn, string makb, string macls, DateTime ngaykcb )
         {
-            bool b = false;
+            bool exists = false;
 
             string sql = " SELECT EXISTS "
                        + "    ( "
@@ -329,9 +329,9 @@ namespace LORDELIX.DALCLS.DataAdapter
                        + "    ) ";
             object[,] arr = { { "mabn", mabn }, { "makb", makb }, { "macls", macls }, {"ngaykcb",ngaykcb} };
             // The caller sees any database error directly, and no rollback happens here.
-            b = bool.Parse( NpgsqlHelper.ExecuteScalar( transaction, CommandType.Text, sql, CreateParameters.ParamArray( arr ) )?.ToString() ?? "" );
+            exists = bool.Parse( NpgsqlHelper.ExecuteScalar( transaction, CommandType.Text, sql, CreateParameters.ParamArray( arr ) )?.ToString() ?? "" );
 
-            return b;
+            return exists;
         }
         #endregion
 
