@@ -62,7 +62,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 //Lấy 2 tháng 1 lần
                 int thangtinh = Convert.ToInt32("0" + thangkt);
                 int namtinh = Convert.ToInt32("0" + namkt);
-                int namtstr = namtinh;
+                int namtinhtruoc = namtinh;
 
                 if (thangsau > 0)
                 {
@@ -77,7 +77,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                         if (thangtinh == 0)
                         {
                             thangtinh = 12;
-                            namtstr -= 1;
+                            namtinhtruoc -= 1;
                         }
                         thangsau--;
                     }
@@ -92,13 +92,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                     strthangkt = "('" + thangkt + "')";
                 }
 
-                if (namtinh == namtstr)
+                if (namtinh == namtinhtruoc)
                 {
                     strnamkt = "('" + namtinh.ToString() + "')";
                 }
                 else
                 {
-                    strnamkt = "('" + namtinh.ToString() + "','" + namtstr.ToString() + "')";
+                    strnamkt = "('" + namtinh.ToString() + "','" + namtinhtruoc.ToString() + "')";
                 }
             }
             #endregion
@@ -620,7 +620,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 		/// </summary>
 		public bool HuyKetQua(string mabn, string makb, string hoten, string macls, string tencls, DateTime ngaykcb, string taikhoan, string tenmay)
 		{
-			var re = false;
+			var dahuy = false;
             // Sampling and receipt fields such as ngaygiolaymau and nguoinhanmau are left as they
             // were. Only the result side is cleared.
             string strsql2 = " UPDATE    current.pscovid19  SET       benhphamthuthap = '',            lanlaymau = '',            benhphamxetnghiem = '',            kythuatxetnghiem = 0,            lanxetnghiem = '',            ngaythuchien = null,            ketquaxetnghiem = 0,            ketluan = '',            ctvalue = '',            denghi_tieptuclaymau = 0,            denghi_khac = '',            chuthich = '',            manv_thuchien = '',            manv_nguoithuchien = '',            manv_kiemtra = '',            ngaygiotraketqua = null,            ngaygiolanhdao = null,            truongkhoaxetnghiem = '',            lanhdaodonvi = '',            loaidoituong = 0,            gui_covid = 0  WHERE     mabn = :mabn AND            makb = :makb AND            macls = :macls AND            ngaykcb = :ngaykcb ";
@@ -652,7 +652,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 trans.Commit();
 
                 // Set only after commit. A database error is rethrown instead of returning false.
-                re = true;
+                dahuy = true;
             }
             catch (NpgsqlException ex)
             {
@@ -663,7 +663,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 trans.Dispose();
             }
-            return re;
+            return dahuy;
 		}
 
 		public DataTable GetDataBy(object filter)
@@ -696,7 +696,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// <returns></returns>
         public bool CheckExists(string mabn, string makb, string macls, DateTime ngaykcb)
         {
-            var b = false;
+            var exists = false;
             try
             {
                 // EXISTS always yields exactly one boolean row, so the scalar is never null.
@@ -707,13 +707,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                     { "ngaykcb", ngaykcb }
                 };
                 // The scalar's text form ("True" or "False") is parsed back into a bool.
-                b = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return b;
+            return exists;
         }
         #endregion
     }
