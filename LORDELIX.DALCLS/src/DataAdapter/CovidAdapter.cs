@@ -69,7 +69,6 @@ namespace LORDELIX.DALCLS.DataAdapter
                     while (thangsau > 0)
                     {
                         string thangstr = thangtinh.ToString() ?? "";
-                        string namstr = namtinh.ToString() ?? "";
                         thangstr = thangstr.PadLeft(2, '0');
 
                         strthangkt = strthangkt + "'" + thangstr + "',";
