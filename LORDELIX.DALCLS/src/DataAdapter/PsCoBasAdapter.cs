@@ -106,9 +106,9 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 // Concatenating "0" in front keeps int.Parse from failing when the scalar comes
                 // back null: null gives "0", and a count of 3 gives "03", which parses to 3.
-                int co = int.Parse("0" + NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, select)?.ToString());
+                int count = int.Parse("0" + NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, select)?.ToString());
 
-                if (co == 0)
+                if (count == 0)
                 {
                     // The dagui comment records 0 for a sample just taken, 1 for sent to the
                     // analyzer with no result yet, and 2 for result received.
@@ -327,7 +327,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 WHERE    mabn = :mabn AND
                         soid = :soid
             ";
-            bool c = false;
+            bool updated = false;
 
             try
             {
@@ -343,7 +343,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 trans.Commit();
 
-                if (kq > 0) c = true;
+                if (kq > 0) updated = true;
             }
             catch (NpgsqlException ex)
             {
@@ -355,7 +355,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 trans.Dispose();
             }
 
-            return c;
+            return updated;
         }
 
         public bool UpdateTam(string mabn, string soid, byte[] astm_tam)
@@ -364,7 +364,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 WHERE    mabn = :mabn AND
                         soid = :soid
             ";
-            bool c = false;
+            bool updated = false;
 
             try
             {
@@ -380,7 +380,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 trans.Commit();
 
-                if (kq > 0) c = true;
+                if (kq > 0) updated = true;
             }
             catch (NpgsqlException ex)
             {
@@ -392,7 +392,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 trans.Dispose();
             }
 
-            return c;
+            return updated;
         }
 
         public void UpdateTH_Tam(string mabn, string makb, string soid, string tenmay_tam)
@@ -688,7 +688,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                string character = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
+                string astmText = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
                     CreateParameters.ParamArray(new object[,]
                     {
                         {"mabn" , mabn },
@@ -698,7 +698,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 // The first query only tells whether the column holds anything: a null value or a
                 // missing row gives "" and yields an empty array rather than null. Only a
                 // non-empty value is read a second time and cast to byte[].
-                if (character.Trim().Equals(""))
+                if (astmText.Trim().Equals(""))
                 {
                     buf = new byte[] { };
                 }
@@ -732,14 +732,14 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                string character = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
+                string astmText = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
                     CreateParameters.ParamArray(new object[,]
                     {
                         {"mabn" , mabn },
                         {"soid" , soid }
                     }))?.ToString() ?? "";
 
-                if (character.Trim().Equals(""))
+                if (astmText.Trim().Equals(""))
                 {
                     buf = new byte[] { };
                 }
@@ -797,14 +797,14 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                string character = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
+                string astmText = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
                     CreateParameters.ParamArray(new object[,]
                     {
                         {"mabn" , mabn },
                         {"soid" , soid }
                     }))?.ToString() ?? "";
 
-                if (character.Trim().Equals(""))
+                if (astmText.Trim().Equals(""))
                 {
                     buf = new byte[] { };
                 }
@@ -835,11 +835,11 @@ namespace LORDELIX.DALCLS.DataAdapter
             FROM	    {ClsTableName.PsCoBas}
            WHERE mabn = :mabn AND soid = :soid ";
 
-            string character = "";
+            string sttngay = "";
 
             try
             {
-                character = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
+                sttngay = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
                     CreateParameters.ParamArray(new object[,]
                     {
                         {"mabn" , mabn },
@@ -851,7 +851,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 throw ex;
             }
 
-            return character;
+            return sttngay;
         }
 
         /// <summary>
@@ -864,11 +864,11 @@ namespace LORDELIX.DALCLS.DataAdapter
             FROM	    {ClsTableName.PsCoBas}
            WHERE mabn = :mabn AND soid = :soid ";
 
-            string character = "";
+            string dagui = "";
 
             try
             {
-                character = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
+                dagui = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, select,
                     CreateParameters.ParamArray(new object[,]
                     {
                         {"mabn" , mabn },
@@ -880,7 +880,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 throw ex;
             }
 
-            return character;
+            return dagui;
         }
 
         public bool Exist(string mabn, string soid)
