@@ -332,9 +332,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             int count = 0;
             try
             {
-                string tmp = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
-                if (!tmp.Trim().Equals(""))
-                    count = int.Parse("0" + tmp);
+                string countText = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
+                if (!countText.Trim().Equals(""))
+                    count = int.Parse("0" + countText);
             }
             catch (NpgsqlException ex)
             {
@@ -793,20 +793,20 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// <returns>Lấy trị số bình thường của cls</returns>
         public string GetTriSoBT(string macls)
         {
-            string str = "";
+            string trisobt = "";
             try
             {
                 #region BUILD COMMAND TEXT
                 String sql = " SELECT trisobt FROM " + ClsTableName.DmCLS +
                             "\n WHERE macls = :macls ";
                 #endregion
-                str = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
+                trisobt = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return str;
+            return trisobt;
         }
 
         /// <param name="macls">Mã cls</param>            
@@ -818,20 +818,20 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 str_tencls = " CASE WHEN COALESCE(tencls_rutgon,'') = '' THEN tencls ELSE COALESCE(tencls_rutgon,'') END AS tencls";
             }
-            string str = "";
+            string tencls = "";
             try
             {
                 #region BUILD COMMAND TEXT
                 String sql = " SELECT " + str_tencls + " FROM " + ClsTableName.DmCLS +
                             "\n WHERE macls = :macls ";
                 #endregion
-                str = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
+                tencls = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return str;
+            return tencls;
         }
 
         /// <param name="macls">Mã cls</param>            
@@ -1068,7 +1068,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// <returns>Mã loại</returns>
         public string GetMaloai(String macls)
         {
-            string str = "";
+            string maloai = "";
             #region BUILD COMMAND TEXT
             String sql = " SELECT   maloai " +
                 "\n  FROM     " + ClsTableName.DmCLS +
@@ -1076,18 +1076,18 @@ namespace LORDELIX.DALCLS.DataAdapter
             #endregion
             try
             {
-                str = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
+                maloai = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return str;
+            return maloai;
         }
         /// <returns>Mã loại phẫu thuật, thủ thuật</returns>
         public string GetMaloaiPT_TT(String macls)
         {
-            string str = "";
+            string maloaipt = "";
             #region BUILD COMMAND TEXT
             String sql = " SELECT   maloaipt " +
                 "\n  FROM     " + ClsTableName.DmCLS +
@@ -1095,18 +1095,18 @@ namespace LORDELIX.DALCLS.DataAdapter
             #endregion
             try
             {
-                str = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
+                maloaipt = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return str;
+            return maloaipt;
         }
         /// <returns>Lấy loại phẫu thuật, thủ thuật của cls</returns>
         public string GetLoaiPT_TT(String macls)
         {
-            string str = "";
+            string loai = "";
             #region BUILD COMMAND TEXT
             String sql = " SELECT   maloaipt " +
                 "\n  FROM     " + ClsTableName.DmCLS +
@@ -1118,19 +1118,19 @@ namespace LORDELIX.DALCLS.DataAdapter
             try
             {
                 String maloai = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
-                str = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlDmLoaiPT, new NpgsqlParameter("maloai", maloai))?.ToString() ?? "";
+                loai = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlDmLoaiPT, new NpgsqlParameter("maloai", maloai))?.ToString() ?? "";
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return str;
+            return loai;
         }
 
         /// <returns>Lấy đơn giá của loại phẫu thuật, thủ thuật</returns>
         public decimal GetDonGiaPT_TT(string maloaipt)
         {
-            decimal str = 0;
+            decimal dongia = 0;
             #region BUILD COMMAND TEXT
             String sql = " SELECT   dongia " +
                 "\n  FROM     " + ClsTableName.DmLoaiPT +
@@ -1138,13 +1138,13 @@ namespace LORDELIX.DALCLS.DataAdapter
             #endregion
             try
             {
-                str = decimal.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("maloaipt", maloaipt)));
+                dongia = decimal.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("maloaipt", maloaipt)));
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return str;
+            return dongia;
         }
 
         /// <returns>Lấy tất cả thông tin</returns>
@@ -1216,7 +1216,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// <returns>Lấy phòng thực hiện</returns>
         public string GetKho(string macls)
         {
-            string str = "";
+            string kho = "";
             try
             {
                 #region BUILD COMMAND TEXT
@@ -1224,13 +1224,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                     "\n  FROM " + ClsTableName.DmCLS +
                     "\n  WHERE macls = :macls ";
                 #endregion
-                str = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
+                kho = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return str;
+            return kho;
         }
 
         public DataTable GetXetNghiemChuaCauHinh(string maloai, String filter, int tt37)
@@ -1389,7 +1389,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
         public String GetIDRoche(String macls)
         {
-            string str = "";
+            string id_roche = "";
             try
             {
                 #region BUILD COMMAND TEXT
@@ -1397,18 +1397,18 @@ namespace LORDELIX.DALCLS.DataAdapter
                     "\n  FROM " + ClsTableName.DmCLS +
                     "\n  WHERE    LOWER(macls) = LOWER(:macls) ";
                 #endregion
-                str = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
+                id_roche = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "";
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return str;
+            return id_roche;
         }
 
         public String GetMaCLS(String id_roche)
         {
-            string str = "";
+            string macls = "";
             try
             {
                 #region BUILD COMMAND TEXT
@@ -1416,13 +1416,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                     "\n  FROM " + ClsTableName.DmCLS +
                     "\n  WHERE    COALESCE(id_roche,'') = :id_roche AND COALESCE(sudung,0) = 1 ";
                 #endregion
-                str = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("id_roche", id_roche))?.ToString() ?? "";
+                macls = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("id_roche", id_roche))?.ToString() ?? "";
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return str;
+            return macls;
         }
 
         /// <returns>Lấy thông tin cls theo điều kiện</returns>
