@@ -563,7 +563,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         public DataTable GetDataBy(object value)
         {
             // A null key becomes "", which matches only rows whose macls is an empty string.
-            string str = value == null ? "" : value.ToString();
+            string macls = value == null ? "" : value.ToString();
 
             dt = new DataTable();
             try
@@ -575,7 +575,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                 "              thuoc.khoql = 'XQ' " +
                                 " WHERE    phimmacdinh.macls = :macls ";
 
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, strSQL, new NpgsqlParameter("macls", str));
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, strSQL, new NpgsqlParameter("macls", macls));
             }
             catch (NpgsqlException e)
             {
@@ -592,7 +592,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// <returns></returns>
         public DataTable GetDataBy(object value, string loai)
         {
-            string str = value == null ? "" : value.ToString();
+            string macls = value == null ? "" : value.ToString();
 
             dt = new DataTable();
             try
@@ -604,7 +604,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                 "              thuoc.khoql = :loai " +
                                 " WHERE    phimmacdinh.macls = :macls ";
 
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, strSQL, new NpgsqlParameter("macls", str), new NpgsqlParameter("loai", loai ?? ""));
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, strSQL, new NpgsqlParameter("macls", macls), new NpgsqlParameter("loai", loai ?? ""));
             }
             catch (NpgsqlException e)
             {
