@@ -47,16 +47,16 @@ namespace LORDELIX.DALCLS.DataAdapter
         {
             string sql = @" SELECT folderimage "
                              + @"  FROM " + ClsTableName.CauHinhMay + @" WHERE 1 = 0 ";
-            bool flg = true;
+            bool exists = true;
             try
             {
                 object temp = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql);
             }
             catch
             {
-                flg = false; 
+                exists = false; 
             }
-            return flg;
+            return exists;
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool CheckCobas(string tenmay, string tenmayw)
         {
-            bool flg = false;
+            bool exists = false;
             string sql = @" SELECT EXISTS
                                    (
                                        SELECT *
@@ -79,13 +79,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                 var prs = new object[,] {{"tenmay", tenmay }, { "tenmayw", tenmayw }};
                 // EXISTS yields a boolean; a null result becomes "" and bool.Parse then throws
                 // FormatException, which the NpgsqlException catch does not handle.
-                flg = bool.Parse(NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString() ?? "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString() ?? "");
             }
             catch (NpgsqlException exp)
             {
                 throw exp;
             }
-            return flg;
+            return exists;
         }
 
         /// <summary>
@@ -112,8 +112,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                     trans = conn.BeginTransaction(IsolationLevel.Serializable);
                     // Prefixing "0" turns a null scalar into 0; a count of 5 becomes "05", which
                     // parses to 5.
-                    var number = decimal.Parse("0" + NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sql));
-                    if (number == 0)
+                    var count = decimal.Parse("0" + NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sql));
+                    if (count == 0)
                     {
                         sql = @" ALTER TABLE " + ClsTableName.CauHinhMay + " " +
                               @" ADD COLUMN " + columnName + " NUMERIC(1,0); ";
@@ -155,7 +155,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                                  madv = :madv AND 
                                                  module = :module 
                                     )";
-            bool flg = false;
+            bool exists = false;
             try
             {
                 var prs = new object[,] {
@@ -163,13 +163,13 @@ namespace LORDELIX.DALCLS.DataAdapter
                     { "tenmayw", tenmayw },
                     { "madv", madv },
                     { "module", module } };
-                flg = bool.Parse(NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString() ?? "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString() ?? "");
             }
             catch (NpgsqlException exp)
             {
                 throw exp;
             }
-            return flg;
+            return exists;
         }
 
         /// <summary>
@@ -184,17 +184,17 @@ namespace LORDELIX.DALCLS.DataAdapter
                                        WHERE 	tenmayw = :tenmayw AND
                                                    module = :module 
                                     )";
-            bool flg = false;
+            bool exists = false;
             try
             {
                 var prs = new object[,] { {"tenmayw", tenmayw } , { "module", module } };
-                flg = bool.Parse(NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString() ?? "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString() ?? "");
             }
             catch (NpgsqlException exp)
             {
                 throw exp;
             }
-            return flg;
+            return exists;
         }
 
         public IEntity FindByPrimaryKey(object pk)
@@ -265,8 +265,8 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 var prs = new object[,] {
                     { "tenmay", tenmay }, { "tenmayw", tenmayW } };
-                decimal number = decimal.Parse("0" + NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString());
-                if (number == 1)
+                decimal test_cls = decimal.Parse("0" + NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString());
+                if (test_cls == 1)
                     bTestCLS = true;
             }
             catch (NpgsqlException ex)
@@ -341,8 +341,8 @@ namespace LORDELIX.DALCLS.DataAdapter
             };
             try
             {
-                int number = int.Parse("0" + NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString());
-                if (number > 0)
+                int count = int.Parse("0" + NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql, CreateParameters.ParamArray(prs))?.ToString());
+                if (count > 0)
                     bSinhThiet = true;
             }
             catch (NpgsqlException ex)
@@ -532,11 +532,11 @@ namespace LORDELIX.DALCLS.DataAdapter
                                     madv = :madv AND 
                                     maphong = :maphong AND 
                                     tenmay = :tenmay ";
-            int number = sinhthiet ? 1 : 0;
+            int test_cls = sinhthiet ? 1 : 0;
             var prs = new object[,] {   { "madv",madv},
                                         { "maphong",maphong},   
                                         { "tenmay", tenmay},   
-                                        { "sinhthiet" , number }};
+                                        { "sinhthiet" , test_cls }};
             try
             {
                 trans = this.conn.BeginTransaction(IsolationLevel.Serializable);
