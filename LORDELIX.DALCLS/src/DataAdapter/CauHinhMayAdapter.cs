@@ -50,7 +50,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             bool exists = true;
             try
             {
-                object temp = NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql);
+                NpgsqlHelper.ExecuteScalar(this.conn, CommandType.Text, sql);
             }
             catch
             {
