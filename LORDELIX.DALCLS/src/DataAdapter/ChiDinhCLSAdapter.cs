@@ -451,7 +451,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             decimal soluong_phim, string mabt, decimal lanchup,decimal noitru,string thangkt, string namkt, DataTable dtMoTa,        
             string tenmay, bool sudungkho,DateTime ngaylv,bool flagSave)
         {
-            int flag = 0;
+            int ketqua = 0;
             try
             {
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
@@ -553,11 +553,11 @@ namespace LORDELIX.DALCLS.DataAdapter
                 }
 
                 trans.Commit();
-                flag = 1;
+                ketqua = 1;
             }
             catch (NpgsqlException ex) { trans.Rollback(); throw ex; }
             finally { trans.Dispose(); }
-            return flag;
+            return ketqua;
         }
 
         /// <summary>
