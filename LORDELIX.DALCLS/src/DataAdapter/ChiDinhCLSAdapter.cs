@@ -524,8 +524,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 // The pathology description is inserted only when none exists yet for the order
                 // key. An existing description is never overwritten here.
-                bool luu = false;
-                luu = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlkt,
+                bool luu = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlkt,
                     CreateParameters.ParamArray(new object[,] {{ "mabn", mabn }, 
                                                                 { "makb", makb }, 
                                                                 { "macls", macls }, 
