@@ -179,19 +179,19 @@ namespace LORDELIX.DALCLS.DataAdapter
                          "          loaidt = 'dtkp' AND " +
                         "           xoa = 0 " +
                         "  )";
-            bool flag = false;
+            bool exists = false;
 
             try
             {
                 object[,] param = { { "madv", madv }, { "ngaylv", ngaylv }, { "loaidt", loaidt + "" } };
-                flag = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
 
-            return flag;
+            return exists;
         }
 
         public bool CheckSoHD(string sohd)
@@ -202,19 +202,19 @@ namespace LORDELIX.DALCLS.DataAdapter
                         "    FROM " + ClsTableName.DuTru +
                         "   WHERE  sohd = :sohd " +
                         "  )";
-            bool flag = false;
+            bool exists = false;
 
             try
             {
                 object[,] param = { { "sohd", sohd } };
-                flag = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
+                exists = bool.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "");
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
 
-            return flag;
+            return exists;
         }
 
         public DataTable GetTongHopXuat(string makho, DateTime tungay, DateTime denngay, 
