@@ -89,7 +89,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             string sql2 = " UPDATE " + ClsTableName.DuTruCT + " SET xoa = 1, ngayxoa = LOCALTIMESTAMP " +
                          " WHERE sohd = :sohd AND thangkt = :thangkt AND namkt = :namkt ";
 
-            dutru = (DuTru)(object)entity;
+            dutru = (DuTru)entity;
 
             try
             {

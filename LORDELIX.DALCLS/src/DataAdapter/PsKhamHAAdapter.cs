@@ -1444,7 +1444,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
                         // Description rows are written only when none exist yet for the key, so
                         // repeating the save does not duplicate them.
                         if (!mtExists) {
-                            adMoTa.Insert((object)dtMoTa, pskhamha.Thangkt, pskhamha.Namkt, trans);
+                            adMoTa.Insert(dtMoTa, pskhamha.Thangkt, pskhamha.Namkt, trans);
                         }
                     }
 
@@ -2867,7 +2867,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
                     if (dtMoTa != null) {
                         // mablOld is passed so the description adapter can locate rows stored
                         // under the previous pathology code.
-                        adMoTa.Update((object)dtMoTa, trans, (IEntity)pskhamha, mablOld);
+                        adMoTa.Update(dtMoTa, trans, pskhamha, mablOld);
                     }
 
                     //insert bảng psHinhanh
