@@ -957,30 +957,30 @@ namespace LORDELIX.DALCLS.DataAdapter
                 int _thu = thu + 1;
                 if(thu == 0)
                     _thu = 8;
-                string stu = "";
+                string tenthu = "";
 
                 switch(thu)
                 {
                     case 1:
-                        stu = "Thứ hai";
+                        tenthu = "Thứ hai";
                         break;
                     case 2:
-                        stu = "Thứ ba";
+                        tenthu = "Thứ ba";
                         break;
                     case 3:
-                        stu = "Thứ tư";
+                        tenthu = "Thứ tư";
                         break;
                     case 4:
-                        stu = "Thứ năm";
+                        tenthu = "Thứ năm";
                         break;
                     case 5:
-                        stu = "Thứ sáu";
+                        tenthu = "Thứ sáu";
                         break;
                     case 6:
-                        stu = "Thứ bảy";
+                        tenthu = "Thứ bảy";
                         break;
                     case 0:
-                        stu = "Chủ nhật";
+                        tenthu = "Chủ nhật";
                         break;
 
                 }
@@ -989,7 +989,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 dt = new DataTable();
                 dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(arrFilter));
 
-                int czero = 0;
+                int count = 0;
                 string smes = "";
                 foreach (DataRow dr in dt.Rows)
                 {
@@ -998,26 +998,26 @@ namespace LORDELIX.DALCLS.DataAdapter
                     int dengio = int.Parse("0" + dr["dengio"]?.ToString());
                     int denphut = int.Parse("0" + dr["denphut"]?.ToString());
 
-                    string stu_ = tugio.ToString("00") + tuphut.ToString("00");
-                    string sden_ = dengio.ToString("00") + denphut.ToString("00");
-                    string sthis = date.Hour.ToString("00")  + date.Minute.ToString("00");
+                    string stu = tugio.ToString("00") + tuphut.ToString("00");
+                    string sden = dengio.ToString("00") + denphut.ToString("00");
+                    string shientai = date.Hour.ToString("00")  + date.Minute.ToString("00");
 
-                    decimal tu_ = decimal.Parse("100" + stu_);
-                    decimal den_ = decimal.Parse("100" + sden_);
-                    decimal this_ = decimal.Parse("100" + sthis);
+                    decimal tu = decimal.Parse("100" + stu);
+                    decimal den = decimal.Parse("100" + sden);
+                    decimal hientai = decimal.Parse("100" + shientai);
 
-                    if (this_ >= tu_ && this_ <= den_)
+                    if (hientai >= tu && hientai <= den)
                     {
-                        czero += 1;
-                        string s1 = tugio.ToString("00") + ":" + tuphut.ToString("00");
-                        string s2 = dengio.ToString("00") + ":" + denphut.ToString("00");
-                        smes += stu + " [" + s1 + " - " + s2 + "]\n ";
+                        count += 1;
+                        string tugiophut = tugio.ToString("00") + ":" + tuphut.ToString("00");
+                        string dengiophut = dengio.ToString("00") + ":" + denphut.ToString("00");
+                        smes += tenthu + " [" + tugiophut + " - " + dengiophut + "]\n ";
                     }
                 }
 
                 message = smes.Trim();
 
-                if (dt.Rows.Count == 0 || czero == 0)
+                if (dt.Rows.Count == 0 || count == 0)
                 {
                     result = false;
                 }
@@ -1046,60 +1046,60 @@ namespace LORDELIX.DALCLS.DataAdapter
                 {
                     int thu = (int)date.DayOfWeek;
 
-                    string stu = dt.Rows[0]["khoa_t2"]?.ToString() ?? "";
-                    string sden = dt.Rows[0]["khoa_t3"]?.ToString() ?? "";
-                    string stu3 = dt.Rows[0]["khoa_t4"]?.ToString() ?? "";
-                    string stu4 = dt.Rows[0]["khoa_t5"]?.ToString() ?? "";
-                    string stu5 = dt.Rows[0]["khoa_t6"]?.ToString() ?? "";
-                    string stu6 = dt.Rows[0]["khoa_t7"]?.ToString() ?? "";
-                    string stu7 = dt.Rows[0]["khoa_cn"]?.ToString() ?? "";
+                    string khoa_t2 = dt.Rows[0]["khoa_t2"]?.ToString() ?? "";
+                    string khoa_t3 = dt.Rows[0]["khoa_t3"]?.ToString() ?? "";
+                    string khoa_t4 = dt.Rows[0]["khoa_t4"]?.ToString() ?? "";
+                    string khoa_t5 = dt.Rows[0]["khoa_t5"]?.ToString() ?? "";
+                    string khoa_t6 = dt.Rows[0]["khoa_t6"]?.ToString() ?? "";
+                    string khoa_t7 = dt.Rows[0]["khoa_t7"]?.ToString() ?? "";
+                    string khoa_cn = dt.Rows[0]["khoa_cn"]?.ToString() ?? "";
 
                     switch(thu)
                     {
                         case 1:
-                            if (stu.Trim().Equals("1"))
+                            if (khoa_t2.Trim().Equals("1"))
                             {
                                 result = true;
                                 message = "thứ hai";
                             }
                             break;
                         case 2:
-                            if (sden.Trim().Equals("1"))
+                            if (khoa_t3.Trim().Equals("1"))
                             {
                                 result = true;
                                 message = "thứ ba";
                             }
                             break;
                         case 3:
-                            if (stu3.Trim().Equals("1"))
+                            if (khoa_t4.Trim().Equals("1"))
                             {
                                 result = true;
                                 message = "thứ tư";
                             }
                             break;
                         case 4:
-                            if (stu4.Trim().Equals("1"))
+                            if (khoa_t5.Trim().Equals("1"))
                             {
                                 result = true;
                                 message = "thứ năm";
                             }
                             break;
                         case 5:
-                            if (stu5.Trim().Equals("1"))
+                            if (khoa_t6.Trim().Equals("1"))
                             {
                                 result = true;
                                 message = "thứ sáu";
                             }
                             break;
                         case 6:
-                            if (stu6.Trim().Equals("1"))
+                            if (khoa_t7.Trim().Equals("1"))
                             {
                                 result = true;
                                 message = "thứ bảy";
                             }
                             break;
                         default:
-                            if (stu7.Trim().Equals("1"))
+                            if (khoa_cn.Trim().Equals("1"))
                             {
                                 result = true;
                                 message = "chủ nhật";
@@ -1129,7 +1129,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 dt = new DataTable();
                 dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, new NpgsqlParameter("manv", manv));
                 
-                int czero = 0;
+                int count = 0;
                 foreach (DataRow dr in dt.Rows)
                 {
                     int tugio = int.Parse("0" + dr["tugio"]?.ToString());
@@ -1139,33 +1139,33 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                     string stu = tugio.ToString("00") + tuphut.ToString("00");
                     string sden = dengio.ToString("00") + denphut.ToString("00");
-                    string sthis = date.Hour.ToString("00")  + date.Minute.ToString("00");
+                    string shientai = date.Hour.ToString("00")  + date.Minute.ToString("00");
 
                     decimal tu = decimal.Parse("100" + stu);
                     decimal den = decimal.Parse("100" + sden);
-                    decimal this_ = decimal.Parse("100" + sthis);
+                    decimal hientai = decimal.Parse("100" + shientai);
 
-                    if (this_ >= tu && this_ <= den)
+                    if (hientai >= tu && hientai <= den)
                     {
-                        czero += 1;
+                        count += 1;
                     }
                 }
-                if (dt.Rows.Count > 0 && czero == 0)
+                if (dt.Rows.Count > 0 && count == 0)
                 {
                     result = true;
-                    string s = "";
+                    string smes = "";
                     foreach (DataRow dr in dt.Rows)
                     {
                         int tugio = int.Parse("0" + dr["tugio"]?.ToString());
                         int tuphut = int.Parse("0" + dr["tuphut"]?.ToString());
                         int dengio = int.Parse("0" + dr["dengio"]?.ToString());
                         int denphut = int.Parse("0" + dr["denphut"]?.ToString());
-                        string s1 = tugio.ToString("00") + ":" + tuphut.ToString("00");
-                        string s2 = dengio.ToString("00") + ":" + denphut.ToString("00");
-                        s += "[" + s1 + " - " + s2 + "]; ";
+                        string tugiophut = tugio.ToString("00") + ":" + tuphut.ToString("00");
+                        string dengiophut = dengio.ToString("00") + ":" + denphut.ToString("00");
+                        smes += "[" + tugiophut + " - " + dengiophut + "]; ";
                     }
                     
-                    message = s.Trim();
+                    message = smes.Trim();
                     if (!message.Equals(""))
                     {
                         message = message.Substring(0, message.Length - 1);
@@ -1474,25 +1474,25 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 foreach (DataRow dr in dtCauHinh.Rows)
                 {
-                    string sma = dr["manv"]?.ToString() ?? "";
-                    bool ch1 = bool.Parse(dr["t2"]?.ToString()??"");
-                    bool ch2 = bool.Parse(dr["t3"]?.ToString() ?? "");
-                    bool ch3 = bool.Parse(dr["t4"]?.ToString() ?? "");
-                    bool ch4 = bool.Parse(dr["t5"]?.ToString() ?? "");
-                    bool ch5 = bool.Parse(dr["t6"]?.ToString() ?? "");
-                    bool ch6 = bool.Parse(dr["t7"]?.ToString() ?? "");
-                    bool ch7 = bool.Parse(dr["cn"]?.ToString()??"");
+                    string manv = dr["manv"]?.ToString() ?? "";
+                    bool t2 = bool.Parse(dr["t2"]?.ToString()??"");
+                    bool t3 = bool.Parse(dr["t3"]?.ToString() ?? "");
+                    bool t4 = bool.Parse(dr["t4"]?.ToString() ?? "");
+                    bool t5 = bool.Parse(dr["t5"]?.ToString() ?? "");
+                    bool t6 = bool.Parse(dr["t6"]?.ToString() ?? "");
+                    bool t7 = bool.Parse(dr["t7"]?.ToString() ?? "");
+                    bool cn = bool.Parse(dr["cn"]?.ToString()??"");
 
-                    int czero1 = ch1 ? 1 : 0;
-                    int czero2 = ch2 ? 1 : 0;
-                    int czero3 = ch3 ? 1 : 0;
-                    int czero4 = ch4 ? 1 : 0;
-                    int czero5 = ch5 ? 1 : 0;
-                    int czero6 = ch6 ? 1 : 0;
-                    int czero7 = ch7 ? 1 : 0;
+                    int khoa_t2 = t2 ? 1 : 0;
+                    int khoa_t3 = t3 ? 1 : 0;
+                    int khoa_t4 = t4 ? 1 : 0;
+                    int khoa_t5 = t5 ? 1 : 0;
+                    int khoa_t6 = t6 ? 1 : 0;
+                    int khoa_t7 = t7 ? 1 : 0;
+                    int khoa_cn = cn ? 1 : 0;
 
-                    object[,] filter = { { "manv", sma }, { "khoa_t2", czero1 }, { "khoa_t3", czero2 }, { "khoa_t4", czero3 }, { "khoa_t5", czero4 },
-                                      { "khoa_t6", czero5 }, { "khoa_t7", czero6 }, { "khoa_cn", czero7 } };
+                    object[,] filter = { { "manv", manv }, { "khoa_t2", khoa_t2 }, { "khoa_t3", khoa_t3 }, { "khoa_t4", khoa_t4 }, { "khoa_t5", khoa_t5 },
+                                      { "khoa_t6", khoa_t6 }, { "khoa_t7", khoa_t7 }, { "khoa_cn", khoa_cn } };
 
                     NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql, CreateParameters.ParamArray(filter));
                 }
