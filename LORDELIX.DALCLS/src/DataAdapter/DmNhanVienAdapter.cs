@@ -986,7 +986,6 @@ namespace LORDELIX.DALCLS.DataAdapter
                 }
 
                 object[,] arrFilter = { { "manv", manv }, { "thu", _thu } };
-                dt = new DataTable();
                 dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(arrFilter));
 
                 int count = 0;
@@ -1039,7 +1038,6 @@ namespace LORDELIX.DALCLS.DataAdapter
             try
             {
                 DateTime date = objSystem.GetCurrentDateTime();
-                dt = new DataTable();
                 dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, new NpgsqlParameter("manv", manv));
 
                 if (dt.Rows.Count > 0)
@@ -1126,7 +1124,6 @@ namespace LORDELIX.DALCLS.DataAdapter
             try
             {
                 DateTime date = objSystem.GetCurrentDateTime();
-                dt = new DataTable();
                 dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, new NpgsqlParameter("manv", manv));
                 
                 int count = 0;
