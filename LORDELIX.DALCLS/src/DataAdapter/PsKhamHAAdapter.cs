@@ -1108,8 +1108,8 @@ namespace LORDELIX.DALCLS.DataAdapter {
                     // Pairs that do not split into exactly two parts are ignored, so a stray '|'
                     // or a missing colon leaves sophut at 0.
                     if (itemArr.GetLength(0) == 2) {
-                        var mhm = itemArr[0];
-                        if (maloai.Equals(mhm)) {
+                        var maloaiItem = itemArr[0];
+                        if (maloai.Equals(maloaiItem)) {
                             // The "0" prefix makes an empty minute part parse as 0 ("" -> "0") and
                             // leaves digits unchanged ("15" -> "015" = 15). A non-numeric part
                             // still throws FormatException.
@@ -1207,8 +1207,8 @@ namespace LORDELIX.DALCLS.DataAdapter {
                 foreach (var item in arr) {
                     var itemArr = item.Split(':');
                     if (itemArr.GetLength(0) == 2) {
-                        var mhm = itemArr[0];
-                        if (maloai.Equals(mhm)) {
+                        var maloaiItem = itemArr[0];
+                        if (maloai.Equals(maloaiItem)) {
                             sophut = int.Parse("0" + itemArr[1]);
                             break;
                         }
@@ -1559,8 +1559,8 @@ namespace LORDELIX.DALCLS.DataAdapter {
                                     decimal sotien = 0;
                                     // Flag 1 when the result belongs to a medical record (maba
                                     // non-empty), 0 for a plain visit. Maba must not be null here.
-                                    decimal tdream = (pskhamha.Maba.Trim().Equals("") ? 0 : 1);
-                                    ekAd.Insert(trans, manv, loai, id, pskhamha.Thangkt, pskhamha.Namkt, pskhamha.Mabn, pskhamha.Makb, pskhamha.Maba, mloai_ptnv, sotien, tdream, 0);
+                                    decimal noitru = (pskhamha.Maba.Trim().Equals("") ? 0 : 1);
+                                    ekAd.Insert(trans, manv, loai, id, pskhamha.Thangkt, pskhamha.Namkt, pskhamha.Mabn, pskhamha.Makb, pskhamha.Maba, mloai_ptnv, sotien, noitru, 0);
                                 }
 
                                 PhauThuatAdapter ptad = new PhauThuatAdapter(mabvbh);
@@ -2713,7 +2713,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
             // The column name is concatenated into the statement text; only the value is bound.
             // Matching is case-insensitive on both sides.
             string pColumnDelete = paraColumn?.ToString() ?? ""; //Bộ lọc cột
-            string zValue = paraValue?.ToString() ?? ""; //Giá trị cột 
+            string pValueDelete = paraValue?.ToString() ?? ""; //Giá trị cột 
 
             try {
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
@@ -2722,7 +2722,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
                 sql = @" DELETE FROM " + ClsTableName.PsKhamHA + @" WHERE LOWER(" + pColumnDelete + ") = LOWER(:value)";
 
                 NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql,
-                    new NpgsqlParameter("value", zValue));
+                    new NpgsqlParameter("value", pValueDelete));
 
                 trans.Commit();
             }
