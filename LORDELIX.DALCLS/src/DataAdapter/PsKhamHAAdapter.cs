@@ -939,8 +939,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
 
                 foreach (DataRow row in dtMota.Rows) {
                     string mamt = row["mamt"]?.ToString() ?? "";
-                    string tenmt = "";
-                    tenmt = ad.GetTenMT(mamt);
+                    string tenmt = ad.GetTenMT(mamt);
                     if (tmh) {
                         result += tenmt + ": " + "+ Bên trái: " + row["diengiai1"]?.ToString() + "; + Bên phải: " + row["diengiai2"]?.ToString() + "\n";
                     }
@@ -3276,9 +3275,8 @@ namespace LORDELIX.DALCLS.DataAdapter {
                 NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sqlHA,
                    CreateParameters.ParamArray(paramArray));
 
-                DataTable dttemp = new DataTable();
                 //Xóa pshinhanh
-                dttemp = NpgsqlHelper.ExecuteDataTable(trans, CommandType.Text, sqlHinhAnh,
+                DataTable dttemp = NpgsqlHelper.ExecuteDataTable(trans, CommandType.Text, sqlHinhAnh,
                    CreateParameters.ParamArray(paramArray));
                 // Image files are removed from disk inside the transaction loop. A later rollback
                 // restores the rows but not these files. Failures for individual files are
