@@ -3276,12 +3276,12 @@ namespace LORDELIX.DALCLS.DataAdapter {
                    CreateParameters.ParamArray(paramArray));
 
                 //Xóa pshinhanh
-                DataTable dttemp = NpgsqlHelper.ExecuteDataTable(trans, CommandType.Text, sqlHinhAnh,
+                DataTable dtHinhAnh = NpgsqlHelper.ExecuteDataTable(trans, CommandType.Text, sqlHinhAnh,
                    CreateParameters.ParamArray(paramArray));
                 // Image files are removed from disk inside the transaction loop. A later rollback
                 // restores the rows but not these files. Failures for individual files are
                 // ignored.
-                foreach (DataRow dr in dttemp.Rows) {
+                foreach (DataRow dr in dtHinhAnh.Rows) {
                     string path = pathImageServer + @"\" + dr["hinhanh"]?.ToString();
 
                     if (File.Exists(path)) {
@@ -4210,12 +4210,12 @@ namespace LORDELIX.DALCLS.DataAdapter {
                                        khamha.namkt = :namkt AND
                                        COALESCE(ch.soluong, 0) > 0 ORDER BY khamha.ngaykcb,khamha.ngaycd,khamha.makb,khamha.macls,ch.mahh ";
 
-            DataTable dt2 = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sqlctiet,
+            DataTable dtChiTiet = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sqlctiet,
                 CreateParameters.ParamArray(paramArray));
 
-            dt2.TableName = "ChiTiet";
+            dtChiTiet.TableName = "ChiTiet";
 
-            ds.Tables.Add(dt2);
+            ds.Tables.Add(dtChiTiet);
 
             ds.AcceptChanges();
             // The relation is created without a constraint, so detail rows without a summary row,
