@@ -319,7 +319,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 foreach (DataRow row in dt.Rows)
                 {
-                    object[,] m_obj =   { 
+                    object[,] param =   { 
                                         {  "maloai", row["maloai"] == null ? "": row["maloai"].ToString() }, 
                                         {  "tenphieuketqua",  row["tenphieuketqua"] == null ? "": row["tenphieuketqua"].ToString() }, 
                                         {  "mauso",  row["mauso"] == null ? "": row["mauso"].ToString() }, 
@@ -327,7 +327,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                         {  "ngayhieuluc",  row["ngayhieuluc"] == null ? "": row["ngayhieuluc"].ToString() }, 
                                         {  "loaimaubandau",  row["loaimaubandau"] == null ? "": row["loaimaubandau"].ToString() },
                                         }; 
-                    NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, cmdText, CreateParameters.ParamArray(m_obj));
+                    NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, cmdText, CreateParameters.ParamArray(param));
                     
                 }
 
