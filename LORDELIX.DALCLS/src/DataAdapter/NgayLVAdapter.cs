@@ -129,10 +129,10 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                int k = 0;
+                int count = 0;
                 // The "0" prefix turns a null scalar into 0.
-                k = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, strSelect, new NpgsqlParameter("ngay",ngay))?.ToString());
-                if (k > 1)
+                count = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, strSelect, new NpgsqlParameter("ngay",ngay))?.ToString());
+                if (count > 1)
                 {
                     iscaledar = true;
                 }
