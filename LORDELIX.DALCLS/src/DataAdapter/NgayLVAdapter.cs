@@ -47,9 +47,8 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public bool GetData(DateTime ngaylv, string thang)
         {
-            string strNgay = "";
             // Built as DD/MM/YYYY so it matches to_char(ngay,'DD/MM/YYYY') exactly.
-            strNgay = ngaylv.Day.ToString().PadLeft(2, '0') + "/" + ngaylv.Month.ToString().PadLeft(2, '0') + "/" + ngaylv.Year.ToString();
+            string strNgay = ngaylv.Day.ToString().PadLeft(2, '0') + "/" + ngaylv.Month.ToString().PadLeft(2, '0') + "/" + ngaylv.Year.ToString();
 
             bool dakhoa = false;
             string strSelect = " SELECT   COALESCE(dakhoa,false) FROM " + ClsTableName.NgayLV +
@@ -129,9 +128,8 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                int count = 0;
                 // The "0" prefix turns a null scalar into 0.
-                count = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, strSelect, new NpgsqlParameter("ngay",ngay))?.ToString());
+                int count = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, strSelect, new NpgsqlParameter("ngay",ngay))?.ToString());
                 if (count > 1)
                 {
                     iscaledar = true;
