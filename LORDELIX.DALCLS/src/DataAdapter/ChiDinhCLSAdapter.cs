@@ -3544,11 +3544,10 @@ namespace LORDELIX.DALCLS.DataAdapter
 
 
                 decimal tongthanhtien = thanhtien + thanhtienchidinh;
-                decimal tongthieu3125nguong = 0;
 
                 // The threshold is the base salary times the configured percentage. Example:
                 // 1,490,000 * 15 / 100 gives 223,500.
-                tongthieu3125nguong = luongcoban * phantramthu / 100;             
+                decimal tongthieu3125nguong = luongcoban * phantramthu / 100;             
 
                 if(phantramnoitruphutroi == 0)
                 {

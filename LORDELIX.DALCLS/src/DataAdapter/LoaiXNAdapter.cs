@@ -82,11 +82,10 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                bool result = false;
                 // The EXISTS result is turned into text and parsed back; a null scalar becomes an
                 // empty string, and bool.Parse then throws FormatException, which the catch below
                 // does not handle.
-                result = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sql)?.ToString() ?? "");
+                bool result = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sql)?.ToString() ?? "");
 
                 if (!result)
                 {

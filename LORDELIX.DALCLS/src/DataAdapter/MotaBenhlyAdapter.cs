@@ -66,10 +66,9 @@ namespace LORDELIX.DALCLS.DataAdapter
                                    "       FROM current.dmmotabenhly " +
                                    "       WHERE mamt = :mamt " +
                                    "  ) ";
-                bool isExist = false;
                 // The existence check counts soft-deleted rows too, so a deleted code cannot be
                 // inserted again here.
-                isExist = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, strSelect, new NpgsqlParameter("mamt", mamt))?.ToString() ?? "");
+                bool isExist = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, strSelect, new NpgsqlParameter("mamt", mamt))?.ToString() ?? "");
 
                 string strInsert = " INSERT INTO current.dmmotabenhly " +
                                    " (mamt, tenmt, diengiai1) " +

@@ -113,9 +113,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public void ClearDanhSach(string mabn,string makb,string maphong)
         {
-            string _sql = "";
-
-            _sql = " DELETE FROM current.pscls_lcd WHERE mabn = :mabn AND makb = :makb AND maphong = :maphong ";
+            string _sql = " DELETE FROM current.pscls_lcd WHERE mabn = :mabn AND makb = :makb AND maphong = :maphong ";
 
             NpgsqlTransaction _tran = this.conn.BeginTransaction(IsolationLevel.Serializable);
 

@@ -1414,8 +1414,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
                     // The result row is inserted only if no row has this mabn/makb/macls/ngaykcb.
                     // An existing row is left as is, while the indication, image and stock steps
                     // below still run.
-                    bool isExists = false;
-                    isExists = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlExists,
+                    bool isExists = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlExists,
                     CreateParameters.ParamArray(paramArray))?.ToString() ?? "");
 
                     if (!isExists) {
@@ -1435,9 +1434,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
                                                             ngaykcb = :ngaykcb
                                                 ) ";
 
-                        bool mtExists = false;
-
-                        mtExists = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlEx,
+                        bool mtExists = bool.Parse(NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlEx,
                          CreateParameters.ParamArray(paramArray))?.ToString() ?? "");
 
                         // Description rows are written only when none exist yet for the key, so
@@ -2717,8 +2714,7 @@ namespace LORDELIX.DALCLS.DataAdapter {
             try {
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
 
-                string sql = "";
-                sql = @" DELETE FROM " + ClsTableName.PsKhamHA + @" WHERE LOWER(" + pColumnDelete + ") = LOWER(:value)";
+                string sql = @" DELETE FROM " + ClsTableName.PsKhamHA + @" WHERE LOWER(" + pColumnDelete + ") = LOWER(:value)";
 
                 NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql,
                     new NpgsqlParameter("value", pValueDelete));

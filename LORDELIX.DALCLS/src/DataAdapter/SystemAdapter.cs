@@ -47,10 +47,9 @@ namespace LORDELIX.DALCLS.DataAdapter
                     {"tableName", tableName},
                 };
 
-                int i = 0;
                 // The "0" prefix turns a null scalar into "0", so the count parses to 0 instead of
                 // failing. For example, a count of 3 becomes "03" and parses to 3.
-                i = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlcmd, CreateParameters.ParamArray(parameters))?.ToString());
+                int i = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlcmd, CreateParameters.ParamArray(parameters))?.ToString());
                 if (i > 0)
                 {
                     result = true;
@@ -1106,10 +1105,9 @@ namespace LORDELIX.DALCLS.DataAdapter
         {
             string sqlcmd = " SELECT giatri " +
                             " FROM " + ClsTableName.System + " WHERE tents = :tents ";
-            string result = "";
             // Runs inside the caller's transaction with no catch. The caller owns the commit, the
             // rollback and the error handling.
-            result = NpgsqlHelper.ExecuteScalar(transaction, CommandType.Text, sqlcmd, new NpgsqlParameter("tents", tents))?.ToString() ?? "";
+            string result = NpgsqlHelper.ExecuteScalar(transaction, CommandType.Text, sqlcmd, new NpgsqlParameter("tents", tents))?.ToString() ?? "";
 
             return result;
         }
