@@ -19,8 +19,8 @@ namespace LORDELIX.DALCLS.DataAdapter
         public int GetKhoaDuoc(string makho)
         {
             string sql = " SELECT COALESCE(khoaduoc,0) FROM " + ClsTableName.DmKhoCP + " WHERE khocp = :makho ";
-            object o = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("makho", makho ?? ""));
-            return o == null || o == DBNull.Value ? 0 : Convert.ToInt32(o);
+            object khoaduoc = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("makho", makho ?? ""));
+            return khoaduoc == null || khoaduoc == DBNull.Value ? 0 : Convert.ToInt32(khoaduoc);
         }
 
         /// <summary>The parent stores of the group's stores, as a quoted list for an SQL IN (...); "" when there are none.</summary>

@@ -25,8 +25,8 @@ namespace LORDELIX.DALCLS.DataAdapter
         public decimal GetDungLuong(string mahh)
         {
             string sql = " SELECT dungluong FROM " + ClsTableName.QuiDoiMau + " WHERE mahh = :mahh ";
-            object o = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("mahh", mahh ?? ""));
-            decimal dungluong = o == null || o == DBNull.Value ? 0 : Convert.ToDecimal(o);
+            object scalar = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("mahh", mahh ?? ""));
+            decimal dungluong = scalar == null || scalar == DBNull.Value ? 0 : Convert.ToDecimal(scalar);
             return dungluong == 0 ? 1 : dungluong;
         }
     }

@@ -49,8 +49,8 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 // The "0" prefix turns a null scalar into "0", so the count parses to 0 instead of
                 // failing. For example, a count of 3 becomes "03" and parses to 3.
-                int i = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlcmd, CreateParameters.ParamArray(parameters))?.ToString());
-                if (i > 0)
+                int count = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlcmd, CreateParameters.ParamArray(parameters))?.ToString());
+                if (count > 0)
                 {
                     result = true;
                 }
@@ -1007,7 +1007,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// <returns></returns>
         public object GetData(string name, int loai)
         {
-            object o;
+            object giatri;
             string sqlcmd = "";
             try
             {
@@ -1038,13 +1038,13 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 // No matching name gives a null scalar. Several names matching without regard to
                 // case give the first row PostgreSQL returns, in no fixed order.
-                o = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlcmd, new NpgsqlParameter("tents", name));
+                giatri = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlcmd, new NpgsqlParameter("tents", name));
             }
             catch (NpgsqlException ex)
             {
                 throw ex;
             }
-            return o;
+            return giatri;
         }
 
         /// <summary>
