@@ -721,8 +721,8 @@ namespace LORDELIX.DALCLS.DataAdapter
             decimal ton = 0;
             try
             {
-                string text = Convert.ToString(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(objList)));
-                ton = text.Length == 0 ? 0 : decimal.Parse(text);
+                string tonText = Convert.ToString(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(objList)));
+                ton = tonText.Length == 0 ? 0 : decimal.Parse(tonText);
             }
             catch (NpgsqlException err)
             {

@@ -253,9 +253,9 @@ namespace LORDELIX.DALCLS.DataAdapter
                 // With no rows, ExecuteScalar gives no value, the text is empty, and the sum
                 // counts as 0. A sum of 12.5 parses as 12.5, and a negative sum such as -3 parses
                 // as -3.
-                string text = Convert.ToString(NpgsqlHelper.ExecuteScalar
+                string tonText = Convert.ToString(NpgsqlHelper.ExecuteScalar
                     (conn, CommandType.Text, strSQL, CreateParameters.ParamArray(prms)));
-                decimal tam = text.Length == 0 ? 0 : decimal.Parse(text);
+                decimal tam = tonText.Length == 0 ? 0 : decimal.Parse(tonText);
 
                 if (tam >= soluong)
                 {
@@ -293,9 +293,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             };
             try
             {
-                string text = Convert.ToString(NpgsqlHelper.ExecuteScalar
+                string tonText = Convert.ToString(NpgsqlHelper.ExecuteScalar
                     (conn, CommandType.Text, strSQL, CreateParameters.ParamArray(prms)));
-                result = text.Length == 0 ? 0 : decimal.Parse(text);
+                result = tonText.Length == 0 ? 0 : decimal.Parse(tonText);
             }
             catch (NpgsqlException ex)
             {
