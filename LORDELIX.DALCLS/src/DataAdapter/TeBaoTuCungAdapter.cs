@@ -332,7 +332,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 // ngayth here comes from ClsOtherMethods.GetDateTimeSystem, not from the database
                 // clock as in UpdatePhuSanCT. The same value is stored as ngaykq on the order.
-                DateTime d = ClsOtherMethods.GetDateTimeSystem();
+                DateTime ngayth = ClsOtherMethods.GetDateTimeSystem();
                 object[,] param = {
                                     {"mabn",mabn},
                                     {"makb",makb},
@@ -366,7 +366,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                     {"batthuong11",batthuong11},
                                     {"batthuong12",batthuong12},
                                     {"manv_th",manv_th},
-                                    {"ngayth",d},
+                                    {"ngayth",ngayth},
                                     {"mamay",mamay},
                                     {"manv_nguoithuchien",manv_nguoithuchien},
 
@@ -387,7 +387,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                     {"makb",makb},
                                     {"macls",macls},
                                     {"ngaykcb",ngaykcb},
-                                    { "ngaykq",d},
+                                    { "ngaykq",ngayth},
                                     {"nguoi_thuc_hien",maccshn}
                                   };
                     NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, sql2, CreateParameters.ParamArray(param2));
