@@ -84,9 +84,9 @@ namespace LORDELIX.CLS
         /// Mode 1 is editing, with Save/Cancel texts and the other buttons disabled. Mode 2 is
         /// browsing. Button_Click compares these exact texts, so they must stay in step.
         /// </summary>
-        private void setButton(int num)
+        private void setButton(int mode)
         {
-            switch (num)
+            switch (mode)
             {
                 case 1:
                     btnAdd.Text = "Lưu";
@@ -185,8 +185,8 @@ namespace LORDELIX.CLS
             // Double-clicking adds a test only in insert mode, that is, after "Thêm" was pressed.
             if (isInsert == true)
             {
-                short n = Convert.ToInt16(gvDMCLS.GetRowCellValue(gvDMCLS.FocusedRowHandle, "bhyt"));
-                String u = gvDMCLS.GetRowCellValue(gvDMCLS.FocusedRowHandle, "kho").ToString();
+                short bhyt = Convert.ToInt16(gvDMCLS.GetRowCellValue(gvDMCLS.FocusedRowHandle, "bhyt"));
+                String kho = gvDMCLS.GetRowCellValue(gvDMCLS.FocusedRowHandle, "kho").ToString();
                 addCLS();
             }
         }
@@ -433,12 +433,12 @@ namespace LORDELIX.CLS
                         for (int i = 0; i < selectedRowHandles.Length; i++)
                         {
                             int selectedRowHandle = selectedRowHandles[i];
-                            object img = gvChiTiet.GetRow(selectedRowHandle);
-                            if (!(img is DataRowView)) continue;
+                            object row = gvChiTiet.GetRow(selectedRowHandle);
+                            if (!(row is DataRowView)) continue;
                             // Builds a quoted, comma-separated list, e.g. 'A','B', in the same
                             // order as strIDCH. The two lists must stay parallel.
-                            if(strCLS=="") strCLS = "'"+ (img as DataRowView).Row["macls"].ToString()+"'"; else strCLS = strCLS + ",'" + (img as DataRowView).Row["macls"].ToString() + "'";
-                            if(strIDCH=="") strIDCH = "'" + (img as DataRowView).Row["idchidinh"].ToString() + "'"; else strIDCH = strIDCH + ",'" + (img as DataRowView).Row["idchidinh"].ToString() + "'";
+                            if(strCLS=="") strCLS = "'"+ (row as DataRowView).Row["macls"].ToString()+"'"; else strCLS = strCLS + ",'" + (row as DataRowView).Row["macls"].ToString() + "'";
+                            if(strIDCH=="") strIDCH = "'" + (row as DataRowView).Row["idchidinh"].ToString() + "'"; else strIDCH = strIDCH + ",'" + (row as DataRowView).Row["idchidinh"].ToString() + "'";
                         }
                         // With nothing checked, the send stops before any call to getCLSIPC.
                         if (strCLS == "")
@@ -459,13 +459,13 @@ namespace LORDELIX.CLS
                         gid = "2122ffd7-3a5d-4688-9516-a6e318759b14";
                         DataTable dtCLSIPC = adapters.getCLSIPC(patientNo, emrNo, msg, documentName, documentNo, documentDate, query, tid, gid, strCLS,strIDCH);
 
-                        int i1 = 0;
+                        int jsonColumn = 0;
                         string msgconst="";
                         // Only the first column of the last returned row survives the loop. With
                         // no rows, msgconst stays "".
                         for (int i = 0; i < dtCLSIPC.Rows.Count; i++)
                         {
-                            msgconst = dtCLSIPC.Rows[i][i1].ToString();
+                            msgconst = dtCLSIPC.Rows[i][jsonColumn].ToString();
                         }
 
                         var json = new Dictionary<string, object>();
