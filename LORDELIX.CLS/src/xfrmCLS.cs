@@ -147,8 +147,7 @@ namespace LORDELIX.CLS
         #region THONG TIN CHI DINH CLS
         private void loadThongTin()
         {
-            Hashtable hashThongTin = new Hashtable();
-            hashThongTin = adapters.getThongTin(strMaBN, strMaBA, strMaKB);
+            Hashtable hashThongTin = adapters.getThongTin(strMaBN, strMaBA, strMaKB);
             // The test passes whenever the table has any entry, even if "mabn" is missing.
             if ((hashThongTin["mabn"] == null ? "" : hashThongTin["mabn"].ToString()) != "" || hashThongTin.Count > 0)
             {
@@ -468,11 +467,9 @@ namespace LORDELIX.CLS
                             msgconst = dtCLSIPC.Rows[i][jsonColumn].ToString();
                         }
 
-                        var json = new Dictionary<string, object>();
-
                         // The text must be a JSON object. Anything else throws, and the catch
                         // below shows the error and nothing is broadcast.
-                        json = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(msgconst);
+                        var json = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(msgconst);
 
                         // Convert to a human readable string
                         string output = Newtonsoft.Json.JsonConvert.SerializeObject(json, Newtonsoft.Json.Formatting.Indented);
