@@ -298,7 +298,7 @@ namespace LORDELIX.CLS.Classes
             {
                 // msg is compared in lower case, so TaoToDieuTri and taotodieutri select the same
                 // query. A null msg throws inside the try block.
-                switch (msg.ToLower().ToString())
+                switch (msg.ToLower())
                 {
                     case "taotodieutri":
                         strSQL = "";
@@ -345,7 +345,7 @@ namespace LORDELIX.CLS.Classes
             DataTable dt = new DataTable();
             try
             {
-                switch (msg.ToLower().ToString())
+                switch (msg.ToLower())
                 {
                     case "taotodieutri":
                         strSQL = "";
