@@ -289,10 +289,6 @@ namespace LORDELIX.CLS.Classes
         {
             string strSQL = "";
 
-            #region Class Ket Noi
-            object obj = new object();
-            #endregion
-
             DataTable dt = new DataTable();
             try
             {
@@ -337,10 +333,6 @@ namespace LORDELIX.CLS.Classes
             string squery, string tid, string gid,string macls,string idchidinh)
         {
             string strSQL = "";
-
-            #region Class Ket Noi
-            object obj = new object();
-            #endregion
 
             DataTable dt = new DataTable();
             try
