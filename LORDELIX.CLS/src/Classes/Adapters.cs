@@ -166,7 +166,6 @@ namespace LORDELIX.CLS.Classes
                 sql += "   AND nt.maba = '" + sqlValue(pmaba) + "' ";
                 if (!string.IsNullOrEmpty(pmakb))
                     sql += "   AND nt.makb = '" + sqlValue(pmakb) + "' ";
-                sql = sql ?? "";
 
                 hsttXacNhan = this.getOneRow(sql);
             }
@@ -687,7 +686,6 @@ namespace LORDELIX.CLS.Classes
                 // ahead of dated ones. Ties pick an arbitrary row.
                 sql += " ORDER BY ngaygio DESC ";
                 sql += " LIMIT 1 ";
-                sql = sql ?? "";
 
                 hsttXacNhan = this.getOneRow(sql);
             }

@@ -68,7 +68,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 {
                     while (thangsau > 0)
                     {
-                        string thangstr = thangtinh.ToString() ?? "";
+                        string thangstr = thangtinh.ToString();
                         thangstr = thangstr.PadLeft(2, '0');
 
                         strthangkt = strthangkt + "'" + thangstr + "',";

@@ -381,11 +381,11 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             if (ismax < 10)
             {
-                strAuto = ismax.ToString() ?? "";
+                strAuto = ismax.ToString();
                 strAuto = strAuto.PadLeft(2, '0');
             }
             else
-                strAuto = ismax.ToString() ?? "";
+                strAuto = ismax.ToString();
 
             return strAuto;
         }
