@@ -34,10 +34,10 @@ namespace LORDELIX.DALCLS.DataAdapter
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
                 // Prefixing "0" turns a null or empty scalar into 0 instead of making int.Parse
                 // fail.
-                int exits = int.Parse("0" + NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlSelect));
+                int count = int.Parse("0" + NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlSelect));
                 // Creates the table only when it is missing from the current schema, so calling
                 // this again does nothing.
-                if (exits == 0)
+                if (count == 0)
                 {
                     sqlSelect = " CREATE TABLE current.birads " +
                                 " ( " +
@@ -198,12 +198,12 @@ namespace LORDELIX.DALCLS.DataAdapter
             String sqlSelect = " SELECT tenbr " +
                                 " FROM current.birads " +
                                 " WHERE mabr = :mabr ";
-            String data = "";
+            String tenbr = "";
             try
             {
                 // Returns an empty string when the code is not found or tenbr is null, so callers
                 // cannot tell those two cases apart.
-                data = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlSelect,
+                tenbr = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sqlSelect,
                     new NpgsqlParameter("mabr", mabr))?.ToString() ?? "";
             }
             catch (NpgsqlException expn)
@@ -211,7 +211,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 throw expn;
             }
 
-            return data;
+            return tenbr;
         }
     }
 }
