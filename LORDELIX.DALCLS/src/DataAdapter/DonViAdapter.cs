@@ -260,18 +260,18 @@ namespace LORDELIX.DALCLS.DataAdapter
             sql = " SELECT madv,tendv FROM current.dmdonvi ";
             try
             {
-                DataTable tmp = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql);
-                if (tmp.Rows.Count > 0)
+                DataTable dtDonVi = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql);
+                if (dtDonVi.Rows.Count > 0)
                 {
-                    string str = "(";
-                    foreach (DataRow rItem in tmp.Rows)
+                    string dsMadv = "(";
+                    foreach (DataRow rItem in dtDonVi.Rows)
                     {
-                        str = str + ("'" + rItem["madv"]?.ToString() + "'" + ",");
+                        dsMadv = dsMadv + ("'" + rItem["madv"]?.ToString() + "'" + ",");
                     }
-                    str = str.Substring(0, str.Length - 1);
-                    str = str + ")";
+                    dsMadv = dsMadv.Substring(0, dsMadv.Length - 1);
+                    dsMadv = dsMadv + ")";
 
-                    result = str;
+                    result = dsMadv;
                 }
                 else
                 {
@@ -292,18 +292,18 @@ namespace LORDELIX.DALCLS.DataAdapter
             sql = " SELECT madv,tendv FROM current.dmdonvi WHERE COALESCE(loaidv,0) != 4 ";
             try
             {
-                DataTable tmp = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql);
-                if (tmp.Rows.Count > 0)
+                DataTable dtDonVi = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql);
+                if (dtDonVi.Rows.Count > 0)
                 {
-                    string str = "(";
-                    foreach (DataRow rItem in tmp.Rows)
+                    string dsMadv = "(";
+                    foreach (DataRow rItem in dtDonVi.Rows)
                     {
-                        str = str + ("'" + rItem["madv"]?.ToString() + "'" + ",");
+                        dsMadv = dsMadv + ("'" + rItem["madv"]?.ToString() + "'" + ",");
                     }
-                    str = str.Substring(0, str.Length - 1);
-                    str = str + ")";
+                    dsMadv = dsMadv.Substring(0, dsMadv.Length - 1);
+                    dsMadv = dsMadv + ")";
 
-                    result = str;
+                    result = dsMadv;
                 }
                 else
                 {
