@@ -821,7 +821,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 //Kiem tra trường lanthu xem đã có chưa
                 string sSQL = " SELECT lanthu " +
                                 " FROM " + ClsTableName.PsMoTaXN + " WHERE 1=0 ";
-                object temp = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sSQL);
+                NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sSQL);
             }
             catch
             {
