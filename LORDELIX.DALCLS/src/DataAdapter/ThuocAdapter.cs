@@ -164,8 +164,8 @@ namespace LORDELIX.DALCLS.DataAdapter
             try
             {
                 KhoCPAdapter khocp = new KhoCPAdapter();
-                int kp = khocp.GetKhoaDuoc(makho);
-                string arrKhoCha = khocp.GetArrayKhoCPCha(kp);
+                int khoaduoc = khocp.GetKhoaDuoc(makho);
+                string arrKhoCha = khocp.GetArrayKhoCPCha(khoaduoc);
                 if (!arrKhoCha.Trim().Equals(""))
                 {
                     string sql = " SELECT " +
