@@ -77,7 +77,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             SystemAdapter objSystemAdapter = new SystemAdapter();
             // Width of the month window for inpatient mode: the given month and the one before it.
-            int songay = 2; // 2 ngày
+            int sothang = 2; // 2 tháng
 
             // noitru = 1 ; ngoaitru =0
             string noitru = objSystemAdapter.GetData("tknoitru", 4)?.ToString() ?? "";
@@ -93,25 +93,25 @@ namespace LORDELIX.DALCLS.DataAdapter
                 // The "0" prefix makes an empty string parse as 0 instead of throwing.
                 int month = Convert.ToInt32("0" + thangkt);
                 int year = Convert.ToInt32("0" + namkt);
-                int year1 = year;
+                int earliestYear = year;
 
                 // Lùi ngày
-                while (songay > 0)
+                while (sothang > 0)
                 {
                     // Months are padded to two digits because thangkt is compared as text. For
                     // example, 1 becomes "01".
-                    string month1 = month + "";
-                    month1 = month1.PadLeft(2, '0');
-                    thangIn = thangIn + "'" + month1 + "',";
+                    string monthText = month + "";
+                    monthText = monthText.PadLeft(2, '0');
+                    thangIn = thangIn + "'" + monthText + "',";
                     month = month - 1;
                     // Crossing January wraps to month 12 and moves back one year. For example,
                     // month 1, year 10 gives ('01','12') and ('10','9').
                     if (month == 0)
                     {
                         month = 12;
-                        year1 = year1 - 1;
+                        earliestYear = earliestYear - 1;
                     }
-                    songay--;
+                    sothang--;
                 }
 
                 // Drops the trailing comma. For example, "('03','02'," becomes "('03','02')".
@@ -122,13 +122,13 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 // If the window stays in one year, the year list holds one value, for example
                 // ('10'). Otherwise it holds two.
-                if (year == year1)
+                if (year == earliestYear)
                 {
                     namIn = "('" + year + "')";
                 }
                 else
                 {
-                    namIn = "('" + year + "','" + year1 + "')";
+                    namIn = "('" + year + "','" + earliestYear + "')";
                 }
             }
 
