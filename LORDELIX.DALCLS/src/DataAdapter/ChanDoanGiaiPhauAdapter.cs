@@ -192,14 +192,14 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                object[,] obj = {
+                object[,] parameter = {
                                     {"mabn",mabn},
                                     {"makb",makb},
                                     {"macls",macls},
                                     {"ngaykcb",ngaykcb}
                                 };
 
-                manv = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, qry, CreateParameters.ParamArray(obj))?.ToString() ?? "";
+                manv = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, qry, CreateParameters.ParamArray(parameter))?.ToString() ?? "";
             }
             catch (NpgsqlException ex)
             {
@@ -292,14 +292,14 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                object[,] obj = {
+                object[,] parameter = {
                                     {"mabn",mabn},
                                     {"makb",makb},
                                     {"macls",macls},
                                     {"ngaykcb",ngaykcb}
                                 };
 
-                exists = Boolean.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, qry, CreateParameters.ParamArray(obj))?.ToString() ?? "");
+                exists = Boolean.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, qry, CreateParameters.ParamArray(parameter))?.ToString() ?? "");
             }
             catch (NpgsqlException ex)
             {
@@ -337,14 +337,14 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                object[,] obj = {
+                object[,] parameter = {
                                     {"mabn",mabn},
                                     {"makb",makb},
                                     {"macls",macls},
                                     {"ngaykcb",ngaykcb}
                                 };
 
-                exists = Boolean.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, qry, CreateParameters.ParamArray(obj))?.ToString() ?? "");
+                exists = Boolean.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, qry, CreateParameters.ParamArray(parameter))?.ToString() ?? "");
             }
             catch (NpgsqlException ex)
             {
@@ -523,7 +523,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 #endregion
 
                 #region update kq
-                object[,] obj = {
+                object[,] parameter = {
                                     {"mabn",mabn},
                                     {"makb",makb},
                                     {"macls",macls},
@@ -553,7 +553,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                     {"manv_nguoithuchien", manv_nguoithuchien}
                                 };
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(parameter));
                 #endregion
 
                 #region Thêm hình ảnh
@@ -760,7 +760,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                object[,] obj = {
+                object[,] parameter = {
                                     {"macd",macd},
                                     {"tencd",tencd},
                                     {"nhanxet",nhanxet}
@@ -768,7 +768,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(parameter));
 
                 trans.Commit();
             }
@@ -806,14 +806,14 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             bool exists = false;
 
-            object[,] obj = {
+            object[,] parameter = {
                                     {"mabn",mabn},
                                     {"makb",makb},
                                     {"macls",macls},
                                     {"ngaykcb",ngaykcb}
                                 };
 
-            exists = Boolean.Parse(NpgsqlHelper.ExecuteScalar(transaction, CommandType.Text, qry, CreateParameters.ParamArray(obj))?.ToString() ?? "");
+            exists = Boolean.Parse(NpgsqlHelper.ExecuteScalar(transaction, CommandType.Text, qry, CreateParameters.ParamArray(parameter))?.ToString() ?? "");
 
             return exists;
         }
@@ -843,7 +843,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                object[,] obj = {
+                object[,] parameter = {
                                     {"mabn",mabn},
                                     {"makb",makb},
                                     {"maba",maba},
@@ -877,7 +877,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 // not marked either.
                 if (!exists)
                 {
-                    NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(obj));
+                    NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(parameter));
                     NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry2, CreateParameters.ParamArray(param));
                 }
 
@@ -933,7 +933,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                object[,] obj = {
+                object[,] parameter = {
                                     {"mabn",mabn},
                                     {"makb",makb},
                                     {"maba",maba},
@@ -952,7 +952,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(parameter));
 
                 trans.Commit();
             }
@@ -1053,14 +1053,14 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
 
-                object[,] obj = {
+                object[,] parameter = {
                                     {"macd",macd},
                                     {"tencd",tencd},
                                     {"nhanxet",nhanxet},
                                     {"macdOld",macdOld}
                                 };
 
-                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(obj));
+                NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, qry, CreateParameters.ParamArray(parameter));
 
                 trans.Commit();
             }
@@ -1142,7 +1142,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                object[,] obj = {
+                object[,] parameter = {
                                     {"mabn",mabn},
                                     {"makb",makb},
                                     {"macls",macls},
@@ -1150,7 +1150,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                     {"bacsi_macdinh",strKySoHoaDon}
                                 };
 
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, qry, CreateParameters.ParamArray(obj));
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, qry, CreateParameters.ParamArray(parameter));
             }
             catch (NpgsqlException ex)
             {
