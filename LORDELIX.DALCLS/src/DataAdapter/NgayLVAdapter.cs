@@ -55,11 +55,11 @@ namespace LORDELIX.DALCLS.DataAdapter
                                " WHERE    to_char(ngay,'DD/MM/YYYY') = :ngaylv AND " +
                                "          thang = :thang ";
 
-            object[,] obj = new object[,] { { "ngaylv", strNgay }, { "thang", thang } };
+            object[,] param = new object[,] { { "ngaylv", strNgay }, { "thang", thang } };
 
             try
             {
-                dakhoa = Convert.ToBoolean(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, strSelect, CreateParameters.ParamArray(obj)));
+                dakhoa = Convert.ToBoolean(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, strSelect, CreateParameters.ParamArray(param)));
             }
             catch (NpgsqlException ex)
             {
