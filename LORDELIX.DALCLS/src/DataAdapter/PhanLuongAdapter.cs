@@ -47,8 +47,8 @@ namespace LORDELIX.DALCLS.DataAdapter
             dt = new DataTable();
             try
             {
-                object[,] p = { { "makv", makv}, { "ngaylamviec", ngaylamviec} };
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(p));
+                object[,] param = { { "makv", makv}, { "ngaylamviec", ngaylamviec} };
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
             }
             catch (NpgsqlException ex)
             {
@@ -71,8 +71,8 @@ namespace LORDELIX.DALCLS.DataAdapter
             dt = new DataTable();
             try
             {
-                object[,] p = { { "makv", makv}, { "maphong", maphong}, { "ngaylamviec", ngaylamviec}, { "mabn", mabn}, { "makb", makb} };
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(p));
+                object[,] param = { { "makv", makv}, { "maphong", maphong}, { "ngaylamviec", ngaylamviec}, { "mabn", mabn}, { "makb", makb} };
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
             }
             catch (NpgsqlException ex)
             {
@@ -111,8 +111,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                       "          COALESCE(ls.maba,'') = '' AND " + sKhoCLS;
                 // The SQL names the date parameter ngaykcb, so the key here must match that name
                 // rather than the argument's.
-                object[,] p = { { "mabn", mabn }, { "makb", makb }, { "ngaykcb", ngaylamviec } };
-                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(p));
+                object[,] param = { { "mabn", mabn }, { "makb", makb }, { "ngaykcb", ngaylamviec } };
+                dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
             }
             catch (NpgsqlException ex)
             {
@@ -139,8 +139,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                           "  WHERE" +
                           "   macls = ANY(:arrcls) " +
                           "  GROUP BY macls ";
-                    object[,] p = { { "arrcls", SplitList(arrCLS) } };
-                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(p));
+                    object[,] param = { { "arrcls", SplitList(arrCLS) } };
+                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 }
                 else
                 {       
@@ -154,8 +154,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                           "   maphong = ANY(:arrmaphong) AND" +
                           "   macls = ANY(:arrcls) " +
                           "  GROUP BY macls ";
-                    object[,] p = { { "arrmaphong", SplitList(arrMaPhongKhuVuc) }, { "arrcls", SplitList(arrCLS) } };
-                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(p));
+                    object[,] param = { { "arrmaphong", SplitList(arrMaPhongKhuVuc) }, { "arrcls", SplitList(arrCLS) } };
+                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 }
 
                 // Orders served by the most rooms come first. ToTable materialises the sorted
@@ -186,8 +186,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                           "  WHERE\tmabn = :mabn AND " +
                           "          ngaydk::date = :ngaylamviec::date " +
                           "  GROUP BY mabn,makb ";
-                    object[,] p = { { "mabn", mabn}, { "ngaylamviec", ngaylamviec}};
-                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(p));
+                    object[,] param = { { "mabn", mabn}, { "ngaylamviec", ngaylamviec}};
+                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 }
                 else if(mabn.Equals("") && !makb.Equals(""))
                 {
@@ -195,8 +195,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                           "  FROM\tcurrent.psdangky " +
                           "  WHERE\tmakb = :makb AND " +
                           "          ngaydk::date = :ngaylamviec::date ";
-                    object[,] p = { { "makb", makb}, { "ngaylamviec", ngaylamviec}};
-                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(p));
+                    object[,] param = { { "makb", makb}, { "ngaylamviec", ngaylamviec}};
+                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 }
                 else
                 {
@@ -205,8 +205,8 @@ namespace LORDELIX.DALCLS.DataAdapter
                           "  WHERE\tmabn = :mabn AND " +
                           "          makb = :makb AND " +
                           "          ngaydk::date = :ngaylamviec::date ";
-                    object[,] p = { { "mabn", mabn }, { "makb", makb }, { "ngaylamviec", ngaylamviec } };
-                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(p));
+                    object[,] param = { { "mabn", mabn }, { "makb", makb }, { "ngaylamviec", ngaylamviec } };
+                    dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, sql, CreateParameters.ParamArray(param));
                 }
             }
             catch (NpgsqlException ex)
@@ -232,9 +232,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             string maphong = "";
             try
             {
-                object[,] p = { { "makv", makv }, { "ngaylamviec", ngaylamviec }, { "arrmaphong", SplitList(arrMaPhongCLS) } };
+                object[,] param = { { "makv", makv }, { "ngaylamviec", ngaylamviec }, { "arrmaphong", SplitList(arrMaPhongCLS) } };
                 // An empty result gives null, which + "" turns into "".
-                maphong = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(p)) + "";
+                maphong = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param)) + "";
             }
             catch (NpgsqlException ex)
             {
@@ -275,10 +275,10 @@ namespace LORDELIX.DALCLS.DataAdapter
             int stt = 0;
             try
             {
-                object[,] p = { { "makv", makv }, { "maphong", maphong }, { "ngaylamviec", ngaylamviec } };
+                object[,] param = { { "makv", makv }, { "maphong", maphong }, { "ngaylamviec", ngaylamviec } };
                 // The "0" prefix turns a null MAX into 0, so no rows gives 1. MAX 7 becomes "07",
                 // which parses to 7 and gives 8.
-                stt = int.Parse("0" +NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(p))) + 1;
+                stt = int.Parse("0" +NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, CreateParameters.ParamArray(param))) + 1;
             }
             catch (NpgsqlException ex)
             {
