@@ -159,26 +159,26 @@ namespace LORDELIX.XML4750.FORMS
 
         void AddDataSetToDatabase(DataSet dataSet, bool is2Cap = false)
         {
-            var @this = new ImportState() {is2Cap = is2Cap, dataSet = dataSet, sqlBuilder = new StringBuilder(), anySheetValid = false, tableValid = null };
+            var state = new ImportState() {is2Cap = is2Cap, dataSet = dataSet, sqlBuilder = new StringBuilder(), anySheetValid = false, tableValid = null };
 
             // Chức năng mới danh mục địa phương 2 cấp
-            if (@this.is2Cap)
+            if (state.is2Cap)
             {
-                var h = new HeaderSpec() { requiredHeadersCV = new string[] { "Mã số", "Tên đơn vị hành chính", "Tỉnh" }, requiredHeadersDB = new string[] { "maxa", "tenxa", "tentinh" } };
+                var headers = new HeaderSpec() { requiredHeadersCV = new string[] { "Mã số", "Tên đơn vị hành chính", "Tỉnh" }, requiredHeadersDB = new string[] { "maxa", "tenxa", "tentinh" } };
 
-                ReadTwoLevelSheet(ref @this, ref h);
+                ReadTwoLevelSheet(ref state, ref headers);
 
-                if (!@this.tableValid.IsRowCountGreater0())
+                if (!state.tableValid.IsRowCountGreater0())
                 {
                     XMsgBox.Warn($"Không tìm thấy dữ liệu theo danh mục địa phương 2 cấp. \nCấu trúc cột excel phải chứa các cột: " +
-                  $" \n({h.requiredHeadersCV.toJoin(",").ToHTMLBoldItalic()}) " +
-                  $"\n    hoặc \n({h.requiredHeadersDB.toJoin(", ").ToHTMLBoldItalic()}.\n" +
+                  $" \n({headers.requiredHeadersCV.toJoin(",").ToHTMLBoldItalic()}) " +
+                  $"\n    hoặc \n({headers.requiredHeadersDB.toJoin(", ").ToHTMLBoldItalic()}.\n" +
                   $"Vui lòng kiểm tra lại.", this);
                     return;
                 }
-                else if (XMsgBox.Ques($"Dữ liệu danh mục địa phương 2 cấp trong sheet [{@this.tableValid.TableName.ToHTMLBold()}], với {@this.tableValid.Rows.Count.ToString("###,###").ToHTMLBold()} dòng. Tiếp tục.?"))
+                else if (XMsgBox.Ques($"Dữ liệu danh mục địa phương 2 cấp trong sheet [{state.tableValid.TableName.ToHTMLBold()}], với {state.tableValid.Rows.Count.ToString("###,###").ToHTMLBold()} dòng. Tiếp tục.?"))
                 {
-                    @this.anySheetValid = true;
+                    state.anySheetValid = true;
                 }
                 else
                 {
@@ -192,21 +192,21 @@ namespace LORDELIX.XML4750.FORMS
             else
             {
                 var requiredColumns = new List<string> { "Mã PX", "Phường Xã", "Tên Tiếng Anh", "Cấp", "Mã QH", "Quận Huyện", "Mã TP", "Tỉnh Thành Phố" };
-                foreach (DataTable table in @this.dataSet.Tables)
+                foreach (DataTable table in state.dataSet.Tables)
                 {
                     if (requiredColumns.All(column => table.Columns.Contains(column)))
                     {
-                        @this.anySheetValid = true;
-                        @this.tableValid = table;
+                        state.anySheetValid = true;
+                        state.tableValid = table;
                         break;
                     }
                 }
             }
-            if (@this.anySheetValid)
+            if (state.anySheetValid)
             {
-                AppendToBuilderAvailableIn4750(ref @this);
+                AppendToBuilderAvailableIn4750(ref state);
 
-                if (DmDiaPhuong4750Adapter.InsertAndUpdateDmxa4750(@this.sqlBuilder.ToString()))
+                if (DmDiaPhuong4750Adapter.InsertAndUpdateDmxa4750(state.sqlBuilder.ToString()))
                 {
                     MsgBoxAdv.Confirm("Thêm thành công.");
                 }
@@ -314,14 +314,14 @@ namespace LORDELIX.XML4750.FORMS
             dgDmDiaPhuong.DataSource = dtDmxa4750;
             if (dgDmDiaPhuong.RowCount == 0)
             {
-                var r = new Control[] { txtMaXa,
+                var textFields = new Control[] { txtMaXa,
                 txtTenXa,
                 txtMaHuyen,
                 txtTenHuyen,
                 txtMaTinh,
                 txtTenTinh,
                 txtVietTat };
-                SetNullTextField(r);
+                SetNullTextField(textFields);
                 SetEnableControl(new Control[] { cbButton.btnSua }, false);
             }
             else
@@ -744,19 +744,19 @@ namespace LORDELIX.XML4750.FORMS
 
         internal static string GetProvinceInitials(string provinceName)
         {
-            var @this = new ProvinceArgs() { provinceName = provinceName };
-            if (string.IsNullOrWhiteSpace(@this.provinceName)) return string.Empty;
-            var pre = GetAcronym_Private(ref @this);
+            var province = new ProvinceArgs() { provinceName = provinceName };
+            if (string.IsNullOrWhiteSpace(province.provinceName)) return string.Empty;
+            var pre = RemoveProvincePrefix(ref province);
             var split = SplitNameWords(pre);
             string acronym = string.Join("", split.Where(w => !string.IsNullOrWhiteSpace(w)).Select(w => char.ToUpper(w[0])));
             return acronym;
         }
 
-        static string GetAcronym_Private(ref ProvinceArgs @this)
+        static string RemoveProvincePrefix(ref ProvinceArgs province)
         {
             string[] unwantedPrefixes = { "Tỉnh", "Tp", "Tp.", "Thành phố", "TP", "TP." };
 
-            string cleanedProvince = @this.provinceName.Trim();
+            string cleanedProvince = province.provinceName.Trim();
             foreach (var prefix in unwantedPrefixes)
             {
                 if (cleanedProvince.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
@@ -775,9 +775,9 @@ namespace LORDELIX.XML4750.FORMS
             return Regex.Split(text, @"\s+|-").Where(w => !string.IsNullOrWhiteSpace(w)).ToArray();
         }
 
-        static void AppendToBuilderAvailableIn4750(ref ImportState @this)
+        static void AppendToBuilderAvailableIn4750(ref ImportState state)
         {
-            foreach (DataRow row in @this.tableValid.Rows)
+            foreach (DataRow row in state.tableValid.Rows)
             {
                 string maXa = "";
                 string tenXa = "";
@@ -791,14 +791,14 @@ namespace LORDELIX.XML4750.FORMS
                 string vietTat = "";
                 int loai = 0; // 0 la 4750, 1 la 2 cap
 
-                if (@this.is2Cap)
+                if (state.is2Cap)
                 {
                     maXa = row["maxa"].ToString().Replace("'", "''");
                     tenTinh = row["tentinh"].ToString().ToString().Replace("'", "''");
                     tenXa = row["tenxa"].ToString().Replace("'", "''");
                     maID = $"{maXa}-{ComputeCodeHash(tenTinh)}";
                     vietTat = FrmDmDiaPhuong4750.GetProvinceInitials(tenTinh) + GetInitials(tenXa);
-                    if (@this.tableValid.ContainsColumn("matinh")) maTinh = row["matinh"].ToString().Replace("'", "''");
+                    if (state.tableValid.ContainsColumn("matinh")) maTinh = row["matinh"].ToString().Replace("'", "''");
                     loai = 1;
                 }
                 else
@@ -818,7 +818,7 @@ namespace LORDELIX.XML4750.FORMS
                 }
 
 
-                @this.sqlBuilder.AppendLine($@"
+                state.sqlBuilder.AppendLine($@"
                                                 WITH upsert AS (
                                                   UPDATE current.dmxa4750 
                                                   SET 
@@ -862,24 +862,24 @@ namespace LORDELIX.XML4750.FORMS
         {
             return table.AsEnumerable().FirstOrDefault(row => requiredHeaders.All(header => row.ItemArray.Any(field => field?.ToString().Contains(header) == true)));
         }
-        static void ReadTwoLevelSheet(ref ImportState @this, ref HeaderSpec r)
+        static void ReadTwoLevelSheet(ref ImportState state, ref HeaderSpec headers)
         {
-            string[] CheckVietTat = { "Mã tỉnh", "matinh" };
-            foreach (DataTable table in @this.dataSet.Tables)
+            string[] maTinhHeaders = { "Mã tỉnh", "matinh" };
+            foreach (DataTable table in state.dataSet.Tables)
             {
-                DataRow headerRow = FindFirstRowWithHeadersAlt(table, r.requiredHeadersCV);
+                DataRow headerRow = FindFirstRowWithHeadersAlt(table, headers.requiredHeadersCV);
 
-                string[] find_arr = r.requiredHeadersCV;
+                string[] find_arr = headers.requiredHeadersCV;
                 if (headerRow == null)
                 {
-                    headerRow = FindFirstRowWithHeadersAlt(table, r.requiredHeadersDB);
-                    find_arr = r.requiredHeadersDB;
+                    headerRow = FindFirstRowWithHeadersAlt(table, headers.requiredHeadersDB);
+                    find_arr = headers.requiredHeadersDB;
                 }
                 if (headerRow!=null)
                 {
 
 
-                    @this.anySheetValid = true;
+                    state.anySheetValid = true;
 
                     int headerRowIndex = table.Rows.IndexOf(headerRow);
                     DataTable transformedTable = new DataTable();
@@ -887,21 +887,21 @@ namespace LORDELIX.XML4750.FORMS
                     transformedTable.Columns.Add("tenxa", typeof(string));
                     transformedTable.Columns.Add("tentinh", typeof(string));
 
-                    var CheckVietTatColumnIndex = -1;
+                    var maTinhColumnIndex = -1;
 
-                    foreach (var header in CheckVietTat)
+                    foreach (var header in maTinhHeaders)
                     {
                         for (int colIndex = 0; colIndex < headerRow.ItemArray.Length; colIndex++)
                         {
                             if (headerRow.ItemArray[colIndex]?.toVString().forceContains(header) == true)
                             {
-                                CheckVietTatColumnIndex = colIndex;
+                                maTinhColumnIndex = colIndex;
                                 break;
                             }
                         }
-                        if (CheckVietTatColumnIndex != -1) break;
+                        if (maTinhColumnIndex != -1) break;
                     }
-                    if (CheckVietTatColumnIndex != -1)
+                    if (maTinhColumnIndex != -1)
                     {
                         transformedTable.Columns.Add("matinh", typeof(string));
                     }
@@ -929,16 +929,16 @@ namespace LORDELIX.XML4750.FORMS
                             transformedRow["tenxa"] = row.ItemArray[SelectedColumns[1]]?.ToString();
                             transformedRow["tentinh"] = row.ItemArray[SelectedColumns[2]]?.ToString();
 
-                            if (CheckVietTatColumnIndex != -1 && CheckVietTatColumnIndex < row.ItemArray.Length)
+                            if (maTinhColumnIndex != -1 && maTinhColumnIndex < row.ItemArray.Length)
                             {
-                                string matinh = row.ItemArray[CheckVietTatColumnIndex]?.ToString();
+                                string matinh = row.ItemArray[maTinhColumnIndex]?.ToString();
                                 transformedRow["matinh"] = matinh;
                             }
                             transformedTable.Rows.Add(transformedRow);
                         }
                     }
-                    @this.tableValid = transformedTable;
-                    @this.tableValid.TableName = table.TableName;
+                    state.tableValid = transformedTable;
+                    state.tableValid.TableName = table.TableName;
                     break;
                 }
             }
