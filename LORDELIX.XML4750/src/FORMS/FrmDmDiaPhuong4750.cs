@@ -398,7 +398,7 @@ namespace LORDELIX.XML4750.FORMS
         private void cbButton_ButtonEvtLuu_click(object sender, EventArgs e)
         {
             DmDiaPhuong4750Adapter.UpdateVietTat(this.txtVietTat.Text, loai == dmxa4750_loai.Theo2Cap ? txtMaXa.Text + "-" + ComputeCodeHash(txtTenTinh.Text.Replace("'", "''")) : txtMaTinh.Text + this.txtMaHuyen.Text + this.txtMaXa.Text);
-            DmDiaPhuong4750Adapter.getDmxa4750(0);
+            DmDiaPhuong4750Adapter.getDmxa4750((int)dmxa4750_loai.Theo4750);
             this.cbButton.ButtonState = ControlButton.CtrlBtnStateEnum.CoDuLieu;
             SetReadOnlyEditBox(new EditBox[] { txtVietTat }, false);
             dgDmDiaPhuong.Refresh();
@@ -799,7 +799,7 @@ namespace LORDELIX.XML4750.FORMS
                     maID = $"{maXa}-{ComputeCodeHash(tenTinh)}";
                     vietTat = FrmDmDiaPhuong4750.GetProvinceInitials(tenTinh) + GetInitials(tenXa);
                     if (state.tableValid.ContainsColumn("matinh")) maTinh = row["matinh"].ToString().Replace("'", "''");
-                    loai = 1;
+                    loai = (int)dmxa4750_loai.Theo2Cap;
                 }
                 else
                 {
@@ -814,7 +814,7 @@ namespace LORDELIX.XML4750.FORMS
 
                     maID = maTinh + maHuyen + maXa;
                     vietTat = GetInitials(tenTinh) + GetInitials(tenHuyen) + GetInitials(tenXa);
-                    loai = 0;
+                    loai = (int)dmxa4750_loai.Theo4750;
                 }
 
 
