@@ -748,8 +748,7 @@ namespace LORDELIX.XML4750.FORMS
             if (string.IsNullOrWhiteSpace(province.provinceName)) return string.Empty;
             var pre = RemoveProvincePrefix(ref province);
             var split = SplitNameWords(pre);
-            string acronym = string.Join("", split.Where(w => !string.IsNullOrWhiteSpace(w)).Select(w => char.ToUpper(w[0])));
-            return acronym;
+            return string.Join("", split.Where(w => !string.IsNullOrWhiteSpace(w)).Select(w => char.ToUpper(w[0])));
         }
 
         static string RemoveProvincePrefix(ref ProvinceArgs province)
@@ -794,7 +793,7 @@ namespace LORDELIX.XML4750.FORMS
                 if (state.is2Cap)
                 {
                     maXa = row["maxa"].ToString().Replace("'", "''");
-                    tenTinh = row["tentinh"].ToString().ToString().Replace("'", "''");
+                    tenTinh = row["tentinh"].ToString().Replace("'", "''");
                     tenXa = row["tenxa"].ToString().Replace("'", "''");
                     maID = $"{maXa}-{ComputeCodeHash(tenTinh)}";
                     vietTat = FrmDmDiaPhuong4750.GetProvinceInitials(tenTinh) + GetInitials(tenXa);
