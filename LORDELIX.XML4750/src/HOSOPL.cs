@@ -261,7 +261,6 @@ namespace LORDELIX.XML4750
                     }
 
                     NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
-                    dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
                     // thoigianbatdau is bound even when the SQL does not use it. Extra named
                     // parameters that the statement does not reference do no harm here.
                     dbCommand.Parameters.AddWithValue(":mabn", pl.mabn);
@@ -325,7 +324,6 @@ namespace LORDELIX.XML4750
                     strsql += "   AND maphong = :maphong ";
 
                     NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
-                    dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
                     dbCommand.Parameters.AddWithValue(":mabn", pl.mabn);
                     dbCommand.Parameters.AddWithValue(":makb", pl.makb);
                     dbCommand.Parameters.AddWithValue(":maphong", pl.maphong);
@@ -441,7 +439,6 @@ namespace LORDELIX.XML4750
                 strsql += "   AND thoigianbatdau = (SELECT max(thoigianbatdau) FROM current.psphanluong WHERE mabn = :mabn AND makb = :makb) ";
 
                 NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
-                dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
                 dbCommand.Parameters.AddWithValue(":mabn", pl.mabn);
                 dbCommand.Parameters.AddWithValue(":makb", pl.makb);
                 dbCommand.Parameters.AddWithValue(":maphong", pl.maphong);
@@ -487,7 +484,6 @@ namespace LORDELIX.XML4750
                     strsql += "   AND maphong = :maphong ";
                     
                     NpgsqlCommand dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
-                    dbCommand = new NpgsqlCommand(strsql, OTH.ClsPostgres.CmdPgSQL.conn);
                     dbCommand.Parameters.AddWithValue(":mabn", pl.mabn);
                     dbCommand.Parameters.AddWithValue(":makb", pl.makb);
                     dbCommand.Parameters.AddWithValue(":maphong", pl.maphong);
@@ -831,9 +827,7 @@ namespace LORDELIX.XML4750
                 switch (chico_namsinh)
                 {
                     case 0:
-                        lnnamsinh = ngaysinh.Year.ToString();
-                        // This overwrites the year-only value set on the line above. For example,
-                        // 5 March 1980 gives "05/03/1980".
+                        // For example, 5 March 1980 gives "05/03/1980".
                         lnnamsinh = ngaysinh.Day.ToString().PadLeft(2, '0') + "/" + ngaysinh.Month.ToString().PadLeft(2, '0') + "/" + ngaysinh.Year.ToString() ;
                         break;
                     case 1:
@@ -934,7 +928,6 @@ namespace LORDELIX.XML4750
                         break;
                 }
 
-                 data = new DataTable();
                 data.TableName = "dtMavach";
                 data.Columns.Add(new DataColumn("mot", typeof(byte[])));
                 data.Columns.Add(new DataColumn("hai", typeof(byte[])));
