@@ -229,7 +229,7 @@ namespace LORDELIX.XML4750
 
                     // A positive trangthai changes only the end time and the status. Zero or less
                     // also rewrites the start time, which then must be present.
-                    if ((int) pl.trangthai > 0)
+                    if (pl.trangthai > trangThai.Chua_phuc_vu)
                     {   
                         strsql += " UPDATE current.psphanluong SET ";
                         strsql += "   thoigianketthuc = :thoigianketthuc,";
