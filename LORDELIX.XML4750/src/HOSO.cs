@@ -640,7 +640,6 @@ namespace LORDELIX.XML4750
                              .ToDictionary(group => group.Key, group => group.First().Field<string>("nvthuchien"));
                             foreach (var entry in maLoaiMapping)
                             {
-                                dt = new DataTable();
                                 dt = dtKetQua.Copy();
                                 // The filter value is placed directly into the filter text, so a
                                 // maloai that contains a quote would break the expression.
@@ -851,9 +850,8 @@ namespace LORDELIX.XML4750
                 }
                 else
                 {
-                    DataTable dtSinhthiet = new DataTable();
                     EKQSinhThiet KQSinhThiet = null;
-                    dtSinhthiet = GetKetQuaSinhThiet(S_EXetnghiem.mabn, S_EXetnghiem.makb, S_EXetnghiem.maba, S_EXetnghiem.macls, S_EXetnghiem.ngaykcb,S_Thangkt, S_Namkt);
+                    DataTable dtSinhthiet = GetKetQuaSinhThiet(S_EXetnghiem.mabn, S_EXetnghiem.makb, S_EXetnghiem.maba, S_EXetnghiem.macls, S_EXetnghiem.ngaykcb,S_Thangkt, S_Namkt);
                     if (dtSinhthiet != null && dtSinhthiet.Rows.Count > 0)
                         KQSinhThiet = ClsList.ToListEntity<EKQSinhThiet>(dtSinhthiet)[0];
                     else
@@ -894,7 +892,6 @@ namespace LORDELIX.XML4750
             {
                 if (dtMs27 == null)
                 {
-                    dtMs27 = new DataTable();
                     dtMs27 = GetKetQuaSinhThiet(S_EXetnghiem.mabn, S_EXetnghiem.makb, S_EXetnghiem.maba, S_EXetnghiem.macls, S_EXetnghiem.ngaykcb, S_Thangkt, S_Namkt);
                 }
                 if (dtMs27 != null && dtMs27.Rows.Count > 0)
@@ -998,8 +995,7 @@ namespace LORDELIX.XML4750
         private static void PreviewTeBaoTuCung(bool isPhieuKetqua)
         {
             ETeBaoTuCung tbtc = null;
-            DataTable dt = new DataTable();
-            dt = GetKetQuaTeBaoTuCung(S_EXetnghiem.mabn, S_EXetnghiem.makb, S_EXetnghiem.macls, S_EXetnghiem.ngaykcb, S_Thangkt, S_Namkt);
+            DataTable dt = GetKetQuaTeBaoTuCung(S_EXetnghiem.mabn, S_EXetnghiem.makb, S_EXetnghiem.macls, S_EXetnghiem.ngaykcb, S_Thangkt, S_Namkt);
             if (dt != null && dt.Rows.Count > 0)
             {
                 List<DevExpress.XtraReports.UI.XtraReport> lst = new List<DevExpress.XtraReports.UI.XtraReport>();
@@ -2235,7 +2231,7 @@ namespace LORDELIX.XML4750
 
         private List<string> ResolveInputICD(string strAllMaICD)
         {
-            List<string> lst_resultICD = new List<string>();
+            List<string> lst_resultICD;
             if (strAllMaICD.Contains(";"))
             {
                 // Empty parts from a trailing or doubled ";" are kept as one "" entry after
