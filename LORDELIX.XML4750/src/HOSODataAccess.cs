@@ -32,11 +32,11 @@ namespace LORDELIX.XML4750
             {
                 // The payload is the function name plus the whole record as JSON, so listeners on
                 // the channel can tell which operation changed which record.
-                string obj = new { functionName = functionName, hoso = HoSoInfo }.ToJsonNewtonSerialize();
+                string payload = new { functionName = functionName, hoso = HoSoInfo }.ToJsonNewtonSerialize();
                 var sql = "";
                 // The channel name is lower-cased because PostgreSQL folds unquoted LISTEN
                 // identifiers to lower case.
-                sql += $" SELECT pg_notify('{CHANEL.ToLower()}', '{Sql(obj)}')";
+                sql += $" SELECT pg_notify('{CHANEL.ToLower()}', '{Sql(payload)}')";
                 CmdPgSQL.ExecuteSQL(sql);
             }
             catch (Exception ex)
