@@ -52,8 +52,7 @@ namespace LORDELIX.XML4750
                     throw new Exception("Đăng nhập thất bại hoặc không lấy được token");
                 }
 
-                FileSignTreatmentProcess fileSignResponse = sendSignTreatmentProcess(token, request, false, url);
-                return fileSignResponse;
+                return sendSignTreatmentProcess(token, request, false, url);
             }
             catch (Exception ex)
             {

@@ -173,9 +173,8 @@ namespace LORDELIX.XML4750
         {
             try
             {
-                var sql = CmdPgSQL.GetString("SELECT filepath FROM badt_dhs.signs WHERE mabn ='" + Sql(HoSoInfo.mabn) + "' AND maba = '" + Sql(HoSoInfo.maba) + "' AND makb = '" + Sql(HoSoInfo.makb)
+                return CmdPgSQL.GetString("SELECT filepath FROM badt_dhs.signs WHERE mabn ='" + Sql(HoSoInfo.mabn) + "' AND maba = '" + Sql(HoSoInfo.maba) + "' AND makb = '" + Sql(HoSoInfo.makb)
                 + "' AND loaikyso = '" + Sql(loaikyso) + "' AND filename = '" + Sql(filename) + "' ORDER BY thoigianphatsinh DESC LIMIT 1;");
-                return sql;
             }
             catch (Exception ex)
             {

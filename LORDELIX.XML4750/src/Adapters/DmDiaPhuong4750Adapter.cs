@@ -62,8 +62,7 @@ namespace LORDELIX.XML4750.Adapters
                 sSQL += " FROM current.dmxa4750 ";
                 // Rows with NULL loai are treated as loai 0, so the default call returns them.
                 sSQL += String.Format(" WHERE COALESCE(loai,0)={0} ", loai);
-                DataTable dt = CmdPgSQL.GetDataTable(sSQL);
-                return dt;
+                return CmdPgSQL.GetDataTable(sSQL);
             }
             catch (Exception ex)
             {

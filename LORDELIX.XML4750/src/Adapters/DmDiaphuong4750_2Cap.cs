@@ -295,8 +295,7 @@ namespace LORDELIX.XML4750.Adapters
             if (!String.IsNullOrEmpty(pTinh)) components.Add(pTinh);
 
             // Joining them with a comma and space in between, and trim
-            var combineText = NormalizeWhitespaceAndTrim(String.Join(", ", components));
-            return combineText;
+            return NormalizeWhitespaceAndTrim(String.Join(", ", components));
         }
 
         internal static string TrimAddressText(string input)
