@@ -435,10 +435,10 @@ namespace LORDELIX.Laboratory.Forms
                 objSystem.CreateFuntion_ListOrder2();
                 objSystem.CreateFuntion_ListOrder3();
 
-                PsMotaXN obj = new PsMotaXN();
+                PsMotaXN objPsMotaXN = new PsMotaXN();
                 // This inner catch keeps a failure here from skipping the sample-column fix and
                 // the machine-config column step that follow.
-                try { obj.UpdateNVThucHien(); }
+                try { objPsMotaXN.UpdateNVThucHien(); }
                 catch { }
 
                 PsMauXNAdapter objPsMauXNAdapter = new PsMauXNAdapter();

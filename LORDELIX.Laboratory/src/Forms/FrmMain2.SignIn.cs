@@ -845,14 +845,14 @@ namespace LORDELIX.Laboratory.Forms
                 {
                     // The duty roster is looked up by unit, room and workstation; the first row
                     // found becomes the doctor on duty.
-                    var tb1 = objLichTruc.GetDataBy(ClsCauHinhMay.Madv, ClsCauHinhMay.Maphong, ClsCauHinhMay.Tenmay);
-                    if (tb1.Rows.Count > 0)
+                    var dtLichTruc = objLichTruc.GetDataBy(ClsCauHinhMay.Madv, ClsCauHinhMay.Maphong, ClsCauHinhMay.Tenmay);
+                    if (dtLichTruc.Rows.Count > 0)
                     {
                         // A missing column gives "" here, so a row with both name parts null
                         // produces a single space.
-                        ClsBacSiTruc.Hoten = tb1.Rows[0]["holot"]?.ToString() + " " + tb1.Rows[0]["ten"]?.ToString();
+                        ClsBacSiTruc.Hoten = dtLichTruc.Rows[0]["holot"]?.ToString() + " " + dtLichTruc.Rows[0]["ten"]?.ToString();
                         ClsBacSiTruc.Madv = ClsCauHinhMay.Madv;
-                        ClsBacSiTruc.Manv = tb1.Rows[0]["manv"]?.ToString() ?? "";
+                        ClsBacSiTruc.Manv = dtLichTruc.Rows[0]["manv"]?.ToString() ?? "";
                         ClsBacSiTruc.Maphong = ClsCauHinhMay.Maphong;
                     }
                     else

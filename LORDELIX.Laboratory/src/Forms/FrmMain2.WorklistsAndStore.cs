@@ -55,10 +55,10 @@ namespace LORDELIX.Laboratory.Forms
             LORDELIX.BLLCLS.CauHinhMay clsCauHinhMay = new LORDELIX.BLLCLS.CauHinhMay();
             // The biopsy flag is read again from the database for the unit, room and machine
             // rather than cached, so it reflects what the dialog just saved.
-            bool objCheckSinhThiet = clsCauHinhMay.GetSinhThiet(ClsCauHinhMay.Madv, ClsCauHinhMay.Maphong, ClsCauHinhMay.Tenmay);
+            bool isSinhThiet = clsCauHinhMay.GetSinhThiet(ClsCauHinhMay.Madv, ClsCauHinhMay.Maphong, ClsCauHinhMay.Tenmay);
             // Biopsy mode hides the ordinary lab, reagent-store and statistics commands and shows
             // only the biopsy register.
-            if (objCheckSinhThiet)
+            if (isSinhThiet)
             {
                 rgSinhThiet.Visible = true;
                 rgMau.Visible = false;
@@ -140,8 +140,8 @@ namespace LORDELIX.Laboratory.Forms
             // mode as well. The order matters: moving it earlier would let the branches override
             // it.
             LORDELIX.BLLCLS.CLS objCLSBLL = new LORDELIX.BLLCLS.CLS(Utilities.Classes.ClsDangNhap.MaBVBH);
-            bool objCheckTVTC = objCLSBLL.CheckTeBaoTuCung();
-            if (objCheckTVTC)
+            bool hasTeBaoTuCung = objCLSBLL.CheckTeBaoTuCung();
+            if (hasTeBaoTuCung)
             {
                 rgTeBaoTuCung.Visible = true;
             }
@@ -183,8 +183,8 @@ namespace LORDELIX.Laboratory.Forms
                 // An empty parameter is rejected here, before Split is called.
                 if (Utilities.Classes.ClsDangNhap.xnIP_Port_cobas.Length > 0)
                 {
-                    string[] v_array = Utilities.Classes.ClsDangNhap.xnIP_Port_cobas.Split(':');
-                    if (v_array.GetLength(0) == 2)
+                    string[] ipPort = Utilities.Classes.ClsDangNhap.xnIP_Port_cobas.Split(':');
+                    if (ipPort.GetLength(0) == 2)
                     {
                         // The socket is static and created only once. Later clicks reuse it and do
                         // not reconnect while it is non-null.
@@ -193,11 +193,11 @@ namespace LORDELIX.Laboratory.Forms
                             System.Net.IPEndPoint serverEndPoint;
                             try
                             {
-                                System.Net.IPAddress m_IP = System.Net.IPAddress.Parse(v_array[0] + "");
+                                System.Net.IPAddress ipAddress = System.Net.IPAddress.Parse(ipPort[0] + "");
                                 // The leading "0" makes an empty port parse as 0. For example, "5000"
                                 // becomes "05000", which is 5000, and "" becomes "0".
-                                int m_Port = int.Parse("0" + (v_array[1] + ""));
-                                serverEndPoint = new System.Net.IPEndPoint(m_IP, m_Port);
+                                int port = int.Parse("0" + (ipPort[1] + ""));
+                                serverEndPoint = new System.Net.IPEndPoint(ipAddress, port);
                             }
                             catch
                             {
@@ -289,17 +289,17 @@ namespace LORDELIX.Laboratory.Forms
             // The parameter is re-read on every click, so a changed value applies without
             // restarting.
             Utilities.Classes.ClsDangNhap.xnHomTruoc = objClsCommon.GetSystem("xn.homtruoc", LibraryApp.ClsConnection.conn);
-            decimal m_Decimal = 0;
+            decimal homTruoc = 0;
             // The "0" prefix turns an empty value into 0, and "7" becomes "07", which is 7. A
             // negative value such as "-3" becomes "0-3", fails to parse, and shows the warning.
-            try { m_Decimal = decimal.Parse("0" + Utilities.Classes.ClsDangNhap.xnHomTruoc); }
+            try { homTruoc = decimal.Parse("0" + Utilities.Classes.ClsDangNhap.xnHomTruoc); }
             catch
             {
                 MsgBoxAdv.Warning("Tham số xn.homtruoc có giá trị không hợp lệ." + "\n\n" + "Vui lòng kiểm tra lại!");
                 return;
             }
             // Values up to and including 30 are accepted. Anything larger blocks the worklist.
-            if (m_Decimal > 30)
+            if (homTruoc > 30)
             {
                 MsgBoxAdv.Warning("Tham số xn.homtruoc có giá trị quá lớn. Vượt mức cho phép." + "\n\n" + "Vui lòng kiểm tra lại!");
                 return;

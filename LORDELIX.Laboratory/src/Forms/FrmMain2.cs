@@ -197,19 +197,19 @@ namespace LORDELIX.Laboratory.Forms {
                 // a network (UNC) share, anything else as local.
                 if (folderImage.StartsWith("\\")) { //Network
                     try {
-                        string temp = folderImage + "\\testfile.txt";
-                        File.WriteAllBytes(temp, new byte[0]);
+                        string testFile = folderImage + "\\testfile.txt";
+                        File.WriteAllBytes(testFile, new byte[0]);
                         // Set before the delete, so a folder where the file can be written but not
                         // removed still counts as writable.
                         chungThuc = true;
-                        File.Delete(temp);
+                        File.Delete(testFile);
                     } catch { }
                 } else {//Local
                     try {
-                        string temp2 = folderImage + "\\testfile.txt";
-                        File.WriteAllBytes(temp2, new byte[0]);
+                        string testFile = folderImage + "\\testfile.txt";
+                        File.WriteAllBytes(testFile, new byte[0]);
                         chungThuc = true;
-                        File.Delete(temp2);
+                        File.Delete(testFile);
                     } catch { }
                 }
             }
