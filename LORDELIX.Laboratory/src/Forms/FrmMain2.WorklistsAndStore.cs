@@ -193,10 +193,10 @@ namespace LORDELIX.Laboratory.Forms
                             System.Net.IPEndPoint serverEndPoint;
                             try
                             {
-                                System.Net.IPAddress ipAddress = System.Net.IPAddress.Parse(ipPort[0] + "");
+                                System.Net.IPAddress ipAddress = System.Net.IPAddress.Parse(ipPort[0]);
                                 // The leading "0" makes an empty port parse as 0. For example, "5000"
                                 // becomes "05000", which is 5000, and "" becomes "0".
-                                int port = int.Parse("0" + (ipPort[1] + ""));
+                                int port = int.Parse("0" + ipPort[1]);
                                 serverEndPoint = new System.Net.IPEndPoint(ipAddress, port);
                             }
                             catch
