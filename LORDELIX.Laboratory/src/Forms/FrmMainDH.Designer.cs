@@ -362,7 +362,7 @@ namespace LORDELIX.Laboratory.Forms
             this.bbTienIch_ChonNhanVienTH.ImageOptions.Image = ((System.Drawing.Image)(resources.GetObject("barButtonItem13.ImageOptions.Image")));
             this.bbTienIch_ChonNhanVienTH.Name = "bbTienIch_ChonNhanVienTH";
             this.bbTienIch_ChonNhanVienTH.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithText;
-            this.bbTienIch_ChonNhanVienTH.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem13_ItemClick);
+            this.bbTienIch_ChonNhanVienTH.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbTienIch_ChonNhanVienTH_ItemClick);
             // 
             // bbHeThong_PhanQuyen
             // 

@@ -28,7 +28,7 @@ namespace LORDELIX.Laboratory.Forms
         /// The designer subscribes this to bbTienIch_ChonNhanVienTH.ItemClick, so a rename must
         /// update that subscription.
         /// </summary>
-        private void barButtonItem13_ItemClick(object sender, ItemClickEventArgs e)
+        private void bbTienIch_ChonNhanVienTH_ItemClick(object sender, ItemClickEventArgs e)
         {
 
         }
