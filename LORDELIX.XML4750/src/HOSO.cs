@@ -561,8 +561,6 @@ namespace LORDELIX.XML4750
                     return;
                 }
 
-                dtLoaiXN = new DataTable();
-
                 // Setting "8" selects the designed forms, which are grouped by type, printed from
                 // the fixed-slot query, and then printed as general forms per type. The three
                 // hospital codes below always use the hospital-specific forms unless the setting
@@ -620,7 +618,6 @@ namespace LORDELIX.XML4750
                                 // DateTime.Parse throws on an empty ngayxn. The exception is
                                 // caught by the outer handler, which stops all remaining forms.
                                 S_Ngaythuchien = DateTime.Parse(row["ngayxn"]?.ToString() ?? "");
-                                dtKetQua = new DataTable();
                                 dtKetQua = GetKetQuaPhieuChuan(S_HoSoInfo.mabn, S_HoSoInfo.makb, S_Ngaychidinh, S_Thangkt, S_Namkt, maloai);
                                 if (maloai == "SH" || maloai == "HH" || maloai == "NT" || maloai == "ND" || maloai == "CM" || maloai == "VS1")
                                 {
@@ -628,7 +625,6 @@ namespace LORDELIX.XML4750
                                 }
                             }
 
-                            dtKetQua = new DataTable();
                             // The second pass prints the non-fixed-slot results, one form per
                             // maloai. The "CON" type gets the dedicated alcohol form.
                             dtKetQua = RemoveEmptyCLScon(GetKetQua(S_HoSoInfo.mabn, S_HoSoInfo.makb, S_Ngaychidinh, ""));
@@ -657,7 +653,6 @@ namespace LORDELIX.XML4750
                             {
                                 S_Ngaythuchien = DateTime.Parse(row["ngayxn"]?.ToString() ?? "");
 
-                                dtKetQua = new DataTable();
                                 dtKetQua = GetKetQuaPhieuChuan(S_HoSoInfo.mabn, S_HoSoInfo.makb, S_Ngaychidinh, S_Thangkt, S_Namkt, row["maloai"]?.ToString() ?? "");
 
                                 switch (row["maloai"]?.ToString() ?? "")
@@ -723,7 +718,6 @@ namespace LORDELIX.XML4750
                                         }
                                         else if (sudungmauchuan == "1" || sudungmauchuan == "4" || sudungmauchuan == "7")
                                         {
-                                            dtKetQua = new DataTable();
                                             dtKetQua = GetKetQuaPhieuChuan(S_HoSoInfo.mabn, S_HoSoInfo.makb, S_Ngaychidinh, S_Thangkt, S_Namkt, row["maloai"]?.ToString() ?? "");
                                             InphieuKqChuan(row["maloai"]?.ToString() ?? "", row["nvthuchien"]?.ToString() ?? "", dtKetQua);
                                         }
@@ -1609,7 +1603,6 @@ namespace LORDELIX.XML4750
         /// </summary>
         private static DataTable GetKetQua(string mabn, string makb, DateTime ngaykcb, string maloai)
         {
-            dt = new DataTable();
             try
             {
                 string strsql = @"SELECT motaxn.mabn,motaxn.makb,COALESCE(cls.macha,'') AS macha, motaxn.macls,cls.tencls, 
@@ -1655,7 +1648,6 @@ namespace LORDELIX.XML4750
         /// </summary>
         private static DataTable GetKetQuaPhieuChuan(string mabn, string makb, DateTime ngaykcb, string thangkt, string namkt, string filterExpression)
         {
-            dt = new DataTable();
             try
             {
                 string strsql = @"SELECT motaxn.mabn,motaxn.makb,motaxn.macls,cls.tencls,motaxn.ngaykcb,
