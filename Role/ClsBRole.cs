@@ -25,14 +25,14 @@ namespace Role
         /// the rights screen leaves out stay enabled, so the commands the caller enables again on them
         /// can be reached.
         /// </summary>
-        public void Lock2Ribbon(Ribbon ribbon, bool flag)
+        public void Lock2Ribbon(Ribbon ribbon, bool enabled)
         {
             foreach (RibbonTab tab in ribbon.Tabs)
             {
-                tab.Enabled = flag || ExcludedTabs.Contains(tab.Key + ";");
+                tab.Enabled = enabled || ExcludedTabs.Contains(tab.Key + ";");
                 foreach (RibbonGroup group in tab.Groups)
                     foreach (CommandBase command in group.Commands)
-                        command.Enabled = flag;
+                        command.Enabled = enabled;
             }
         }
 
