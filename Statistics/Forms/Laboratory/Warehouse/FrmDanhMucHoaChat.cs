@@ -47,7 +47,7 @@ namespace Statistics.Forms.Laboratory.Warehouse
             try
             {
                 DataTable dt = objThuocAdapter.GetData("", "", makho, "TRUE");
-                foreach (string c in new[] { "dvtxn" }) dt.Columns.Add(c);
+                dt.Columns.Add("dvtxn");
                 foreach (string c in new[] { "dungluong", "mausd" }) dt.Columns.Add(c, typeof(decimal));
                 foreach (DataRow q in objQuiDoiMauAdapter.GetData().Rows)
                     foreach (DataRow dr in dt.Select("mahh = '" + q["mahh"].ToString().Replace("'", "''") + "'"))
