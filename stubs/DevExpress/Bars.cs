@@ -102,8 +102,7 @@ namespace DevExpress.XtraBars.Ribbon
             header.Items.Clear();
             foreach (var item in PageHeaderItemLinks)
             {
-                var i = item;
-                header.Items.Add(new ToolStripButton(i.Caption, i.ImageOptions.Image, (s, e) => i.PerformClick()) { Alignment = ToolStripItemAlignment.Right });
+                header.Items.Add(new ToolStripButton(item.Caption, item.ImageOptions.Image, (s, e) => item.PerformClick()) { Alignment = ToolStripItemAlignment.Right });
             }
             tabs.TabPages.Clear();
             foreach (var page in Pages)
@@ -114,9 +113,8 @@ namespace DevExpress.XtraBars.Ribbon
                 {
                     var box = new GroupBox { Text = group.Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Height = 100 };
                     var buttons = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MaximumSize = new Size(0, 84) };
-                    foreach (var link in group.ItemLinks)
+                    foreach (var item in group.ItemLinks)
                     {
-                        var item = link;
                         bool large = (item.RibbonStyle & RibbonItemStyles.Large) != 0;
                         var button = new Button
                         {

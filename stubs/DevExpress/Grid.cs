@@ -327,7 +327,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             PopupMenuShowing(this, args);
             if (args.Menu.Items.Count == 0) return;
             var menu = new ContextMenuStrip();
-            foreach (var item in args.Menu.Items) { var i = item; menu.Items.Add(i.Caption, i.Image, (s, a) => i.OnClick()); }
+            foreach (var item in args.Menu.Items) { menu.Items.Add(item.Caption, item.Image, (s, a) => item.OnClick()); }
             menu.Show(g, e.Location);
         }
     }

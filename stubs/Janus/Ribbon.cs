@@ -285,9 +285,8 @@ namespace Janus.Windows.Ribbon
             foreach (CommandBase c in ControlBoxMenu.LeftCommands) menu.DropDownItems.Add(c.CreateItem(true));
             strip.Items.Add(menu);
 
-            foreach (RibbonTab tab in Tabs)
+            foreach (RibbonTab t in Tabs)
             {
-                RibbonTab t = tab;
                 t.Button = new ToolStripButton(t.Text);
                 t.Button.Click += (s, e) => Select(t);
                 strip.Items.Add(t.Button);
