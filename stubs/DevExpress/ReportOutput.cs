@@ -159,7 +159,7 @@ namespace DevExpress.XtraReports.UI
             private static XColor X(Color c) { return XColor.FromArgb(c.A, c.R, c.G, c.B); }
             public void Fill(RectangleF r, Color c) { g.DrawRectangle(new XSolidBrush(X(c)), r.X, r.Y, r.Width, r.Height); }
             public void Line(float x1, float y1, float x2, float y2, Color c, float width, DashStyle dash)
-            { g.DrawLine(new XPen(X(c), width) { DashStyle = (XDashStyle)(int)dash }, x1, y1, x2, y2); }
+            { g.DrawLine(new XPen(X(c), width) { DashStyle = (XDashStyle)dash }, x1, y1, x2, y2); }
             public void Text(string s, Font f, Color c, float x, float y) { g.DrawString(s, XFontOf(f), new XSolidBrush(X(c)), x, y, XStringFormats.TopLeft); }
             public void Picture(Image image, RectangleF r)
             {
