@@ -1,5 +1,5 @@
 // The one short example: opens the library parts' screens and calls their APIs by name, with the
-// connection from App.config, as the modules that call them would. Each part's jobs are in Example.NNN.cs.
+// connection from App.config, as the modules that call them would. Each part's jobs are in Example.<part>.cs.
 using System;
 using System.Linq;
 using System.Reflection;

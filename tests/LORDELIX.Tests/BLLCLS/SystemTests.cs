@@ -5,7 +5,7 @@ namespace LORDELIX.Tests.BLLCLS
 {
     public class SystemTests
     {
-        /// <summary>The parameter upkeep of FrmMain2.2.cs and ClsCommon (005): add, read, rename, delete.</summary>
+        /// <summary>The parameter upkeep of FrmMain2.SignIn.cs and ClsCommon (005): add, read, rename, delete.</summary>
         [Fact]
         public void ParameterIsAddedReadRenamedAndDeleted()
         {

@@ -14,7 +14,7 @@ namespace LORDELIX.Tests.DALCLS
                 new NpgsqlParameter("t", table), new NpgsqlParameter("c", column)) == 1;
         }
 
-        /// <summary>The tables and columns FrmMain2 makes at every sign-in (FrmMain2.2.cs:44-95), made from nothing, then again.</summary>
+        /// <summary>The tables and columns FrmMain2 makes at every sign-in (FrmMain2.SignIn.cs:44-95), made from nothing, then again.</summary>
         [Fact]
         public void SignInMakesItsTablesAndColumnsAndRunsAgain()
         {
