@@ -2506,10 +2506,10 @@ CREATE OR REPLACE FUNCTION current.isnull(anycompatible, anycompatible) RETURNS 
 CREATE OR REPLACE FUNCTION current.reverse(text) RETURNS text AS 'SELECT reverse($1)' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION current.sumtext_sf(text, text) RETURNS text AS 'SELECT COALESCE($1,'''') || COALESCE($2,'''')' LANGUAGE sql IMMUTABLE;
 CREATE AGGREGATE current.sumtext(text) (SFUNC = current.sumtext_sf, STYPE = text, INITCOND = '');
--- trigger function referenced by CREATE TRIGGER in 008/PsTonKhoXNAdapter.cs:29 and PsTonKhoXQAdapter.cs:208,216
+-- trigger function referenced by CREATE TRIGGER in LORDELIX.DALCLS PsTonKhoXNAdapter.cs and PsTonKhoXQAdapter.cs
 CREATE OR REPLACE FUNCTION current.f_toncuoi_xn() RETURNS trigger AS $$
 BEGIN NEW.toncuoi := COALESCE(NEW.tondau,0) + COALESCE(NEW.nhap,0) - COALESCE(NEW.xuat,0); RETURN NEW; END $$ LANGUAGE plpgsql;
--- keys the code's own FOREIGN KEYs need (PsHDXNCLSAdapter.cs:487-499, PsTonKhoXQAdapter.cs:190)
+-- keys the code's own FOREIGN KEYs need (PsHDXNCLSAdapter.cs, PsTonKhoXQAdapter.cs)
 ALTER TABLE current.dmthuoc ADD CONSTRAINT dmthuoc_mahh_key UNIQUE (mahh);
 ALTER TABLE current.dmnhanvien ADD CONSTRAINT dmnhanvien_taikhoan_key UNIQUE (taikhoan);
 ALTER TABLE current.dmmaytinh ADD CONSTRAINT dmmaytinh_tenmay_key UNIQUE (tenmay);
