@@ -363,9 +363,9 @@ namespace LORDELIX.Laboratory.Forms
             }
             objFrmNhatKyThaoTac.MdiParent = this;
             objFrmNhatKyThaoTac.Show();
-            // Here the main window, not the log form, is activated, so a reused log form is not
-            // brought to the front.
-            Activate();
+            // Here the log form itself is activated, so a reused log form is brought to the
+            // front.
+            objFrmNhatKyThaoTac.Activate();
             this.Cursor = Cursors.Default;
             objFrmStatus.Close();
         }
@@ -383,9 +383,9 @@ namespace LORDELIX.Laboratory.Forms
             }
             objFrmHuyKetQuaXN.MdiParent = this;
             objFrmHuyKetQuaXN.Show();
-            // As with the log form, Activate is called on the main window, so an already open
-            // cancel form may stay behind other children.
-            Activate();
+            // As with the log form, Activate is called on the cancel form, so an already open
+            // cancel form is brought in front of other children.
+            objFrmHuyKetQuaXN.Activate();
             this.Cursor = Cursors.Default;
             objFrmStatus.Close();
         }
