@@ -35,7 +35,7 @@ namespace LORDELIX.Laboratory.Forms
             }
             objFrmTamNgungXN.MdiParent = this;
             objFrmTamNgungXN.Show();
-            Activate();
+            objFrmTamNgungXN.Activate();
             Cursor = Cursors.Default;
             // Close runs on every click, including when this FrmStatus was never shown because the
             // form was reused.
