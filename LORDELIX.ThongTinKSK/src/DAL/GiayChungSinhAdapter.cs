@@ -133,9 +133,9 @@ namespace LORDELIX.ThongTinKSK.DAL
                 strSQL = strSQL + "     UPPER(tt.hotencha) as hotencha, cs.mathetam, COALESCE(tt.tendudinh,tt.hoten) as hoten_con, tt.gioitinh as gioi_tinh_con, ";
                 strSQL = strSQL + "      tt.socon, cs.lansinh, tt.soconsong, tt.cannang as can_nang_con, ";
                 strSQL = strSQL + "      CAST(to_char(tt.ngaysinh, 'yyyyMMddHH24MI') as varchar) as ngaysinh_con, ";
-                // HHss writes hour then seconds, not minutes. The monthly queries use yyyyMMdd for
+                // HH24MI writes hour then minutes. The monthly queries use yyyyMMdd for
                 // the same column.
-                strSQL = strSQL + "      CAST(to_char(cs.ngayct, 'yyyyMMddHHss') as varchar) as ngay_ct, ";
+                strSQL = strSQL + "      CAST(to_char(cs.ngayct, 'yyyyMMddHH24MI') as varchar) as ngay_ct, ";
                 strSQL = strSQL + "      (SELECT giatri FROM current.system WHERE tents = 'ma_diachibv') as noisinh_con, cs.tinhtrangcon, cs.sinhconphauthuat, cs.sinhconduoi32tuan, ";
                 strSQL = strSQL + "      cs.ghichu, tt.nguoidd, nv.holot || ' ' || nv.ten as hoten_nguoidd, cs.nguoighiphieu, ";
                 strSQL = strSQL + "      cs.mattdv, cs.thutruongdonvi, tt.so, tt.quyen, nt.ravien ";
@@ -401,8 +401,8 @@ namespace LORDELIX.ThongTinKSK.DAL
             try
             {
                 object[,] param = new object[,] { { "taikhoan", taikhoan } };
-                // The name parts are joined with no space between them, unlike the other queries.
-                string strSQL = " SELECT (holot || ten) as tennv ";
+                // The name parts are joined with a space between them, like the other queries.
+                string strSQL = " SELECT (holot || ' ' || ten) as tennv ";
                 strSQL += " FROM current.dmnhanvien ";
                 strSQL += " WHERE taikhoan = :taikhoan ";
                 dt = NpgsqlHelper.ExecuteDataTable(conn, CommandType.Text, strSQL, CreateParameters.ParamArray(param));
@@ -448,8 +448,8 @@ namespace LORDELIX.ThongTinKSK.DAL
 
         /// <summary>
         /// Rewrites magcs for every newborn in the given month, one short transaction per row, so
-        /// rows updated before a failure stay committed. For hospital 94006, magcs is set to an
-        /// empty string.
+        /// rows updated before a failure stay committed. For hospital 94006, the stored magcs is
+        /// kept.
         /// </summary>
         public void UpdateGCS(DateTime thangkt)
         {
@@ -463,6 +463,7 @@ namespace LORDELIX.ThongTinKSK.DAL
             {
                 try
                 {
+                    trans = null;
                     string strSQL = "";
                     if (sMabvbh == "94006")
                     {
@@ -486,9 +487,10 @@ namespace LORDELIX.ThongTinKSK.DAL
                         string maba = dt.Rows[i]["maba"].ToString();
                         string ma_gcs = dt.Rows[i]["magcs"].ToString();
 
+                        trans = null;
                         trans = conn.BeginTransaction(IsolationLevel.Serializable);
 
-                        string strSQL1 = " UPDATE current.dmthongtingcs SET  magcs = :magcs  WHERE hotenme = :maba";
+                        string strSQL1 = " UPDATE current.dmthongtingcs SET  magcs = COALESCE(NULLIF(:magcs, ''), magcs)  WHERE hotenme = :maba";
 
                         object[,] param = new object[,] { { "maba", maba }, { "magcs", ma_gcs } };
 
@@ -500,8 +502,8 @@ namespace LORDELIX.ThongTinKSK.DAL
                 }
                 catch (NpgsqlException ex)
                 {
-                    // trans keeps the value from an earlier call, so this can also roll back or
-                    // dispose of a transaction that was already finished.
+                    // trans is cleared before each transaction begins, so only a transaction
+                    // that is still open here is rolled back.
                     if (trans != null) trans.Rollback();
                     throw ex;
                 }
