@@ -355,8 +355,8 @@ namespace LORDELIX.ThongTinKSK.FORMS
             }
             else if (e.KeyCode == Keys.Tab || e.KeyCode == Keys.Down)
             {
-                // Tab, Down and Up all go back to the district box.
-                txtMaHuyen.Select();
+                // Tab and Down move on to the next field; Up goes back to the district box.
+                txtNguoiDode.Select();
             }
             else if (e.KeyCode == Keys.Up)
             {
@@ -442,6 +442,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 // Closing the list without a choice empties the province box.
                 txtMaTinh.Text = "";
             }
+            frmFind_Chung.Dispose();
         }
 
         private void showChonMaHuyen(string matinh)
@@ -470,6 +471,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 // Closing without a choice empties the district box.
                 txtMaHuyen.Text = "";
             }
+            frmFind_Chung.Dispose();
         }
         /// <summary>
         /// mahuyen is used only in the three-level catalogue; the two-level list filters by the
@@ -521,6 +523,7 @@ namespace LORDELIX.ThongTinKSK.FORMS
             {
                 txtMaXa.Text = "";
             }
+            frmFind_Chung.Dispose();
         }
     }
 }
