@@ -265,10 +265,10 @@ namespace InputUtilities.EMR.xForms
                         ArrayList arlDataBuChiet = new ArrayList();
 
                         foreach (DataRow dataRow in ltCNSong[dem].Rows)
-                            arlDataBuChiet.Add(string.Join(";", dataRow.ItemArray.Select(item => item.ToString())));
+                            arlDataBuChiet.Add(dataRow.ItemArray.Select(item => item.ToString()).ToArray());
                         for (int iRow = 0; iRow < arlDataBuChiet.Count; iRow++)
                         {
-                            string[] strCNSongRow = arlDataBuChiet[iRow].ToString().Split(';');
+                            string[] strCNSongRow = (string[])arlDataBuChiet[iRow];
                             // A null date becomes an empty string here and Convert.ToDateTime
                             // throws. Button_Click catches it and the remaining sheets are not
                             // shown.
