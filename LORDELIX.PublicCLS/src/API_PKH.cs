@@ -153,7 +153,7 @@ namespace LORDELIX.PublicCLS.Classes
             }
             else
             {
-                throw new Exception("Lỗi khi lấy token: " + response.ErrorMessage);
+                throw new Exception("Lỗi khi lấy token: " + (int)response.StatusCode + " (" + response.StatusCode + ") " + response.ErrorMessage + " " + response.Content);
             }
         }
 
@@ -175,7 +175,7 @@ namespace LORDELIX.PublicCLS.Classes
                 // tạo đường dẫn file log ngay tại đây
                 string baseDir = AppDomain.CurrentDomain.BaseDirectory;
                 string timestamp = DateTime.Now.ToString("yyyyMMdd_HHmmss");
-                string logFileName = $"examResult_{timestamp}.log";
+                string logFileName = $"examResult_{timestamp}_{Guid.NewGuid():N}.log";
                 string fullPath = Path.Combine(baseDir, logFileName);
 
                 logFile = fullPath;
