@@ -111,6 +111,7 @@ namespace LORDELIX.PublicCLS.Classes
                 int statuscode = (int)responses.StatusCode;
                 if (statuscode == 201 || statuscode == 200)
                 {
+                    getString = result;
                     rs = true;
                 }
                 else if (statuscode == 400)

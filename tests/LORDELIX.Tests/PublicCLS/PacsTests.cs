@@ -84,6 +84,7 @@ namespace LORDELIX.Tests.PublicCLS
             Assert.Contains("Gan nhiễm mỡ", new ClsCommon().ConvertRtfToText((string)report["ConclusionDiagnosis"]));
             Assert.Equal(StubServer.BaseUrl + "tamphuc/viewer?acc=" + ris, pacs.GetViewerLink(ris));
             Assert.True(pacs.GetLinkAccNo(ris, pacs.URL));
+            Assert.Equal(StubServer.BaseUrl + "tamphuc/viewer?acc=" + ris, pacs.getString);
             // without the secret key the RIS refuses, and CheckKetQua passes the failure on
             Assert.ThrowsAny<Exception>(() => new TamPhucPACS { KeySecret = "" }.CheckKetQua(ris));
         }
