@@ -31,6 +31,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                                 " WHERE table_name = 'birads' and table_schema = 'current';";
             try
             {
+                trans = null;
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
                 // Prefixing "0" turns a null or empty scalar into 0 instead of making int.Parse
                 // fail.
@@ -52,15 +53,15 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException expn)
             {
-                // If BeginTransaction itself failed, trans still holds the previous, disposed
-                // transaction or null, and this call throws instead.
-                trans.Rollback();
+                // If BeginTransaction itself failed, trans is null and there is nothing to roll
+                // back.
+                trans?.Rollback();
                 // Rethrowing with throw expn resets the exception's stack trace to this method.
                 throw expn;
             }
             finally
             {
-                trans.Dispose();
+                trans?.Dispose();
             }
         }
 
