@@ -99,7 +99,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             String sql =
             " SELECT 	cls.macha,cls.macls, " +
             "\n            CASE " +
-            "\n               WHEN COALESCE(cls.gioitinh,0) = 0 THEN cls.tencls || ' (nữ)' " +
+            "\n               WHEN COALESCE(cls.gioitinh,2) = 0 THEN cls.tencls || ' (nữ)' " +
             "\n               WHEN COALESCE(cls.gioitinh,0) = 1 THEN cls.tencls || ' (nam)' " +
             "\n               ELSE cls.tencls " +
             "\n           END AS tencls, " +
@@ -486,7 +486,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             #region BUILD COMMAND TEXT
             String sql = " SELECT   cls.macls,cls.macha, " +
                 "\n  CASE " +
-                "\n     WHEN COALESCE(cls.gioitinh,0) = 0 THEN cls.tencls || ' (Nữ)' " +
+                "\n     WHEN COALESCE(cls.gioitinh,2) = 0 THEN cls.tencls || ' (Nữ)' " +
                 "\n     WHEN COALESCE(cls.gioitinh,0) = 1 THEN cls.tencls || ' (Nam)' " +
                 "\n     ELSE cls.tencls " +
                 "\n  END AS tencls, " +
@@ -517,9 +517,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             String sql = " UPDATE " + ClsTableName.DmCLS + " SET mau = :mau " +
                 "\n  WHERE macls = :macls ";
             #endregion
+            trans = conn.BeginTransaction(IsolationLevel.Serializable);
             try
             {
-                trans = conn.BeginTransaction(IsolationLevel.Serializable);
                 foreach (DataRow dr in dt.Rows)
                 {
                     Object[,] paramArr =
@@ -845,7 +845,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                 String sql = " SELECT COALESCE(gioitinh,2) FROM " + ClsTableName.DmCLS +
                             "\n WHERE macls = :macls ";
                 #endregion
-                gioitinh = int.Parse("0" + NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString());
+                gioitinh = int.Parse(NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, sql, new NpgsqlParameter("macls", macls))?.ToString() ?? "2");
             }
             catch (NpgsqlException ex)
             {
