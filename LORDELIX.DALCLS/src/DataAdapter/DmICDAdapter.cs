@@ -170,6 +170,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             string cmdText = " INSERT INTO " + ClsTableName.ICDBacSi + "(maicd,tenviet,tenrieng,manv) " +
                              "                                       VALUES (:maicd,:tenviet,:tenrieng,:manv)";
          
+            trans = null;
             try
             {
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
@@ -196,12 +197,12 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException e)
             {
-                trans.Rollback();
+                if (trans != null) trans.Rollback();
                 throw e;
             }
             finally
             {
-                trans.Dispose();
+                if (trans != null) trans.Dispose();
             }
 
         }
