@@ -39,12 +39,17 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException e)
             {
-                trans.Rollback();
+                if (trans != null)
+                    trans.Rollback();
                 throw e;
             }
             finally
             {
-                trans.Dispose();
+                if (trans != null)
+                {
+                    trans.Dispose();
+                    trans = null;
+                }
             }
 
         }
