@@ -92,10 +92,10 @@ namespace LORDELIX.DALCLS.DataAdapter
 				
                 sql = " Select nv.manv, nv.holot || ' ' || nv.ten as tennv, " +
                 "   case when nv.matd='00' then 1 else null END as cx, " +
-            "   case when nv.matd='01' then 1 else null END as dh, " +
-            "   case when nv.matd='02' then 1 else null END as cd, " +
-            "   case when nv.matd='03' then 1 else null END as th, " +
-            "   case when nv.matd='04' then 1 else null END as sdh, " +
+            "   case when nv.matd='02' then 1 else null END as dh, " +
+            "   case when nv.matd='03' then 1 else null END as cd, " +
+            "   case when nv.matd='04' then 1 else null END as th, " +
+            "   case when nv.matd='01' then 1 else null END as sdh, " +
             "   case when loainv.loai='1' then 1 else null END as bs, " +
             "   case when loainv.loai='2' then 1 else null END as dd, " +
             "   case when loainv.loai='3' then 1 else null END as hs, " +
