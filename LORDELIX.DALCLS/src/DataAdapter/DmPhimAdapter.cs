@@ -34,7 +34,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             try
             {
                 // The transaction is opened before the cast and the SQL build, so the finally
-                // block always has a transaction to dispose.
+                // block disposes it even if the cast or the build fails.
                 this.trans = conn.BeginTransaction(IsolationLevel.Serializable);
                 dmphim = (DmPhim)entity;
 
@@ -57,7 +57,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             finally
             {
-                this.trans.Dispose();
+                if (this.trans != null) this.trans.Dispose();
             }
         }
 
