@@ -352,18 +352,18 @@ namespace LORDELIX.DALCLS.DataAdapter
 
             try
             {
-                // max is a text maximum, so "A10" sorts below "A9" once suffixes have different
-                // lengths.
-                string strSelect = " SELECT max(mamt) " +
+                // Only codes whose remainder after the prefix is all digits are considered, and
+                // the largest is chosen by the numeric value of that remainder.
+                string strSelect = " SELECT mamt " +
                                    " FROM current.dmmotabenhly " +
-                                   " WHERE substr(mamt,1," + filter.Length + ")=:value ";
+                                   " WHERE substr(mamt,1," + filter.Length + ")=:value " +
+                                   "   AND substr(mamt," + substrlen + ") ~ '^[0-9]+$' " +
+                                   " ORDER BY substr(mamt," + substrlen + ")::numeric DESC LIMIT 1 ";
                 string vmax = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, strSelect, new NpgsqlParameter("value", filter))?.ToString() ?? "";
                 if (vmax.Trim().Length > 0)
                 {
                     try
                     {
-                        // When the suffix is not numeric, the parse error is swallowed, ismax
-                        // stays 0, and the result becomes "01".
                         ismax = decimal.Parse("0" + vmax.Trim().Substring(filter.Length, vmax.Trim().Length - filter.Length));
                     }
                     catch { }
