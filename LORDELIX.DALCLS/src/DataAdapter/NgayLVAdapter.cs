@@ -80,7 +80,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             {
                 string strSelect = " SELECT MAX(thang) " +
                                    " FROM current.ngaylv " +
-                                   " WHERE   ngay::date = :ngaylv ";
+                                   " WHERE   ngay::date = :ngaylv::date ";
                 strThang = NpgsqlHelper.ExecuteScalar(conn, CommandType.Text, strSelect, new NpgsqlParameter("ngaylv", ngaylv))?.ToString() ?? "";
 
                 if (strThang.Trim().Equals(""))
