@@ -1536,10 +1536,10 @@ namespace LORDELIX.DALCLS.DataAdapter
 					};
 
                 // gioitinh prints Nam only for 1; NULL and every other value print Nữ.
-                string sql = " SELECT	ls.*, " +
+                string sql = " SELECT	(CASE WHEN ls.tinhtrang = 0 THEN 'Cấp cứu' ELSE 'Thường' END) AS tinhtrang, ls.*, " +
                     " (benhnhan.holot || ' ' || benhnhan.ten) AS hoten, " +
-                    " benhnhan.diachi,dangky.tuoi, " +
                     " CASE WHEN COALESCE(benhnhan.noict,'') = '' THEN benhnhan.diachi ELSE benhnhan.noict END AS diachi, " +
+                    " benhnhan.diachi,dangky.tuoi, " +
                     " (" +
                     "     CASE WHEN ls.noitru=0 THEN " +
                     "         CASE WHEN SUBSTRING(ls.maba,1,1) = 'N' THEN " +//--Ngoại Trú
@@ -3045,12 +3045,12 @@ namespace LORDELIX.DALCLS.DataAdapter
         {
             dt = new DataTable();
             string sql = " SELECT 	DISTINCT " +
-        "           (khamxn.makb || to_char(khamxn.ngaykcb,'DDMMYYYYHHMIss')) AS id, " +
+        "           (khamxn.makb || to_char(khamxn.ngaykcb,'DDMMYYYYHH24MIss')) AS id, " +
         "          benhnhan.mabn,benhnhan.holot,benhnhan.ten,benhnhan.ngaysinh, " +
         "           (CASE WHEN benhnhan.gioitinh = 1 THEN 'Nam' ELSE 'Nữ' END) AS gioitinh, " +
         "           khamxn.makb,chidinh.maba,khamxn.ngaykcb,khamxn.manv, " +
         "           chidinh.manv AS manv_chidinh,  " +
-        "           to_char(khamxn.ngayxn,'DD/MM/YYYY HH:MI:ss') AS ngayxn, " +
+        "           to_char(khamxn.ngayxn,'DD/MM/YYYY HH24:MI:ss') AS ngayxn, " +
         "           chidinh.kqcdoan,donvi.tendv,khamxn.thangkt,khamxn.namkt, " +
         "           (nhanvien.holot || ' ' || nhanvien.ten) AS bsdieutri, " +
         "           (canboth.holot || ' ' || canboth.ten) AS nguoith " +
