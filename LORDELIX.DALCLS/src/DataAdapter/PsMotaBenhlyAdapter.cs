@@ -67,6 +67,7 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public void Insert(IEntity entity)
         {
+            trans = null;
             try
             {
                 trans = conn.BeginTransaction(IsolationLevel.Serializable);
@@ -82,12 +83,12 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException ex)
             {
-                trans.Rollback();
+                trans?.Rollback();
                 throw ex;
             }
             finally
             {
-                trans.Dispose();
+                trans?.Dispose();
             }
 
         }
