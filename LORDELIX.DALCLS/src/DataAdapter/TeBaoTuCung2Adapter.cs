@@ -102,11 +102,11 @@ namespace LORDELIX.DALCLS.DataAdapter
                 NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, strSql, CreateParameters.ParamArray(prms));
                 //Update "Dat"
                 string strSql1 = @" UPDATE " + ClsTableName.ChiDinhCLS + " SET dath = 0, giolaymau = null, ngaykq = null, nguoi_thuc_hien = '', tinhtranglaymau = '' " +
-                       " WHERE  mabn = :mabn AND         makb = :makb AND         macls = :macls AND         ngaykcb = :ngaykcb AND         xoa = 0 ";
+                       " WHERE  mabn = :mabn AND         makb = :makb AND         macls = :macls AND         ngaykcb = :ngaykcb AND         COALESCE(xoa,0) = 0 ";
 
-                // The same four key parameters feed the reset; xoa = 0 limits it to orders not
-                // flagged deleted. Setting dath back to 0 and clearing sample time, result date
-                // and performer marks the order pending again.
+                // The same four key parameters feed the reset; COALESCE(xoa,0) = 0 limits it to orders
+                // not flagged deleted, as the order lookup does. Setting dath back to 0 and clearing
+                // sample time, result date and performer marks the order pending again.
                 NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, strSql1, CreateParameters.ParamArray(prms));
 
                 #region Thao tac log (3:done prescription.Prescription, 5:done laboratory.Laboratory, 10:done treatment.Treatment, 2:done register.Register)
@@ -259,7 +259,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                     //Update "Dat"
                     string strSql1 = @" UPDATE " + ClsTableName.ChiDinhCLS + " SET dath = 1, giolaymau = :ngaythuchien, ngaykq = :ngaykq, nguoi_thuc_hien = :nguoi_thuc_hien, tinhtranglaymau = :manv_nguoithuchien " +
-                                    " WHERE  mabn = :mabn AND         makb = :makb AND         macls = :macls AND         ngaykcb = :ngaykcb AND         xoa = 0 ";
+                                    " WHERE  mabn = :mabn AND         makb = :makb AND         macls = :macls AND         ngaykcb = :ngaykcb AND         COALESCE(xoa,0) = 0 ";
 
                     object[,] prms1 = {
                                       {"mabn",mabn},
@@ -342,7 +342,7 @@ namespace LORDELIX.DALCLS.DataAdapter
 
                 //Update "Dat"
                 string strSql1 = @" UPDATE " + ClsTableName.ChiDinhCLS + " SET dath = 1, giolaymau = :ngaythuchien, ngaykq = :ngaykq, nguoi_thuc_hien = :nguoi_thuc_hien, tinhtranglaymau = :manv_nguoithuchien " +
-                       " WHERE  mabn = :mabn AND         makb = :makb AND         macls = :macls AND         ngaykcb = :ngaykcb AND         xoa = 0 ";
+                       " WHERE  mabn = :mabn AND         makb = :makb AND         macls = :macls AND         ngaykcb = :ngaykcb AND         COALESCE(xoa,0) = 0 ";
 
                 object[,] prms1 = {
                                       {"mabn",mabn},
