@@ -65,12 +65,13 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException ex)
             {
-                trans.Rollback();
+                trans?.Rollback();
                 throw ex;
             }
             finally
             {
-                trans.Dispose();
+                trans?.Dispose();
+                trans = null;
             }
         }
 
