@@ -490,6 +490,7 @@ namespace LORDELIX.DALCLS.Entity
 		{"mota_text"        ,Mota_text },
 		{"hinhmau"        ,Hinhmau },          
 		{"thoigiannhanphieu",Thoigiannhanphieu},
+		{"manvthuchien", Manvthuchien},
 		{"phienban", Phienban},
 		{"diadiemthuchien", Diadiemthuchien},
 		{"taikhoan_traketqua", Taikhoan_traketqua},
