@@ -51,6 +51,7 @@ namespace LORDELIX.DALCLS.Entity
 
         public PsKhamXN(string mabn, string makb, string maba, string tenmay, string taikhoan, string manv, string madv, string maphong, DateTime ngayxn, decimal dakhoa, DateTime ngaykcb, string thangkt, string namkt, string bschidinh)
         {
+            isChanged = true;
             this.mabn = mabn;
             this.makb = makb;
             this.maba = maba;
