@@ -32,7 +32,7 @@ namespace LORDELIX.BaoCao.xReports
         private XRLabel tennh1;
         private XRLabel tinhtrang1;
         /// <summary>
-        /// Shows a Count summary that runs per page, so numbering restarts at 1 on each page.
+        /// Shows a Count summary that runs over the whole report, so numbering continues across pages.
         /// </summary>
         private XRLabel RTotal01;
         private XRLabel namsd1;
@@ -420,7 +420,7 @@ namespace LORDELIX.BaoCao.xReports
             this.RTotal01.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.RTotal01.SizeF = new System.Drawing.SizeF(20F, 12.98611F);
             xrSummary1.Func = DevExpress.XtraReports.UI.SummaryFunc.Count;
-            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.RTotal01.Summary = xrSummary1;
             this.RTotal01.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             // 
