@@ -29,10 +29,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             String sqlSelect = " SELECT COUNT(table_name) " +
                                 " FROM information_schema.tables " +
                                 " WHERE table_name = 'birads' and table_schema = 'current';";
+            trans = conn.BeginTransaction(IsolationLevel.Serializable);
             try
             {
-                trans = null;
-                trans = conn.BeginTransaction(IsolationLevel.Serializable);
                 // Prefixing "0" turns a null or empty scalar into 0 instead of making int.Parse
                 // fail.
                 int count = int.Parse("0" + NpgsqlHelper.ExecuteScalar(trans, CommandType.Text, sqlSelect));
@@ -53,15 +52,13 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException expn)
             {
-                // If BeginTransaction itself failed, trans is null and there is nothing to roll
-                // back.
-                trans?.Rollback();
+                trans.Rollback();
                 // Rethrowing with throw expn resets the exception's stack trace to this method.
                 throw expn;
             }
             finally
             {
-                trans?.Dispose();
+                trans.Dispose();
             }
         }
 

@@ -99,7 +99,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             String sql =
             " SELECT 	cls.macha,cls.macls, " +
             "\n            CASE " +
-            "\n               WHEN COALESCE(cls.gioitinh,2) = 0 THEN cls.tencls || ' (nữ)' " +
+            "\n               WHEN cls.gioitinh = 0 THEN cls.tencls || ' (nữ)' " +
             "\n               WHEN COALESCE(cls.gioitinh,0) = 1 THEN cls.tencls || ' (nam)' " +
             "\n               ELSE cls.tencls " +
             "\n           END AS tencls, " +
@@ -486,7 +486,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             #region BUILD COMMAND TEXT
             String sql = " SELECT   cls.macls,cls.macha, " +
                 "\n  CASE " +
-                "\n     WHEN COALESCE(cls.gioitinh,2) = 0 THEN cls.tencls || ' (Nữ)' " +
+                "\n     WHEN cls.gioitinh = 0 THEN cls.tencls || ' (Nữ)' " +
                 "\n     WHEN COALESCE(cls.gioitinh,0) = 1 THEN cls.tencls || ' (Nam)' " +
                 "\n     ELSE cls.tencls " +
                 "\n  END AS tencls, " +

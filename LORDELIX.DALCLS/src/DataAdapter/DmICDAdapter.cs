@@ -170,11 +170,9 @@ namespace LORDELIX.DALCLS.DataAdapter
             string cmdText = " INSERT INTO " + ClsTableName.ICDBacSi + "(maicd,tenviet,tenrieng,manv) " +
                              "                                       VALUES (:maicd,:tenviet,:tenrieng,:manv)";
          
-            trans = null;
+            trans = conn.BeginTransaction(IsolationLevel.Serializable);
             try
             {
-                trans = conn.BeginTransaction(IsolationLevel.Serializable);
-
                 NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, cmdDel, new NpgsqlParameter("manv", manv));
 
                 foreach (DataRow row in dt.Rows)
@@ -197,12 +195,12 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException e)
             {
-                if (trans != null) trans.Rollback();
+                trans.Rollback();
                 throw e;
             }
             finally
             {
-                if (trans != null) trans.Dispose();
+                trans.Dispose();
             }
 
         }

@@ -27,10 +27,10 @@ namespace LORDELIX.DALCLS.DataAdapter
         {
             string strQuery = " INSERT INTO " + ClsTableName.DmKhoQL +
                               " (khoql,diengiai,kho) VALUES (:khoql,:diengiai,:kho) ";
+            trans = conn.BeginTransaction(IsolationLevel.Serializable);
             try
             {
                 khoql = (DmKhoQL)entity;
-                trans = conn.BeginTransaction(IsolationLevel.Serializable);
 
                 NpgsqlHelper.ExecuteNonQuery(trans, CommandType.Text, strQuery, CreateParameters.ParamArray(khoql.SetParameter()));
 
@@ -39,17 +39,12 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException e)
             {
-                if (trans != null)
-                    trans.Rollback();
+                trans.Rollback();
                 throw e;
             }
             finally
             {
-                if (trans != null)
-                {
-                    trans.Dispose();
-                    trans = null;
-                }
+                trans.Dispose();
             }
 
         }

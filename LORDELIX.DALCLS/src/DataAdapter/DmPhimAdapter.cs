@@ -31,11 +31,11 @@ namespace LORDELIX.DALCLS.DataAdapter
         public void Insert(IEntity entity)
         {
            
+            // The transaction is opened before the try, so the finally block always has a
+            // transaction to dispose.
+            this.trans = conn.BeginTransaction(IsolationLevel.Serializable);
             try
             {
-                // The transaction is opened before the cast and the SQL build, so the finally
-                // block disposes it even if the cast or the build fails.
-                this.trans = conn.BeginTransaction(IsolationLevel.Serializable);
                 dmphim = (DmPhim)entity;
 
                 // Named parameters :maphim and :tenphim must match the names that
@@ -57,7 +57,7 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             finally
             {
-                if (this.trans != null) this.trans.Dispose();
+                this.trans.Dispose();
             }
         }
 

@@ -1536,7 +1536,11 @@ namespace LORDELIX.DALCLS.DataAdapter
 					};
 
                 // gioitinh prints Nam only for 1; NULL and every other value print Nữ.
-                string sql = " SELECT	(CASE WHEN ls.tinhtrang = 0 THEN 'Cấp cứu' ELSE 'Thường' END) AS tinhtrang, ls.*, " +
+                string sql = " SELECT	" +
+                    " (CASE " +
+                    "     WHEN ls.tinhtrang = 0 THEN 'Cấp cứu' " +
+                    "     ELSE 'Thường' " +
+                    " END) AS tinhtrang,ls.*, " +
                     " (benhnhan.holot || ' ' || benhnhan.ten) AS hoten, " +
                     " CASE WHEN COALESCE(benhnhan.noict,'') = '' THEN benhnhan.diachi ELSE benhnhan.noict END AS diachi, " +
                     " benhnhan.diachi,dangky.tuoi, " +
@@ -1564,10 +1568,7 @@ namespace LORDELIX.DALCLS.DataAdapter
                     " END) AS gioitinh, " +
                     " dv.tendv AS noigui, " +
                     " ls.maphong AS buong, ls.sogiuong AS giuong, " +
-                    " (CASE " +
-                    "     WHEN ls.tinhtrang = 0 THEN 'Cấp cứu' " +
-                    "     ELSE 'Thường' " +
-                    " END) AS tinhtrang,ls.tinhtrang AS ntinhtrang,bacsicd.holot || ' ' || bacsicd.ten AS tenbschidinh,ls.ngaykcb AS ngaychidinh, " +
+                    " ls.tinhtrang AS ntinhtrang,bacsicd.holot || ' ' || bacsicd.ten AS tenbschidinh,ls.ngaykcb AS ngaychidinh, " +
                     " '' AS tenbsxn,ls.kqcdoan,ls.manv AS mabschidinh, " +
                     " ls.giolaymau AS giolaymau, " +
                     " ls.ngaykcb AS gionhanmau, " +

@@ -67,10 +67,9 @@ namespace LORDELIX.DALCLS.DataAdapter
         /// </summary>
         public void Insert(IEntity entity)
         {
-            trans = null;
+            trans = conn.BeginTransaction(IsolationLevel.Serializable);
             try
             {
-                trans = conn.BeginTransaction(IsolationLevel.Serializable);
                 psmotabenhly = (PsMotaBenhly)entity;
                 string sql = " INSERT INTO " + ClsTableName.PsMoTaBenhLy + "(mabn, makb, maba, ngaykcb, "
                                                                      + " macls,  mamt, diengiai1, madg1, "
@@ -83,12 +82,12 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException ex)
             {
-                trans?.Rollback();
+                trans.Rollback();
                 throw ex;
             }
             finally
             {
-                trans?.Dispose();
+                trans.Dispose();
             }
 
         }

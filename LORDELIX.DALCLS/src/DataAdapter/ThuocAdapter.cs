@@ -53,9 +53,9 @@ namespace LORDELIX.DALCLS.DataAdapter
                          " WHERE mahh = :mahh ";
 
             //Thực thi transaction
+            trans = conn.BeginTransaction(IsolationLevel.Serializable);
             try
             {
-                trans = conn.BeginTransaction(IsolationLevel.Serializable);
                 foreach (DataRow dr in dt.Rows)
                 {
                     object[,] arrPar_ins = { { "mahh", dr["mahh"]?.ToString() ?? "" }, { "cophim", dr["cophim"]?.ToString() ?? "" } };
@@ -65,13 +65,12 @@ namespace LORDELIX.DALCLS.DataAdapter
             }
             catch (NpgsqlException ex)
             {
-                trans?.Rollback();
+                trans.Rollback();
                 throw ex;
             }
             finally
             {
-                trans?.Dispose();
-                trans = null;
+                trans.Dispose();
             }
         }
 
