@@ -395,107 +395,107 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 //Check từng trường có trống hay nhập trường không vào
                 if (ck.Equals("True") == true)
                 {
-                    if (dtThongTinGCS.Rows[i]["ma_gcs"].Equals("") == true)
+                    if (dtThongTinGCS.Rows[i]["ma_gcs"].ToString().Equals("") == true)
                     {
                         kt = "ma_gcs/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["ma_bn"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["ma_bn"].ToString().Equals("") == true)
                     {
                         kt = "ma_bn/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["nguoidd"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["nguoidd"].ToString().Equals("") == true)
                     {
                         kt = "nguoidd/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["ma_dantoc_nnd"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["ma_dantoc_nnd"].ToString().Equals("") == true)
                     {
                         kt = "ma_dantoc_nnd/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["maqg"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["maqg"].ToString().Equals("") == true)
                     {
                         kt = "maqg/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["loaigiayto"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["loaigiayto"].ToString().Equals("") == true)
                     {
                         kt = "loaigiayto/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["cmnd"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["cmnd"].ToString().Equals("") == true)
                     {
                         kt = "cmnd/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["noicap_cmnd_nnd"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["noicap_cmnd_nnd"].ToString().Equals("") == true)
                     {
                         kt = "noicap_cmnd_nnd/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["noi_cu_tru_nnd"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["noi_cu_tru_nnd"].ToString().Equals("") == true)
                     {
                         kt = "noi_cu_tru_nnd/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (IsUseDmDiaphuong4750_2Cap == false && dtThongTinGCS.Rows[i]["matinh"].Equals("") == true)
+                    else if (IsUseDmDiaphuong4750_2Cap == false && dtThongTinGCS.Rows[i]["matinh"].ToString().Equals("") == true)
                     {
                         kt = "matinh/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["maxa"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["maxa"].ToString().Equals("") == true)
                     {
                         kt = "maxa/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (IsUseDmDiaphuong4750_2Cap == false && dtThongTinGCS.Rows[i]["mahuyen"].Equals("") == true)
+                    else if (IsUseDmDiaphuong4750_2Cap == false && dtThongTinGCS.Rows[i]["mahuyen"].ToString().Equals("") == true)
                     {
                         kt = "mahuyen/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break; 
                     }
-                    else if (dtThongTinGCS.Rows[i]["hoten_con"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["hoten_con"].ToString().Equals("") == true)
                     {
                         kt = "hoten_con/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["lansinh"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["lansinh"].ToString().Equals("") == true)
                     {
                         kt = "lansinh/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["soconsong"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["soconsong"].ToString().Equals("") == true)
                     {
                         kt = "soconsong/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["noisinh_con"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["noisinh_con"].ToString().Equals("") == true)
                     {
                         kt = "noisinh_con/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["tinhtrangcon"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["tinhtrangcon"].ToString().Equals("") == true)
                     {
                         kt = "tinhtrangcon/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["hoten_nguoidd"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["hoten_nguoidd"].ToString().Equals("") == true)
                     {
                         kt = "hoten_nguoidd/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["nguoighiphieu"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["nguoighiphieu"].ToString().Equals("") == true)
                     {
                         kt = "nguoighiphieu/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["mattdv"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["mattdv"].ToString().Equals("") == true)
                     {
                         kt = "mattdv/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;
                     }
-                    else if (dtThongTinGCS.Rows[i]["thutruongdonvi"].Equals("") == true)
+                    else if (dtThongTinGCS.Rows[i]["thutruongdonvi"].ToString().Equals("") == true)
                     {
                         kt = "thutruongdonvi/" + dtThongTinGCS.Rows[i]["ma_bn"].ToString();
                         break;

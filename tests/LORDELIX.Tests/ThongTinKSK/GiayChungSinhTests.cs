@@ -16,6 +16,9 @@ namespace LORDELIX.Tests.ThongTinKSK
             var s = new Screen(route, conn => new FrmGiayChungSinh(Ngaylv, manv, conn, 1));
             s.Get<UIComboBox>("cbThangKT").Text = "03/2024";
             s.Click(b => b.btnXem);
+            // the document type and birth order that the user enters before signing (both required)
+            TestDb.Exec("UPDATE current.dmthongtingcs SET loaigiayto = '1', lansinh = '1' WHERE hotenme = 'P3CON1'");
+            s.Click(b => b.btnXem);
             return s;
         }
 
@@ -45,6 +48,18 @@ namespace LORDELIX.Tests.ThongTinKSK
                 s.Get<EditBox>("txtSeri").Text = "AA123";
                 Assert.Equal("", s.Click(b => b.btnLuu));
                 Assert.Equal("AA123 1 1 1 0 ", Col("seri || ' ' || lansinh || ' ' || loaigiayto || ' ' || sinhconphauthuat || ' ' || trangthai || ' ' || signdata"));
+            }
+        }
+
+        [Fact]
+        public void SignRefusesARequiredFieldLeftNull()
+        {
+            using (var s = Open("0"))
+            {
+                TestDb.Exec("UPDATE current.dmthongtingcs SET thutruongdonvi = NULL WHERE hotenme = 'P3CON1'");
+                s.Click(b => b.btnXem);
+                Assert.Contains("thutruongdonvi không được để trống", s.Click(b => b.btnWord, tickAll: true));
+                Assert.Null(Col("signdata"));
             }
         }
 
