@@ -436,8 +436,8 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
         /// <summary>
         /// Only rows whose checkbox column reads "True" are checked, and the first empty required
-        /// field stops the scan. Equals("") on a DBNull cell is false, so null columns pass this
-        /// check.
+        /// field stops the scan. Cells are compared as text, so a null column (DBNull) counts as
+        /// empty.
         /// </summary>
         public string KiemTraThongTin()
         {
@@ -447,30 +447,30 @@ namespace LORDELIX.ThongTinKSK.FORMS
                 string chk = this.dtThongTinGBT.Rows[i]["checkbox"].ToString();
                 if (chk.Equals("True"))
                 {
-                    if (this.dtThongTinGBT.Rows[i]["magbt"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["magbt"].ToString().Equals(""))
                     {
                         kq = "magbt/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["hoten"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["hoten"].ToString().Equals(""))
                     {
                         kq = "hoten/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["madantoc"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["madantoc"].ToString().Equals(""))
                     {
                         kq = "madantoc/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
-                    if (this.dtThongTinGBT.Rows[i]["maquoctich"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["maquoctich"].ToString().Equals(""))
                     {
                         kq = "maquoctich/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["dchithuongtru"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["dchithuongtru"].ToString().Equals(""))
                     {
                         kq = "dchithuongtru/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
@@ -478,67 +478,67 @@ namespace LORDELIX.ThongTinKSK.FORMS
 
                     // Under the two-level area catalogue (IsUseDmDiaphuong4750_2Cap) the province
                     // and district codes are not required; the commune code always is.
-                    if (!IsUseDmDiaphuong4750_2Cap && this.dtThongTinGBT.Rows[i]["matinhthuongtru"].Equals(""))
+                    if (!IsUseDmDiaphuong4750_2Cap && this.dtThongTinGBT.Rows[i]["matinhthuongtru"].ToString().Equals(""))
                     {
                         kq = "matinhthuongtru/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (!IsUseDmDiaphuong4750_2Cap && this.dtThongTinGBT.Rows[i]["mahuyenthuongtru"].Equals(""))
+                    if (!IsUseDmDiaphuong4750_2Cap && this.dtThongTinGBT.Rows[i]["mahuyenthuongtru"].ToString().Equals(""))
                     {
                         kq = "mahuyenthuongtru/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["maxathuongtru"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["maxathuongtru"].ToString().Equals(""))
                     {
                         kq = "maxathuongtru/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["loaigiayto"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["loaigiayto"].ToString().Equals(""))
                     {
                         kq = "loaigiayto/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["tinhtrangtv"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["tinhtrangtv"].ToString().Equals(""))
                     {
                         kq = "tinhtrangtv/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["nguyennhantv"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["nguyennhantv"].ToString().Equals(""))
                     {
                         kq = "nguyennhantv/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["nguoighigiay"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["nguoighigiay"].ToString().Equals(""))
                     {
                         kq = "nguoighigiay/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["nguoithanthich"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["nguoithanthich"].ToString().Equals(""))
                     {
                         kq = "nguoithanthich/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["ttruongdvi"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["ttruongdvi"].ToString().Equals(""))
                     {
                         kq = "ttruongdvi/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["sobaotu"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["sobaotu"].ToString().Equals(""))
                     {
                         kq = "sobaotu/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;
                     }
 
-                    if (this.dtThongTinGBT.Rows[i]["quyenso"].Equals(""))
+                    if (this.dtThongTinGBT.Rows[i]["quyenso"].ToString().Equals(""))
                     {
                         kq = "quyenso/" + this.dtThongTinGBT.Rows[i]["mabn"].ToString();
                         break;

@@ -13,6 +13,9 @@ namespace LORDELIX.Tests.ThongTinKSK
             var s = new Screen(route, conn => new FrmGiayBaoTu(manv, conn, 1), password);
             s.Get<UIComboBox>("cbThangKT").Text = "03/2024";
             s.Click(b => b.btnXem);
+            // the document type, death state and writer that the user enters before signing (all required)
+            TestDb.Exec("UPDATE current.dmthongtingbt SET loaigiayto = '1', tinhtrangtv = '1', nguoighigiay = 'Lê Thị Hồng' WHERE mabn = 'P3BN3'");
+            s.Click(b => b.btnXem);
             return s;
         }
 
@@ -76,6 +79,18 @@ namespace LORDELIX.Tests.ThongTinKSK
                 var doc = Screen.Xml("SELECT signdata FROM current.dmthongtingbt WHERE mabn = 'P3BN3'", out bool holds);
                 Assert.Equal("19400203 20160606 202403202215 Suy tim", doc.SelectSingleNode("/HSDLGBT/GIAYBAOTU/NGAY_SINH").InnerText + " "
                     + doc.SelectSingleNode("//NGAY_CAP").InnerText + " " + doc.SelectSingleNode("//NGAY_TV").InnerText + " " + doc.SelectSingleNode("//NGUYENNHAN_TV").InnerText);
+            }
+        }
+
+        [Fact]
+        public void SignRefusesARequiredFieldLeftNull()
+        {
+            using (var s = Open("0"))
+            {
+                TestDb.Exec("UPDATE current.dmthongtingbt SET ttruongdvi = NULL WHERE mabn = 'P3BN3'");
+                s.Click(b => b.btnXem);
+                Assert.Contains("ttruongdvi không được để trống", s.Click(b => b.btnWord, tickAll: true));
+                Assert.Null(Col("signdata"));
             }
         }
 
