@@ -267,7 +267,7 @@ namespace LORDELIX.CLS.Classes
                 // Unlike getDMCLS, a null macha does not pass this test. Only an empty string
                 // does.
                 sql += "         AND dm.macha = '' ";
-                sql += " ORDER BY to_char(ls.ngaykcb, 'yyyyMMddHHmmss') ";
+                sql += " ORDER BY to_char(ls.ngaykcb, 'yyyyMMddHH24MISS') ";
 
                 data = this.getTable(sql);
             }

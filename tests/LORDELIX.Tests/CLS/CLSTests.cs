@@ -62,6 +62,23 @@ namespace LORDELIX.Tests.CLS
         }
 
         [Fact]
+        public void OrdersOfOneDayAreListedOldestFirst()
+        {
+            string bn = Inpatient();
+            var form = new xfrmCLS(bn, "BA" + bn);
+            using (var s = new Screen(form))
+                Order(s, form, bn);
+            TestDb.Exec("UPDATE current.chidinhcls SET ngaykcb = CASE WHEN macls = :x THEN timestamp '2026-12-12 14:10' ELSE timestamp '2026-12-12 09:30' END WHERE mabn = :bn",
+                new NpgsqlParameter("x", "X" + bn), new NpgsqlParameter("bn", bn));
+            form = new xfrmCLS(bn, "BA" + bn);
+            using (var s = new Screen(form))
+            {
+                DataTable saved = (DataTable)s.Find<DevExpress.XtraGrid.GridControl>("dgChiTiet").DataSource;
+                Assert.Equal(new[] { "S" + bn, "X" + bn }, saved.Rows.Cast<DataRow>().Select(r => (string)r["macls"]).ToArray());
+            }
+        }
+
+        [Fact]
         public void ChosenOrdersAreSentToTheEmrChannel()
         {
             string bn = Inpatient(), ipc = Path.Combine(Path.GetTempPath(), "lordelix-ipc-" + bn);
