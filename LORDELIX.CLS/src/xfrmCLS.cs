@@ -182,9 +182,9 @@ namespace LORDELIX.CLS
         private void dgDMCLS_DoubleClick(object sender, EventArgs e)
         {
             // Double-clicking adds a test only in insert mode, that is, after "Thêm" was pressed.
-            if (isInsert == true)
+            if (isInsert == true && gvDMCLS.FocusedRowHandle >= 0)
             {
-                short bhyt = Convert.ToInt16(gvDMCLS.GetRowCellValue(gvDMCLS.FocusedRowHandle, "bhyt"));
+                short bhyt = Convert.ToInt16(Convert.ToDecimal("0" + gvDMCLS.GetRowCellValue(gvDMCLS.FocusedRowHandle, "bhyt")?.ToString()));
                 String kho = gvDMCLS.GetRowCellValue(gvDMCLS.FocusedRowHandle, "kho").ToString();
                 addCLS();
             }

@@ -62,6 +62,33 @@ namespace LORDELIX.Tests.CLS
         }
 
         [Fact]
+        public void ATestWithoutInsuranceFlagOrStoreIsOrdered()
+        {
+            string bn = Inpatient();
+            TestDb.Exec("UPDATE current.dmcls SET bhyt = NULL, kho = NULL WHERE macls = :s", new NpgsqlParameter("s", "S" + bn));
+            var form = new xfrmCLS(bn, "BA" + bn);
+            using (var s = new Screen(form))
+            {
+                Order(s, form, bn);
+                Assert.Equal(2L, TestDb.Scalar("SELECT count(*) FROM current.chidinhcls WHERE mabn = :bn", new NpgsqlParameter("bn", bn)));
+            }
+        }
+
+        [Fact]
+        public void ADoubleClickOnAnEmptyCatalogueAddsNothing()
+        {
+            string bn = Inpatient();
+            var form = new xfrmCLS(bn, "BA" + bn);
+            using (var s = new Screen(form))
+            {
+                s.Click("btnAdd");
+                ((DataTable)s.Find<DevExpress.XtraGrid.GridControl>("dgDMCLS").DataSource).Rows.Clear();
+                s.Raise(form, "dgDMCLS_DoubleClick");
+                Assert.Equal(0, s.Field<GridView>(form, "gvChiDinhCLS").RowCount);
+            }
+        }
+
+        [Fact]
         public void OrdersOfOneDayAreListedOldestFirst()
         {
             string bn = Inpatient();
