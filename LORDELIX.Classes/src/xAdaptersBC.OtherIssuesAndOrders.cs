@@ -105,7 +105,7 @@ namespace LORDELIX.Classes
                 // becomes 3703.70. This must match how the total was built when the voucher was
                 // saved, or the header total will drift.
                 decimal pThanhTien = Math.Round(psoluong * pgiaban, 2, MidpointRounding.AwayFromZero);
-                deleteOneThuoc(psohd, pmahh, pThanhTien, pthangkt, pnamkt, pnoitru, ploaixn, trans);
+                deleteOneThuoc(psohd, pmahh, psoluong, pgiavat, pgiaban, phandung, pThanhTien, pthangkt, pnamkt, pnoitru, ploaixn, trans);
                 
                 //đổi dấu số lượng sang - trong hàm
                 double sl = -Convert.ToDouble("0" + psoluong.ToString());
@@ -124,10 +124,10 @@ namespace LORDELIX.Classes
 
         /// <summary>
         /// The total is reduced on every live header that matches the voucher keys. The line delete
-        /// is also filtered by drug code, so every line of that drug on the voucher is removed, not
-        /// just one of them.
+        /// is also filtered by drug code, batch (VAT price, sale price, expiry) and quantity, so only
+        /// the line whose amount and stock are taken back is removed.
         /// </summary>
-        private void deleteOneThuoc(string psohd, string pmahh, decimal pthanhtien, string pthangkt, string pnamkt, int pnoitru, string ploaixn, NpgsqlTransaction ptrans)
+        private void deleteOneThuoc(string psohd, string pmahh, decimal psoluong, decimal pgiavat, decimal pgiaban, string phandung, decimal pthanhtien, string pthangkt, string pnamkt, int pnoitru, string ploaixn, NpgsqlTransaction ptrans)
         {
             string sql = "";
             //Update bảng chungtu
@@ -147,6 +147,7 @@ namespace LORDELIX.Classes
             sql += " WHERE coalesce(noitru,0) = :noitru";
             sql += "   AND coalesce(xoa,0) = 0 ";
             sql += "   AND mahh = :mahh ";
+            sql += "   AND giavat = :giavat AND giaban = :giaban AND coalesce(handung,'') = :handung AND soluong = :soluong ";
             sql += "   AND thangkt = :thangkt ";
             sql += "   AND namkt = :namkt";
             sql += "   AND lower(coalesce(loaixn,'')) = lower(:loaixn) ";
@@ -156,6 +157,10 @@ namespace LORDELIX.Classes
             cmd.Parameters.AddWithValue(":sohd", psohd);
             cmd.Parameters.AddWithValue(":thanhtien", pthanhtien);
             cmd.Parameters.AddWithValue(":mahh", pmahh);
+            cmd.Parameters.AddWithValue(":giavat", pgiavat);
+            cmd.Parameters.AddWithValue(":giaban", pgiaban);
+            cmd.Parameters.AddWithValue(":handung", phandung ?? "");
+            cmd.Parameters.AddWithValue(":soluong", psoluong);
             cmd.Parameters.AddWithValue(":noitru", pnoitru);
             cmd.Parameters.AddWithValue(":thangkt", pthangkt);
             cmd.Parameters.AddWithValue(":namkt", pnamkt);

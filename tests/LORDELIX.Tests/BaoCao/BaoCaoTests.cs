@@ -72,6 +72,22 @@ namespace LORDELIX.Tests.BaoCao
         }
 
         [Fact]
+        public void DeletedOtherIssueLineTakesBackOnlyItsOwnBatch()
+        {
+            string tt = "TX" + Run, so = "XKX" + Run;
+            TestDb.Exec("INSERT INTO current.chungtu (sohd, loaixn, noitru, thangkt, namkt, thanhtien, xoa) VALUES (:so, 'xkh', 0, '12', '2026', 15000, 0);" +
+                " INSERT INTO current.pshdxn (sohd, loaixn, noitru, mahh, giavat, giaban, handung, soluong, thanhtien, thangkt, namkt, xoa) VALUES" +
+                " (:so, 'xkh', 0, 'A', 500, 525, '2027-12', 20, 10500, '12', '2026', 0), (:so, 'xkh', 0, 'A', 400, 450, '2028-06', 10, 4500, '12', '2026', 0);" +
+                " INSERT INTO current.pstonkho (mahh, giavat, giaxuat, giabhyt, handung, madv, thangkt, namkt, tondau, nhap, xuat, toncuoi, xoa, khocp) VALUES" +
+                " ('A', 500, 525, 500, '2027-12', :tt, '12', '2026', 30, 0, 20, 10, 0, ''), ('A', 400, 450, 400, '2028-06', :tt, '12', '2026', 10, 0, 10, 0, 0, '')",
+                P("so", so), P("tt", tt));
+            new xAdaptersBC().DeleteOneThuoc(so, "A", 20, 500, 525, "2027-12", tt, "12", "2026", 0, "xkh", "u1", "m1", "BaoCao");
+            Assert.Equal("4500 450x10", TestDb.Scalar("SELECT (SELECT thanhtien FROM current.chungtu WHERE sohd = :so) || ' ' ||" +
+                " (SELECT string_agg(giaban || 'x' || soluong, ' ') FROM current.pshdxn WHERE sohd = :so)", P("so", so)));
+            Assert.Equal("30 0", TestDb.Scalar("SELECT string_agg(toncuoi::text, ' ' ORDER BY giavat DESC) FROM current.pstonkho WHERE madv = :tt", P("tt", tt)));
+        }
+
+        [Fact]
         public void ReceivedVoucherIsNotReturnedInALockedMonth()
         {
             string tt = "TK" + Run, so = "XTK" + Run;
