@@ -276,12 +276,12 @@ namespace LORDELIX.Classes
                         "    GROUP BY mahh, tenhh, dvt, giaban" +
                         "    HAVING sum(xuat-tra) <> 0 ";
                 }
-                // Any error leaves the empty table created above, so callers cannot tell a failure
-                // from no open prescriptions.
                 _dt = getTable(strSql);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
             return _dt;
         }
 

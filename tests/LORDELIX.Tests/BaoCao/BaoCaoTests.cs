@@ -230,5 +230,16 @@ namespace LORDELIX.Tests.BaoCao
             DataRow r = new xAdaptersBC().getTongHopNgayThuoc(bn, "BA", dv, new DateTime(2026, 12, 14), new DateTime(2026, 12, 14), 2, 0, 1, 0).Rows.Cast<DataRow>().Single();
             Assert.Equal("7 3675 3500", r["soluong"] + " " + r["thanhtien"] + " " + r["thanhtienbh"]);
         }
+
+        [Fact]
+        public void OpenPrescriptionIsListedAndAFailedLoadIsNotTakenForNone()
+        {
+            string bn = "BM" + Run;
+            TestDb.Exec("INSERT INTO current.pshdxn (sohd, loaixn, mabn, makh, mahh, soluong, giaban, thanhtien, kyhieu, toacon, xoa) VALUES" +
+                " ('X' || :bn, 'xbb', :bn, 'BA', 'P', 4, 525, 2100, 'TMO', 0, 0)", P("bn", bn));
+            var a = new xAdaptersBC();
+            Assert.Equal("4 2100", a.getToaMo(bn, "BA", "", 0, "", 0, 0).Rows.Cast<DataRow>().Select(r => r["soluong"] + " " + r["thanhtien"]).Single());
+            Assert.Throws<NullReferenceException>(() => a.getToaMo(bn, "BA", null, 1, "", 0, 0));
+        }
     }
 }
